@@ -1,0 +1,60 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+namespace HVACControlLibrary
+{
+  public class Damper4 : HVACControl, IComponentConnector
+  {
+    private Damper4Model model;
+    public static readonly DependencyProperty OpeningRateProperty = DependencyProperty.Register(nameof (OpeningRate), typeof (int), typeof (Damper4), (PropertyMetadata) new FrameworkPropertyMetadata((object) 0, new PropertyChangedCallback(Damper4.OnOpeningRatePropertyChanged)));
+    private bool _contentLoaded;
+
+    public int OpeningRate
+    {
+      get
+      {
+        return (int) this.GetValue(Damper4.OpeningRateProperty);
+      }
+      set
+      {
+        this.SetValue(Damper4.OpeningRateProperty, (object) value);
+      }
+    }
+
+    private static void OnOpeningRatePropertyChanged(
+      DependencyObject d,
+      DependencyPropertyChangedEventArgs e)
+    {
+      (d as Damper4).model.OpeningRate = (int) e.NewValue;
+    }
+
+    public Damper4()
+    {
+      this.InitializeComponent();
+      this.model = this.Resources[(object) "model"] as Damper4Model;
+    }
+
+    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+    [DebuggerNonUserCode]
+    public void InitializeComponent()
+    {
+      if (this._contentLoaded)
+        return;
+      this._contentLoaded = true;
+      Application.LoadComponent((object) this, new Uri("/HVACControlLibrary;component/damper4.xaml", UriKind.Relative));
+    }
+
+    [DebuggerNonUserCode]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+    void IComponentConnector.Connect(int connectionId, object target)
+    {
+      this._contentLoaded = true;
+    }
+  }
+}

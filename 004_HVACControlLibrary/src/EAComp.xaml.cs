@@ -1,0 +1,64 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+namespace HVACControlLibrary
+{
+  public class EAComp : HVACControl, IComponentConnector
+  {
+    private CoolingCompModel model;
+    public static readonly DependencyProperty IsOnProperty = DependencyProperty.Register(nameof (IsOn), typeof (bool), typeof (EAComp), (PropertyMetadata) new FrameworkPropertyMetadata((object) false, new PropertyChangedCallback(EAComp.OnIsOnPropertyChanged)));
+    internal Canvas LayoutRoot;
+    private bool _contentLoaded;
+
+    public bool IsOn
+    {
+      get
+      {
+        return (bool) this.GetValue(EAComp.IsOnProperty);
+      }
+      set
+      {
+        this.SetValue(EAComp.IsOnProperty, (object) value);
+      }
+    }
+
+    private static void OnIsOnPropertyChanged(
+      DependencyObject d,
+      DependencyPropertyChangedEventArgs e)
+    {
+      (d as EAComp).model.IsOn = (bool) e.NewValue;
+    }
+
+    public EAComp()
+    {
+      this.InitializeComponent();
+      this.model = this.Resources[(object) "model"] as CoolingCompModel;
+    }
+
+    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+    [DebuggerNonUserCode]
+    public void InitializeComponent()
+    {
+      if (this._contentLoaded)
+        return;
+      this._contentLoaded = true;
+      Application.LoadComponent((object) this, new Uri("/HVACControlLibrary;component/eacomp.xaml", UriKind.Relative));
+    }
+
+    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+    [DebuggerNonUserCode]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    void IComponentConnector.Connect(int connectionId, object target)
+    {
+      if (connectionId == 1)
+        this.LayoutRoot = (Canvas) target;
+      else
+        this._contentLoaded = true;
+    }
+  }
+}

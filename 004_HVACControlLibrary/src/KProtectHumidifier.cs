@@ -1,0 +1,75 @@
+using System.Windows;
+using System.Windows.Media.Animation;
+
+
+namespace HVACControlLibrary
+{
+    /// <summary>
+    /// KProtectHumidifier.xaml 的互動邏輯
+    /// </summary>
+    public partial class KProtectHumidifier : HVACControl
+    {
+        /// <summary>
+        /// Setting IsRun true plays the sb_Run storyboard and false stops it; the default is false,
+        /// so the humidifier starts still.
+        /// </summary>
+        public static readonly DependencyProperty IsRunProperty = DependencyProperty.Register("IsRun", typeof(bool), typeof(KProtectHumidifier), new FrameworkPropertyMetadata(OnIsRunPropertyChanged));
+
+        Storyboard sbRun;
+        bool bRun = false;
+
+        public KProtectHumidifier()
+        {
+            InitializeComponent();
+            sbRun = (Storyboard)(this.Resources["sb_Run"]);
+        }
+
+        public bool IsRun
+        {
+            get
+            {
+                return (bool)GetValue(IsRunProperty);
+            }
+            set
+            {
+                SetValue(IsRunProperty, value);
+            }
+        }
+        /// <summary>
+        /// Fires only when IsRun changes, so setting the default false never calls Stop.
+        /// </summary>
+        private static void OnIsRunPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            KProtectHumidifier obj = d as KProtectHumidifier;
+            bool isRun = (bool)e.NewValue;
+            if (isRun)
+            {
+                obj.Run();
+            }
+            else
+            {
+                obj.Stop();
+            }
+        }
+        /// <summary>
+        /// The bRun guard keeps a repeated Run from restarting the storyboard; parameterless Begin
+        /// pairs with the parameterless Stop below.
+        /// </summary>
+        public override void Run()
+        {
+            if (bRun == false)
+            {
+                sbRun.Begin();
+                bRun = true;
+            }
+        }
+        public override void Stop()
+        {
+            if (bRun == true)
+            {
+                sbRun.Stop();
+                bRun = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Windows;
+using Facilities;
+using XControls;
+using XModel;
+using XModel.Monitoring;
+using XModel.Monitoring.File;
+using XModel.Monitoring.Module.SC.V100.comet43;
+using XModel.Protocol;
+using XModel.Sequence;
+using XModel.Sequence.Script.SC.V100.comet43;
+using XProtocol.Popup;
+using XProtocol.Protocol;
+using XProtocol.XBIT;
+
+namespace XProtocol.DetailView
+{
+    /// <summary>
+    ///     DV_SCCoolerBitzer34cyclesMultiCyvitixV103.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class DV_SCCoolerBitzer34cyclesMultiCyvitixV103 : BaseDetailView
+    {
+        /// <summary>
+        /// Starts as an empty string, so code reading this field before any assignment gets ""
+        /// rather than null.
+        /// </summary>
+        private string di1AlarmName = "";
+
+        public DV_SCCoolerBitzer34cyclesMultiCyvitixV103()
+        {
+            // InitializeComponent builds the XAML-declared elements; it must run before anything
+            // in this view touches them.
+            InitializeComponent();
+        }
+    }
+}

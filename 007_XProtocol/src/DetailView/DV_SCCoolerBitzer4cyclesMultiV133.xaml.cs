@@ -1,0 +1,36 @@
+using DynamicDataDisplay;
+using DynamicDataDisplay.DataSources;
+using Facilities;
+using MVVMBase;
+using SQLDB;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Effects;
+using XControl;
+using XLanguage;
+using XUtils;
+
+namespace XProtocol.DetailView
+{
+    /// <summary>
+    /// DV_SCCoolerBitzer4cyclesMultiV133.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class DV_SCCoolerBitzer4cyclesMultiV133 : BaseDetailView
+    {
+        /// <summary>
+        /// Holds a name for the DI1 alarm.
+        /// </summary>
+        string di1AlarmName;
+
+
+        /// <summary>
+        /// Builds the detail screen from its XAML; InitializeComponent must run before any named
+        /// control from the markup is touched.
+        /// </summary>
+        public DV_SCCoolerBitzer4cyclesMultiV133()
+        {
+            InitializeComponent();
+        }
+        
+    }
+}
