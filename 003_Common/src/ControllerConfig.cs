@@ -24,7 +24,8 @@ namespace Common
     {
         OPERATOR,
         NORMAL,
-        ADMIN
+        ADMIN,
+        UNAUTH_USER
     }
 
     public enum DataLogType : byte
