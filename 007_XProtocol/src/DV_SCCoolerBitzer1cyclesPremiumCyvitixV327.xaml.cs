@@ -12,7 +12,6 @@ using XLanguage;
 using XProtocol.SetupWindows;
 using Facilities;
 
-using XProtocol.Enumerates;
 using ListValueItems = XProtocol.SetupWindows.ListValueItems;
 
 namespace XProtocol

@@ -12,7 +12,6 @@ using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Common;
 using Facilities;
 
-using XControl;
 using XControls;
 using XProtocol.SetupWindows;
 

@@ -11,7 +11,6 @@ using System.Windows.Media;
 using XControls;
 using XFormat = XProtocol.XProtocol;
 using MExtender = XProtocol.Extenders.HVACMessageBoxExtenders;
-using XLanguage.Extender;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;
 

@@ -6,7 +6,6 @@ using Common;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using XProtocol.DetailView.Models;
-using XAMLTemplate;
 using XProtocol.SetupWindows;
 using System.Collections.ObjectModel;
 using Microsoft.Research.DynamicDataDisplay.Charts;

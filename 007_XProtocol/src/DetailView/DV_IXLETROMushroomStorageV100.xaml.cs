@@ -206,7 +206,7 @@ namespace XProtocol.DetailView
 
         protected void SetupChangeDefrostValuecus(ushort address, ushort value, ushort mask, ushort realmask)
         {
-            if (OwnerAuthority == UserAuthority.UA_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

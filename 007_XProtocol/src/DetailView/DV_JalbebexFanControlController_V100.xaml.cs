@@ -10,7 +10,6 @@ using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Research.DynamicDataDisplay.Common;
 using Util;
 using Common;
-using Util.ExtensionMethod;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;
 

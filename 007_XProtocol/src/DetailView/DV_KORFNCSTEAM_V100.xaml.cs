@@ -57,7 +57,7 @@ namespace XProtocol.DetailView
         {
             model.Update(data);
 
-            if (bCheckUserAuth == false && OwnerAuthority == Common.UserAuthority.Normal)
+            if (bCheckUserAuth == false && OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 bCheckUserAuth = true;
             }

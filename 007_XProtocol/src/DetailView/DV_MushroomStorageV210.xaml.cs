@@ -9,7 +9,6 @@ using System.Collections.ObjectModel;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Common;
-using Common.Data;
 using Util;
 using XLanguage;
 using XProtocol.SetupWindows;

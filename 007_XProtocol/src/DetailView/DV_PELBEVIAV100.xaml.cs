@@ -92,7 +92,7 @@ namespace XProtocol.DetailView
         protected bool SetupChangeValue(ushort address, ushort value, ushort mask)
         {
             // Accounts at USER level cannot write; nothing is sent and false is returned.
-            if (OwnerAuthority == UserAuthority.USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return false;

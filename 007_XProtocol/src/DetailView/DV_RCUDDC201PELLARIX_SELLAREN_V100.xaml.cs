@@ -1092,7 +1092,7 @@ namespace XProtocol.DetailView
                 return;
             }
 
-            if (OwnerAuthority == UserAuthority.Monitoring)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"),
                     MessageBoxButton.OK, MessageBoxImage.Error);

@@ -2236,7 +2236,7 @@ namespace XProtocol.DetailView
 
         private void SettingBitValueCustom(string itemName, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.Monitoring)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 System.Windows.MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;

@@ -10,7 +10,6 @@ using Util;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using XProtocol.SetupWindows;
 using Microsoft.Research.DynamicDataDisplay;
-using Util.Temperature;
 
 namespace XProtocol.DetailView
 {

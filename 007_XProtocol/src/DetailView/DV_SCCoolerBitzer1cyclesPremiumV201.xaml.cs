@@ -1,11 +1,6 @@
 namespace XProtocol.DetailView
 {
-	using DataModel;
 	using Facilities;
-	using HVACControlLibrary.BaseController;
-	using HVACControlLibrary.BaseTransaction;
-	using HVACControlLibrary.Converters;
-	using Manager;
 	using Microsoft.Research.DynamicDataDisplay;
 	using Microsoft.Research.DynamicDataDisplay.Charts;
 	using Microsoft.Research.DynamicDataDisplay.DataSources;

@@ -15,9 +15,7 @@ using System.IO.Ports;
 using XControls;
 using System.Windows.Threading;
 using System.Security.Cryptography;
-using Owf.Controls;
 using System.Windows.Shell;
-using MVVMBase;
 using XLanguage;
 using System.Timers;
 

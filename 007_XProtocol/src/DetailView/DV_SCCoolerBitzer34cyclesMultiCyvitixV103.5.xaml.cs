@@ -1,10 +1,6 @@
-using ProtocolCommon.Detailview;
 using System.Windows;
 using System.Windows.Controls;
-using ProtocolCommon.ORMariaBPItem;
-using ProtocolCommon;
 using XProtocol.SetupWindows;
-using XConverter;
 
 namespace XProtocol.DetailView
 {

@@ -1,6 +1,4 @@
 using Common;
-using MVVMBase;
-using Protocol.Common;
 using System.Windows;
 using System.Windows.Controls;
 using Util;

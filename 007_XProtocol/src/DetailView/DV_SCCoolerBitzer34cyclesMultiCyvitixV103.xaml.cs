@@ -1,16 +1,7 @@
 using System.Windows;
 using Facilities;
 using XControls;
-using XModel;
-using XModel.Monitoring;
-using XModel.Monitoring.File;
-using XModel.Monitoring.Module.SC.V100.comet43;
-using XModel.Protocol;
-using XModel.Sequence;
-using XModel.Sequence.Script.SC.V100.comet43;
-using XProtocol.Popup;
 using XProtocol.Protocol;
-using XProtocol.XBIT;
 
 namespace XProtocol.DetailView
 {

@@ -3,24 +3,15 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using XCenter.DeviceInterface;
-using XCenter.FacilityManage;
-using XData;
-using XGraph.TrendActualDataGraph;
 
 using XProtocol;
-using XProtocol.Detail;
-using XProtocol.Detail.SCCooler;
-using XProtocol.Detail.SCCooler.Inverter;
 using XControls;
 using XProtocol.SetupWindows;
-using XProtocol.SupplementaryComponent;
 
 using Util;
 
 using XLanguage;
 
-using HVAC;
 #endregion
 
 namespace XProtocol.DetailView

@@ -4,8 +4,6 @@ using System.Windows.Threading;
 using System.Timers;
 using System.Windows.Controls.Primitives;
 
-using MVVM.Common;
-using MVVM.Controller;
 using Common;
 
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using XLanguage.ChangeLanguage;
 using XControls;
 
 namespace XProtocol.DetailView

@@ -9,12 +9,6 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using System.Xaml;
 
-using XFunction;
-using XProtocol.Converter;
-using XMaster.Enum;
-using XMaster.HostControl.Command;
-using XProtocol.Script;
-using XMaster;
 using XLanguage;
 
 namespace XProtocol.DetailView

@@ -1,14 +1,10 @@
 using DynamicDataDisplay;
 using DynamicDataDisplay.DataSources;
 using Facilities;
-using MVVMBase;
-using SQLDB;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
-using XControl;
 using XLanguage;
-using XUtils;
 
 namespace XProtocol.DetailView
 {

@@ -3,19 +3,7 @@ using System.Windows.Controls;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 
-using XUtil.UI;
-using XUtil.Helper;
-using XUtil.Net;
-using XUtil.File;
-using XUtil.CML;
-using XUtil.Log;
-using XUtil.Algorithm;
-using XUtil.CSV;
 
-using XProtocol.MainView;
-using XProtocol.Service;
-using XProtocol.UserView;
-using XProtocol.Datas;
 
 namespace XProtocol.DetailView
 {

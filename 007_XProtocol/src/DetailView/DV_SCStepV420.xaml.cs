@@ -8,9 +8,6 @@ using Microsoft.Research.DynamicDataDisplay;
 using System.Windows.Input;
 using XProtocol.SetupWindows;
 using Util;
-using XProtocol.CommonForms;
-using XProtocol.ControlWindows;
-using XProtocol.InnerDialogs;
 
 namespace XProtocol.DetailView
 {

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using XControls;
 using XLanguage;
 using System.Windows.Threading;
-using Common.DataInterface;
 
 namespace XProtocol.DetailView
 {

@@ -4,10 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using XControl;
 using Util;
-using XProtocol.Controller;
-using XProtocol.Graph;
 
 namespace XProtocol.DetailView
 {

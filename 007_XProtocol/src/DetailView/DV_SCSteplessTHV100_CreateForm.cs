@@ -10,8 +10,6 @@ using Microsoft.Research.DynamicDataDisplay.Charts;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
 using Util;
-using XProtocol.Util;
-using XSensor;
 
 namespace XProtocol.DetailView
 {

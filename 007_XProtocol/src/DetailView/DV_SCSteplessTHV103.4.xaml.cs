@@ -1,4 +1,3 @@
-using JALRIVO.HVAC;
 using System;
 using System.Text;
 using System.Windows;

@@ -1,5 +1,4 @@
 using Facilities;
-using MVVMBase;
 using System;
 using System.Windows;
 using System.Windows.Input;

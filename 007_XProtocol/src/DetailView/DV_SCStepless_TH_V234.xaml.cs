@@ -6,7 +6,6 @@ using System.Windows.Input;
 using Facilities;
 using System.Diagnostics;
 using Util;
-using MVVMBase;
 using MVVMBase.Command;
 using Common;
 using XProtocol.DetailView.Models;

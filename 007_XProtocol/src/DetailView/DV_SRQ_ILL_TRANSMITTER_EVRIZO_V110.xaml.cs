@@ -6,7 +6,6 @@ using System.Windows.Media;
 using System.Text.RegularExpressions;
 
 using Common;
-using Util.Converter;
 
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.Charts;
@@ -351,7 +350,7 @@ namespace XProtocol.DetailView
         /// </summary>
         protected void SetupChangeDefrostValuecus(UInt16 address, UInt16 value, UInt16 mask, UInt16 realmask)
         {
-            if (this.OwnerAuthority == UserAuthority.USER)
+            if (this.OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -496,7 +495,7 @@ namespace XProtocol.DetailView
 		/// </summary>
 		private void AI1Min_Click(object sender, RoutedEventArgs e)
         {
-            if (this.OwnerAuthority == UserAuthority.USER)
+            if (this.OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -524,7 +523,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void AI1Max_Click(object sender, RoutedEventArgs e)
         {
-            if (this.OwnerAuthority == UserAuthority.USER)
+            if (this.OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

@@ -1,5 +1,4 @@
 using Common;
-using Facilities.Data;
 using System;
 using System.Collections.ObjectModel;
 using System.Text.RegularExpressions;
@@ -260,7 +259,7 @@ namespace XProtocol.DetailView
 
         protected void SetupChangeDefrostValuecus(ushort address, ushort value, ushort mask, ushort realmask)
         {
-            if (OwnerAuthority == UserAuthority.Viewer)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
@@ -389,7 +388,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void ILLMin_Click(object sender, RoutedEventArgs e)
         {
-            if (OwnerAuthority == UserAuthority.Viewer)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
@@ -412,7 +411,7 @@ namespace XProtocol.DetailView
 
         private void ILLMax_Click(object sender, RoutedEventArgs e)
         {
-            if (OwnerAuthority == UserAuthority.Viewer)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 
 using Common;
 
-using XControl;
 
 using XProtocol.DetailView.Models;
 

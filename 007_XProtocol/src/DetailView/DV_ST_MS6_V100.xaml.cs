@@ -11,7 +11,6 @@ namespace XProtocol.DetailView
 	using Microsoft.Research.DynamicDataDisplay.DataSources;
 	
 	using Common;
-	using Util.Converter;
 	using XProtocol.DetailView.Models;
 
 	/// <summary>

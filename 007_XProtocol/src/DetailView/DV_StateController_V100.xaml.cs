@@ -8,7 +8,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Util;
-using XProtocol.Managers;
 using XProtocol.SetupWindows;
 using XProtocol.SetupWindows.DOControl;
 using XProtocol.SetupWindows.DOControl.Models;

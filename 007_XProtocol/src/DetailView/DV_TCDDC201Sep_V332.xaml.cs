@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
-using XProtocol.Base;
 using XProtocol.DetailView;
 using XProtocol.SetupWindows;
 using XProtocol;

@@ -668,7 +668,7 @@ namespace XProtocol.DetailView
         {
             // Read-only users are stopped before any other check, so they get this message even
             // when the controller is running.
-            if (OwnerAuthority == UserAuthority.ReadOnly)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);  // 빌드
                 return;

@@ -658,7 +658,7 @@ namespace XProtocol.DetailView
         private void SetupControllerValue_SingleMatchedValue2(object sender,
             String sensorName, String itemUnit, ushort address, double multiply, String comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, String singleMatchedValueItem)
         {
-            if (OwnerAuthority == Common.UserAuthority.HQUser)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;

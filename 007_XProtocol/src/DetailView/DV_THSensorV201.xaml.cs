@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Media;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
-using Com.StyleMessage.XMessageBox;
 using System.Windows.Controls;
 using Util;
 

@@ -12,12 +12,9 @@ using Microsoft.Research.DynamicDataDisplay.PointMarkers;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.Charts;
 using Microsoft.Research.DynamicDataDisplay.ViewportRestrictions;
-using Common.Setting;
-using CommonUtil;
 using System.Collections.ObjectModel;
 using XProtocol.DetailView.Models;
 using System.Windows.Threading;
-using XProtocol.SchedulerWindows;
 using XProtocol.SetupWindows;
 
 namespace XProtocol.DetailView

@@ -9,9 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using Util;
-using XComponent;
-using XComponent.AlarmForm;
-using XComponent.ControllerSetupForm;
 
 namespace XProtocol.DetailView
 {

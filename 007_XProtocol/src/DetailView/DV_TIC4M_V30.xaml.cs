@@ -5,7 +5,6 @@ using System.Windows.Input;
 using Common;
 using Facilities;
 using XControls;
-using MVVMBase;
 using XLanguage;
 using Util;
 

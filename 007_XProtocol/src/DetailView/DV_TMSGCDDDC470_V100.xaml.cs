@@ -127,7 +127,7 @@ namespace XProtocol.DetailView
 
             // Tab hiding runs once, on the first update after the authority is known; the flag
             // stops it from running again. Plain users keep only the first tab.
-            if (!bCheckUserAuth && OwnerAuthority == UserAuthority.USER)
+            if (!bCheckUserAuth && OwnerAuthority == UserAuthority.NORMAL)
             {
                 // The first tab is skipped by position, not by name, so reordering the tabs in
                 // XAML changes what plain users see.

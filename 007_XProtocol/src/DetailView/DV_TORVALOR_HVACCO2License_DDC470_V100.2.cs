@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using XProtocol.Manager;
 using System.Net.NetworkInformation;
-using XProtocol.Device;
 using MVVMBase.ViewModel;
 
 namespace XProtocol.DetailView

@@ -1,4 +1,3 @@
-using MVVMBase.Interfaces;
 using MVVMBase.ViewModel;
 using System;
 using System.Collections.ObjectModel;

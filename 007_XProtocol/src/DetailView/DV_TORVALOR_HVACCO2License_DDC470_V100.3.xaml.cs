@@ -4,7 +4,6 @@ using Util;
 using System.Windows.Threading;
 using System.Windows;
 using System.Windows.Media.Animation;
-using MVVMClass;
 
 namespace XProtocol.DetailView
 {

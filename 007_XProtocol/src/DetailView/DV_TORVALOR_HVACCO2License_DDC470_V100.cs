@@ -1,5 +1,3 @@
-using MVVMBase;
-using MVVMBase.Base;
 using MVVMBase.Command;
 using System;
 using System.Windows;

@@ -5,12 +5,9 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
 using Common;
-using Common.Base;
 using HVACControlLibrary;
 using Microsoft.Research.DynamicDataDisplay.Charts;
-using Ps.XControls.PopupWindow;
 using XProtocol.SetupWindows.Models;
-using XProtocol.SetupWindows.Windows;
 using static HVACControlLibrary.EnumTypes;
 
 namespace XProtocol.DetailView

@@ -10,7 +10,6 @@ using HVACControlLibrary;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Win32;
-using MVVMBase;
 using Newtonsoft.Json;
 using Util;
 using XControls;

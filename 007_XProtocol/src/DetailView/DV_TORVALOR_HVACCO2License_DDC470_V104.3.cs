@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 
-using MVVMBase;
 using XControls;
 using Facilities;
 using Util;

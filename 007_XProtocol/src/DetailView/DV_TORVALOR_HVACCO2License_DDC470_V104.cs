@@ -2,7 +2,6 @@ using System.Windows;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
 using Common;
-using MVVMBase;
 using XControls;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
@@ -10,19 +9,10 @@ using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.Charts;
 using System.Windows.Media;
 using System.Windows.Threading;
-using Common.Command;
-using XLanguage.Setup;
 using XProtocol.SetupWindows;
 using XProtocol.SetupWindows.Models;
-using HVACCtrl.HvacTicketControl;
-using Common.HVAC;
-using Common.HVAC.Ticket;
-using Utils;
 using Newtonsoft.Json;
-using XProtocol.SetupWindows.Models.Detail;
-using XProtocol.SetupWindows.Controls;
 using System.Windows.Media.Animation;
-using HvacConfig;
 
 namespace XProtocol.DetailView
 {

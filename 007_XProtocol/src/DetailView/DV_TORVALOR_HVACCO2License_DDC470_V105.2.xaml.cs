@@ -1,11 +1,6 @@
-using LanguageManager;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.Charts;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
-using PDTService;
-using MovingAverages;
-using ZalnelorNetworking;
-using ZalnelorParser;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.ObjectModel;
@@ -13,14 +8,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
-using XLogViewManager;
 using XProtocol;
-using XProtocol.Constants;
 using XProtocol.DetailView;
-using XProtocol.Device;
-using XProtocol.Infomation;
-using XProtocol.Infomation.Furnace;
-using XProtocol.Windows;
 using DevZH = XProtocol.Constants.DataField_Torvalor_hvacco2license_DDC470_v105;
 using DevEn = XProtocol.Constants.DataField_Torvalor_hvacco2license_DDC470_v105_en;
 

@@ -5,9 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using static DynamicDataDisplay.Charts.ChartLayout;
 using XLanguage;
-using XCommunication;
 using Newtonsoft.Json;
-using XProtocol.ConfigView;
 using System.Xml.Serialization;
 
 namespace XProtocol.DetailView

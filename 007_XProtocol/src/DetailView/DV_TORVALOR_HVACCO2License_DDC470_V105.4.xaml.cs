@@ -14,16 +14,10 @@ using OfficeOpenXml;
 using OfficeOpenXml.Drawing;
 
 using Util;
-using Util.TimeUtil;
-using Util.BoardUtil;
-using Util.ObserverPattern;
-using XProtocol.Device;
 
-using MVVMBase.Controls;
 using XControls;
 
 using System.Windows.Media.Animation;
-using XControls.ChartPanel;
 using XLanguage;
 
 

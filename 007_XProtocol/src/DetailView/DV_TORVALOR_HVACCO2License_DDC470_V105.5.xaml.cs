@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 
 using Facilities;
-using DevProtocol;
 
 namespace XProtocol.DetailView
 {

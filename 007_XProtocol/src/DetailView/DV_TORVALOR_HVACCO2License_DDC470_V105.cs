@@ -1,14 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
-using MVVMBase;
 using HVACControlLibrary;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using Common;
-using HVACControlLibrary.Boxes;
 using Util;
 using XProtocol.SetupWindows;
-using XProtocol.LVOption;
 
 namespace XProtocol.DetailView
 {

@@ -7,10 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
-using XFiles.FileMaker;
-using XFiles.FileMaker.Helper;
-using XModelerV3.BASE3.BaseData;
-using XModelerV3.Communication.PollingComm;
 using static XLanguage.XLanguageMgr;
 
 #endregion

@@ -1,4 +1,3 @@
-using HVACGraphLibrary;
 using System;
 using System.Windows;
 using System.Windows.Controls;

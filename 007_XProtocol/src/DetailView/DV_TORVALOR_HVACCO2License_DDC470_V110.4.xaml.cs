@@ -7,7 +7,6 @@ using System.Drawing.Imaging;
 
 using Util;
 using XProtocol;
-using XProtocol.Controller;
 using XProtocol.SetupWindows;
 
 namespace XProtocol.DetailView

@@ -1,9 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Common.Base;
-using HVAC.Base;
-using Utility;
-using XModule.Interface;
 using XProtocol.SetupWindows;
 
 namespace XProtocol.DetailView

@@ -9,20 +9,10 @@ namespace XProtocol.DetailView
     using System.Windows.Media.Animation;
     using Microsoft.Research.DynamicDataDisplay.DataSources;
     using Microsoft.Research.DynamicDataDisplay.Charts;
-    using XProtocol.Util;
     using System.IO.Ports;
-    using DN_PLC;
     using System.Drawing;
-    using EO_CommonParser.DataConvert_PMU_AHU;
-    using CommonInterface;
-    using DetailView.DN_PLC;
     using static XProtocol.UCPMUListInfo;
     using System.Windows.Media.Media3D;
-    using XProtocol.Window;
-    using 동우_Hang1HX.Window;
-    using CLS_Brarator.Db;
-    using XProtocol.Modbus;
-    using DN_DataConvert;
 
     /// <summary>
     /// DV_TORVALOR_HVACCO2License_DDC470_V110.xaml에 대한 상호 작용 논리

@@ -7,15 +7,10 @@ using System.IO.Ports;
 using System.Net.Sockets;
 using HVACControlLibrary;
 using Common;
-using Common.Base;
 using Facilities;
-using Facilities.JsonObject;
-using MVVMBase;
-using MVVMBase.ViewModels;
 using XLanguage;
 using XProtocol;
 using Util;
-using Common.Model;
 using XControls;
 using Microsoft.Win32;
 

@@ -8,11 +8,9 @@ using System.Windows.Threading;
 using Microsoft.Research.DynamicDataDisplay.Common.Auxiliary;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
-using Microsoft.Research.DynamicDataDisplay.DataSources.Time;
 using Microsoft.Research.DynamicDataDisplay.Charts;
 using Microsoft.Research.DynamicDataDisplay;
 
-using H.Controls.ViewModels;
 
 using XProtocol.SetupWindows.Models;
 using XProtocol.SetupWindows;

@@ -1,6 +1,5 @@
 using Common;
 using Facilities;
-using MVVMBase.Model;
 using Newtonsoft.Json;
 using System;
 using System.Windows;

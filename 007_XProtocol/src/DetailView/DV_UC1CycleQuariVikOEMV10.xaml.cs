@@ -1,4 +1,3 @@
-using Util.Gesipan;
 using System;
 using System.Windows;
 using System.Windows.Controls;

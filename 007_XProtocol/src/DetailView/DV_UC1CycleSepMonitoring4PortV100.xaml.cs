@@ -19,7 +19,6 @@ namespace XProtocol.DetailView
     using Microsoft.Research.DynamicDataDisplay.Charts;
     using Microsoft.Research.DynamicDataDisplay;
     using Common;
-    using Common.Base;
     using Facilities;
 
     public partial class DV_UC1CycleSepMonitoring4PortV100 : BaseDetailView

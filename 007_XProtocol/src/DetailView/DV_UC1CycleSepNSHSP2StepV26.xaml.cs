@@ -8,7 +8,6 @@ using System.Windows.Media;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
 using System.Windows.Threading;
-using XProtocol.BTIClient;
 using XProtocol;
 
 namespace XProtocol.DetailView

@@ -10,7 +10,6 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Util;
 using XProtocol.SetupWindows;
-using XProtocol.Struct;
 
 
 namespace XProtocol.DetailView

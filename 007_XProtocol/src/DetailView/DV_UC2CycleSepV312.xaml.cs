@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using Common;
-using Definition;
 using System.Collections.ObjectModel;
 using Util;
 using XControls;

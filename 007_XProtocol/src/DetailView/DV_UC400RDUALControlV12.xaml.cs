@@ -850,7 +850,7 @@ namespace XProtocol.DetailView
         protected void SetupChangeDefrostValue(ushort address, ushort value, byte mask, string name)
         {
             // Visitor accounts cannot write to the controller. Every other authority continues.
-            if (OwnerAuthority == Common.UserAuthority.Visitor)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("ok"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

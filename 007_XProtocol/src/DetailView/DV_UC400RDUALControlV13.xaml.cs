@@ -936,7 +936,7 @@ namespace XProtocol.DetailView
         protected void SetupChangeDefrostValue(ushort address, ushort value, byte mask, string name)
         {
 
-            if (OwnerAuthority == UserAuthority.Viewer)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("ok"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;

@@ -674,7 +674,7 @@ namespace XProtocol.DetailView
         /// </summary>
         protected void SetupChangeDefrostValue(UInt16 address, UInt16 value, byte mask, string name)
         {
-            if(this.OwnerAuthority == UserAuthority.Normal)
+            if(this.OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("ok"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;

@@ -2254,7 +2254,7 @@ namespace XProtocol.DetailView
 		/// </summary>
 		private void SetupChangeDefrostValueCustom(ushort address, ushort value, byte mask)
 		{
-			if (OwnerAuthority == UserAuthority.STANDARD)
+			if (OwnerAuthority == UserAuthority.NORMAL)
 			{
 				MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
 				return;

@@ -1250,7 +1250,7 @@ namespace XProtocol.DetailView
 
         private bool SetupControllerListValue2(string itemName, int curValue, ushort address, bool bUncontrollableOnPower, XProtocol.SetupWindows.ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.CANT)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return false;
@@ -1276,7 +1276,7 @@ namespace XProtocol.DetailView
 
         private bool SetupControllerValue3(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.CANT)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return false;
@@ -1987,7 +1987,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower)
         {
-            if (OwnerAuthority == UserAuthority.CANT)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
@@ -2011,7 +2011,7 @@ namespace XProtocol.DetailView
 
         protected void SettingBitValue3(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value, bool bUncontrollableOnPower)
         {
-            if (OwnerAuthority == UserAuthority.CANT)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
@@ -2083,7 +2083,7 @@ namespace XProtocol.DetailView
 
         protected void SettingBitValue4(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value, bool bUncontrollableOnPower, int unitnum)
         {
-            if (OwnerAuthority == UserAuthority.CANT)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }

@@ -17,7 +17,6 @@ using Microsoft.Research.DynamicDataDisplay.DataSources;
 using System.Windows.Media;
 
 using XProtocol.SetupWindows;
-using XProtocol.ChildWindows;
 
 namespace XProtocol.DetailView
 {
@@ -1526,7 +1525,7 @@ namespace XProtocol.DetailView
         {
             // Unauthorised users are refused before anything is sent. With bUncontrollableOnPower
             // set, changes are also refused while the controller is running.
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -1568,7 +1567,7 @@ namespace XProtocol.DetailView
         private bool SetupControllerValue3(string itemName, string curValue, string itemUnit,
             ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -2499,7 +2498,7 @@ namespace XProtocol.DetailView
         protected void SetupControllerValue(string itemName, string curValue, string itemUnit,
             ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -2535,7 +2534,7 @@ namespace XProtocol.DetailView
         protected void SettingBitValue3(object sender,
             ushort address, ushort bit, ushort mask_bit, string on_value, string off_value, bool bUncontrollableOnPower)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -2616,7 +2615,7 @@ namespace XProtocol.DetailView
         protected void SettingBitValue4(object sender,
             ushort address, ushort bit, ushort mask_bit, string on_value, string off_value, bool bUncontrollableOnPower, int unitnum )
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

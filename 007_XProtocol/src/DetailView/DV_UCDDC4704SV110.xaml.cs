@@ -1391,7 +1391,7 @@ namespace XProtocol.DetailView
 
         private bool SetupControllerListValue2(string itemName, int curValue, ushort address, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (this.OwnerAuthority == UserAuthority.UnAuthorized)
+            if (this.OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
                 return false;
@@ -1419,7 +1419,7 @@ namespace XProtocol.DetailView
 
         private bool SetupControllerValue3(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (this.OwnerAuthority == UserAuthority.UnAuthorized)
+            if (this.OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
                 return false;
@@ -2098,7 +2098,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower)
         {
-            if (this.OwnerAuthority == UserAuthority.UnAuthorized)
+            if (this.OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
             }
@@ -2135,7 +2135,7 @@ namespace XProtocol.DetailView
         /// </summary>
         protected void SettingBitValue3(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value, bool bUncontrollableOnPower)
         {
-            if (this.OwnerAuthority == UserAuthority.UnAuthorized)
+            if (this.OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
             }
@@ -2205,7 +2205,7 @@ namespace XProtocol.DetailView
         /// </summary>
         protected void SettingBitValue4(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value, bool bUncontrollableOnPower, int unitnum)
         {
-            if (this.OwnerAuthority == UserAuthority.UnAuthorized)
+            if (this.OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
             }

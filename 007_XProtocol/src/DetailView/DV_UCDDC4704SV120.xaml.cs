@@ -15,8 +15,6 @@ using System.Windows.Input;
 
 using Util;
 
-using XProtocol.Controls;
-using XProtocol.ControlView;
 using XProtocol.SetupWindows;
 using System.Windows.Media;
 using XControls;
@@ -1549,7 +1547,7 @@ namespace XProtocol.DetailView
             // Viewers are refused first, and the running check applies only when
             // bUncontrollableOnPower is set. The method returns false on refusal, otherwise the
             // manager's result.
-            if (OwnerAuthority == Common.UserAuthority.VIEWER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"),
                     Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
@@ -1576,7 +1574,7 @@ namespace XProtocol.DetailView
                                    ushort address, double multiply,
                                    string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == Common.UserAuthority.VIEWER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"),
                     Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
@@ -2370,7 +2368,7 @@ namespace XProtocol.DetailView
                                    ushort address, double multiply,
                                    string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower)
         {
-            if (OwnerAuthority == Common.UserAuthority.VIEWER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"),
                     Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
@@ -2398,7 +2396,7 @@ namespace XProtocol.DetailView
         protected void SettingBitValue3(object sender, ushort address, ushort bit, ushort mask_bit,
             string on_value, string off_value, bool bUncontrollableOnPower)
         {
-            if (OwnerAuthority == Common.UserAuthority.VIEWER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"),
                     Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
@@ -2481,7 +2479,7 @@ namespace XProtocol.DetailView
         protected void SettingBitValue4(object sender, ushort address, ushort bit, ushort mask_bit, string on_value,
             string off_value, bool bUncontrollableOnPower, int unitnum)
         {
-            if (OwnerAuthority == Common.UserAuthority.VIEWER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"),
                     Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);

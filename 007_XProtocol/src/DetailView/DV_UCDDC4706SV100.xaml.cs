@@ -1604,7 +1604,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private bool SetupControllerListValue2(string itemName, int curValue, UInt16 address, bool bUncontrollableOnPower, SetupWindows.ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.Viewer)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -1626,7 +1626,7 @@ namespace XProtocol.DetailView
         private bool SetupControllerValue3(string itemName, string curValue, string itemUnit, UInt16 address,
             double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.Viewer)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -1775,7 +1775,7 @@ namespace XProtocol.DetailView
         protected void SetupControllerValue(string itemName, string curValue, string itemUnit, UInt16 address,
             double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower)
         {
-            if (OwnerAuthority == UserAuthority.Viewer)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -1811,7 +1811,7 @@ namespace XProtocol.DetailView
         protected void SettingBitValue3(object sender, UInt16 address, UInt16 bit, UInt16 mask_bit, string on_value, string off_value,
             bool bUncontrollableOnPower)
         {
-            if (OwnerAuthority == UserAuthority.Viewer)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

@@ -1429,7 +1429,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private bool SetupControllerListValue2(string itemName, int curValue, ushort address, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == Common.UserAuthority.UA_AUTH_USER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -1455,7 +1455,7 @@ namespace XProtocol.DetailView
         private bool SetupControllerValue3(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment,
                                 double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == Common.UserAuthority.UA_AUTH_USER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -2203,7 +2203,7 @@ namespace XProtocol.DetailView
         protected void SetupControllerValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment,
                                 double lowerRange, double upperRange, bool bUncontrollableOnPower)
         {
-            if (OwnerAuthority == Common.UserAuthority.UA_AUTH_USER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"),
                     MessageBoxButton.OK,
@@ -2246,7 +2246,7 @@ namespace XProtocol.DetailView
         /// </summary>
         protected void SettingBitValue3(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value, bool bUncontrollableOnPower)
         {
-            if (OwnerAuthority == Common.UserAuthority.UA_AUTH_USER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"),
                     MessageBoxButton.OK,

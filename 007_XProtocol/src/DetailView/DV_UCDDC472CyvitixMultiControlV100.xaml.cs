@@ -67,7 +67,7 @@ namespace XProtocol.DetailView
         /// </summary>
         protected void SetupChangeDefrostValuecus(ushort address, ushort value, ushort mask, ushort realmask)
         {
-            if (OwnerAuthority == UserAuthority.UA_Guest)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"),
                     Res2Str("notify"),
@@ -153,7 +153,7 @@ namespace XProtocol.DetailView
                 return;
             }
 
-            if (OwnerAuthority == UserAuthority.UA_Guest)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"),
                     Res2Str("notify"),
@@ -234,7 +234,7 @@ namespace XProtocol.DetailView
                 return;
             }
 
-            if (OwnerAuthority == UserAuthority.UA_Guest)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"),
                     Res2Str("notify"),
@@ -2450,7 +2450,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void SettingParameterBitValueOR(object sender, ushort address, ushort bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UA_Guest)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"),
                     Res2Str("notify"),
@@ -2550,7 +2550,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void SettingBitValue(string addstr, object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UA_Guest)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"),
                     Res2Str("notify"),
@@ -2652,7 +2652,7 @@ namespace XProtocol.DetailView
         private void SetupControllerValue_SingleMatchedValue(string addstr, object sender, string itemUnit, ushort address, double multiply, string comment, 
             double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem, bool bSingleMatchedValue)
         {
-            if (OwnerAuthority == UserAuthority.UA_Guest)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"),
                     Res2Str("notify"),

@@ -6,7 +6,6 @@ using Common;
 using XControls;
 using Util;
 using System.Windows.Threading;
-using XProtocol.Extensions;
 using System.Windows.Controls.Primitives;
 
 namespace XProtocol.DetailView

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Facilities.CommunicationProtocols.Modbus;
 using Facilities;
 using XControls;
 using System.Windows.Markup;
@@ -8,7 +7,6 @@ using DynamicDataDisplay;
 using Microsoft.Win32;
 
 using XProtocol.SetupWindows;
-using XProtocol.ConfigWindows;
 using XProtocol.SetupWindows.Models;
 
 namespace XProtocol.DetailView

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Util;
-using Controls;
 using XProtocol.SetupWindows;
 
 namespace XProtocol.DetailView

@@ -8,16 +8,9 @@ using XMessageBox = XAM.XMessageBox;
 using Util;
 
 using Common;
-using XModule.ProtocolManager;
-using XModule.UnitProcessManager;
 
-using XProtocol.DetailView.Components;
 using Facilities;
-using XModule.DBManager;
-using XModule.PLCControlManager;
-using XModule.BatchManager;
 
-using XProtocol.DXControlDialog;
 
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.Charts;

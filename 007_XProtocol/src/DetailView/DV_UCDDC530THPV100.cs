@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using System.Windows.Markup;
-using XProtocol.View_Util;
 
 namespace XProtocol.DetailView
 {

@@ -5,10 +5,8 @@ using System.Windows.Media;
 using System.Threading;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Common;
-using Util.MyCustomException;
 using XProtocol.SetupWindows.Models;
 using XProtocol.SetupWindows;
-using XProtocol.Models;
 using Newtonsoft.Json.Linq;
 
 namespace XProtocol.DetailView

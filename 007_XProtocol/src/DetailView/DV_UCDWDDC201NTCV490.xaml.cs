@@ -9,7 +9,6 @@ using Util;
 using Common;
 
 using XControls;
-using XProtocol.Helper;
 
 namespace XProtocol.DetailView
 { 

@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Threading;
 
 using Util;
-using XProtocol.Util;
 using Common;
 using Facilities;
 

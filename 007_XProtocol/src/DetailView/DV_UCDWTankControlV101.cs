@@ -7,12 +7,10 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Common;
 using System.Windows.Threading;
-using Microsoft.Research.DynamicDataDisplay.Mappings;
 using Microsoft.Research.DynamicDataDisplay.Charts;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Research.DynamicDataDisplay.Charts.Navigation;
 using Util;
-using SmartX;
 using Controller = Common.Controller;
 
 namespace XProtocol.DetailView

@@ -692,7 +692,7 @@ namespace XProtocol.DetailView
         private void btnSetupScheduleStartTime_click(object sender, RoutedEventArgs e)
         {
             // Users without authority are stopped before any controller data is read.
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -723,7 +723,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupScheduleFinishTime_click(object sender, RoutedEventArgs e)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;

@@ -855,7 +855,7 @@ namespace XProtocol.DetailView
         private void btnSetupScheduleStartTime_click(object sender, RoutedEventArgs e)
         {
             // Viewers are refused before any control is inspected.
-            if (this.OwnerAuthority == Common.UserAuthority.viewer)
+            if (this.OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
@@ -892,7 +892,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupScheduleFinishTime_click(object sender, RoutedEventArgs e)
         {
-            if (this.OwnerAuthority == Common.UserAuthority.viewer)
+            if (this.OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }

@@ -675,7 +675,7 @@ namespace XProtocol.DetailView
         {
             
             // USER authority can only view; every other authority may start or stop defrost.
-            if (OwnerAuthority == UserAuthority.USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show("허가되지 않은 사용자는 설정값을 변경할 수 없습니다.", Res2Str("ok"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

@@ -855,7 +855,7 @@ namespace XProtocol.DetailView
         {
             // This check must stay ahead of the confirmation dialog so that an unauthorized user
             // is never asked to confirm a write that will not be sent.
-            if (OwnerAuthority == Common.UserAuthority.operater)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 System.Windows.MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("ok"),
                      System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);

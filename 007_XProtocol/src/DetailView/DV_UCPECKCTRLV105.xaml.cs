@@ -8,7 +8,6 @@ using System.Threading;
 
 using Common;
 using Util;
-using MVVMBase;
 using Facilities;
 using System.Diagnostics;
 using Newtonsoft.Json.Linq;

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using System.Windows.Media.Ink;
 using System.Windows.Threading;
 using System.Collections.ObjectModel;
 using Common;

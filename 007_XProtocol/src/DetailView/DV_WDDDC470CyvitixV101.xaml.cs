@@ -1305,7 +1305,7 @@ namespace XProtocol.DetailView
             {
                 // The permission and running checks come after the dialog closes, so the user can
                 // still view the schedule. When either check fails, nothing is written.
-                if (this.OwnerAuthority == UserAuthority.Member)
+                if (this.OwnerAuthority == UserAuthority.NORMAL)
                 {
                     MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                     return;

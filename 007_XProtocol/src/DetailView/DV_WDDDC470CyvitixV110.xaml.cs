@@ -1242,7 +1242,7 @@ namespace XProtocol.DetailView {
 			// checks come after the dialog, so a refused user still sees the dialog but no
 			// register is touched.
 			if (dlg.ShowDialog().Value) {
-				if (OwnerAuthority == UserAuthority.USER_AUTHORITY_MANAGER) {
+				if (OwnerAuthority == UserAuthority.NORMAL) {
 					MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
 					return;
 				}

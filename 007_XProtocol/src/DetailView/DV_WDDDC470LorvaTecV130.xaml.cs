@@ -1822,7 +1822,7 @@ namespace XProtocol.DetailView
                 // The dialog can be filled and confirmed by anyone, but writes are refused for
                 // remote-authority users and while the controller is running. In both cases the
                 // edits are discarded without being sent.
-                if (OwnerAuthority == Common.UserAuthority.REMOTE)
+                if (OwnerAuthority == Common.UserAuthority.NORMAL)
                 {
                     System.Windows.MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 }

@@ -1857,7 +1857,7 @@ namespace XProtocol.DetailView
             {
                 // Changes are refused for unauthorised users and while the unit is running, even
                 // after the dialog is confirmed.
-                if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+                if (OwnerAuthority == UserAuthority.NORMAL)
                 {
                     MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 }

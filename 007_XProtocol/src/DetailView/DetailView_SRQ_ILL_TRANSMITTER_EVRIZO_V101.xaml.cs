@@ -1,5 +1,4 @@
 using Common;
-using Facilities.CanvasItems;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -352,7 +351,7 @@ namespace XProtocol.DetailView
         protected void SetupChangeDefrostValuecus(ushort address, ushort value, ushort mask, ushort realmask)
         {
             // Unauth
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -500,7 +499,7 @@ namespace XProtocol.DetailView
         private void AI1Min_Click(object sender, RoutedEventArgs e)
         {
             // Unauth
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -526,7 +525,7 @@ namespace XProtocol.DetailView
         private void AI1Max_Click(object sender, RoutedEventArgs e)
         {
             // Unauth
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;

@@ -1,4 +1,3 @@
-using MVVMBase;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using MVVMModel;
 using Common;
 using System.Windows.Threading;
 
@@ -11,8 +10,6 @@ using XProtocol.DetailView.Models;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using System.Net.Sockets;
-using XUtilPackage.XFunc;
-using Limit;
 
 namespace XProtocol.DetailView
 {

@@ -1,5 +1,4 @@
 using Common;
-using HVACControlLibrary.HEATSYS;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -8,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
 using XControls;
-using XProtocol.ControlView;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;
 using XProtocol.SetupWindows.Models;
@@ -356,7 +354,7 @@ namespace XProtocol.DetailView
 		/// </summary>
 		protected void SetupChangeDefrostValuecus(ushort address, ushort value, ushort mask, ushort realmask)
 		{
-			if (this.OwnerAuthority == UserAuthority.GeneralUser)
+			if (this.OwnerAuthority == UserAuthority.NORMAL)
 			{
 				MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
 				return;
@@ -481,7 +479,7 @@ namespace XProtocol.DetailView
 		/// </summary>
 		private void AI1Min_Click(object sender, RoutedEventArgs e)
 		{
-			if (this.OwnerAuthority == UserAuthority.GeneralUser)
+			if (this.OwnerAuthority == UserAuthority.NORMAL)
 			{
 				MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
 				return;
@@ -508,7 +506,7 @@ namespace XProtocol.DetailView
 		/// </summary>
 		private void AI1Max_Click(object sender, RoutedEventArgs e)
 		{
-			if (this.OwnerAuthority == UserAuthority.GeneralUser)
+			if (this.OwnerAuthority == UserAuthority.NORMAL)
 			{
 				MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
 				return;

@@ -197,7 +197,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void ILLMin_Click(object sender, RoutedEventArgs e)
         {
-            if (OwnerAuthority == UserAuthority.Normal)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -219,7 +219,7 @@ namespace XProtocol.DetailView
 
         private void ILLMax_Click(object sender, RoutedEventArgs e)
         {
-            if (OwnerAuthority == UserAuthority.Normal)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
