@@ -363,7 +363,7 @@ namespace XProtocol.DetailView
         {
             // The only gate is authority. There is no running check and no null check here, so
             // what happens with a null controller is up to the manager.
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -375,7 +375,7 @@ namespace XProtocol.DetailView
 
         protected void ParameterSetupMultiValue(string itemName, string curValue, string itemUnit, ushort[] arrAddress, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -393,7 +393,7 @@ namespace XProtocol.DetailView
 
         protected void SetupBitControl(string itemName, ushort address, int bit_mask, bool bOn, string onStr, string offStr, bool bUncontrollableOnPower)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -415,7 +415,7 @@ namespace XProtocol.DetailView
 
         protected void SetupDOControl(string itemName, ushort address, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -432,7 +432,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -443,7 +443,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, double valueUnit)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -455,7 +455,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerValue_SingleMatchedValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem,bool bSingleMatchedValue)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -476,7 +476,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerValue_SingleMatchedValue(object sender, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem, bool bSingleMatchedValue)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -510,7 +510,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerValue_SingleMatchedValue(object sender, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -538,7 +538,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerValue_SingleMatchedValueMultiAddr(object sender, string itemUnit, ushort[] arrAddr, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem, bool bSingleMatchedValue)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -567,7 +567,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerValue_SingleMatchedValueMultiAddr(object sender, string itemUnit, ushort[] arrAddr, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -596,7 +596,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerValue_SingleMatchedContinuousValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, int value_count, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem, bool bSingleMatchedValue)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -617,7 +617,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerValue_MultiMatchedValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, ListValueItems values, int nCurValue)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -639,7 +639,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerValue_MultiMatchedValue(object sender, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, ListValueItems values, int nCurValue)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -667,7 +667,7 @@ namespace XProtocol.DetailView
         }
         protected void ChangeControllerListValueSetupForMultiBits(string itemName, int curValue, ushort address, bool bUncontrollableOnPower, ListValueItems values, int mask_bits, int bit_numbers,int bit_offset)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -687,7 +687,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerListValue(string itemName, int curValue, ushort address, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -707,7 +707,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerListValue(object sender, int curValue, ushort address, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -733,7 +733,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerListValue2(object sender, int curValue, ushort address,int curValue2, ushort address2, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -760,7 +760,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerListValue2(string itemName, int curValue, ushort address, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -773,7 +773,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerListValue2(object sender, int curValue, ushort address, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -792,7 +792,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerAdditionalInfoListValue(object sender, int curValue, bool bUncontrollableOnPower, ListValueItems values, string key)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -819,7 +819,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerValue_Eng(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -887,7 +887,7 @@ namespace XProtocol.DetailView
 
         public void SetupChangeAdditionalInfo(string itemName, string curValue, string unit, string key, double multiply, string readme, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -898,7 +898,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupChangeAdditionalInfo_SingleMatchedValue(object sender, string itemUnit, string key, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -930,7 +930,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupContinuousValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, int value_count)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -942,7 +942,7 @@ namespace XProtocol.DetailView
 
         protected void ParameterSetupControllerValue(Controller controller, string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -957,7 +957,7 @@ namespace XProtocol.DetailView
         }
         protected void ParameterSetupControllerValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -973,7 +973,7 @@ namespace XProtocol.DetailView
 
         protected void ParameterSetupControllerValue3(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -986,7 +986,7 @@ namespace XProtocol.DetailView
 
         protected void ParameterSetupControllerValue2(string itemName, string curValue, string itemUnit, ushort address, ushort address2, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1002,7 +1002,7 @@ namespace XProtocol.DetailView
 
         protected void ParameterSetupContinuousValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, int value_count)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1094,7 +1094,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupChangeForcedPowerControl(ushort address, ushort value, byte mask)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1136,7 +1136,7 @@ namespace XProtocol.DetailView
 
         protected bool SetupChangePowerValue(ushort address, ushort value, ushort mask)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -1181,7 +1181,7 @@ namespace XProtocol.DetailView
         //HVAC_Duct_V3에서는 상태를 알아야 하기 때문에!
         protected bool SetupChangePowerValueForDual(ushort address1, ushort address2, ushort value1, ushort value2, ushort mask1, ushort mask2)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -1227,7 +1227,7 @@ namespace XProtocol.DetailView
         // 118본 Start/Stop 명령으로 ON, OFF가 바뀔 경우 사용
         protected void SetupChangePowerValue(ushort address, ushort value, ushort mask, ushort realmask)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1265,7 +1265,7 @@ namespace XProtocol.DetailView
 
         protected void SetupChangePowerValue(ushort current_state_value, ushort mask, ushort control_addr, ushort control_mask, ushort control_addr_value)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1301,7 +1301,7 @@ namespace XProtocol.DetailView
         }
         protected bool SetupChangePowerValue(ushort address, ushort value, ushort mask, ushort added_bits_on, string added_bits_on_check_message, string added_bits_on_message)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -1357,7 +1357,7 @@ namespace XProtocol.DetailView
         // 0xff 마스크에서 OFF시 제로 값을 쓰는 경우에...
         protected void SetupChangePowerValueZero4Off(ushort address, ushort value, byte mask)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1396,7 +1396,7 @@ namespace XProtocol.DetailView
         // OFF할 때 0xff00 상태를 유지한 채로 OFF해주는 경우
          protected void SetupChangePowerValueForCAContainer(ushort address, ushort value, byte mask, ushort remain_bit)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1441,7 +1441,7 @@ namespace XProtocol.DetailView
 
         protected void SetupChangeDefrostValue(ushort address, ushort value, byte mask)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1483,7 +1483,7 @@ namespace XProtocol.DetailView
         // 전체 숫자를 기준으로 처리함
         protected void SetupChangeDefrostValue(ushort address, ushort value, ushort mask)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1522,7 +1522,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupChangeDefrostValue(ushort address, ushort value, ushort mask, ushort realmask)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1560,7 +1560,7 @@ namespace XProtocol.DetailView
 
         protected void SettingParameterBitValue(string itemName, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1612,7 +1612,7 @@ namespace XProtocol.DetailView
 
         protected void SettingParameterBitValue(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1671,7 +1671,7 @@ namespace XProtocol.DetailView
 
         protected void SettingBitValueListView(string itemName, ushort address, string[] displayString, ushort[] sendvalue, int selectindex) 
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1690,7 +1690,7 @@ namespace XProtocol.DetailView
 
         protected void SettingBitValue(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1745,7 +1745,7 @@ namespace XProtocol.DetailView
         }
         protected void SettingBitValue(string itemName, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1785,7 +1785,7 @@ namespace XProtocol.DetailView
         }
         protected void SettingBitValue2(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1839,7 +1839,7 @@ namespace XProtocol.DetailView
 
         protected void SettingBitValueESS(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1897,7 +1897,7 @@ namespace XProtocol.DetailView
 
         protected void SettingBitValue3(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1952,7 +1952,7 @@ namespace XProtocol.DetailView
         }
         protected void SettingBitValue4(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value, int unitnum)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -2080,7 +2080,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerTwoBytesTimeValue(string itemName, byte hour, byte min, ushort address)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -2091,7 +2091,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerTwoBytesTimeValue24(string itemName, byte hour, byte min, ushort address)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -2102,7 +2102,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerTwoAddressTimeValue24(string itemName, int hour, int min, ushort houraddress, ushort minaddress)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -2113,7 +2113,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerTwoBytesTimeValue24Hour(string itemName, byte hour, byte min, ushort address)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -2124,7 +2124,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerTwoBytesTimeValue25(string itemName, byte hour, byte min, ushort address)
         {
-            if (OwnerAuthority == UserAuthority.UnauthUser)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }

@@ -5,13 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using HVAC.Facilities;
 using Util;
-using XMessage;
 using XProtocol.DetailView.Models;
-using XProtocol.Network;
-using XProtocol.PopupWindow;
-using XProtocol.UserWindows;
 
 namespace XProtocol.DetailView
 {
@@ -439,7 +434,7 @@ namespace XProtocol.DetailView
         {
             // Plain USER accounts may only view. Every other authority level gets the confirmation
             // prompt and the write.
-            if (OwnerAuthority == Common.UserAuthority.USER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
             }
@@ -1630,7 +1625,7 @@ namespace XProtocol.DetailView
 
         private void btnScheduleST1_Click(object sender, RoutedEventArgs e)
         {
-            if (OwnerAuthority == Common.UserAuthority.USER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
                 return;
@@ -1668,7 +1663,7 @@ namespace XProtocol.DetailView
 
         private void btnScheduleEN1_Click(object sender, RoutedEventArgs e)
         {
-            if (OwnerAuthority == Common.UserAuthority.USER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
                 return;
@@ -1701,7 +1696,7 @@ namespace XProtocol.DetailView
         }
         private void btnScheduleST2_Click(object sender, RoutedEventArgs e)
         {
-            if (OwnerAuthority == Common.UserAuthority.USER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
                 return;
@@ -1733,7 +1728,7 @@ namespace XProtocol.DetailView
 
         private void btnScheduleEN2_Click(object sender, RoutedEventArgs e)
         {
-            if (OwnerAuthority == Common.UserAuthority.USER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
                 return;
@@ -1765,7 +1760,7 @@ namespace XProtocol.DetailView
 
         private void btnScheduleST3_Click(object sender, RoutedEventArgs e)
         {
-            if (OwnerAuthority == Common.UserAuthority.USER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
                 return;
@@ -1797,7 +1792,7 @@ namespace XProtocol.DetailView
 
         private void btnScheduleEN3_Click(object sender, RoutedEventArgs e)
         {
-            if (OwnerAuthority == Common.UserAuthority.USER)
+            if (OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);
                 return;

@@ -4,8 +4,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Collections.ObjectModel;
 using XProtocol;
-using XProtocol.Manager;
-using XProtocol.Parser;
 using XControls;
 using Common;
 using Facilities;

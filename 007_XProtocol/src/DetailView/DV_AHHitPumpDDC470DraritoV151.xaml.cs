@@ -19,10 +19,8 @@ namespace XProtocol.DetailView
     using global::System.Threading;
 
     using global::Microsoft.Research.DynamicDataDisplay;
-    using global::Microsoft.Research.DynamicDataDisplay.Axes;
     using global::Microsoft.Research.DynamicDataDisplay.Charts;
     using global::Microsoft.Research.DynamicDataDisplay.Common;
-    using global::Microsoft.Research.DynamicDataDisplay.Common.Axes;
     using global::Microsoft.Research.DynamicDataDisplay.DataSources;
     using global::Microsoft.Research.DynamicDataDisplay.Filters;
     using global::Microsoft.Research.DynamicDataDisplay.Markers;

@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 using System.Windows.Controls;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;
-using XProtocol.Util;
 
 namespace XProtocol.DetailView
 {

@@ -1,7 +1,3 @@
-using HVACControlLibrary.HVAC;
-using HVACControlLibrary.HVAC.HVACObjects;
-using HVACControlLibrary.MODBUS;
-using HVACControlLibrary.MODBUS.Register;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using System;
@@ -11,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;
-using XProtocol.Util;
 
 namespace XProtocol.DetailView {
 	/// <summary>

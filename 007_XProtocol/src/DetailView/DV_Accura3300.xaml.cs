@@ -6,7 +6,6 @@ using System.Windows.Threading;
 using Common;
 using Facilities;
 using Util;
-using MVVMBase.ViewModels;
 using XControls;
 using System.Windows.Controls;
 using System.Windows.Media;

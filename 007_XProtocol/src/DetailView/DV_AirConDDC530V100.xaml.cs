@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Facilities;
-using XProtocol.WriteCommand;
 using Util;
 using XProtocol.SetupWindows;
 using System.Windows.Threading;

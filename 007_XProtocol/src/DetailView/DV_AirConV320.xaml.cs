@@ -6,7 +6,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using XProtocol.SetupWindows;
 using Common;
-using HVACControlLibrary.Talk;
 using Util;
 
 namespace XProtocol.DetailView

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using PresentationControls;
 using Microsoft.Research.DynamicDataDisplay.Filters;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Research.DynamicDataDisplay.Charts;
@@ -15,8 +14,6 @@ using System.Windows.Markup;
 using System.Windows.Baml2006;
 
 using Common;
-using MVVM.Command;
-using MVVM.VMBase;
 
 namespace XProtocol.DetailView
 {

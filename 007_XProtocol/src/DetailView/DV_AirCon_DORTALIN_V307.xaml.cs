@@ -5,14 +5,10 @@ namespace XProtocol.DetailView
     using System.Windows.Controls;
     using Util;
     using Common;
-    using ChartControl;
     using Facilities;
-    using XProtocol.Properties;
     using System.Windows.Threading;
     using System.Windows.Media.Animation;
-    using TPKeyBoard;
     using System.Windows.Media.Effects;
-    using MVVM.View;
 
     /// <summary>
     /// DV_AirCon_DORTALIN_V307.xaml

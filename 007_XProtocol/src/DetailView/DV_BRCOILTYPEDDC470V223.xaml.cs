@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Common;
-using Common.Define;
 using XProtocol.SetupWindows;
 
 namespace XProtocol.DetailView

@@ -1,6 +1,5 @@
 using Common;
 using Microsoft.Research.DynamicDataDisplay;
-using Microsoft.Research.DynamicDataDisplay.Axes;
 using Microsoft.Research.DynamicDataDisplay.Charts;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using System;
@@ -11,7 +10,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using XProtocol.DetailView.Models;
-using XProtocol.ImageView;
 
 namespace XProtocol.DetailView
 {
@@ -238,7 +236,7 @@ namespace XProtocol.DetailView
         protected bool SetupChangePowerValue(ushort address, ushort value, ushort mask)
         {
             // Users at LV0 can view values but cannot send any change.
-            if (OwnerAuthority == UserAuthority.LV0)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -274,7 +272,7 @@ namespace XProtocol.DetailView
         }
         protected bool SetupChangeDefrostValue(ushort address, ushort value, ushort mask)
         {
-            if (OwnerAuthority == UserAuthority.LV0)
+            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;

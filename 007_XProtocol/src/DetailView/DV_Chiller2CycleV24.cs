@@ -15,7 +15,6 @@ using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
 using DynamicDataDisplay.Markers.DataSources;
 using Microsoft.Research.DynamicDataDisplay.Charts.Shapes;
-using Microsoft.Research.DynamicDataDisplay.Charts.NewChart;
 
 namespace XProtocol.DetailView
 {

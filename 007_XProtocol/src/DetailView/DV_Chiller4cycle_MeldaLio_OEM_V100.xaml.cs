@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using Util;
 using XControls;
 
-using XProtocol.ControllerUserControl;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;
 using Facilities;

@@ -6,7 +6,6 @@ using Common;
 using Facilities;
 using HVACControlLibrary;
 using Util;
-using XControl;
 using XLanguage;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Common;
 
 using XProtocol.SetupWindows;
-using XProtocol.Controllers;
 using XProtocol.DetailView.Models;
 
 namespace XProtocol.DetailView

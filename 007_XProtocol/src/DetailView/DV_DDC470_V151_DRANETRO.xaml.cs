@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using XToolkit.MVVM;
 using XControls;
 using XLanguage;
 using Util;

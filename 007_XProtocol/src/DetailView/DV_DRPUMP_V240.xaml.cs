@@ -3,7 +3,6 @@ using XControls;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Input;
-using HVAC_Control.DetailView;
 
 namespace XProtocol.DetailView
 {

@@ -2372,7 +2372,7 @@ namespace XProtocol.DetailView
 			}
 
 			// Normal users may view the state but not start or stop the unit.
-			if (OwnerAuthority == UserAuthority.Normal)
+			if (OwnerAuthority == UserAuthority.NORMAL)
 			{
 				MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
 				return;

@@ -1,13 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Util.Common;
 
 using Microsoft.Win32;
 using Common;
-using Common.Models;
 using XControls;
-using Common.Converters;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;
 

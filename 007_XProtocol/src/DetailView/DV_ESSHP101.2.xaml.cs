@@ -34,7 +34,7 @@ namespace XProtocol.DetailView
             int flag = 0;
             
             //위젯을 로그인한 사용자에 따라 ON/OFF
-            if (!bCheckUserAuth && OwnerAuthority == UserAuthority.User)
+            if (!bCheckUserAuth && OwnerAuthority == UserAuthority.NORMAL)
             {
                 // The first tab stays visible for every user; each later tab is hidden for the
                 // User authority.

@@ -2,7 +2,6 @@ namespace XProtocol.DetailView
 {
     using System.Windows;
     using System.Windows.Controls;
-    using XProtocol.XMessageBox;
 
     /// <summary>
     /// DV_ESSHP101.xaml에 대한 상호 작용 논리

@@ -7,7 +7,6 @@ using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Util;
 using XControls;
 using XLanguage;
-using XProtocol.Popup;
 
 namespace XProtocol.DetailView
 {

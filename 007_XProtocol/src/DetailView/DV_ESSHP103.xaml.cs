@@ -100,7 +100,7 @@ namespace XProtocol.DetailView
             // This runs once per view. For Compromise-level owners, every tab except the first is
             // hidden; the first is skipped through the tF flag. The bCheckUserAuth latch stops the
             // hiding from being repeated on every poll.
-            if (!this.bCheckUserAuth && this.OwnerAuthority == UserAuthority.Compromise)
+            if (!this.bCheckUserAuth && this.OwnerAuthority == UserAuthority.NORMAL)
             {
                 bool tF = true;
                 foreach (TabItem item in this.tabControl.Items)

@@ -162,7 +162,7 @@ namespace XProtocol.DetailView
                 // Only ordinary users lose every tab except the first, which holds run and stop.
                 // For other roles the flag is never set, so this check runs again on each frame
                 // but does nothing.
-                if (OwnerAuthority == Common.UserAuthority.USER)
+                if (OwnerAuthority == Common.UserAuthority.NORMAL)
                 {
                     bool bFirst = true;
 

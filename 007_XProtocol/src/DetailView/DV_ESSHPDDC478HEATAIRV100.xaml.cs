@@ -4,11 +4,9 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 using Common;
-using Common.Define;
 using Util;
 using Facilities;
 
-using XProtocol.Define;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;
 using XProtocol.SetupWindows.Models;
@@ -59,7 +57,7 @@ namespace XProtocol.DetailView
                 // The tab trimming runs only for Manager. In that case every tab except the first
                 // is hidden. The flag is set only in this branch, so other authorities are checked
                 // again on each update.
-                if(UserAuthority.Manager == OwnerAuthority)
+                if(UserAuthority.ADMIN == OwnerAuthority)
                 {
                     bool bFirstItem = true;
 

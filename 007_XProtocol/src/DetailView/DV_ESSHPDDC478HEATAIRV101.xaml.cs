@@ -80,7 +80,7 @@ namespace XProtocol.DetailView
 
             // For the 설비점검자 authority, every tab except the first is hidden on the first update
             // only. Other authorities keep all tabs.
-            if(!bCheckUserAuth && OwnerAuthority == Common.UserAuthority.설비점검자)
+            if(!bCheckUserAuth && OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 // The flag skips exactly the first tab in item order, so moving tabs in the XAML
                 // changes which one stays visible.

@@ -53,7 +53,7 @@ namespace XProtocol.DetailView
             // Runs once per view, on the first update. A Manager sees only the first tab; every
             // later tab is hidden, and because of the flag they are never re-hidden or shown
             // again.
-            if (!bCheckUserAuth && this.OwnerAuthority == Common.UserAuthority.Manager)
+            if (!bCheckUserAuth && this.OwnerAuthority == Common.UserAuthority.ADMIN)
             {
                 // This flag lets the loop skip exactly the first TabItem, whatever its content.
                 bool bSkipFirst = true;

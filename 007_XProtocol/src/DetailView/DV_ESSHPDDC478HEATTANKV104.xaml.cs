@@ -73,7 +73,7 @@ namespace XProtocol.DetailView
             model.Update(data);
             // OwnerAuthority is checked only until the restriction has been applied once. A user
             // whose authority changes while the view is open keeps the first result.
-            if (!bCheckUserAuth && OwnerAuthority == UserAuthority.User)
+            if (!bCheckUserAuth && OwnerAuthority == UserAuthority.NORMAL)
             {
                 //만일 사용자인 경우 , 출력 타임을 제외하고 모든 컨트롤 비활성화
                 bool bFirst = true;

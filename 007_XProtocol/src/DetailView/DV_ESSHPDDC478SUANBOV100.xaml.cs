@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using System.Windows.Media.Animation;
 
 using XControls;
-using XControls.ModelControls;
 using Common;
 using XLanguage;
 
@@ -70,7 +69,7 @@ namespace XProtocol.DetailView
             // authority check is repeated on every update for everyone else.
             if (bCheckUserAuth == false)
             {
-                if (OwnerAuthority == UserAuthority.ONLYVIEW)
+                if (OwnerAuthority == UserAuthority.UNAUTH_USER)
                 {                    
                     // Skips the first tab, so view-only users keep the status tab and lose every
                     // settings tab.

@@ -64,7 +64,7 @@ namespace XProtocol.DetailView
             this.model.Update(data);
 
             // 사용자 권한에 따른 UI 처리
-            if (!this.bCheckUserAuth && this.OwnerAuthority == Common.UserAuthority.User)
+            if (!this.bCheckUserAuth && this.OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 // Skips the first tab so ordinary users keep only the status and setpoint page.
                 // Every later tab is hidden.

@@ -9,7 +9,6 @@ using Util;
 using System.Windows.Threading;
 using Common;
 using XProtocol.SetupWindows;
-using HVACControlLibrary.View;
 using Facilities;
 
 
@@ -66,7 +65,7 @@ namespace XProtocol.DetailView
             model.Update(data); //모델에 현재 데이터 update
 
             //1=사용자, 사용자모드이면 설정 컨트롤들 비활성화
-            if (bCheckUserAuth == false && this.OwnerAuthority == Common.UserAuthority.User)
+            if (bCheckUserAuth == false && this.OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 // The first TabItem is skipped and stays enabled. All later tabs are hidden for
                 // User authority.

@@ -62,7 +62,7 @@ namespace XProtocol.DetailView
             model.Update(data);
             // Client users keep only the first tab. Every other tab is hidden, so they cannot
             // reach the setting buttons.
-            if (!bCheckUserAuth && OwnerAuthority == UserAuthority.Client)
+            if (!bCheckUserAuth && OwnerAuthority == UserAuthority.NORMAL)
             {
                 bool bFirst = true;
                 foreach (TabItem item in tabControl.Items)

@@ -1098,7 +1098,7 @@ namespace XProtocol.DetailView
             // is discarded with a notice and nothing is written.
             if (wnd.ShowDialog().Value)
             {
-                if (OwnerAuthority == UserAuthority.User)
+                if (OwnerAuthority == UserAuthority.NORMAL)
                 {
 
                     MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Stop);

@@ -1400,7 +1400,7 @@ namespace XProtocol.DetailView
 
                 // Authority and running state are checked only after the dialog closes with OK.
                 // General users and a running unit get an error, and nothing is written.
-                if (OwnerAuthority == Common.UserAuthority.GENERAL)
+                if (OwnerAuthority == Common.UserAuthority.NORMAL)
                 {
                     MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"),
                          MessageBoxButton.OK, MessageBoxImage.Error);

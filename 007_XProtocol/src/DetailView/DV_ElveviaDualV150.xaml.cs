@@ -1,5 +1,4 @@
 using Microsoft.Research.DynamicDataDisplay.DataSources;
-using Microsoft.Research.DynamicDataDisplay.DataSources.MultiPoint;
 using Facilities;
 using System;
 using System.Collections.ObjectModel;

@@ -2,7 +2,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows;
 
-using XProtocol.Util;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;
 

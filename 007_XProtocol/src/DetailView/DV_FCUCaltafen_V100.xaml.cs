@@ -200,7 +200,7 @@ namespace XProtocol.DetailView
         {
             // Normal users are stopped here before any dialog opens. Power and lock below have no
             // such check in this class.
-            if (OwnerAuthority == UserAuthority.Normal)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

@@ -15,7 +15,6 @@ using System.Windows.Media;
 using System.Windows.Input;
 using System.Diagnostics;
 using XProtocol.SetupWindows;
-using XProtocol.IO;
 
 namespace XProtocol.DetailView
 {

@@ -8,7 +8,6 @@ using System.Windows.Media;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using XProtocol.MainWindows;
 using Facilities;
 using Common;
 using Util;

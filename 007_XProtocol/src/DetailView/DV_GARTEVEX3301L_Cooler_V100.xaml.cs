@@ -6,17 +6,14 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
-using Controller;
 using Facilities;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.Charts;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Win32;
-using PopupHandlerSpace;
 using Util;
 using XProtocol.SetupWindows;
 using XControls;
-using XControls.Charting;
 
 namespace XProtocol.DetailView
 {

@@ -1794,7 +1794,7 @@ namespace XProtocol.DetailView
             // refusal discards every edit made in the window.
             if (schdWnd.ShowDialog().Value)
             {
-                if (this.OwnerAuthority == UserAuthority.CommonUser)
+                if (this.OwnerAuthority == UserAuthority.NORMAL)
                 {
                     MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
@@ -2150,7 +2150,7 @@ namespace XProtocol.DetailView
             byte bChk = 0x01;
 
             // Users with CommonUser authority are refused before any confirmation is shown.
-            if (this.OwnerAuthority == UserAuthority.CommonUser)
+            if (this.OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

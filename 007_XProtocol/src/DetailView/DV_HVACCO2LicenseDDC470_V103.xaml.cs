@@ -5,8 +5,6 @@ using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.Charts;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 
-using XCommon.Regulation;
-using XProtocol.Control;
 using XControls;
 
 namespace XProtocol.DetailView

@@ -5,9 +5,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 
-using XProtocol.Common;
-using XProtocol.MMI;
-using XProtocol.Serial;
 
 using static XProtocol.DetailView.DisplayCO2Contact;
 using System.Windows.Threading;

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using HVACControlLibrary;
-using HVACFacilities;
-using MVVMBase;
 using Util;
 using XControls;
 

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using System.Windows;
-using AlreRio.Communication;
 using System.Drawing.Imaging;
 using System.Windows.Controls.Primitives;
 using Microsoft.Win32;

@@ -1,10 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using XUtil;
 using XControls;
-using XCOMM;
-using XModel;
 using XProtocol.SetupWindows;
 
 namespace XProtocol.DetailView

@@ -1,19 +1,8 @@
 using DynamicDataDisplay;
 using DynamicDataDisplay.DataSources;
-using HVACControlLibrary.DataModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using XCommon.XConstant;
-using XCommon.XMessageBox;
-using XCommon.XResourceHelper;
-using XCommon.XTranslator;
-using XControl.Charting;
-using XControl.Common.Events;
-using XControl.MessageBox;
-using XProtocol.DataModel;
-using XProtocol.ToolSet;
-using XProtocol.ViewModel;
 
 namespace XProtocol.DetailView
 {

@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Controls.OXY;
 using System.Windows.Markup;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using XControls;
 using Facilities;
-using XProtocol.Controller;
 using XProtocol.SetupWindows;
 using Util;
 using System.Windows.Threading;

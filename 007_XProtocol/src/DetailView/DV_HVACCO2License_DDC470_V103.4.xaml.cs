@@ -1,8 +1,4 @@
 using System.Windows;
-using Packet;
-using XCommandable;
-using XControls.ValueControls;
-using XProtocol.Common;
 using XProtocol.SetupWindows;
 
 namespace XProtocol.DetailView

@@ -1,4 +1,3 @@
-using MessageLib;
 using System.Windows;
 using System.Windows.Controls;
 using XProtocol.SetupWindows;

@@ -1,6 +1,3 @@
-using XP.Common.BaseClasses;
-using XP.Common.Logger.Interface;
-using XP.Common.ProjectProvider.Module;
 using System.Windows;
 using System.Windows.Controls;
 

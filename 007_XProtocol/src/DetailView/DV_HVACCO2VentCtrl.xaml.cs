@@ -2,9 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 using XLanguage;
-using XProtocol.DataViews;
 using XProtocol.SetupWindows;
-using ControlLibrary;
 
 
 namespace XProtocol.DetailView

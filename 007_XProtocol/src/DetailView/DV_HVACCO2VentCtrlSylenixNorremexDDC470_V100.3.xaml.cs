@@ -5,13 +5,6 @@ using Microsoft.Win32;
 using System.Windows.Threading;
 
 using Util;
-using Column;
-using Communication;
-using DrawingTools;
-using FormView;
-using ProtocolData;
-using MsgBox;
-using ThreadsManager;
 using XLanguage;
 
 namespace XProtocol.DetailView

@@ -1,4 +1,3 @@
-using HVACControlLibrary.HVAC.HVACBoard;
 using System.Windows;
 using System.Windows.Controls;
 using XLanguage;

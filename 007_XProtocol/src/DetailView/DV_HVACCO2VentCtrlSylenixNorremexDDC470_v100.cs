@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using XProtocol;
-using Util.Device;
-using XClass.HVAC;
 using Microsoft.Research.DynamicDataDisplay;
 
 namespace XProtocol.DetailView

@@ -2,9 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Media.Animation;
-using Util.Debug;
 using XProtocol;
-using XProtocol.Controls;
 using XProtocol.SetupWindows;
 using XControls;
 

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using XProtocol.Controls;
-using XProtocol.ViewModel;
 
 namespace XProtocol.DetailView
 {

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows;
-using WPF_HVAC.DetailView;
 using Facilities;
 using XControls;
 using XLanguage;

@@ -1,8 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Facilities.CoordXMapDef;
-using XProtocol.Interface;
 namespace XProtocol.DetailView
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 
-using XCS;
 using System.Windows.Media.Effects;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.Charts;

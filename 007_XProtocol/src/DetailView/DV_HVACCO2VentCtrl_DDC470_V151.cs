@@ -9,14 +9,10 @@ using System.Timers;
 using Common;
 using XLanguage;
 using Util;
-using Util.Xml;
-using Util.Log;
-using XControls.WPF.XDataGrid;
 using DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.Filters;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
-using DynamicDataDisplay.Common.Timers;
 
 using HVACControlLibrary;
 using static XProtocol.SystemParams;

@@ -13,7 +13,6 @@ using Microsoft.Research.DynamicDataDisplay.ViewportRestrictions;
 using Common;
 using Util;
 using Facilities;
-using HVACControlLibrary.Common;
 
 namespace XProtocol.DetailView
 {

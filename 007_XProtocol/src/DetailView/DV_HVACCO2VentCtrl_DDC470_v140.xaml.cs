@@ -7,7 +7,6 @@ using System.Windows.Media;
 using Util;
 using Common;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
-using Util.Log;
 using Microsoft.Research.DynamicDataDisplay;
 using XLanguage;
 

@@ -4,9 +4,7 @@ namespace XProtocol.DetailView
     using System.Windows.Controls;
     using System.Windows.Markup;
     using System.Windows;
-    using Facilities.DataConverter;
     using XProtocol.SetupWindows;
-    using Facilities.DataViewControl.WPF;
 
     public partial class DV_HVACCO2VentCtrlSylenixNorremexDDC470_V100 : BaseDetailView
     {

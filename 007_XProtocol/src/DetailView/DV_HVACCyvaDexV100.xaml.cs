@@ -4,7 +4,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using XProtocol.Resources;
 using XProtocol.SetupWindows;
 
 namespace XProtocol.DetailView

@@ -116,7 +116,7 @@ namespace XProtocol.DetailView
 
             // The tabs are hidden once, on the first update after load, for COMMON users. The flag
             // stops this repeating on every data packet.
-            if (this.bCheckUserAuth == false && this.OwnerAuthority == UserAuthority.COMMON)
+            if (this.bCheckUserAuth == false && this.OwnerAuthority == UserAuthority.NORMAL)
             {
                 int i = 0;
                 // Only the first two tabs, Setup and Damper, stay visible. Reordering the tabs in

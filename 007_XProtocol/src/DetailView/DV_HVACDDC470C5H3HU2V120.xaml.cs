@@ -7,9 +7,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
-using XControls.Control;
 using XProtocol.SetupWindows;
-using Common.Facilities;
 using Util;
 using System.Collections.ObjectModel;
 

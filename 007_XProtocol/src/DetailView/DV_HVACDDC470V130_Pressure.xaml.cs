@@ -6,7 +6,6 @@ using XControls;
 using Facilities;
 using System.Windows.Input;
 using System.Windows.Threading;
-using XProtocol.UserOptions;
 using XProtocol.SetupWindows;
 
 namespace XProtocol.DetailView

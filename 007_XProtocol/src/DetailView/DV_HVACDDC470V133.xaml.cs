@@ -6,7 +6,6 @@ using System.Windows.Input;
 
 using Common;
 
-using MonitoringGraphControl;
 using Util;
 using XProtocol.SetupWindows;
 using System.Windows.Threading;

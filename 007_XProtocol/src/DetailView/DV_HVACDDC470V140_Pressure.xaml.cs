@@ -5,8 +5,6 @@ namespace XProtocol.DetailView
 	using System.Windows.Input;
 	using System.Windows.Controls;
     using System.Windows.Threading;
-	using XProtocol.Common;
-	using XProtocol.Facilities;
     using XProtocol.SetupWindows;
 
 	public partial class DV_HVACDDC470V140_Pressure : BaseDetailView

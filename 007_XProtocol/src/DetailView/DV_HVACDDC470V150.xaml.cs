@@ -6,7 +6,6 @@ using System.Windows.Threading;
 
 using Common;
 using XLanguage;
-using XProtocol.Translate;
 using XControls;
 using Util;
 using XProtocol;

@@ -6,7 +6,6 @@ using Common;
 using XLanguage;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;
-using Util.ModbusTCP;
 
 namespace XProtocol.DetailView
 {

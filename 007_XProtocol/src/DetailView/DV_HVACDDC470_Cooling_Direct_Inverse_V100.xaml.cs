@@ -3,8 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Common;
 using Util;
-using XProtocol.Manager;
-using XProtocol.Zone;
 using XProtocol.SetupWindows;
 using System.Windows.Input;
 using System.Windows.Interop;

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 
 using XProtocol;
 using XProtocol.SetupWindows;
-using XProtocol.Controls;
 using XProtocol.DetailView.Models;
 
 using Facilities;

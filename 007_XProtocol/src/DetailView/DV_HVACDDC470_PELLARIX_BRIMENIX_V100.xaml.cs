@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Threading;
-using UTIL;
 using XControls;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-using XProtocol.CommandView;
 using XProtocol.DetailView.Models;
 using Facilities;
 

@@ -11,7 +11,6 @@ using Microsoft.Research.DynamicDataDisplay.Charts;
 
 using XProtocol.DetailView.Models;
 using Util;
-using Common.Base;
 
 using XProtocol.SetupWindows;
 

@@ -9,7 +9,6 @@ using Util;
 using Common;
 using XControls;
 using XProtocol.DetailView.Models;
-using HVACControl;
 using XProtocol.SetupWindows.Models;
 using XProtocol.SetupWindows;
 

@@ -11,7 +11,6 @@ using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Research.DynamicDataDisplay.Common;
 using Common;
 using XProtocol;
-using XProtocol.CommonControls;
 using XProtocol.SetupWindows;
 
 namespace XProtocol.DetailView

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 
 using Util;
-using XProtocol.Facilities;
 using XProtocol.SetupWindows;
 using Common;
 using System.Collections.ObjectModel;

@@ -12,8 +12,6 @@ using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
 using XProtocol;
 using XProtocol.SetupWindows;
-using XProtocol.Models;
-using XProtocol.DefineControllerModel;
 
 namespace XProtocol.DetailView
 {

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Common;
 using Facilities;
-using XProtocol.Models;
 using XProtocol.SetupWindows;
 using System.Windows.Threading;
 

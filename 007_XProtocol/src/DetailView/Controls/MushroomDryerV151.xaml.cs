@@ -1,4 +1,3 @@
-using HVACControlLibrary.Control;
 using System;
 using System.ComponentModel;
 using System.Windows;

@@ -1,4 +1,3 @@
-using XProtocol.Common;
 
 namespace XProtocol.DetailView.Models
 {

@@ -2,7 +2,6 @@ using System;
 
 using Util;
 using XLanguage;
-using XProtocol.Models;
 namespace XProtocol.DetailView.Models
 {
     /// <summary>

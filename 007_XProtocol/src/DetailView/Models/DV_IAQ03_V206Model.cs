@@ -3,7 +3,6 @@ using System;
 using XLanguage;
 
 using XProtocol.DetailView.Models.Converters;
-using XProtocol.Util;
 
 namespace XProtocol.DetailView.Models
 {

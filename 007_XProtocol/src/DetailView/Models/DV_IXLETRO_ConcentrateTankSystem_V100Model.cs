@@ -1,5 +1,4 @@
 using System;
-using XProtocol.DetailView.ViewModels;
 
 namespace XProtocol.DetailView.Models
 {

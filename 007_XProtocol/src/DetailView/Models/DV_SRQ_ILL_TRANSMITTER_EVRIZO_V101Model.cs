@@ -1,5 +1,4 @@
 using System.Windows;
-using XUtil;
 
 namespace XProtocol.DetailView.Models
 {

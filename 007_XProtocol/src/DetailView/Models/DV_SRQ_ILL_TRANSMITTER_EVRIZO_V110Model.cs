@@ -1,6 +1,4 @@
 using System.Windows;
-using XProtocol.Util;
-using XProtocol.XModbus;
 
 namespace XProtocol.DetailView.Models
 {

@@ -2,7 +2,6 @@ using System;
 
 using Util;
 
-using XProtocol.DetailView.ViewModels;
 
 namespace XProtocol.DetailView.Models
 {

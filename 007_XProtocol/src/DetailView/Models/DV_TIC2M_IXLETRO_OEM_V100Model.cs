@@ -1,7 +1,5 @@
 using System;
 using XLanguage;
-using XProtocol.ConfigTable;
-using XProtocol.DetailView.DataModels;
 using XProtocol.DetailView.Models;
 
 namespace XProtocol.DetailView.Models

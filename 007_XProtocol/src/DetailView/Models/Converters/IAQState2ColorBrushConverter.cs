@@ -5,8 +5,6 @@ using System.Windows.Media;
 using System.Windows;
 using XControls;
 
-using MVVMBase.Command;
-using MVVMBase.ViewModel;
 
 namespace XProtocol.DetailView.Models.Converters
 {

@@ -5,8 +5,6 @@ using System.Windows;
 using System.Windows.Media.Imaging;
 using XControls;
 
-using MVVMBase.Command;
-using MVVMBase.ViewModel;
 
 namespace XProtocol.DetailView.Models.Converters
 {

@@ -4,8 +4,6 @@ using System.Windows.Data;
 using System.Windows;
 using XControls;
 
-using MVVMBase.Command;
-using MVVMBase.ViewModel;
 
 namespace XProtocol.DetailView.Models.Converters
 {
