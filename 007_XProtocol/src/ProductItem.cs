@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Util.Utility;
 using System.Runtime.CompilerServices;
 using XLanguage;
 using XProtocol.FPPProcess;
-using XProtocol.ProtocolControl;
 
 namespace XProtocol
 {

@@ -761,17 +761,17 @@ namespace XProtocol
         #region SetupChangeAdditionalInfoFunc
         public bool AdditionalInfoHandlerIsNull()
         {
-            return szy == null;
+            return onSetupChangeAdditionalInfoHandler == null;
         }
 
         /// <summary>
-        /// With no handler (szy) attached this returns false, so both setup dialogs treat that the
+        /// With no handler (onSetupChangeAdditionalInfoHandler) attached this returns false, so both setup dialogs treat that the
         /// same as a rejected change and show DisplayErrMsg.
         /// </summary>
         public bool SetupChangeAdditionalInfo(Controller controller, string key)
         {
-            if (szy != null)
-                return szy(controller, key);
+            if (onSetupChangeAdditionalInfoHandler != null)
+                return onSetupChangeAdditionalInfoHandler(controller, key);
 
             return false;
         }
@@ -781,36 +781,36 @@ namespace XProtocol
 
         #region ================================ SetValueForController(10) ================================
         /// <summary>
-        /// szs takes precedence over szt whenever both are set, and szs gets only converter id,
+        /// onSetValueForControllerHandler takes precedence over onSetValueForControllerHandler2 whenever both are set, and onSetValueForControllerHandler gets only converter id,
         /// controller id, address and value. itemName, unit, multiply and set_type reach only the
-        /// szt path. With neither set, the call returns false.
+        /// onSetValueForControllerHandler2 path. With neither set, the call returns false.
         /// </summary>
         public bool SetValueForController(Controller controller, ushort address, double value, string itemName, string itemUnit, double multiply, byte set_type)
         {
-            if (szs != null)
-                return szs(controller.ConverterID, controller.ID, address, value);
+            if (onSetValueForControllerHandler != null)
+                return onSetValueForControllerHandler(controller.ConverterID, controller.ID, address, value);
             else
-                if (szt != null)
-                    return szt(controller, address, value, itemName, itemUnit, multiply, set_type);
+                if (onSetValueForControllerHandler2 != null)
+                    return onSetValueForControllerHandler2(controller, address, value, itemName, itemUnit, multiply, set_type);
             return false;
         }
         public bool SetCommandForControllerNonMovePollingPointer(Controller controller, byte[] packet, int packet_length)
         {
-            if (szz != null)
-                return szz(controller.ConverterID, controller.ID, packet, packet_length);
+            if (onSetCommandForControllerNonMovePollingPointerHandler != null)
+                return onSetCommandForControllerNonMovePollingPointerHandler(controller.ConverterID, controller.ID, packet, packet_length);
 
             return false;
         }
 
         /// <summary>
-        /// When szu is not set, this falls back to building the raw multi-register frame locally.
+        /// When onSetContinuousValueForControllerHandler is not set, this falls back to building the raw multi-register frame locally.
         /// The last register address is address + value_count - 1; for example, address 300 with
         /// count 4 gives 303.
         /// </summary>
         public bool SetContinuousValueForController(Controller controller, ushort address, double value, string itemName, string itemUnit, double multiply, byte set_type, int value_count)
         {
-            if (szu != null)
-                return szu(controller, address, value, itemName, itemUnit, multiply, set_type, (ushort)(address + value_count - 1), value_count);
+            if (onSetContinuousValueForControllerHandler != null)
+                return onSetContinuousValueForControllerHandler(controller, address, value, itemName, itemUnit, multiply, set_type, (ushort)(address + value_count - 1), value_count);
             else
                 return SetContinuousValueForController(controller, address, value, value_count);
         }
@@ -819,8 +819,8 @@ namespace XProtocol
 
         public bool SetValueForControllerNonMovePollingPointer(Controller controller, ushort address, double value)
         {
-            if (szr != null)
-                return szr(controller.ConverterID, controller.ID, address, value);
+            if (onSetValueForControllerNonMovePollingPointerHandler != null)
+                return onSetValueForControllerNonMovePollingPointerHandler(controller.ConverterID, controller.ID, address, value);
 
             return false;
         }
@@ -898,42 +898,42 @@ namespace XProtocol
         }
 
         /// <summary>
-        /// szw takes precedence over szx. The szx path receives address 0 and an empty comment, so
+        /// onSetCommandForControllerHandler takes precedence over onSetCommandForControllerHandler2. The onSetCommandForControllerHandler2 path receives address 0 and an empty comment, so
         /// nothing meaningful is logged for it.
         /// </summary>
         public bool SetCommandForController(Controller controller, byte[] packet, int packet_length)
         {
-            if (szw != null)
-                return szw(controller.ConverterID, controller.ID, packet, packet_length);
+            if (onSetCommandForControllerHandler != null)
+                return onSetCommandForControllerHandler(controller.ConverterID, controller.ID, packet, packet_length);
             else
-                if (szx != null)
-                    return szx(controller, packet, packet_length, 0, "");
+                if (onSetCommandForControllerHandler2 != null)
+                    return onSetCommandForControllerHandler2(controller, packet, packet_length, 0, "");
             return false;
         }
 
         /// <summary>
-        /// On the szw path the log entry is inserted before the send. A failed send therefore still
-        /// leaves a log entry, while the szx path receives the address and comment to handle
+        /// On the onSetCommandForControllerHandler path the log entry is inserted before the send. A failed send therefore still
+        /// leaves a log entry, while the onSetCommandForControllerHandler2 path receives the address and comment to handle
         /// itself.
         /// </summary>
         public bool SetCommandForController(Controller controller, byte[] packet, int packet_length, ushort address, string comment)
         {
-            if (szw != null)
+            if (onSetCommandForControllerHandler != null)
             {
                 InsertControllingData(controller.ConverterID, controller.ID, address, comment);
-                return szw(controller.ConverterID, controller.ID, packet, packet_length);
+                return onSetCommandForControllerHandler(controller.ConverterID, controller.ID, packet, packet_length);
             }
             else
-                if (szx != null)
-                return szx(controller, packet, packet_length, address, comment);
+                if (onSetCommandForControllerHandler2 != null)
+                return onSetCommandForControllerHandler2(controller, packet, packet_length, address, comment);
 
             return false;
         }
         public void InsertControllingData(ushort converterID, byte controllerID, ushort tagAddress, string comment)
         {
-            if (szv != null)
+            if (onInsertControllingDataHandler != null)
             {
-                szv(converterID, controllerID, tagAddress, comment);
+                onInsertControllingDataHandler(converterID, controllerID, tagAddress, comment);
             }
         }
         #endregion ================================ SetValueForController ================================

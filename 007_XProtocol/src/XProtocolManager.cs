@@ -37,7 +37,7 @@ namespace XProtocol
         /// </summary>
         public double DataSavingCycle = 10d;
         public int RealtimeGraphWidth = 5;
-        public XLanguage.LanguageEnum Lang = XLanguage.LanguageEnum.ENG;
+        public XLanguage.LanguageEnum Lang = XLanguage.LanguageEnum.ENGLISH;
         public int DailyReportSavingPeriod = 10;
         #endregion
 
@@ -91,13 +91,10 @@ namespace XProtocol
 
         #region Delegate
 
-        public delegate int SetValueForControllerDelegate(string controller_name, string data_log_id, double value);
-        public delegate int SetValueForControllerDelegate2(string controller_name, string data_log_id, double value,string point_name);
-        public delegate int SetContinuousValueForControllerDelegate(string controller_name, string data_log_id, ushort regCount, double[] value);
-        public delegate int InsertControllingDataDelegate(ControlParam data, bool isManual);
-        public delegate int SetCommandForControllerDelegate(string controller_name, int index, string data_log_id, Resolution resolution, string available_status, string control_string, string[] status_string, string data_type, decimal on_value, decimal off_value);
-        public delegate int SetCommandForControllerDelegate2(string controller_name, int index, string data_log_id, string point_name, Resolution resolution, string available_status, string control_string, string[] status_string, string data_type, decimal on_value, decimal off_value);
-        public delegate int SetupChangeAdditionalInfoDelegate(string ctrl_name);
+        public delegate bool SetValueForControllerDelegate(UInt16 converter_id, byte controller_id, UInt16 address, double value);
+        public delegate bool SetValueForControllerDelegate2(Common.Controller controller, UInt16 address, double value, string itemName, string itemUnit, double multiply, byte set_type);
+        public delegate bool SetContinuousValueForControllerDelegate(Common.Controller controller, UInt16 address, double value, string itemName, string itemUnit, double multiply, byte set_type, UInt16 end_address, int value_count);
+        public delegate bool SetupChangeAdditionalInfoDelegate(Common.Controller controller, string key);
 
         #endregion
 

@@ -3,7 +3,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using HVAC_Control;
 
 using Common;
 using Util;

@@ -2,15 +2,12 @@ using System;
 using System.Windows;
 
 using Common;
-using Common.Command;
 
 using Facilities;
 
-using XProtocol.Command;
 using XProtocol.FPContainer;
 
 using Util;
-using Util.Command;
 
 namespace XProtocol.FPPProcess
 {

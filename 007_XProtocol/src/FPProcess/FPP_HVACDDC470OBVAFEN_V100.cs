@@ -3,7 +3,7 @@ using Common;
 using XControls;
 using XProtocol.FPContainer;
 
-namespace XProtocol.FPProcess
+namespace XProtocol.FPPProcess
 {
     /// <summary>
     /// Trend handling here departs from the common scaled display only for addresses 222 and 223.

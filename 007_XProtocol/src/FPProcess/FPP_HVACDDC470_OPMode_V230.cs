@@ -3,7 +3,7 @@ using Common;
 using XControls;
 using XProtocol.FPContainer;
 
-namespace XProtocol.FPProcess
+namespace XProtocol.FPPProcess
 {
     /// <summary>
     /// Floor-plan updater for this controller model. One shared instance is reached through

@@ -4,7 +4,7 @@ using Common;
 using XControls;
 using XProtocol.FPContainer;
 
-namespace XProtocol.FPProcess
+namespace XProtocol.FPPProcess
 {
     /// <summary>
     /// Floor-plan updater for this model: compressor-stage gating of setpoints and a mode-dependent

@@ -3,7 +3,7 @@ using Common;
 using XControls;
 using XProtocol.FPContainer;
 
-namespace XProtocol.FPProcess
+namespace XProtocol.FPPProcess
 {
     /// <summary>
     /// Floor-plan updater for this model: standby-dependent setpoints, a flag-gated 222, and

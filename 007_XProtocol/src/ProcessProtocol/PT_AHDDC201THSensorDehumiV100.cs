@@ -11,7 +11,6 @@ using System;
 
 using DynamicDataDisplay;
 using DynamicDataDisplay.DataSources;
-using HVACControlLibrary.Trend;
 
 using XControls;
 using XProtocol.DetailView;

@@ -11,7 +11,6 @@ using OfficeOpenXml.Style;
 using System.Drawing;
 using Common;
 using Common.ExcelDraw;
-using Common.SERVER_ENV;
 
 namespace XProtocol.ProcessProtocol
 {

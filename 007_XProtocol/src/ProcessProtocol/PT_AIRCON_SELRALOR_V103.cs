@@ -1,7 +1,5 @@
 using Common;
 using Common.ExcelDraw;
-using ICTDataLibrary;
-using MvvmControl;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using System;
@@ -12,11 +10,8 @@ using System.Windows;
 using Util;
 using XControls;
 using XProtocol.DetailView;
-using XProtocol.FloorPlan;
-using XProtocol.FloorPlan.Define;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using static Common.ExcelDraw.ExcelDrawManager;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -6,7 +6,6 @@ using Util;
 using XProtocol.FPContainer;
 using XProtocol.DetailView;
 using XProtocol.FPPProcess;
-using XProtocol.SettingControl;
 
 using System.Drawing;  //Graphics
 using OfficeOpenXml;

@@ -9,8 +9,6 @@ using XControls;
 using System.Windows;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.DGContainer;
-using XProtocol.DGPProcess;
 
 using System.Drawing;
 using System.Drawing.Imaging;

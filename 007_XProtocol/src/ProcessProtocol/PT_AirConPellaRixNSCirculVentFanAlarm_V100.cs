@@ -11,7 +11,6 @@ using XProtocol;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.SCSimulator01;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -11,7 +11,6 @@ using XProtocol.DetailView;
 using System.IO.Ports;
 using XProtocol.FPPProcess;
 using XProtocol.FPContainer;
-using XProtocol.Control;
 
 namespace XProtocol.ProcessProtocol
 {

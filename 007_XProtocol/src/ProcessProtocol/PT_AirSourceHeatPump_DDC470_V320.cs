@@ -9,7 +9,7 @@ using System.Windows.Controls;
 using OfficeOpenXml;
 using System.Windows.Input;
 using OfficeOpenXml.Style;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 using System.Drawing.Imaging;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;

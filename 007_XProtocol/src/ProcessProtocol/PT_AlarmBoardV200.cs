@@ -11,9 +11,6 @@ using XLanguage;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.FPPProcess.Components;
-using XProtocol.Scheduler;
-using XProtocol.Value;
 using XControls;
 using Util = Common.Util;
 

@@ -12,7 +12,6 @@ using System.Windows;
 using System.Windows.Controls;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.DataManager;
 using System.Drawing;
 
 namespace XProtocol.ProcessProtocol

@@ -2,17 +2,14 @@ using Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Trinity.Res;
 using OfficeOpenXml;
 using System.Drawing;
 
 using Util;
 using XControls;
 using XProtocol.DetailView;
-using XProtocol.ExportPanel;
 using XProtocol.FPPProcess;
 using XProtocol.FPContainer;
-using XProtocol.PrintingPanel;
 using OfficeOpenXml.Style;
 using XProtocol;
 using static Common.StaticManager;

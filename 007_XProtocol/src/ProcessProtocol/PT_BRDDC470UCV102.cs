@@ -15,9 +15,6 @@ using System.Windows;
 using Facilities;
 using XProtocol.DetailView;
 using OfficeOpenXml.Style;
-using XProtocol.ErrorHitoryViewer;
-using XProtocol.DefrostHitoryViewer;
-using XProtocol.GraphFrameHelpers;
 using static XProtocol.GraphFrameHelpers.GraphFrame;
 
 namespace XProtocol.ProcessProtocol

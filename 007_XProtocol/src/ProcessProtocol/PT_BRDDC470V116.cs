@@ -4,11 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using XProtocol.DataModel;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 
 namespace XProtocol.ProcessProtocol
 {

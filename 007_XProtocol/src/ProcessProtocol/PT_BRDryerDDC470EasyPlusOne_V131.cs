@@ -13,7 +13,6 @@ using System.Windows;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using Common.FloorPlanParts;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -11,7 +11,6 @@ using System.Drawing;
 using OfficeOpenXml.Style;
 using Util;
 using XProtocol.ProcessProtocol;
-using XResource;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -8,7 +8,6 @@ using OfficeOpenXml.Style;
 using Common;
 using Common.ExcelDraw;
 using Util;
-using XProtocol.CommonControl;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;

@@ -11,7 +11,7 @@ using XLanguage;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 
 namespace XProtocol.ProcessProtocol
 {

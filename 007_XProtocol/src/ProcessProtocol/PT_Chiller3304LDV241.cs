@@ -10,7 +10,6 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;
-using XProtocol.ExportInfo;
 using XProtocol.DetailView;
 using XControls;
 using XProtocol.ProcessProtocol;

@@ -7,13 +7,11 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using XProtocol.DetailView;
-using XProtocol.Util;
 using XProtocol.FPPProcess;
 using XProtocol.FPContainer;
 using XControls;
 using Common;
 using System.Printing;
-using XProtocol.DetailViewBHM;
 using Util;
 
 namespace XProtocol.ProcessProtocol

@@ -6,7 +6,6 @@ using System.Windows;
 using Common;
 using Util;
 using XControls;
-using XProtocol.ButtonAction;
 using XProtocol.DetailView;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using Common;
 using Util;
-using ExcelDraw = Common.ExcelDraw;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Drawing;
 using System.Diagnostics;
-using Common.ExceptionManager;
-using XProtocol.ControlInfo;
 using XControls;
 using System.Windows.Controls;
 

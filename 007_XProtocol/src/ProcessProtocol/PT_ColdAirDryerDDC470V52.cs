@@ -6,14 +6,11 @@ using System.Text;
 using XLanguage;
 using Common;
 using Util;
-using Util.Utils;
-using Util.TimeLog;
 using OfficeOpenXml;
 using OfficeOpenXml.Table;
 using OfficeOpenXml.Style;
 using OfficeOpenXml.Drawing;
 using OfficeOpenXml.Drawing.Chart;
-using Common.Program;
 
 namespace XProtocol.ProcessProtocol
 {

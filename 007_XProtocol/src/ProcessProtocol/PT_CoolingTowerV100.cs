@@ -11,12 +11,8 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using XControls;
 using XProtocol.DetailView;
-using XProtocol.FloorPlan;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.View;
-using XProtocol.ViewModel;
-using XProtocol.Window;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -14,13 +14,12 @@ using XProtocol.FPPProcess;
 using Common.ExcelDraw;
 using Util;
 using System.Windows;
-using XProtocol.TrendView;
 using XProtocol.DetailView;
 using System.Windows.Controls;
 
 namespace XProtocol.ProcessProtocol
 {
-    class PT_DDC400R_BRINEBEX_AUTOSWITCH_V100 : BaseProcessProtocolData
+    class PT_DDC400R_BRINEBEX_AUTOSWITCH_V100 : BaseProcessProtocolData, IProcessProtocolData
         , IProcessProtocolData
     {
 

@@ -11,12 +11,9 @@ using DynamicDataDisplay;
 using DynamicDataDisplay.Markers;
 using Util;
 using XControls;
-using XControls.Controls.PowerMeter;
-using XControls.Controls.PowerNetMeter;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.LogViewer;
 using System.Windows.Controls;
 
 namespace XProtocol.ProcessProtocol

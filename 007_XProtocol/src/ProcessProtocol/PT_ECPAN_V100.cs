@@ -10,9 +10,6 @@ namespace XProtocol.ProcessProtocol
   using System.Windows.Media;
   using Common;
   using Common.ExcelDraw;
-  using Generic;
-  using Protocol.FPPProcess;
-  using UI.ControllerOperation;
   using XControls;
   using XLanguage;
   using XProtocol.DetailView;

@@ -12,9 +12,6 @@ using XControls;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.Log;
-using XProtocol.ModbusMaster;
-using XProtocol.Trend;
 
 
 namespace XProtocol.ProcessProtocol

@@ -9,7 +9,7 @@ using System.Windows;
 using XControls;
 using XLanguage;
 using XProtocol.DetailView;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 
 namespace XProtocol.ProcessProtocol
 {

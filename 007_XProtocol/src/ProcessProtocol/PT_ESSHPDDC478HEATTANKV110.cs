@@ -10,7 +10,6 @@ using OfficeOpenXml.Style;
 using Common;
 using Util;
 using XControls;
-using XProtocol.PointTable;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XLanguage;

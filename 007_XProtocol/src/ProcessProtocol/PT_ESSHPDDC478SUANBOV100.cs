@@ -7,7 +7,6 @@ using OfficeOpenXml.Table;
 using OfficeOpenXml.Drawing;
 using OfficeOpenXml.Drawing.Chart;
 using OfficeOpenXml.Style;
-using XControls.DynamicDataDisplay;
 using Microsoft.Win32;
 using System.Windows.Controls;
 
@@ -15,10 +14,8 @@ using Util;
 
 using Common;
 
-using XProtocol.Models;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
-using XProtocol.FPContainer.ExtraFloorPlanPanels;
 
 using XControls;
 

@@ -11,7 +11,6 @@ using XProtocol.FPPProcess;
 using XProtocol.FPContainer;
 using System.Linq;
 using static OfficeOpenXml.ExcelErrorValue;
-using XFacilities;
 
 namespace XProtocol.ProcessProtocol
 {
@@ -205,7 +204,7 @@ namespace XProtocol.ProcessProtocol
         /// their count. A null items returns -1. The dictionary is cleared first, so stale keys
         /// cannot make Add throw on a duplicate key.
         /// </summary>
-        public override int CheckWarningData(Controller controller, byte[] data, Dictionary<int, string> items)
+        public int CheckWarningData(Controller controller, byte[] data, Dictionary<int, string> items)
         {
             if (items == null)
                 return -1;
@@ -250,7 +249,7 @@ namespace XProtocol.ProcessProtocol
         /// Running state is bit 0 of buffer byte 92. The index is fixed, so it depends on the
         /// buffered data layout staying unchanged.
         /// </summary>
-        public override bool CheckControllerIsRunning(Controller controller, byte[] data)
+        public bool CheckControllerIsRunning(Controller controller, byte[] data)
         {
             if ((data[92] & 0x01) > 0)
                 return true;
@@ -260,7 +259,7 @@ namespace XProtocol.ProcessProtocol
         /// Any nonzero byte among buffer bytes 93 to 96 counts as a warning, which covers both
         /// warning registers.
         /// </summary>
-        public override bool CheckControllerIsWarning(Controller controller, byte[] data)
+        public bool CheckControllerIsWarning(Controller controller, byte[] data)
         {
             if (data[93] > 0 || data[94] > 0 || data[95] > 0 || data[96] > 0)
                 return true;
@@ -271,7 +270,7 @@ namespace XProtocol.ProcessProtocol
         /// tenths, so a raw 235 is logged as 23.5. A count of 0 means the slot is fresh, so the
         /// first sample sets max, min and sum directly.
         /// </summary>
-        public override void TrendDataLogging(Controller controller)
+        public void TrendDataLogging(Controller controller)
         {
             double val;
             int index = 0;      // Current Temper
@@ -423,7 +422,7 @@ namespace XProtocol.ProcessProtocol
         /// buffers, so each call summarizes only the interval since the last one. A channel with no
         /// samples is left out of the log. For example, a sum of 70.5 over 3 samples averages 23.5.
         /// </summary>
-        public override TrendLogItems SummaryTrendData(Controller controller)
+        public TrendLogItems SummaryTrendData(Controller controller)
         {
             double max_velue = 0;
             double min_value = 0;
@@ -537,7 +536,7 @@ namespace XProtocol.ProcessProtocol
         /// <summary>
         /// Any exception while drawing turns into a false result. datum advances only on success.
         /// </summary>
-        public override bool ExcelPrintData(ExcelWorksheet worksheet, ref int datum, Controller controller, Dictionary<ushort, LogValue[]> log)
+        public bool ExcelPrintData(ExcelWorksheet worksheet, ref int datum, Controller controller, Dictionary<ushort, LogValue[]> log)
         {
             try
             {
@@ -560,7 +559,7 @@ namespace XProtocol.ProcessProtocol
         /// Only the two control groups have both a setting row and a measured row, and the
         /// addresses used here match the trend items logged in SummaryTrendData.
         /// </summary>
-        public override Common.ExcelDraw.ExcelTrendGroup ExcelExportTemplate(Controller controller)
+        public Common.ExcelDraw.ExcelTrendGroup ExcelExportTemplate(Controller controller)
         {
             string controllerName = controller.Name;
             Common.ExcelDraw.ExcelTrendGroup results;
@@ -1179,7 +1178,7 @@ namespace XProtocol.ProcessProtocol
         /// The order of these names fixes the index that GetTrendDataItemAddress uses. A null list
         /// returns -1.
         /// </summary>
-        public override int GetTrendDataItems(Controller controller, List<string> items)
+        public int GetTrendDataItems(Controller controller, List<string> items)
         {
             if (items == null)
                 return -1;
@@ -1199,7 +1198,7 @@ namespace XProtocol.ProcessProtocol
         /// Maps a trend list index to its register address. This order must match GetTrendDataItems
         /// and the trend item order in SummaryTrendData. An index outside 0 to 7 returns 0xFFFF.
         /// </summary>
-        public override ushort GetTrendDataItemAddress(int index)
+        public ushort GetTrendDataItemAddress(int index)
         {
             ushort address = 0xFFFF;
 
@@ -1214,7 +1213,7 @@ namespace XProtocol.ProcessProtocol
             return address;
         }
         // 평상시 폴링해야할 데이터(buffer에 바로 쌓임), 혹은 폴링 버퍼에 쌓이는 것을 기존 데이터에 덮어쓸 것
-        public override int GetPollingDataCount()
+        public int GetPollingDataCount()
         {
             // This must match the number of non-null requests GetPollingData returns for indices 0
             // and 1.
@@ -1226,7 +1225,7 @@ namespace XProtocol.ProcessProtocol
         /// 300, and any other index returns null. The frame is id, function, address, count and
         /// CRC, eight bytes in all.
         /// </summary>
-        public override byte[] GetPollingData(byte id, int index)
+        public byte[] GetPollingData(byte id, int index)
         {
             ushort value;
             byte[] temp = null;
@@ -1281,7 +1280,7 @@ namespace XProtocol.ProcessProtocol
         /// 205-byte reply starts it; once it holds data only a 161-byte reply is accepted. Any
         /// other length clears the buffer, so a reply that arrives out of order restarts the cycle.
         /// </summary>
-        public override bool CheckRecvData(Controller controller, byte[] packet, int length)
+        public bool CheckRecvData(Controller controller, byte[] packet, int length)
         {
             if (controller.DataBufferingCount == 0)
             {
@@ -1309,7 +1308,7 @@ namespace XProtocol.ProcessProtocol
 
             return false;
         }
-        public override int GetPrintPageWidth()
+        public int GetPrintPageWidth()
         {
             return 500;
         }
@@ -1317,7 +1316,7 @@ namespace XProtocol.ProcessProtocol
         /// Column widths must add up to GetPrintPageWidth, which is 500. The two control items take
         /// 100 each and the six measured items take 50 each.
         /// </summary>
-        public override void PrintLogData(Graphics g, Controller controller, Dictionary<ushort, LogValue[]> logValues, int leftOffset, int PageNo)
+        public void PrintLogData(Graphics g, Controller controller, Dictionary<ushort, LogValue[]> logValues, int leftOffset, int PageNo)
         {
             int y = 70;
             int width = GetPrintPageWidth();
@@ -1374,13 +1373,13 @@ namespace XProtocol.ProcessProtocol
             IsTwoWidth = false;
             PrintLogDataItem(g, 0x00DD, logValues, leftOffset, y, IsTwoWidth, PageNo);          // 토출냉매온도 2 (계측)
         }
-        public override BaseDetailView GetDetailView(Controller controller)
+        public BaseDetailView GetDetailView(Controller controller)
         {
             BaseDetailView dv = new DV_ET_CYVITIX_V101(controller, controller.Name);  // 컨트롤러 상세
             dv.InitializeUI();
             return dv;
         }
-        public override XControls.ControllerItem GetControllerItem(Controller controller)
+        public XControls.ControllerItem GetControllerItem(Controller controller)
         {
             ControllerItem ci = new ControllerItemSizeUp(controller.ConverterID, controller.ID, controller.Name,     // [Line-0] Title(Model Name), [Line-1] addr1
                 Res2Str("control_temper"), "-0℃",	                // [Line-2] addr2
@@ -1399,13 +1398,13 @@ namespace XProtocol.ProcessProtocol
 			ci.IsShowValue6 = false;
 			return ci;
         }
-        public override void NoReplyForControllerItem(XControls.ControllerItem item, Controller controller)
+        public void NoReplyForControllerItem(XControls.ControllerItem item, Controller controller)
         {
             ControllerItemSizeUp itemSZUP = item as ControllerItemSizeUp;
             if (itemSZUP != null)
                 itemSZUP.InitDataForNoReply();
         }
-        public override void UpdateUIForControllerItem(XControls.ControllerItem item, Controller controller, byte[] packet)
+        public void UpdateUIForControllerItem(XControls.ControllerItem item, Controller controller, byte[] packet)
         {
             ControllerItemSizeUp itemSZUP = item as ControllerItemSizeUp;
             if (itemSZUP == null)
@@ -1432,16 +1431,16 @@ namespace XProtocol.ProcessProtocol
             item.IsWarning = controller.IsWarning;
             item.IsConnected = true;
         }
-        public override void UpdateFloorPlanPanel(FloorPlanPanel panel, Controller controller, byte[] packet)
+        public void UpdateFloorPlanPanel(FloorPlanPanel panel, Controller controller, byte[] packet)
         {
             BaseFPPProcess.Instance.UpdateFPP(panel, controller, packet);
         }
-        public override void RunControl(Controller controller, bool bRun)
+        public void RunControl(Controller controller, bool bRun)
         {
             // Writes bit 1 of register 244 to run or stop the controller.
             XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 244, 1, bRun, "Run", "Stop");
         }
-        public override void SetClock(Controller controller)
+        public void SetClock(Controller controller)
         {
         }
         #endregion

@@ -1,5 +1,4 @@
 using Common;
-using MVVM.Utility;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

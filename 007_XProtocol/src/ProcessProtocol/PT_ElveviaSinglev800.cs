@@ -5,7 +5,6 @@ using System.Linq;
 
 using Util;
 using Common;
-using Common.Protocol.FPP;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using XControls;

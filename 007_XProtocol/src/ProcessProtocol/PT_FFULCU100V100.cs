@@ -8,7 +8,6 @@ using XControls;
 using XLanguage;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
-using XProtocol.PluginManager;
 
 namespace XProtocol.ProcessProtocol
 {

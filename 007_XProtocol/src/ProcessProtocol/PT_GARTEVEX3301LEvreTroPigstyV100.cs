@@ -8,7 +8,6 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 
 using Common;
-using Common.FacilityControl;
 using Common.ExcelDraw;
 
 using Util;

@@ -7,7 +7,7 @@ using Common;
 using XControls;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 using static XProtocol.FPContainer.FloorPlanPanel;
 using static XProtocol.FPPProcess.FPPItem;
 using Util;

@@ -14,7 +14,6 @@ using XLanguage;
 using Util;
 using Common;
 using Common.ExcelDraw;
-using Facilities.TrendLogControl;
 
 using XProtocol;
 using XProtocol.FPContainer;

@@ -11,7 +11,6 @@ using OfficeOpenXml.Style;
 using XProtocol.DetailView;
 using XFM = XProtocol.FPPProcess;
 using System.Media;
-using XLanguage.Resources;
 using Common;
 using XControls;
 

@@ -8,7 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Common;
 using Util;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -7,10 +7,8 @@ using Common;
 using Common.ExcelDraw;
 
 using Util;
-using XProtocol.Packet;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
-using XProtocol.PortCommunication;
 using XControls;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;

@@ -1,5 +1,4 @@
 using Common;
-using Common.E_Data;
 using Common.ExcelDraw;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows;
 using Common;
-using Common.Logging;
 using DynamicDataDisplay.Charts;
 using Facilities;
 using OfficeOpenXml;
@@ -18,9 +17,6 @@ using XProtocol.ProcessProtocol;
 using Util;
 using Common.ExcelDraw;
 using HVACControlLibrary;
-using XControls.Enum;
-using Common.TransferAction;
-using XProtocol.Print;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -10,7 +10,6 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Threading;
-using Tracking;
 using Util;
 using XControls;
 using XProtocol.DetailView;

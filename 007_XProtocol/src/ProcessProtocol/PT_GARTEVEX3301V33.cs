@@ -9,7 +9,7 @@ using Common;
 using XProtocol.FPContainer;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 using Util;
 
 namespace XProtocol.ProcessProtocol

@@ -15,7 +15,6 @@ using XProtocol;
 using XProtocol.ProcessProtocol;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.PannelContainer;
 using XProtocol.DetailView;
 
 namespace XProtocol.ProcessProtocol

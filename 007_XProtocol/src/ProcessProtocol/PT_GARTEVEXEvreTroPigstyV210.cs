@@ -1,5 +1,4 @@
 using Common;
-using Common.Packet;
 using DynamicDataDisplay;
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Windows;
 
 using Common;
-using Common.Facility;
 using XProtocol.DetailView;
 using XControls;
 

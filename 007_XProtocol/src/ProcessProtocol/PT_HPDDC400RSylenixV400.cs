@@ -11,7 +11,7 @@ using XControls;
 using static XProtocol.ProcessProtocol.BaseProcessProtocolData;
 using Res = XProtocol.Properties.Resources;
 using XProtocol.FPPProcess;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 using System.Windows;
 
 namespace XProtocol.ProcessProtocol

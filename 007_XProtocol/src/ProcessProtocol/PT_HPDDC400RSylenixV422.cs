@@ -19,7 +19,6 @@ namespace XProtocol.ProcessProtocol
     using OfficeOpenXml;
     using OfficeOpenXml.Style;
 
-    using xLanguage;
 
     /// <summary>
     /// 온습도기

@@ -8,7 +8,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 
 using Common;
-using Common.Command;
 using Util;
 
 using OfficeOpenXml;

@@ -5,7 +5,6 @@ using System.Windows;
 
 using Common;
 
-using XProtocol.FloorPlanPanelObjects;
 using XProtocol.FPPProcess;
 using XProtocol.DetailView;
 

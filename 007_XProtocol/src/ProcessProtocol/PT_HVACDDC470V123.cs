@@ -5,7 +5,6 @@ using System.Linq;
 
 using Common;
 using Common.ExcelDraw;
-using Common.Patch;
 using XControls;
 using XProtocol.FPContainer;
 

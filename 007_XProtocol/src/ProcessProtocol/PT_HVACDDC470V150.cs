@@ -16,10 +16,8 @@ using Common;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 
-using APP.Resources;
 
 using XProtocol.DetailView;
-using XProtocol.GraphView;
 using XProtocolManager = XProtocol.XProtocolManager;
 
 namespace XProtocol.ProcessProtocol

@@ -12,10 +12,8 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using XProtocol.DetailView;
 using System.Windows.Controls;
-using DynamicDataDisplay.Maths;
 using XProtocol.FPPProcess;
 using XProtocol.FPContainer;
-using XProtocol.TrendUI;
 using Common.ExcelDraw;
 namespace XProtocol.ProcessProtocol
 {

@@ -20,9 +20,6 @@ using Util;
 using XControls;
 using XProtocol.DetailView;
 using XProtocol.FPPProcess;
-using XProtocol.FPGadgets;
-using XProtocol.FPGadgets.Converters;
-using XProtocol.FPGadgets.K5;
 
 namespace XProtocol.ProcessProtocol
 {

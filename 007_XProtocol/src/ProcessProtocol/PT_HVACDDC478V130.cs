@@ -4,7 +4,6 @@ using System.Linq;
 using Common;
 using XProtocol.DetailView;
 using System.Drawing;
-using XProtocol.FloorPlan;
 using XControls;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
@@ -12,7 +11,6 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using Util;
 using System.Diagnostics;
-using XProtocol.FPPProcess.Freescale;
 using Common.ExcelDraw;
 
 namespace XProtocol.ProcessProtocol

@@ -10,7 +10,7 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using XControls;
 using Util;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 using static Common.BaseRPMTool;
 using static XProtocol.FPContainer.BaseControllingMode;
 using System.Runtime.CompilerServices;

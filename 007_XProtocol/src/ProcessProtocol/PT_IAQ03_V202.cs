@@ -10,13 +10,7 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using Util;
 using Common;
-using Common.Const;
-using Common.Model;
-using Common.Model.Device;
-using Common.ModelData;
-using Common.Models.Device;
 using Common.ExcelDraw;
-using Common.Properties;
 
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;

@@ -8,7 +8,6 @@ using System.Windows;
 using Common;
 using Common.ExcelDraw;
 using Util;
-using HVAC_Reference;
 using System.Linq;
 using XControls;
 using XProtocol.DetailView;

@@ -6,7 +6,6 @@ namespace XProtocol.ProcessProtocol
     using Util;
     using XControls;
     using XProtocol.DetailView;
-    using XProtocol.FloorPlanDevice;
     using XProtocol.FPContainer;
     using XProtocol.FPPProcess;
     using XProtocol.ProcessProtocol;

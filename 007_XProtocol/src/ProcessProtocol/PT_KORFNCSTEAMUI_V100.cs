@@ -11,7 +11,7 @@ using System.Windows;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Drawing;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 using System.Collections.Concurrent;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;

@@ -2,7 +2,6 @@ using OfficeOpenXml;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using Util.Log;
 using Common;
 using OfficeOpenXml.Style;
 using Newtonsoft.Json.Linq;

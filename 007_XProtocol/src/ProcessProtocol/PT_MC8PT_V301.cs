@@ -14,9 +14,6 @@ using XControls;
 using XLanguage;
 using XProtocol.DetailView;
 using XProtocol.FPPProcess;
-using XProtocol.Logging;
-using XProtocol.Utils;
-using XProtocol.View;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -9,14 +9,12 @@ using System.Runtime.Remoting.Lifetime;
 using System.Windows;
 using Common;
 using Common.ExcelDraw;
-using KTOption;
 using Util;
 using XControls;
 using XLanguage;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.Option;
 using XProtocol.Utility;
 
 namespace XProtocol.ProcessProtocol

@@ -19,8 +19,6 @@ using XControls;
 using Common;
 using Util;
 using Facilities;
-using Facilities.TimeChart;
-using XProtocol.FPPEditor;
 using XLanguage;
 
 namespace XProtocol.ProcessProtocol

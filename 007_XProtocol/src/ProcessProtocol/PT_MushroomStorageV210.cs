@@ -12,8 +12,6 @@ using OfficeOpenXml.Style;
 using XControls;
 using XProtocol.DetailView;
 using XProtocol.FPPProcess;
-using XProtocol.ExcelPrint;
-using XProtocol.OptionView;
 using XProtocol.FPContainer;
 using Util;
 

@@ -10,7 +10,6 @@ using OfficeOpenXml;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using OfficeOpenXml.Style;
-using MVVM.View.Main;
 using System.Drawing;
 using Common.ExcelDraw;
 

@@ -11,7 +11,6 @@ using Util;
 using XControls;
 using System.Windows;
 using System.Windows.Media;
-using DynamicDataDisplay.Legend;
 using XProtocol.DetailView;
 using XProtocol.FPPProcess;
 using XProtocol.FPContainer;

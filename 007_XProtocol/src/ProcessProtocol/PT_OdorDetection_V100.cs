@@ -1,4 +1,3 @@
-using MVVMBase.Commands;
 using OfficeOpenXml;
 using OfficeOpenXml.Drawing;
 using OfficeOpenXml.Style;

@@ -11,7 +11,6 @@ using Facilities;
 using XControls;
 
 using XProtocol.DetailView;
-using XProtocol.FloorPlanView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
 

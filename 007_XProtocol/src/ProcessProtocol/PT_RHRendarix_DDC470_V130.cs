@@ -7,7 +7,6 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 
 using Common;
-using Common.BACnet;
 using Util;
 using Facilities;
 using XProtocol.FPPProcess;

@@ -13,7 +13,6 @@ using Common.ExcelDraw;
 
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
-using XProtocol.FPPDetail;
 using XProtocol.FPPProcess;
 
 using XControls;

@@ -6,8 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Drawing;
 
-using Util.autoInspector;
-using Util.LibXmlReader;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using Common;

@@ -8,8 +8,6 @@ using XControls;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.Translator;
-using XProtocol.ViewSetting;
 using OfficeOpenXml;
 using System.Drawing.Printing;
 using Common;

@@ -6,7 +6,6 @@ using Common;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.ProtocolSQL;
 using XControls;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;

@@ -11,7 +11,7 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 
 using System.Drawing;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -9,7 +9,6 @@ using XControls;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.GraphCreator;
 using System.Linq;
 using Util;
 

@@ -4,8 +4,6 @@ using System.Linq;
 using Util;
 using System.Windows.Controls;
 using Common;
-using Common.Structure;
-using Util.OilTank;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
 using XControls;
@@ -14,7 +12,6 @@ using System.Drawing;
 using XProtocol.DetailView;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
-using XProtocol.DetailView.DVControls;
 using Common.ExcelDraw;
 
 namespace XProtocol.ProcessProtocol

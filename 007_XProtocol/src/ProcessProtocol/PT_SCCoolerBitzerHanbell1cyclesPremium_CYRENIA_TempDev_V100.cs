@@ -11,7 +11,6 @@ using Util;
 using XControls;
 using static XControls.ControllerItem;
 using XProtocol.DetailView;
-using ExcelDraw = Common.ExcelDraw;
 using Common;
 using XLanguage;
 

@@ -11,7 +11,7 @@ using System.Drawing;
 using XProtocol.DetailView;
 using XControls;
 using System.Windows.Controls;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using Common;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 using Util;
 using XControls;
 using XProtocol.DetailView;

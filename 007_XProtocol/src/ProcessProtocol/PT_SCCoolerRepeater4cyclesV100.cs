@@ -5,16 +5,12 @@ using System.Linq;
 using Util;
 using XControls;
 using Common;
-using FacilityDB;
 using Common.ExcelDraw;
 using OfficeOpenXml;
-using XProtocol.Data;
 using Facilities;
 using static XProtocol.DetailView.DVT7200.DV_ART31REFRIGERATOR1;
 using XProtocol.DetailView;
-using XProtocol.DetailView.DVT7200;
 using static XProtocol.DetailView.DetailViewContainer;
-using XProtocol.DetailView.Device;
 using static XProtocol.FPPProcess.FPP_G7300REPEATER;
 
 namespace XProtocol.ProcessProtocol

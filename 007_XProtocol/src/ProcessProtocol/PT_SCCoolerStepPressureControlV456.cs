@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using XControls;
 using Util;
 using Common;
-using XProtocol.FloorPlanPanel;
 using XProtocol.DetailView;
 using System.Drawing;
 using OfficeOpenXml;

@@ -13,7 +13,6 @@ using System.Drawing.Text;
 using Util;
 using Facilities;
 using Common;
-using Common.Service;
 
 using XProtocol.DetailView;
 using XProtocol.FPContainer;

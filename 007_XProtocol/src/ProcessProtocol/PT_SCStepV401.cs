@@ -14,7 +14,6 @@ using XLanguage;
 using XControls;
 using Common;
 using Common.ExcelDraw;
-using XProtocol.FPPProcessStart;
 
 namespace XProtocol.ProcessProtocol
 {

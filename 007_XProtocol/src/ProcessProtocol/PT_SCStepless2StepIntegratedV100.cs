@@ -7,7 +7,6 @@ using System.Linq;
 using System.Drawing;
 using Common;
 using XProtocol.ProcessProtocol;
-using XProtocol.DeviceProtocol;
 using XProtocol.FPContainer;
 using XProtocol.DetailView;
 using Util;

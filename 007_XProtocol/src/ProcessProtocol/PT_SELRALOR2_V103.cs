@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Common;
-using XProtocol.XProtocolProcess;
-using XProtocol.XProtocolControl;
 
 using Util;
 using System.Data;

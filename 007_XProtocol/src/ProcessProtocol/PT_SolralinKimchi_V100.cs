@@ -13,8 +13,6 @@ using XProtocol.DetailView;
 using OfficeOpenXml; // Summary 보고서 출력용
 using OfficeOpenXml.Style;
 
-using HVACControlLibrary.ViewModel;
-using HVACControlLibrary.DataModel;
 
 
 namespace XProtocol.ProcessProtocol

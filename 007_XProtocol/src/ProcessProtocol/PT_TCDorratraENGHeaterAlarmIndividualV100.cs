@@ -11,7 +11,6 @@ using OfficeOpenXml.Table.PivotTable;
 using XProtocol.DetailView;
 using XProtocol.FPPProcess;
 using XProtocol.FPContainer;
-using XProtocol.TrendLogging;
 
 namespace XProtocol.ProcessProtocol
 {

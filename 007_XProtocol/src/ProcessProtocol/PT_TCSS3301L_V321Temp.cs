@@ -10,7 +10,6 @@ using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
 using XControls;
 using Util;
-using PowerLanguage;
 
 using OfficeOpenXml;
 using OfficeOpenXml.Style;

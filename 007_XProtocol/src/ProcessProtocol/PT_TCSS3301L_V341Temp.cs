@@ -1,7 +1,6 @@
 using Common;
 using Common.ExcelDraw;
 using DynamicDataDisplay;
-using DynamicDataDisplay.Filters;
 using DynamicDataDisplay.Markers;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;

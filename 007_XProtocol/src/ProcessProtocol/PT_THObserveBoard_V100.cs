@@ -12,10 +12,8 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using Newtonsoft.Json.Linq;
 using XProtocol.DetailView;
-using XProtocol.PopupForm;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.ConvertProcess;
 
 namespace XProtocol.ProcessProtocol
 {

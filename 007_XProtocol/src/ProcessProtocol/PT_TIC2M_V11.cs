@@ -4,7 +4,6 @@ using System.Linq;
 using OfficeOpenXml;
 using System.Drawing;
 using Common;
-using XProtocol.MainProtocol;
 using Util;
 
 

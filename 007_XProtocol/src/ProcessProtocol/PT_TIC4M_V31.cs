@@ -1,5 +1,4 @@
 using Common;
-using MInterface;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -7,7 +6,6 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows;
 using Util;
-using Util.ModbusRTU;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;

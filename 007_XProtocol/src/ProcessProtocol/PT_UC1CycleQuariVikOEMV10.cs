@@ -6,7 +6,6 @@ using System.Windows;
 using Util;
 using Common;
 using Common.ExcelDraw;
-using Common.ExcelType;
 using XProtocol.DetailView;
 using XControls;
 using OfficeOpenXml;

@@ -5,8 +5,6 @@ using System.Linq;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 
-using XProtocol.Common;
-using XProtocol.ExcelData;
 using XProtocol.DetailView;
 using XProtocol.FPPProcess;
 using XProtocol.FPContainer;

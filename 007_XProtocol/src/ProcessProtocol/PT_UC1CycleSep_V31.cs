@@ -13,7 +13,7 @@ using XControls;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 using static Facilities.WindowsHelper;
 
 namespace XProtocol.ProcessProtocol

@@ -8,10 +8,9 @@ using Facilities;
 using Util;
 using Common;
 using XControls;
-using Util.Settings;
 using XLanguage;
 
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 using static System.Net.Mime.MediaTypeNames;
 using OfficeOpenXml.Drawing.Chart;
 using System.Runtime.CompilerServices;

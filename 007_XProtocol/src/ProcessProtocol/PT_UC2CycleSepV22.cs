@@ -4,7 +4,6 @@ using System.Linq;
 using System.Drawing;
 using Common;
 using Common.ExcelDraw;
-using Common.WPF;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using XLanguage;
@@ -12,8 +11,6 @@ using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
 using XControls;
-using Util.Trace;
-using XProtocol.Content;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -15,9 +15,7 @@ using OfficeOpenXml;
 using XControls;
 using XProtocol.FPContainer;
 using XProtocol.DetailView;
-using XProtocol.PopupPanel;
 using System.Windows.Controls;
-using XProtocol.TrendChart;
 using Res = XLanguage.Resources_Excel;
 
 

@@ -12,7 +12,7 @@ namespace XProtocol.ProcessProtocol
   using XControls;
   using XProtocol.FPContainer;
   using XProtocol.FPPProcess;
-  using static Common.ExcelDraw;
+  using Common.ExcelDraw;
 
   public class PT_UC400RDUALControlV15 : BaseProcessProtocolData, IProcessProtocolData
   {

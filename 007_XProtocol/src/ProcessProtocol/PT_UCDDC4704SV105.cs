@@ -1,6 +1,5 @@
 using Common;
 using Common.ExcelDraw;
-using I18N;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using System;
@@ -11,10 +10,8 @@ using System.Text;
 using Util;
 using XControls;
 using XProtocol.DetailView;
-using XProtocol.FloorPlan;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocol.MessageManager;
 
 namespace XProtocol.ProcessProtocol
 {

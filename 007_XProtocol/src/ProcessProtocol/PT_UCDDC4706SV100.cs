@@ -7,14 +7,9 @@ using OfficeOpenXml.Style;
 using System.Drawing;
 using Common;
 using XProtocol.DetailView;
-using XProtocol.FloorPlan;
-using XProtocol.Controls;
-using XProtocol.ExcelDraw;
-using XProtocol.ProcessParser;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
 
-using XProtocol.FloorPlan.view;
 
 namespace XProtocol.ProcessProtocol
 {

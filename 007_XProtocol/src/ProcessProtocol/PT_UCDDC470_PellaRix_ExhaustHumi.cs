@@ -13,7 +13,6 @@ using Common.ExcelDraw;
 using Util;
 using XControls;
 using XProtocol.DetailView;
-using XProtocol.FloorPlan;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
 using XLanguage;

@@ -12,7 +12,6 @@ using XProtocol.FPPProcess;
 
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
-using XProtocol.DetailView.Computer;
 using XProtocol.ProcessProtocol;
 
 

@@ -11,11 +11,8 @@ using Drawing = System.Drawing;
 
 using Common;
 using Common.ExcelDraw;
-using Util.CustomControl;
-using Util.Common;
 
 using XProtocol.DetailView;
-using XProtocol.FloorPlanView;
 using XProtocol.FPContainer;
 
 using XControls;

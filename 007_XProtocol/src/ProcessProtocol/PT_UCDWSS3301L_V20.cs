@@ -5,10 +5,8 @@ using System.Drawing;
 
 using XProtocol.DetailView;
 using XControls;
-using XProtocol.Classes;
 using XProtocol.FPContainer;
 using Common;
-using Common.Classes;
 using OfficeOpenXml.Style;
 using OfficeOpenXml;
 using XLanguage;

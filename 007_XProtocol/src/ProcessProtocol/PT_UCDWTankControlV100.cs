@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Common;
-using Common.Resource;
 using Facilities;
 
 using XProtocol.FPContainer;

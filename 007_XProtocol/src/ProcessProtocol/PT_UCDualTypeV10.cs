@@ -11,17 +11,10 @@ namespace XProtocol.ProcessProtocol
 	using OfficeOpenXml.Style;
 	using Common;
 	using Common.ExcelDraw;
-	using Common.Reading;
 	using Util;
-	using Facilities.PrintPreview;
 	using XLanguage;
-	using XProtocol.ExtraFeature;
-	using XProtocol.FPBase;
-	using XProtocol.XDraw;
 	using FPContainer;
 	using DetailView;
-	using MobiusControllerSoftware;
-	using HVACControlLibrary.Graphics;
 	using XControls;
 
 	/// <summary>

@@ -7,14 +7,11 @@ using XProtocol.DetailView;
 using System.Drawing;
 
 using Common;
-using XProtocol.Globalization;
-using MVVMBase.Temp;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using Common.ExcelDraw;
 
 using XProtocol.FPPProcess;
-using XProtocol.ViewModel;
 using XProtocol.FPContainer;
 using XControls;
 

@@ -8,7 +8,6 @@ using System.Drawing;
 
 
 using XControls;
-using XProtocol.TCPSocket;
 using XProtocol.DetailView;
 using XProtocol.FPPProcess;
 using XProtocol.FPContainer;

@@ -11,7 +11,7 @@ using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
 using XLanguage;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 using static XLanguage.XLang;
 
 namespace XProtocol.ProcessProtocol

@@ -1,6 +1,5 @@
 using Common;
 using Facilities;
-using HVAC.ExLabel;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using System;

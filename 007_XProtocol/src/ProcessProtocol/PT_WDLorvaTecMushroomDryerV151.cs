@@ -6,7 +6,6 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Media;
 using XControls;
-using XProtocol.FPBuilder;
 using XProtocol.DetailView;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;

@@ -16,7 +16,7 @@ using OfficeOpenXml.Drawing.Chart;
 using Util;
 using Common;
 using System.Drawing;
-using static Common.ExcelDraw;
+using Common.ExcelDraw;
 
 namespace XProtocol.ProcessProtocol
 {
