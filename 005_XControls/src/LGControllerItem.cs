@@ -161,11 +161,11 @@ namespace XControls
         }
 
         /// <summary>
-        /// Copies only readings 5 and 6 of the first group from the MarfControllerItem after the
+        /// Copies only readings 5 and 6 of the first group from the ControllerItemSizeUp after the
         /// base copies what it holds. Groups B, C and D are not assigned here and stay null rather
         /// than empty, unlike with the parameterless constructor.
         /// </summary>
-        public LGControllerItem(MarfControllerItem item) 
+        public LGControllerItem(ControllerItemSizeUp item) 
             :base(item)
         {
             // Taken from item without a null check, so a null item fails here or in the base
