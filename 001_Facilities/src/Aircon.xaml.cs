@@ -1,4 +1,3 @@
-using JobData;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,4 +1,3 @@
-using HVACControlLibrary.Animation;
 using System;
 using System.Windows;
 using System.Windows.Controls;
