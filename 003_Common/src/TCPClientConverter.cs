@@ -99,7 +99,7 @@ namespace Common
                 }
 
                 // A command dequeued while disconnected is not requeued; it is lost.
-                if (hasData && tcpState != null && tcpState.IsConnected())
+                if (hasData && (UseVirtualController || tcpState != null && tcpState.IsConnected()))
                 {
                     try
                     {
@@ -196,7 +196,7 @@ namespace Common
                     }
                 }
 
-                if (hasData && tcpState != null && tcpState.IsConnected())
+                if (hasData && (UseVirtualController || tcpState != null && tcpState.IsConnected()))
                 {
                     try
                     {
@@ -378,6 +378,8 @@ namespace Common
 
         protected void EthernetSendData(byte[] data)
         {
+            if (SendToVirtualController(data))
+                return;
             tcpState.SendData(data);
         }
 
@@ -611,6 +613,7 @@ namespace Common
                 IP = nodeConverter.Attributes["ip"].Value;
                 Port = Int32.Parse(nodeConverter.Attributes["port"].Value);
                 RecvEventRaiseDelay = Int32.Parse(nodeConverter.Attributes["recv_event_raise_delay"].Value);
+                ret = true;
             }
             catch (Exception e)
             {

@@ -95,7 +95,7 @@ namespace Common
                 if (exist)
                 {
                     // With no connected device the dequeued command is discarded silently.
-                    if (tcpState != null && tcpState.IsConnected())
+                    if (UseVirtualController || tcpState != null && tcpState.IsConnected())
                     {
                         try
                         {
@@ -209,7 +209,7 @@ namespace Common
 
                 if (exist)
                 {
-                    if (tcpState != null && tcpState.IsConnected())
+                    if (UseVirtualController || tcpState != null && tcpState.IsConnected())
                     {
                         try
                         {
@@ -451,6 +451,8 @@ namespace Common
 
         protected void EthernetSendData(byte[] data)
         {
+            if (SendToVirtualController(data))
+                return;
             tcpState.SendData(data);
         }
 
@@ -513,6 +515,7 @@ namespace Common
                 Remark = nodeConverter.Attributes["remark"].Value;
 
                 Port = Int32.Parse(nodeConverter.Attributes["port"].Value);
+                ret = true;
             }
             catch (Exception ex)
             {
