@@ -9,6 +9,15 @@ namespace XControls
 	/// </summary>
 	public class ControllerItem : INotifyPropertyChanged
 	{
+		/// <summary>
+		/// Item kinds passed, cast to int, as nShowValueCount: the value is the number of leading
+		/// readings the kind shows.
+		/// </summary>
+		public enum EN_CONTROLLER_ITEM_TYPE
+		{
+			EN_CONTROLLER_ITEM_TYPE_TEMPER_HUMI = 4
+		}
+
 		#region 成员变量
 		/// <summary>
 		/// A ushort because the converter id is a PDU value that may exceed 255. Controller ids
