@@ -1,0 +1,40 @@
+using System.Windows.Media.Animation;
+
+namespace HVACControlLibrary
+{
+    /// <summary>
+    /// Written for the build: the defrost water shower the water-defrosting unit-cooler view runs and stops.
+    /// Shaped like its neighbours (Compressor3, Condensor4): Run begins the "sb_Run" storyboard once,
+    /// Stop stops it; a repeated Run or Stop does nothing.
+    /// </summary>
+    public partial class WaterShower : HVACControl
+    {
+        Storyboard sbRun;
+        bool bRun;
+
+        public WaterShower()
+        {
+            InitializeComponent();
+            // The storyboard is a resource of the view, so it is looked up after InitializeComponent.
+            sbRun = (Storyboard)this.Resources["sb_Run"];
+        }
+
+        public override void Run()
+        {
+            if (!bRun)
+            {
+                sbRun.Begin();
+                bRun = true;
+            }
+        }
+
+        public override void Stop()
+        {
+            if (bRun)
+            {
+                sbRun.Stop();
+                bRun = false;
+            }
+        }
+    }
+}
