@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace App
+namespace HVACMonitor
 {
     /// <summary>The program's start.</summary>
     public partial class App : Application
