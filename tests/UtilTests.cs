@@ -21,6 +21,9 @@ namespace Tests
             Assert.Equal(240, CalAddress.mGetConverterAddrToInt16(reply, 200));
             Assert.Equal(-200, CalAddress.mGetConverterAddrToInt16(reply, 201));
             Assert.Equal(0xFF38, CalAddress.mGetConverterAddrToUInt16(reply, 201));
+            Assert.True(CalAddress.mGetDataBit(reply, 200, 0x0010));
+            Assert.False(CalAddress.mGetDataBit(reply, 200, 0x0001));
+            Assert.True(CalAddress.mGetDataBit(reply, 201, 0x8000));
 
             reply[7] ^= 0x01;
             Assert.False(CRC.CRC16Check(reply, reply.Length));

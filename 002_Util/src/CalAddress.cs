@@ -247,13 +247,13 @@ namespace Util
         }
 
         /// <summary>
-        /// address is passed on as a byte index, not converted from a register address. The result
+        /// address is a register address, turned into its byte position in the reply. The result
         /// is true when any bit of mask is set in the register, and a mask of 0 always gives false.
         /// </summary>
         public static bool mGetDataBit(byte[] src, int address, UInt16 mask)
         {
             bool bMask = false;
-            UInt16 nData = mGetConverterByteToUInt16(src, address);
+            UInt16 nData = mGetConverterAddrToUInt16(src, address);
             bMask = (nData & mask) > 0;
             return bMask;
         }
