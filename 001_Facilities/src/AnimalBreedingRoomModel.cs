@@ -14,7 +14,7 @@ namespace Facilities
         private bool _isPreFilterOn;
         private bool _isRunEF;
         private bool _isRunSF;
-        private string _state;
+        private string _state = string.Empty;
 
         public bool IsCarbonFilterOn
         {

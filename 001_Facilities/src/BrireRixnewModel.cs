@@ -9,30 +9,30 @@ namespace Facilities
     /// </summary>
     public class BrireRixnewModel : BaseViewModel
     {
-        private string _aO1;
+        private string _aO1 = "0%";
         private bool _aO1FAN;
-        private string _aO2;
+        private string _aO2 = "0%";
         private bool _aO2FAN;
-        private string _aO3;
+        private string _aO3 = "0%";
         private bool _aO3FAN;
-        private string _aO4;
+        private string _aO4 = "0%";
         private bool _aO4FAN;
-        private string _aO5;
+        private string _aO5 = "0%";
         private bool _aO5FAN;
-        private string _aO6;
+        private string _aO6 = "0%";
         private bool _aO6FAN;
-        private string _aO7;
+        private string _aO7 = "0%";
         private bool _aO7FAN;
-        private string _aO8;
+        private string _aO8 = "0%";
         private bool _aO8FAN;
         private bool _eA1Damper;
         private bool _eA2Damper;
         private bool _eA3Damper;
         private bool _eA4Damper;
-        private string _humi1;
-        private string _humi2;
-        private string _humi3;
-        private string _humi4;
+        private string _humi1 = "0.0%";
+        private string _humi2 = "0.0%";
+        private string _humi3 = "0.0%";
+        private string _humi4 = "0.0%";
         private bool _oA1Damper;
         private bool _oA2Damper;
         private bool _oA3Damper;
@@ -45,12 +45,12 @@ namespace Facilities
         private bool _oAFAN3_2;
         private bool _oAFAN4_1;
         private bool _oAFAN4_2;
-        private string _oATemp;
-        private string _oPMode;
-        private string _temp1;
-        private string _temp2;
-        private string _temp3;
-        private string _temp4;
+        private string _oATemp = "0.0℃";
+        private string _oPMode = "unknown";
+        private string _temp1 = "0.0℃";
+        private string _temp2 = "0.0℃";
+        private string _temp3 = "0.0℃";
+        private string _temp4 = "0.0℃";
 
         public string AO1
         {

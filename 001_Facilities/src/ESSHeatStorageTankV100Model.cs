@@ -94,11 +94,11 @@ namespace Facilities
         /// </summary>
         public void Init()
         {
-            _mainPump = default(string);
-            _runMainPump = default(bool);
-            _runState = default(string);
-            _runSubPump = default(bool);
-            _subPump = default(string);
+            _mainPump = null;
+            _runMainPump = false;
+            _runState = null;
+            _runSubPump = false;
+            _subPump = null;
             NotifyPropertyChanged(string.Empty);
         }
     }

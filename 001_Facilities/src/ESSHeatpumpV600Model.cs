@@ -410,32 +410,32 @@ namespace Facilities
         /// </summary>
         public void Init()
         {
-            _coilIN = default(string);
-            _coilOUT = default(string);
-            _compHP = default(string);
-            _compIN = default(string);
-            _compLP = default(string);
-            _compOUT = default(string);
-            _coolWaterIN = default(string);
-            _coolWaterOUT = default(string);
-            _coolWaterPHE = default(string);
-            _fourWay = default(string);
-            _heatSourceWaterIN = default(string);
-            _heatSourceWaterOUT = default(string);
-            _heatSourceWaterPHE = default(string);
-            _heatWaterIN = default(string);
-            _heatWaterOUT = default(string);
-            _heatWaterPHE = default(string);
-            _loadSourceWaterIN = default(string);
-            _loadSourceWaterOUT = default(string);
-            _loadSourceWaterPHE = default(string);
-            _oATemp = default(string);
-            _runCoil = default(bool);
-            _runComp = default(bool);
-            _superheat = default(string);
-            _waterIN = default(string);
-            _waterOUT = default(string);
-            _waterPHE = default(string);
+            _coilIN = null;
+            _coilOUT = null;
+            _compHP = null;
+            _compIN = null;
+            _compLP = null;
+            _compOUT = null;
+            _coolWaterIN = null;
+            _coolWaterOUT = null;
+            _coolWaterPHE = null;
+            _fourWay = null;
+            _heatSourceWaterIN = null;
+            _heatSourceWaterOUT = null;
+            _heatSourceWaterPHE = null;
+            _heatWaterIN = null;
+            _heatWaterOUT = null;
+            _heatWaterPHE = null;
+            _loadSourceWaterIN = null;
+            _loadSourceWaterOUT = null;
+            _loadSourceWaterPHE = null;
+            _oATemp = null;
+            _runCoil = false;
+            _runComp = false;
+            _superheat = null;
+            _waterIN = null;
+            _waterOUT = null;
+            _waterPHE = null;
             NotifyPropertyChanged(string.Empty);
         }
     }

@@ -9,28 +9,28 @@ namespace Facilities
     /// </summary>
     public class HVAC_Animation3Model : BaseViewModel
     {
-        private string _eAHumi;
+        private string _eAHumi = string.Empty;
         private int _eAOpeningRate;
-        private string _eATemp;
+        private string _eATemp = string.Empty;
         private bool _isOnHumi1;
         private bool _isOnHumi2;
         private bool _isRunHeatExchange;
         private bool _isRunRF;
         private bool _isRunSF;
-        private string _mAHumi;
+        private string _mAHumi = string.Empty;
         private int _mAOpeningRate;
-        private string _mATemp;
-        private string _oAHumi;
+        private string _mATemp = string.Empty;
+        private string _oAHumi = string.Empty;
         private int _oAOpeningRate;
-        private string _oATemp;
-        private string _oPMode;
+        private string _oATemp = string.Empty;
+        private string _oPMode = string.Empty;
         private int _rAFan;
-        private string _rAHumi;
+        private string _rAHumi = string.Empty;
         private int _rAOpeningRate;
-        private string _rATemp;
+        private string _rATemp = string.Empty;
         private int _sAFan;
-        private string _sAHumi;
-        private string _sATemp;
+        private string _sAHumi = string.Empty;
+        private string _sATemp = string.Empty;
         private int _sA_AOpeningRate;
         private int _sA_BOpeningRate;
 

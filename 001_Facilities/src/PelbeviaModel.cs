@@ -20,11 +20,11 @@ namespace Facilities
         private bool _alarmPumpC;
         private bool _boilerA;
         private bool _boilerB;
-        private string _pV;
+        private string _pV = "";
         private bool _pumpA;
         private bool _pumpB;
         private bool _pumpC;
-        private string _sV;
+        private string _sV = "";
 
         public bool AlarmBoiler1
         {
