@@ -13,19 +13,11 @@ using System.Windows.Media.Animation;
 
 namespace HVACControlLibrary
 {
-  public class BrireRixDamper2 : HVACControl, IComponentConnector
+  public partial class BrireRixDamper2 : HVACControl, IComponentConnector
   {
     private double mValue;
     public static readonly DependencyProperty OpenValueProperty = DependencyProperty.Register(nameof (OpenValue), typeof (bool), typeof (BrireRixDamper2), (PropertyMetadata) new FrameworkPropertyMetadata(new PropertyChangedCallback(BrireRixDamper2.OnOpenValuePropertyChanged)));
     private Point ptCenter;
-    internal BrireRixDamper2 UserControl;
-    internal Viewbox LayoutRoot;
-    internal Image body;
-    internal Image blade1;
-    internal Image blade2;
-    internal Image blade3;
-    internal Image blade4;
-    private bool _contentLoaded;
     private double initValue = 45.0;
 
     public bool OpenValue
@@ -109,48 +101,5 @@ namespace HVACControlLibrary
         }
 
 
-        [DebuggerNonUserCode]
-    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-    public void InitializeComponent()
-    {
-      if (this._contentLoaded)
-        return;
-      this._contentLoaded = true;
-      Application.LoadComponent((object) this, new Uri("/HVACControlLibrary;component/brirerixdamper2.xaml", UriKind.Relative));
-    }
-
-    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-    [DebuggerNonUserCode]
-    [EditorBrowsable(EditorBrowsableState.Never)]
-    void IComponentConnector.Connect(int connectionId, object target)
-    {
-      switch (connectionId)
-      {
-        case 1:
-          this.UserControl = (BrireRixDamper2) target;
-          break;
-        case 2:
-          this.LayoutRoot = (Viewbox) target;
-          break;
-        case 3:
-          this.body = (Image) target;
-          break;
-        case 4:
-          this.blade1 = (Image) target;
-          break;
-        case 5:
-          this.blade2 = (Image) target;
-          break;
-        case 6:
-          this.blade3 = (Image) target;
-          break;
-        case 7:
-          this.blade4 = (Image) target;
-          break;
-        default:
-          this._contentLoaded = true;
-          break;
-      }
-    }
   }
 }

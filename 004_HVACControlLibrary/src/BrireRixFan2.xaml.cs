@@ -12,13 +12,11 @@ using System.Windows.Media.Animation;
 
 namespace HVACControlLibrary
 {
-  public class BrireRixFan2 : HVACControl, IComponentConnector
+  public partial class BrireRixFan2 : HVACControl, IComponentConnector
   {
     public static readonly DependencyProperty IsRunProperty = DependencyProperty.Register(nameof (IsRun), typeof (bool), typeof (BrireRixFan2), (PropertyMetadata) new FrameworkPropertyMetadata(new PropertyChangedCallback(BrireRixFan2.OnIsRunPropertyChanged)));
     private Storyboard sbRun;
     private bool bRun;
-    internal Image Fan;
-    private bool _contentLoaded;
 
     public bool IsRun
     {
@@ -65,25 +63,5 @@ namespace HVACControlLibrary
       this.bRun = false;
     }
 
-    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-    [DebuggerNonUserCode]
-    public void InitializeComponent()
-    {
-      if (this._contentLoaded)
-        return;
-      this._contentLoaded = true;
-      Application.LoadComponent((object) this, new Uri("/HVACControlLibrary;component/brirerixfan2.xaml", UriKind.Relative));
-    }
-
-    [DebuggerNonUserCode]
-    [EditorBrowsable(EditorBrowsableState.Never)]
-    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-    void IComponentConnector.Connect(int connectionId, object target)
-    {
-      if (connectionId == 1)
-        this.Fan = (Image) target;
-      else
-        this._contentLoaded = true;
-    }
   }
 }

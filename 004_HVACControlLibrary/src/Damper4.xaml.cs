@@ -8,11 +8,10 @@ using System.Windows.Markup;
 
 namespace HVACControlLibrary
 {
-  public class Damper4 : HVACControl, IComponentConnector
+  public partial class Damper4 : HVACControl, IComponentConnector
   {
     private Damper4Model model;
     public static readonly DependencyProperty OpeningRateProperty = DependencyProperty.Register(nameof (OpeningRate), typeof (int), typeof (Damper4), (PropertyMetadata) new FrameworkPropertyMetadata((object) 0, new PropertyChangedCallback(Damper4.OnOpeningRatePropertyChanged)));
-    private bool _contentLoaded;
 
     public int OpeningRate
     {
@@ -39,22 +38,5 @@ namespace HVACControlLibrary
       this.model = this.Resources[(object) "model"] as Damper4Model;
     }
 
-    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-    [DebuggerNonUserCode]
-    public void InitializeComponent()
-    {
-      if (this._contentLoaded)
-        return;
-      this._contentLoaded = true;
-      Application.LoadComponent((object) this, new Uri("/HVACControlLibrary;component/damper4.xaml", UriKind.Relative));
-    }
-
-    [DebuggerNonUserCode]
-    [EditorBrowsable(EditorBrowsableState.Never)]
-    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-    void IComponentConnector.Connect(int connectionId, object target)
-    {
-      this._contentLoaded = true;
-    }
   }
 }

@@ -12,13 +12,11 @@ using System.Windows.Media.Animation;
 
 namespace HVACControlLibrary
 {
-  public class PelbeviaFan : HVACControl, IComponentConnector
+  public partial class PelbeviaFan : HVACControl, IComponentConnector
   {
     public static readonly DependencyProperty IsRunProperty = DependencyProperty.Register(nameof (IsRun), typeof (bool), typeof (PelbeviaFan), (PropertyMetadata) new FrameworkPropertyMetadata(new PropertyChangedCallback(PelbeviaFan.OnIsRunPropertyChanged)));
     private Storyboard sbRun;
     private bool bRun;
-    internal Image Fan;
-    private bool _contentLoaded;
 
     public bool IsRun
     {
@@ -65,25 +63,5 @@ namespace HVACControlLibrary
       this.bRun = false;
     }
 
-    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-    [DebuggerNonUserCode]
-    public void InitializeComponent()
-    {
-      if (this._contentLoaded)
-        return;
-      this._contentLoaded = true;
-      Application.LoadComponent((object) this, new Uri("/HVACControlLibrary;component/pelbeviafan.xaml", UriKind.Relative));
-    }
-
-    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-    [DebuggerNonUserCode]
-    [EditorBrowsable(EditorBrowsableState.Never)]
-    void IComponentConnector.Connect(int connectionId, object target)
-    {
-      if (connectionId == 1)
-        this.Fan = (Image) target;
-      else
-        this._contentLoaded = true;
-    }
   }
 }
