@@ -23,7 +23,6 @@ namespace XProtocol.DetailView
     using global::Microsoft.Research.DynamicDataDisplay.Common;
     using global::Microsoft.Research.DynamicDataDisplay.DataSources;
     using global::Microsoft.Research.DynamicDataDisplay.Filters;
-    using global::Microsoft.Research.DynamicDataDisplay.Markers;
     using global::Microsoft.Research.DynamicDataDisplay.Navigation;
 
     using global::Common;

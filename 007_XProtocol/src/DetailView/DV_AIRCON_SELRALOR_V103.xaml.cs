@@ -57,8 +57,8 @@ namespace XProtocol.DetailView
         /// Temperature and humidity points for the rolling graph. UpdateRealtimeGraphCall always
         /// adds to both together, so the two lists grow in step and share time stamps.
         /// </summary>
-        ObservableCollection<Common.RealtimeGraphItem> rtgraph_col1;
-        ObservableCollection<Common.RealtimeGraphItem> rtgraph_col2;
+        ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rtgraph_col1;
+        ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rtgraph_col2;
         Color[] rt_colors = null;
 
         /// <summary>
@@ -104,8 +104,8 @@ namespace XProtocol.DetailView
             rt_colors[0] = Color.FromRgb(0xFF, 0xA1, 0x00);//주황
             rt_colors[1] = Color.FromRgb(0x4B, 0xFA, 0x06);//연두
 
-            rtgraph_col1 = new ObservableCollection<Common.RealtimeGraphItem>();
-            rtgraph_col2 = new ObservableCollection<Common.RealtimeGraphItem>();
+            rtgraph_col1 = new ObservableCollection<XProtocol.DetailView.RealtimeGraphItem>();
+            rtgraph_col2 = new ObservableCollection<XProtocol.DetailView.RealtimeGraphItem>();
 
             // Line order fixes colour and legend: the first series is temperature in orange, the
             // second humidity in green.
@@ -123,9 +123,9 @@ namespace XProtocol.DetailView
         /// Wraps a point list as a chart source: X is the item time converted by the date axis, Y
         /// is the raw value, so points appear on the same time scale as the axis.
         /// </summary>
-        protected EnumerableDataSource<Common.RealtimeGraphItem> CreateRealtimeGraphDataSource(ObservableCollection<Common.RealtimeGraphItem> rates)
+        protected EnumerableDataSource<XProtocol.DetailView.RealtimeGraphItem> CreateRealtimeGraphDataSource(ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rates)
         {
-            var ds = new EnumerableDataSource<Common.RealtimeGraphItem>(rates);
+            var ds = new EnumerableDataSource<XProtocol.DetailView.RealtimeGraphItem>(rates);
             ds.SetXMapping(ci => dateAxis.ConvertToDouble(ci.Date));
             ds.SetYMapping(ci => ci.Rate);
             return ds;
@@ -956,7 +956,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col1.Count > 0)
                     {
-                        Common.RealtimeGraphItem item = rtgraph_col1[0];
+                        XProtocol.DetailView.RealtimeGraphItem item = rtgraph_col1[0];
                         if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col1.RemoveAt(0);
                         else
@@ -970,7 +970,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col2.Count > 0)
                     {
-                        Common.RealtimeGraphItem item = rtgraph_col2[0];
+                        XProtocol.DetailView.RealtimeGraphItem item = rtgraph_col2[0];
                         if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col2.RemoveAt(0);
                         else
@@ -986,17 +986,17 @@ namespace XProtocol.DetailView
                 // stamps.
                 if (rtgraph_col1.Count > 0)
                 {
-                    Common.RealtimeGraphItem item = rtgraph_col1[rtgraph_col1.Count - 1];
+                    XProtocol.DetailView.RealtimeGraphItem item = rtgraph_col1[rtgraph_col1.Count - 1];
                     if (now <= item.Date)
                         return;
                 }
 
-                Common.RealtimeGraphItem item1 = new Common.RealtimeGraphItem();
+                XProtocol.DetailView.RealtimeGraphItem item1 = new XProtocol.DetailView.RealtimeGraphItem();
                 item1.Date = now;
                 item1.Rate = value1;
                 rtgraph_col1.Add(item1);
 
-                Common.RealtimeGraphItem item2 = new Common.RealtimeGraphItem();
+                XProtocol.DetailView.RealtimeGraphItem item2 = new XProtocol.DetailView.RealtimeGraphItem();
                 item2.Date = now;
                 item2.Rate = value2;
                 rtgraph_col2.Add(item2);

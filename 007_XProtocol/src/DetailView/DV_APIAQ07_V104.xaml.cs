@@ -37,7 +37,7 @@ namespace XProtocol.DetailView {
 
         
 
-		public DV_APIAQ07_V104(XProtocol.Common.Controller ctrl) {
+		public DV_APIAQ07_V104(Common.Controller ctrl) {
 			InitializeComponent();
 			this.controller = ctrl;
 

@@ -801,7 +801,7 @@ namespace XProtocol.DetailView {
                 2,
                 Res2Str("humi"));
         }
-        public DV_AirConDefrostV301(XProtocol.Common.Controller ctrl, string controllerName) {
+        public DV_AirConDefrostV301(Common.Controller ctrl, string controllerName) {
             InitializeComponent();
             controller = ctrl;
             UpdateTextBlock(txtDetailController, controllerName);

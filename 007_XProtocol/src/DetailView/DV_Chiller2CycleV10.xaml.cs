@@ -15,7 +15,7 @@ using Microsoft.Research.DynamicDataDisplay.Charts;
 
 namespace XProtocol.DetailView
 {
-    public partial class DV_Chiller2CycleV10 : Common.BaseDetailView
+    public partial class DV_Chiller2CycleV10 : BaseDetailView
     {
         private delegate void UpdateRealtimGraphDelegate(double value1);
 

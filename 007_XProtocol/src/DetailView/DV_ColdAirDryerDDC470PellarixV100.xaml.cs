@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Media;
 using Util;
+using Common;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using Microsoft.Research.DynamicDataDisplay;

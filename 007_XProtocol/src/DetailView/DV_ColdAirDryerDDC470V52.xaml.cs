@@ -37,7 +37,7 @@ namespace XProtocol.DetailView
         /// </summary>
         /// <param name="ctrl"></param>
         /// <param name="controllerName"></param>
-        public DV_ColdAirDryerDDC470V52(XProtocol.Common.Controller ctrl, String controllerName)
+        public DV_ColdAirDryerDDC470V52(Common.Controller ctrl, String controllerName)
         {
             InitializeComponent();
 

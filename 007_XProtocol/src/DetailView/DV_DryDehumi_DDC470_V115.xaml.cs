@@ -6,16 +6,16 @@ namespace XProtocol.DetailView {
     public partial class DV_DryDehumi_DDC470_V115 : XProtocol.DetailView.BaseDetailView {
         
         private System.Windows.Media.Color[] rt_colors = null;
-        private System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem> rtgraph_col1 = null;
-        private System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem> rtgraph_col2 = null;
-        private System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem> rtgraph_col3 = null;
-        private System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem> rtgraph_col4 = null;
-        private System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem> rtgraph_col5 = null;
-        private System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem> rtgraph_col6 = null;
-        private System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem> rtgraph_col7 = null;
-        private System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem> rtgraph_col8 = null;
-        private System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem> rtgraph_col9 = null;
-        private System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem> rtgraph_col10 = null;
+        private System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rtgraph_col1 = null;
+        private System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rtgraph_col2 = null;
+        private System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rtgraph_col3 = null;
+        private System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rtgraph_col4 = null;
+        private System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rtgraph_col5 = null;
+        private System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rtgraph_col6 = null;
+        private System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rtgraph_col7 = null;
+        private System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rtgraph_col8 = null;
+        private System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rtgraph_col9 = null;
+        private System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem> rtgraph_col10 = null;
 
         public DV_DryDehumi_DDC470_V115() {
             this.InitializeComponent();
@@ -49,16 +49,16 @@ namespace XProtocol.DetailView {
             rt_colors[8] = System.Windows.Media.Color.FromRgb(255, 255, 170);
             rt_colors[9] = System.Windows.Media.Color.FromRgb(34, 119, 119);
             
-            rtgraph_col1 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem>();
-            rtgraph_col2 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem>();
-            rtgraph_col3 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem>();
-            rtgraph_col4 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem>();
-            rtgraph_col5 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem>();
-            rtgraph_col6 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem>();
-            rtgraph_col7 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem>();
-            rtgraph_col8 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem>();
-            rtgraph_col9 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem>();
-            rtgraph_col10 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.RealtimeGraphItem>();
+            rtgraph_col1 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem>();
+            rtgraph_col2 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem>();
+            rtgraph_col3 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem>();
+            rtgraph_col4 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem>();
+            rtgraph_col5 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem>();
+            rtgraph_col6 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem>();
+            rtgraph_col7 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem>();
+            rtgraph_col8 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem>();
+            rtgraph_col9 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem>();
+            rtgraph_col10 = new System.Collections.ObjectModel.ObservableCollection<XProtocol.DetailView.RealtimeGraphItem>();
 
             realtimePlotter.AddLineGraph(CreateRealtimeGraphDataSource(rtgraph_col1), rt_colors[0], 2.0, Res2Str("temper"));
             realtimePlotter.AddLineGraph(CreateRealtimeGraphDataSource(rtgraph_col2), rt_colors[1], 2.0, Res2Str("humi"));

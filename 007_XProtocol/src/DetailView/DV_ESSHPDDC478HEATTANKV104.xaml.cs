@@ -8,7 +8,6 @@ using XLanguage;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;
 using XProtocol.SetupWindows.Models;
-using static Common.LibData;
 
 namespace XProtocol.DetailView
 {

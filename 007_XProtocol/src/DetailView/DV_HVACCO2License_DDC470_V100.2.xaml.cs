@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 
-using static XProtocol.DetailView.DisplayCO2Contact;
 using System.Windows.Threading;
 using Microsoft.Research.DynamicDataDisplay;
 using System.Windows.Media;

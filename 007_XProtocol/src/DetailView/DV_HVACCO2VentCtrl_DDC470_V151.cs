@@ -15,9 +15,6 @@ using Microsoft.Research.DynamicDataDisplay.Filters;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
 
 using HVACControlLibrary;
-using static XProtocol.SystemParams;
-using static Common.CommonTools;
-using static Common.CommonTestMethods;
 
 namespace XProtocol.DetailView
 {

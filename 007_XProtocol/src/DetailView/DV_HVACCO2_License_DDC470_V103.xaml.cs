@@ -11,7 +11,6 @@ using System.Windows.Media.Effects;
 using DrawingColor = System.Drawing.Color;
 using Microsoft.Win32;
 using Common;
-using UtilityOld = Utility;
 
 namespace XProtocol.DetailView
 {

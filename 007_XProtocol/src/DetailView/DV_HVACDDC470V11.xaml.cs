@@ -15,7 +15,7 @@ using XProtocol.SetupWindows;
 
 namespace XProtocol.DetailView
 {
-    public partial class DV_HVACDDC470V11 : XProtocol.BaseDetailView
+    public partial class DV_HVACDDC470V11 : BaseDetailView
     {
         /// <summary>실시간 데이터 그리기 위한 변수들</summary>
         private Color[] rt_colors = null;

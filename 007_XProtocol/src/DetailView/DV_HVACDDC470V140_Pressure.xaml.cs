@@ -6,6 +6,7 @@ namespace XProtocol.DetailView
 	using System.Windows.Controls;
     using System.Windows.Threading;
     using XProtocol.SetupWindows;
+    using Common;
 
 	public partial class DV_HVACDDC470V140_Pressure : BaseDetailView
     {

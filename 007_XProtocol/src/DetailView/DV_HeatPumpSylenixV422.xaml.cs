@@ -24,8 +24,6 @@ using Microsoft.Research.DynamicDataDisplay.Common;
 using XControls;
 using Util;
 
-using _Res = XLanguage.GlobalApplication.Global_Application;
-using _Set = XProtocol.Properties.Settings;
 
 namespace XProtocol.DetailView
 {
