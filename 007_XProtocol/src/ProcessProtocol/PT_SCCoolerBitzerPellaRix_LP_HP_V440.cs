@@ -203,7 +203,9 @@ namespace XProtocol.ProcessProtocol
         }
 
         /// <summary>
-        /// Adds one sample per measurement item (slot = its place in _mi). Oil and discharge temperatures are logged only while their sensors are enabled (239 and 244 non-zero), as the detail view hides them otherwise.
+        /// Adds one sample per measurement item (slot = its place in _mi). Oil and discharge
+        /// temperatures are logged only while their sensors are enabled (239 and 244 non-zero), as
+        /// the detail view hides them otherwise.
         /// </summary>
         public void TrendDataLogging(Controller controller)
         {

@@ -216,7 +216,8 @@ namespace XProtocol.ProcessProtocol
         }
 
         /// <summary>
-        /// Adds one sample per measurement item (slot = its place in _mi). PT1, PT2 and NTC are logged only while their use flags (275..277) are set.
+        /// Adds one sample per measurement item (slot = its place in _mi). PT1, PT2 and NTC are
+        /// logged only while their use flags (275..277) are set.
         /// </summary>
         public void TrendDataLogging(Controller controller)
         {

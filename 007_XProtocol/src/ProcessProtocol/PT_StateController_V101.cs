@@ -140,7 +140,8 @@ namespace XProtocol.ProcessProtocol
         }
 
         /// <summary>
-        /// Adds one sample per measurement item (slot = its place in _mi). Temperature and humidity are logged only while the sensor is in use (226 non-zero).
+        /// Adds one sample per measurement item (slot = its place in _mi). Temperature and humidity
+        /// are logged only while the sensor is in use (226 non-zero).
         /// </summary>
         public void TrendDataLogging(Controller controller)
         {

@@ -253,7 +253,9 @@ namespace XProtocol.ProcessProtocol
         }
 
         /// <summary>
-        /// Adds one sample per measurement item (slot = its place in _mi). Oxygen and CO2 are logged only while their sensors are enabled (flags 280 and 281), as the detail view shows them only then.
+        /// Adds one sample per measurement item (slot = its place in _mi). Oxygen and CO2 are
+        /// logged only while their sensors are enabled (flags 280 and 281), as the detail view
+        /// shows them only then.
         /// </summary>
         public void TrendDataLogging(Controller controller)
         {

@@ -250,7 +250,9 @@ namespace XProtocol.ProcessProtocol
         }
 
         /// <summary>
-        /// Adds one sample per measurement item (slot = its place in _mi). The four optional sensors are logged only while fitted (346..350), as the model shows "-" otherwise; the discharge temperature is always read.
+        /// Adds one sample per measurement item (slot = its place in _mi). The four optional
+        /// sensors are logged only while fitted (346..350), as the model shows "-" otherwise; the
+        /// discharge temperature is always read.
         /// </summary>
         public void TrendDataLogging(Controller controller)
         {
