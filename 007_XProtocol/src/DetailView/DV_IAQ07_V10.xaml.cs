@@ -9,8 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using XControls;
-using XFormat = XProtocol.XProtocol;
-using MExtender = XProtocol.Extenders.HVACMessageBoxExtenders;
 using XProtocol.DetailView.Models;
 using XProtocol.SetupWindows;
 

@@ -9,7 +9,6 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Util;
 using XProtocol.SetupWindows;
-using static XProtocol.DV_RackControllerRack100V19;
 
 namespace XProtocol.DetailView
 {

@@ -6,9 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using XControls;
 using XLanguage;
-using static Common.Const.CommonConst;
-using static Facilities.VarDefine.SCCoolerV13.Sensor.SCCoolerV13SCREENDATA;
-using static XControls.WindowProxy;
 using Color = System.Windows.Media.Color;
 
 namespace XProtocol.DetailView

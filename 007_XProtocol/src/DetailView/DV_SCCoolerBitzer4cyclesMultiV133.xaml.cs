@@ -19,14 +19,6 @@ namespace XProtocol.DetailView
         string di1AlarmName;
 
 
-        /// <summary>
-        /// Builds the detail screen from its XAML; InitializeComponent must run before any named
-        /// control from the markup is touched.
-        /// </summary>
-        public DV_SCCoolerBitzer4cyclesMultiV133()
-        {
-            InitializeComponent();
-        }
         
     }
 }

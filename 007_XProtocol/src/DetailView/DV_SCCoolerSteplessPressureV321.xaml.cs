@@ -36,7 +36,7 @@ namespace XProtocol.DetailView
         /// </summary>
         /// <param name="ctrl">¸ðÀÇ±â½ÇÁöÁ¤º¸</param>
         /// <param name="controllerName">¸ðÀÇ±â½ÇÀÇ ÀÌ¸§</param>
-        public DV_SCCoolerSteplessPressureV321(XProtocol.Common.Controller ctrl, string controllerName)
+        public DV_SCCoolerSteplessPressureV321(Common.Controller ctrl, string controllerName)
         {
             InitializeComponent();
 

@@ -132,7 +132,6 @@ namespace XProtocol.DetailView
                                     new object[] { bd, bHVACState });
         }
 
-        private delegate void SetHVACStateDelegate(Border bd, bool bHVACState);
         private void SetHVACStateCall(Border bd, bool bHVACState)
         {
             // True selects the ON style and false the OFF style.

@@ -32,7 +32,7 @@ namespace XProtocol.DetailView
         /// The parameterless constructor skips this setup. The chart collections and styles exist
         /// only when a controller is supplied through this constructor.
         /// </summary>
-        public DV_THIC4M_V10(XProtocol.Common.Controller ctrl, string controllerName)
+        public DV_THIC4M_V10(Common.Controller ctrl, string controllerName)
         {
             InitializeComponent();
 

@@ -8,7 +8,6 @@ using Common;
 using HVACControlLibrary;
 using Microsoft.Research.DynamicDataDisplay.Charts;
 using XProtocol.SetupWindows.Models;
-using static HVACControlLibrary.EnumTypes;
 
 namespace XProtocol.DetailView
 {

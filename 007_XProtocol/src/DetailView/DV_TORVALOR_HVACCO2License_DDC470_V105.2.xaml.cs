@@ -10,8 +10,6 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using XProtocol;
 using XProtocol.DetailView;
-using DevZH = XProtocol.Constants.DataField_Torvalor_hvacco2license_DDC470_v105;
-using DevEn = XProtocol.Constants.DataField_Torvalor_hvacco2license_DDC470_v105_en;
 
 namespace XProtocol.DetailView
 {

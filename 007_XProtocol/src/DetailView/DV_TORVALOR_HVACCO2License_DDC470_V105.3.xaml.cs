@@ -3,7 +3,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using static DynamicDataDisplay.Charts.ChartLayout;
 using XLanguage;
 using Newtonsoft.Json;
 using System.Xml.Serialization;

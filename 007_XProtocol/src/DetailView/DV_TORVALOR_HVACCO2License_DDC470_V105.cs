@@ -604,11 +604,6 @@ namespace XProtocol.DetailView
 			SetupControllerListValue(sender, controller.recent_data[171], 371, false, items);
 		}
 
-        /// <summary>
-        /// This is kept as a field so RefreshSchedule can push newly read values into the dialog's
-        /// model. It stays null until the schedule dialog has been opened once.
-        /// </summary>
-        Schedul_10Step_Setup_for_Torvalor_Co2License.Schedul_10Step_Setup_for_Torvalor_Co2License_Model scheduleWndModel = null;
 
         /// <summary>
         /// This copies the cached recent_data into the schedule window's model as display strings.

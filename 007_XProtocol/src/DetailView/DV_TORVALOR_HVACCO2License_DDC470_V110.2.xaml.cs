@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
-using static XLanguage.XLanguageMgr;
 
 #endregion
 

@@ -11,7 +11,6 @@ namespace XProtocol.DetailView
     using Microsoft.Research.DynamicDataDisplay.Charts;
     using System.IO.Ports;
     using System.Drawing;
-    using static XProtocol.UCPMUListInfo;
     using System.Windows.Media.Media3D;
 
     /// <summary>
@@ -399,15 +398,6 @@ namespace XProtocol.DetailView
         internal TextBlock txtHeating3AccumTime = new TextBlock();
         internal TextBlock txtHeating4AccumTime = new TextBlock();
 
-        /// <summary>
-        /// Every control field above is created as a field initializer, so all of them exist before
-        /// InitializeComponent attaches handlers. Moving any of them to a later point would make
-        /// the subscription below throw.
-        /// </summary>
-        public DV_TORVALOR_HVACCO2License_DDC470_V110()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Attaches every button and image handler. The constructor calls it once. A second call

@@ -57,7 +57,7 @@ namespace XProtocol.DetailView
         /// </summary>
         /// <param name="ctrl"></param>
         /// <param name="controllerName"></param>
-        public DV_UC400RDUALControlV12(XProtocol.Common.Controller ctrl, string controllerName)
+        public DV_UC400RDUALControlV12(Common.Controller ctrl, string controllerName)
         {
             InitializeComponent();
 

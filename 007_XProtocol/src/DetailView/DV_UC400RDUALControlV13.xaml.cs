@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.Charts;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
-using Res = XProtocol.Localization.XProtocolResource;
 using Common;
 using System.Windows.Media;
 using System.Windows.Input;

@@ -39,7 +39,7 @@ namespace XProtocol.DetailView
         /// One rolling series per chart line. Entries are appended in time order and trimmed from
         /// the front, so index 0 is always the oldest point.
         /// </summary>
-        ObservableCollection<Common.RealtimeGraphItem> rtgraph_col1, rtgraph_col2, rtgraph_col3, rtgraph_col4;
+        ObservableCollection<RealtimeGraphItem> rtgraph_col1, rtgraph_col2, rtgraph_col3, rtgraph_col4;
         /// <summary>
         /// Holds the last mode value handed to the graph rebuild.
         /// </summary>

@@ -7,7 +7,6 @@ using XProtocol.SetupWindows;
 using Util;
 
 using Common;
-using static Facilities.Commons;
 
 namespace XProtocol.DetailView
 {

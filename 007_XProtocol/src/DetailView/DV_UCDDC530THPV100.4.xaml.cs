@@ -14,8 +14,6 @@ namespace XProtocol.DetailView
 	public partial class DV_UCDDC530THPV100 : BaseDetailView
 	{
         #region SetupWindow
-        private SetupWndForUCDDC530V120 WndSchedule;
-        private SetupWndForUCDDC530V120Model WndSchedulemodel;
         #endregion
 
         private void btnSetupAirBlowControl_Click(object sender, RoutedEventArgs e)

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-using XMessageBox = XAM.XMessageBox;
 
 
 using Util;
