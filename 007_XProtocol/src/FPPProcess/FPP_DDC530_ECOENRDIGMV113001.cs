@@ -11,7 +11,7 @@ namespace XProtocol.FPPProcess
     /// Fills a floor-plan panel for the DDC530 model from one status packet. Instance creates the
     /// one shared object on first access.
     /// </summary>
-    class FPP_DDC530_ECOENRDIGMV113001 : XProtocol.BaseFPPProcess
+    class FPP_DDC530_ECOENRDIGMV113001 : XProtocol.FPPProcess.BaseFPPProcess
     {
         # region Singleton
         public FPP_DDC530_ECOENRDIGMV113001() { }

@@ -10,7 +10,7 @@ namespace XProtocol.FPPProcess
     /// Shows radon and formaldehyde readings whose unit and scale are read from the packet itself.
     /// The unit fields live on the one shared instance.
     /// </summary>
-    class FPP_STRF01V100001 : XProtocol.BaseFPPProcess
+    class FPP_STRF01V100001 : XProtocol.FPPProcess.BaseFPPProcess
     {
 
         string RadonUnit;

@@ -11,7 +11,7 @@ namespace XProtocol.FPPProcess
     /// Floor-plan updater for the 4704 model. The shared instance is created on first access of
     /// Instance.
     /// </summary>
-    class FPP_UCDDC4704SV100001 : XProtocol.BaseFPPProcess
+    class FPP_UCDDC4704SV100001 : XProtocol.FPPProcess.BaseFPPProcess
     {
         # region Singleton
         public FPP_UCDDC4704SV100001() { }

@@ -11,7 +11,7 @@ namespace XProtocol.FPPProcess
     /// --- V1.05 ---
     /// Multi-PAC Monitoring(Room Temp 동일온도체크)를 기능을 추가함.
     /// </summary>
-    class FPP_UCDDC4704SV105001 : XProtocol.BaseFPPProcess
+    class FPP_UCDDC4704SV105001 : XProtocol.FPPProcess.BaseFPPProcess
     {
         # region Singleton
         public FPP_UCDDC4704SV105001() { }

@@ -10,7 +10,7 @@ namespace XProtocol.FPPProcess
     /// <summary>
     /// Trend handling comes from the base class. Only the output mapping is overridden here.
     /// </summary>
-    class FPP_UCDDC4706SV100001 : XProtocol.BaseFPPProcess
+    class FPP_UCDDC4706SV100001 : XProtocol.FPPProcess.BaseFPPProcess
     {
         # region Singleton
         public FPP_UCDDC4706SV100001() { }

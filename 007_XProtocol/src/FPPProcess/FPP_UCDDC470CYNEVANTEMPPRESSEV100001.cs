@@ -10,7 +10,7 @@ namespace XProtocol.FPPProcess
     /// Floor-plan updater for six room temperature sensors, each switched by one bit of register
     /// 294.
     /// </summary>
-    class FPP_UCDDC470CYNEVANTEMPPRESSEV100001 : XProtocol.BaseFPPProcess
+    class FPP_UCDDC470CYNEVANTEMPPRESSEV100001 : XProtocol.FPPProcess.BaseFPPProcess
     {
         # region Singleton
         protected FPP_UCDDC470CYNEVANTEMPPRESSEV100001() { }

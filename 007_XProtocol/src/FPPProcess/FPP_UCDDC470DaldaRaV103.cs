@@ -9,7 +9,7 @@ namespace XProtocol.FPPProcess
     /// <summary>
     /// Floor-plan updater that gates several trend values on the flag registers 279 and 280.
     /// </summary>
-    class FPP_UCDDC470DaldaRaV103 : XProtocol.BaseFPPProcess
+    class FPP_UCDDC470DaldaRaV103 : XProtocol.FPPProcess.BaseFPPProcess
     {
         # region Singleton
         protected FPP_UCDDC470DaldaRaV103() { }

@@ -10,7 +10,7 @@ namespace XProtocol.FPPProcess
     /// Floor-plan updater in which the exhaust humidity sensor and its alarm depend on register
     /// 335.
     /// </summary>
-    class FPP_UCDDC470_PellaRix_ExhaustHumi : XProtocol.BaseFPPProcess
+    class FPP_UCDDC470_PellaRix_ExhaustHumi : XProtocol.FPPProcess.BaseFPPProcess
     {
         # region Singleton
         protected FPP_UCDDC470_PellaRix_ExhaustHumi() { }

@@ -9,7 +9,7 @@ namespace XProtocol.FPPProcess
     /// <summary>
     /// Floor-plan updater whose only special case is the outdoor temperature at address 210.
     /// </summary>
-    class FPP_UCFENTEMEXWDNTCV100 : XProtocol.BaseFPPProcess
+    class FPP_UCFENTEMEXWDNTCV100 : XProtocol.FPPProcess.BaseFPPProcess
     {
         # region Singleton
         protected FPP_UCFENTEMEXWDNTCV100() { }

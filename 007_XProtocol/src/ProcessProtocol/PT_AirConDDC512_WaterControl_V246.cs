@@ -8,7 +8,6 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using Util;
 using XControls;
-using XControls.Animations;
 using XLanguage;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;

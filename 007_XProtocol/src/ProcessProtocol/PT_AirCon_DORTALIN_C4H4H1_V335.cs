@@ -14,7 +14,6 @@ using XProtocol.ProcessProtocol;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using XProtocolManager = XProtocol.XProtocolMan.XProtocolManager;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -12,7 +12,6 @@ using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
 using XControls;
-using Util = Common.Util;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -12,7 +12,6 @@ using XProtocol.FPPProcess;
 using XProtocol.FPContainer;
 using OfficeOpenXml.Style;
 using XProtocol;
-using static Common.StaticManager;
 using static Util.CalAddress;
 
 namespace XProtocol.ProcessProtocol

@@ -15,7 +15,6 @@ using XProtocol;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using static Common.AirConditionerTypeItem;
 using static XProtocol.XProtocolManager;
 
 #endregion Using Directives

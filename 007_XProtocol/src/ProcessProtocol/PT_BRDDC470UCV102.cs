@@ -15,7 +15,6 @@ using System.Windows;
 using Facilities;
 using XProtocol.DetailView;
 using OfficeOpenXml.Style;
-using static XProtocol.GraphFrameHelpers.GraphFrame;
 
 namespace XProtocol.ProcessProtocol
 {

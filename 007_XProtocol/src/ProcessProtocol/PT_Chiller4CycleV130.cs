@@ -17,7 +17,7 @@ using XProtocol.FPPProcess;
 
 namespace XProtocol.ProcessProtocol
 {
-    internal class PT_Chiller4CycleV130 : BaseProcessProtocolData, IProcessProtocolData
+    internal class PT_Chiller4CycleV130 : BaseProcessProtocolData
                                         , IProcessProtocolData
     {
         #region singleton instance

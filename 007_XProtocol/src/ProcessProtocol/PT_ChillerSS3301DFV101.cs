@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Linq;
 using XControls;
 using XProtocol.FPPProcess;
-using static Common.Facilities.Feas;
 using static System.Linq.Enumerable;
 using XProtocol.FPContainer;
 using Util;

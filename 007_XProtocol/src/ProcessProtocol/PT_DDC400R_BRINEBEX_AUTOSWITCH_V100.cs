@@ -19,7 +19,7 @@ using System.Windows.Controls;
 
 namespace XProtocol.ProcessProtocol
 {
-    class PT_DDC400R_BRINEBEX_AUTOSWITCH_V100 : BaseProcessProtocolData, IProcessProtocolData
+    class PT_DDC400R_BRINEBEX_AUTOSWITCH_V100 : BaseProcessProtocolData
         , IProcessProtocolData
     {
 

@@ -9,11 +9,9 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using Common.ExcelDraw;
 using static XProtocol.FPContainer.FloorPlanPanel;
-using static XProtocol.FPPProcess.FPPItem;
 using Util;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using static Common.ICTData;
 
 namespace XProtocol.ProcessProtocol
 {

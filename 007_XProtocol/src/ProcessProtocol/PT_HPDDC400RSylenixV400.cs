@@ -9,7 +9,6 @@ using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XControls;
 using static XProtocol.ProcessProtocol.BaseProcessProtocolData;
-using Res = XProtocol.Properties.Resources;
 using XProtocol.FPPProcess;
 using Common.ExcelDraw;
 using System.Windows;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Security.Cryptography;
 
 using System.IO.Ports;
-using System.Windows.Forms;
 
 using Common;
 using Util;

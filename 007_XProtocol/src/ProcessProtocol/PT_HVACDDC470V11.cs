@@ -11,7 +11,6 @@ using XControls;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using Res = XLanguage.XLanguage;
 
 namespace XProtocol.ProcessProtocol
 {

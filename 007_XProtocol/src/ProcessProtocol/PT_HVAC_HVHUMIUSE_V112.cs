@@ -11,12 +11,8 @@ using OfficeOpenXml.Style;
 using XControls;
 using Util;
 using Common.ExcelDraw;
-using static Common.BaseRPMTool;
-using static XProtocol.FPContainer.BaseControllingMode;
 using System.Runtime.CompilerServices;
 using static Util.CalAddress;
-using static Common.Enums;
-using static Common.Structs;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -18,7 +18,6 @@ using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
 
-using static Common.LanguageResource;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -11,7 +11,6 @@ using XControls;
 using Util;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
-using static XLanguage.LanguageResources;
 
 
 namespace XProtocol.ProcessProtocol

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO.Ports;
 using System.Linq;
-using System.Runtime.Remoting.Lifetime;
 using System.Windows;
 using Common;
 using Common.ExcelDraw;

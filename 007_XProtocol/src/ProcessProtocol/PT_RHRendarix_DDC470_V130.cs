@@ -16,7 +16,6 @@ using XControls;
 
 using static XProtocol.ProcessProtocol.BaseProcessProtocolData;
 using XLanguage;
-using static XProtocol.Externals.UserLogView;
 
 namespace XProtocol.ProcessProtocol
 {

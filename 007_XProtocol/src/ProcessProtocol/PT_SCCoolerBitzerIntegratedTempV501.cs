@@ -11,7 +11,6 @@ using XControls;
 using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using static XLanguage.XLanguageManager;
 
 namespace XProtocol.ProcessProtocol
 {

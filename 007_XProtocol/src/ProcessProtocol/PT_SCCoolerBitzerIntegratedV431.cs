@@ -45,7 +45,7 @@ namespace XProtocol.ProcessProtocol {
         /// <param name="itemName">변경하고자 하는 항목</param>
         /// <param name="value">변경값</param>
         /// <returns>Logging용 문자열</returns>
-        public string GetControllingString(XProtocol.Common.Controller controller, string itemName
+        public string GetControllingString(Common.Controller controller, string itemName
             , string itemUnit, ushort address, double value) {
             // 문자열을 돌려줌
             string strDesc = string.Empty;
@@ -147,7 +147,7 @@ namespace XProtocol.ProcessProtocol {
         /// <param name="Items">경고항목을 담은 Dictionary. Key값은 화면 출력할 Message Index값이며
         /// 경고항목 Message Index는 0 ~ 255까지 사용할 수 있고, 모듈별로 다르게 사용할 수 있다</param>
         /// <returns>경고항목이 담긴 Dictionary의 크기</returns>
-        public int CheckWarningData(XProtocol.Common.Controller controller, byte[] data, Dictionary<int, string> items) {
+        public int CheckWarningData(Common.Controller controller, byte[] data, Dictionary<int, string> items) {
             // 경고항목을 담을 공간을 초기화
             if (items == null) return -1;
 
@@ -196,7 +196,7 @@ namespace XProtocol.ProcessProtocol {
         /// <param name="Controller">Controller 정보를 담은 Controller 개체의 Reference</param>
         /// <param name="data">Controller로부터 읽은 Data Packet</param>
         /// <returns>true - 가동, false - 정지</returns>
-        public bool CheckControllerIsRunning(XProtocol.Common.Controller controller, byte[] data) {
+        public bool CheckControllerIsRunning(Common.Controller controller, byte[] data) {
             // Controller의 가동 상태를 돌려줌
             if ((data[106] & 1) > 0)
                 return true;
@@ -214,7 +214,7 @@ namespace XProtocol.ProcessProtocol {
         /// <param name="Controller">Controller 정보를 담은 Controller 개체의 Reference</param>
         /// <param name="data">Controller로부터 읽은 Data Packet</param>
         /// <returns>true - Trouble or Warning, false - Normal</returns>
-        public bool CheckControllerIsWarning(XProtocol.Common.Controller controller, byte[] data) {
+        public bool CheckControllerIsWarning(Common.Controller controller, byte[] data) {
             // Controller의 Warning 상태를 돌려줌
             if (data[109] > 0 || data[110] > 0)
                 return true;
@@ -232,7 +232,7 @@ namespace XProtocol.ProcessProtocol {
         /// 갱신한다
         /// </summary>
         /// <param name="Controller">Controller 정보를 담은 Controller 개체의 Reference</param>
-        public void TrendDataLogging(XProtocol.Common.Controller controller) {
+        public void TrendDataLogging(Common.Controller controller) {
             // 온도를 Logging함
             double fValue = controller.recent_data[58] * 0.1;
             // On the first sample after a buffer clear, that sample seeds max, min and sum.
@@ -296,7 +296,7 @@ namespace XProtocol.ProcessProtocol {
         /// </summary>
         /// <param name="Controller">Controller 정보를 담은 Controller 개체의 Reference</param>
         /// <returns>Trend Data를 요약하여 작성한 TrendLogItems의 Reference</returns>
-        public TrendLogItems SummaryTrendData(XProtocol.Common.Controller controller) {
+        public TrendLogItems SummaryTrendData(Common.Controller controller) {
             // The DB trend addresses 258, 259 and 260 must stay the same in ExcelExportTemplate,
             // GetTrendDataItemAddress, the daily report and PrintLogData.
             double fMax;
@@ -627,7 +627,7 @@ namespace XProtocol.ProcessProtocol {
         /// <param name="Controller">Controller Reference</param>
         /// <param name="List">항목을 채워 넣으려는 Controller</param>
         /// <returns>항목 수</returns>
-        public int GetTrendDataItems(XProtocol.Common.Controller controller, List<string> items) {
+        public int GetTrendDataItems(Common.Controller controller, List<string> items) {
             // The return value is -1 when the list is null; otherwise it is the item count.
             if (items == null) return -1;
 
@@ -699,7 +699,7 @@ namespace XProtocol.ProcessProtocol {
         /// <param name="packet">수신한 Data Packet</param>
         /// <param name="length">Data Packet의 길이</param>
         /// <returns>true - 통신 Timeout check 사용, false - 통신 Timeout check 사용 안함.</returns>
-        public bool CheckRecvData(XProtocol.Common.Controller controller, byte[] packet, int length) {
+        public bool CheckRecvData(Common.Controller controller, byte[] packet, int length) {
             // Returning false turns off the packet-based timeout check for this controller.
             return false;
         }
@@ -722,7 +722,7 @@ namespace XProtocol.ProcessProtocol {
         /// <param name="logValues"></param>
         /// <param name="leftOffset"></param>
         /// <param name="PageNo"></param>
-        public void PrintLogData(Graphics g, XProtocol.Common.Controller controller, Dictionary<UInt16, LogValue[]> logValues, int leftOffset, int PageNo) {
+        public void PrintLogData(Graphics g, Common.Controller controller, Dictionary<UInt16, LogValue[]> logValues, int leftOffset, int PageNo) {
             // Column widths are 50 pixels each. Temperature and oil take 100 each (setting and
             // measure), and discharge takes 50, for 250 in total.
             int lineMargin = 70;        // Trend 출력을 시작할 Y 좌표
@@ -779,7 +779,7 @@ namespace XProtocol.ProcessProtocol {
         /// </summary>
         /// <param name="device">controller</param>
         /// <returns>BaseDetailView의 하위 Class Instance</returns>
-        public BaseDetailView GetDetailView(XProtocol.Common.Controller controller) {
+        public BaseDetailView GetDetailView(Common.Controller controller) {
             // InitializeUI is called before returning, so callers receive a view that is ready to
             // use.
             BaseDetailView view = new DV_SCCoolerBitzerIntegratedV431(controller, controller.Name);
@@ -794,7 +794,7 @@ namespace XProtocol.ProcessProtocol {
         /// </summary>
         /// <param name="Controller">현 Controller Object의 Reference</param>
         /// <returns>Controller 상태 항목이 출력된 ControllerItem Object</returns>
-        public ControllerItem GetControllerItem(XProtocol.Common.Controller controller) {
+        public ControllerItem GetControllerItem(Common.Controller controller) {
             // Values start as the "-0℃" placeholder. The second and third values stay hidden until
             // UpdateUIForControllerItem has checked the Aux flags in a packet.
             return new ControllerItem(
@@ -820,7 +820,7 @@ namespace XProtocol.ProcessProtocol {
         /// </summary>
         /// <param name="item">ControllerItem Object의 Reference</param>
         /// <param name="controller">현 Controller Object의 Reference</param>
-        public void NoReplyForControllerItem(ControllerItem item, XProtocol.Common.Controller controller) {
+        public void NoReplyForControllerItem(ControllerItem item, Common.Controller controller) {
             item.InitDataForNoReply();
         }
 
@@ -830,7 +830,7 @@ namespace XProtocol.ProcessProtocol {
         /// <param name="item">수신한 데이터로 UI 정보를 갱신할 ControllerItem Object의 Reference</param>
         /// <param name="Controller">정보를 요청한 Controller Object의 Reference</param>
         /// <param name="packet">수신한 응답 Data</param>
-        public void UpdateUIForControllerItem(ControllerItem item, XProtocol.Common.Controller controller,
+        public void UpdateUIForControllerItem(ControllerItem item, Common.Controller controller,
                                  byte[] packet) {
             //2byte 프로토콜 데이터이므로 reverse 하여 사용
             byte[] chk = new byte[2];
@@ -897,7 +897,7 @@ namespace XProtocol.ProcessProtocol {
         // FloorPlanPanel에 이를 제어하는 모듈을 연결하기 위한 method
         // DestView용도로 FloorPlanPanel을 Parsing후 데이터 적용
         public void UpdateFloorPlanPanel(XProtocol.FPContainer.FloorPlanPanel panel,
-                            XProtocol.Common.Controller controller, byte[] packet) {
+                            Common.Controller controller, byte[] packet) {
             // 기종에 맞는 FPPModule을 사용하여 UI 정보를 갱신해 줌
             FPP_SCDDC400RHSNCSHV431001.Instance.UpdateFPP(panel, controller, packet);
         }
@@ -907,7 +907,7 @@ namespace XProtocol.ProcessProtocol {
         /// </summary>
         /// <param name="controller">제어 대상 Controller 객체의 Reference</param>
         /// <param name="bRun">true - 운전, false - 정지</param>
-        public void RunControl(XProtocol.Common.Controller controller, bool bRun) {
+        public void RunControl(Common.Controller controller, bool bRun) {
             // This sets or clears bit 1 of control address 251. "Run" or "Stop" becomes the logged
             // text for the new state.
             XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 
@@ -918,7 +918,7 @@ namespace XProtocol.ProcessProtocol {
         /// Controller의 Time Of Day Clock을 설정시킴
         /// </summary>
         /// <param name="controller">Clock을 설정할 Controller의 객체 Reference</param>
-        public void SetClock(XProtocol.Common.Controller controller) {
+        public void SetClock(Common.Controller controller) {
         }
         #endregion //IProcessProtocol Interface 구현부분
 

@@ -6,7 +6,6 @@ using System.Linq;
 using Common;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
-using static Common.TimeProgramGroup;
 using System.Drawing;
 using XProtocol.DetailView;
 using XControls;

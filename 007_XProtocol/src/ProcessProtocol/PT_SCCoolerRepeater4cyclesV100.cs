@@ -8,10 +8,7 @@ using Common;
 using Common.ExcelDraw;
 using OfficeOpenXml;
 using Facilities;
-using static XProtocol.DetailView.DVT7200.DV_ART31REFRIGERATOR1;
 using XProtocol.DetailView;
-using static XProtocol.DetailView.DetailViewContainer;
-using static XProtocol.FPPProcess.FPP_G7300REPEATER;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -9,7 +9,6 @@ using XProtocol.DetailView;
 using System.Drawing;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
-using Res = XLanguage.Properties.Resources;
 using XProtocol.FPPProcess;
 using XProtocol;
 

@@ -19,7 +19,6 @@ using OfficeOpenXml;
 using OfficeOpenXml.Style;
 
 using SFontFamily = System.Windows.Media.FontFamily;
-using SFontStyle = System.Windows.Media.FontStyle;
 using SFontStyles = System.Windows.FontStyles;
 using SFontWeight = System.Windows.FontWeight;
 using IOPath = System.IO.Path;

@@ -5,6 +5,7 @@ using System.Linq;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 
+using Common;
 using XProtocol.DetailView;
 using XProtocol.FPPProcess;
 using XProtocol.FPContainer;

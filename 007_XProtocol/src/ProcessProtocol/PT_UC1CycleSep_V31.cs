@@ -14,7 +14,6 @@ using XProtocol.DetailView;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
 using Common.ExcelDraw;
-using static Facilities.WindowsHelper;
 
 namespace XProtocol.ProcessProtocol
 {

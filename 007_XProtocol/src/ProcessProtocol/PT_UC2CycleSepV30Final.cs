@@ -16,7 +16,6 @@ using XControls;
 using XProtocol.FPContainer;
 using XProtocol.DetailView;
 using System.Windows.Controls;
-using Res = XLanguage.Resources_Excel;
 
 
 #endregion

@@ -1,3 +1,4 @@
+using XControls;
 using Common;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
@@ -5,7 +6,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Drawing;
 using System;
-using static XProtocol.YLanguage.ResourceManagerYlanguage;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -25,7 +25,7 @@ namespace XProtocol.ProcessProtocol
 		/// Builds the event-log text for a setting write at the given register address. Unknown
 		/// addresses, and enum values outside their listed codes, return an empty string.
 		/// </summary>
-		public string GetControllingString(XProtocol.Common.Controller controller, string itemName, string itemUnit, UInt16 address, double value)
+		public string GetControllingString(Common.Controller controller, string itemName, string itemUnit, UInt16 address, double value)
 		{
 			string retStr = string.Empty;
 			switch(address)
@@ -310,7 +310,7 @@ namespace XProtocol.ProcessProtocol
 		/// many there are. Returns -1 only when items is null. The dictionary is cleared first, so
 		/// keys never collide across calls.
 		/// </summary>
-		public int CheckWarningData(XProtocol.Common.Controller controller, byte [] data, Dictionary<int, string> items)
+		public int CheckWarningData(Common.Controller controller, byte [] data, Dictionary<int, string> items)
 		{
 			if(items == null)
 				return -1;
@@ -396,7 +396,7 @@ namespace XProtocol.ProcessProtocol
 			return items.Count();
 		}
 		
-		public bool CheckControllerIsRunning(XProtocol.Common.Controller controller, byte [] data)
+		public bool CheckControllerIsRunning(Common.Controller controller, byte [] data)
 		{
             int offset = CalAddress.mGetConverterAddressPos(254);
 			// The run flag is bit 1 of register 254's low byte. This is the same register and bit
@@ -411,7 +411,7 @@ namespace XProtocol.ProcessProtocol
 		/// Reports a warning if any byte of registers 255..258 is nonzero. This is broader than the
 		/// bits CheckWarningData names, and register 258 is never listed there.
 		/// </summary>
-		public bool CheckControllerIsWarning(XProtocol.Common.Controller controller, byte [] data)
+		public bool CheckControllerIsWarning(Common.Controller controller, byte [] data)
 		{
 			// 알람 메모리 영역
             int offset0 = CalAddress.mGetConverterAddressPos(255);
@@ -436,7 +436,7 @@ namespace XProtocol.ProcessProtocol
 		/// tenths, so 253 becomes 25.3. The first sample after a clear seeds min, max and sum, so
 		/// min and max never start from 0.
 		/// </summary>
-		public void TrendDataLogging(XProtocol.Common.Controller controller)
+		public void TrendDataLogging(Common.Controller controller)
 		{
 			// sv_temper
             double sv_temper = controller.recent_data[22] * 0.1;
@@ -535,7 +535,7 @@ namespace XProtocol.ProcessProtocol
         /// the buffer. Channels with no samples are left out rather than shown as zero. Average
         /// example: a sum of 75.9 over 3 samples gives 25.3.
         /// </summary>
-        public Common.TrendLogItems SummaryTrendData(XProtocol.Common.Controller controller)
+        public Common.TrendLogItems SummaryTrendData(Common.Controller controller)
         {
             double max_val = 0;
             double min_val = 0;
@@ -627,7 +627,7 @@ namespace XProtocol.ProcessProtocol
 		/// next block. Any exception yields false. In that case datum is left as it was, though
 		/// some cells may already be written.
 		/// </summary>
-		public bool ExcelPrintData(ExcelWorksheet worksheet, ref int datum, XProtocol.Common.Controller controller, Dictionary<UInt16, Common.LogValue []> log)
+		public bool ExcelPrintData(ExcelWorksheet worksheet, ref int datum, Common.Controller controller, Dictionary<UInt16, Common.LogValue []> log)
 		{
 			try
 			{
@@ -648,7 +648,7 @@ namespace XProtocol.ProcessProtocol
 		 * 각 리플렉션에서 단순하게 프로토콜만 정의하는 것이 아니라
 		 * 대시보드의 구현까지 정의해줘야 한다 대시보드 기본 폼에서 가공을 최대한 배제하겠다는 의도로 판단된다.
 		 */
-		public Common.ExcelDraw.ExcelTrendGroup ExcelExportTemplate(XProtocol.Common.Controller controller)
+		public Common.ExcelDraw.ExcelTrendGroup ExcelExportTemplate(Common.Controller controller)
 		{
 			string name = controller.Name;
 
@@ -959,7 +959,7 @@ namespace XProtocol.ProcessProtocol
 
 		#region * for DB
 		
-		public int GetTrendDataItems(XProtocol.Common.Controller controller, List<string> items)
+		public int GetTrendDataItems(Common.Controller controller, List<string> items)
 		{
 			if(items == null)
 				return -1;
@@ -1084,7 +1084,7 @@ namespace XProtocol.ProcessProtocol
 		/// from offset 3, so only the header is dropped. Returns true only once both parts have
 		/// arrived.
 		/// </summary>
-		public bool CheckRecvData(XProtocol.Common.Controller controller, byte [] packet, int length)
+		public bool CheckRecvData(Common.Controller controller, byte [] packet, int length)
 		{
 			if(controller.DataBufferingCount == 0)
 			{
@@ -1125,7 +1125,7 @@ namespace XProtocol.ProcessProtocol
 		/// final page prints fewer rows. The slot index is j + page * rows per page, so the log
 		/// arrays must cover every page.
 		/// </summary>
-		public void PrintLogData(Graphics g, XProtocol.Common.Controller controller, Dictionary<UInt16, Common.LogValue []> logValues, int leftOffset, int PageNo)
+		public void PrintLogData(Graphics g, Common.Controller controller, Dictionary<UInt16, Common.LogValue []> logValues, int leftOffset, int PageNo)
 		{
 			int top = 70;
 			int width = GetPrintPageWidth();
@@ -1342,7 +1342,7 @@ namespace XProtocol.ProcessProtocol
 
 		#region * for FloorPlanPanel
 
-		public XProtocol.DetailView.BaseDetailView GetDetailView(XProtocol.Common.Controller controller)
+		public XProtocol.DetailView.BaseDetailView GetDetailView(Common.Controller controller)
 		{
 			XProtocol.DetailView.BaseDetailView view = new XProtocol.DetailView.DV_UCDDC530THPV100(controller, controller.Name);
 			view.InitializeUI();
@@ -1353,7 +1353,7 @@ namespace XProtocol.ProcessProtocol
 		/// The "-0" strings are placeholders shown before the first reply. The 4 is the number of
 		/// value rows on the tile.
 		/// </summary>
-		public XControls.ControllerItem GetControllerItem(XProtocol.Common.Controller controller)
+		public XControls.ControllerItem GetControllerItem(Common.Controller controller)
 		{
 			return new XControls.ControllerItem(controller.ConverterID, controller.ID, controller.Name,
 			                                    Res2Str("temper"), "-0℃", Res2Str("humi"), "-0%",
@@ -1362,7 +1362,7 @@ namespace XProtocol.ProcessProtocol
 			                                    4, false, false, false);
 		}
 
-		public void NoReplyForControllerItem(XControls.ControllerItem item, XProtocol.Common.Controller controller)
+		public void NoReplyForControllerItem(XControls.ControllerItem item, Common.Controller controller)
 		{
 			item.InitDataForNoReply();
 		}
@@ -1372,7 +1372,7 @@ namespace XProtocol.ProcessProtocol
 		/// register 275 equals 1. Current is shown only when bit 2 of register 306 is set, and the
 		/// value itself is read from 213.
 		/// </summary>
-		public void UpdateUIForControllerItem(XControls.ControllerItem item, XProtocol.Common.Controller controller, byte [] packet)
+		public void UpdateUIForControllerItem(XControls.ControllerItem item, Common.Controller controller, byte [] packet)
 		{
 			Int16 iVal;
 			UInt16 uVal;
@@ -1415,7 +1415,7 @@ namespace XProtocol.ProcessProtocol
 
 		}
 		
-		public void UpdateFloorPlanPanel(XProtocol.FPContainer.FloorPlanPanel panel, XProtocol.Common.Controller controller, byte [] packet)
+		public void UpdateFloorPlanPanel(XProtocol.FPContainer.FloorPlanPanel panel, Common.Controller controller, byte [] packet)
 		{
 			FPPProcess.BaseFPPProcess.Instance.UpdateFPP(panel, controller, packet);
 		}
@@ -1424,7 +1424,7 @@ namespace XProtocol.ProcessProtocol
 
 		#region * for Default Function Button
 
-		public void RunControl(XProtocol.Common.Controller controller, bool bRun)
+		public void RunControl(Common.Controller controller, bool bRun)
 		{
             XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), (UInt16)254, 1, bRun, "Run", "Stop");
 		}
@@ -1434,7 +1434,7 @@ namespace XProtocol.ProcessProtocol
 		/// month, year - 2000 (for example, 2024 becomes 24). If no packet is built, nothing is
 		/// sent.
 		/// </summary>
-		public void SetClock(XProtocol.Common.Controller controller)
+		public void SetClock(Common.Controller controller)
 		{
             DateTime dt = System.DateTime.Now;
             byte[] packet = GetFC16Packet(controller.ID, 200, new int[]{ dt.Hour, dt.Minute, dt.Second, dt.Day, dt.Month, dt.Year - 2000 });
