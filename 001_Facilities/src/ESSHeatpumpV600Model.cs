@@ -14,7 +14,12 @@ namespace Facilities
         /// </summary>
         public enum eModeRunMode
         {
-            AW_Cool, AW_Heat, WW_Heat, Cooling, Heating, Hybrid, ColdWater, HotWater, OAWS, OAWB, WAWS, eCoolingWater, eHeatingWater, eHeatsource, Mode_A_HC, Mode_A_HB, Mode_W_HC
+            AW_Cool, AW_Heat, WW_Heat,
+            Cooling, Heating, Hybrid,
+            ColdWater, HotWater,
+            OAWS, OAWB, WAWS,
+            eCoolingWater, eHeatingWater, eHeatsource,
+            Mode_A_HC, Mode_A_HB, Mode_W_HC
         }
 
         private eModeRunMode _runMode = eModeRunMode.Cooling;
@@ -410,6 +415,7 @@ namespace Facilities
         /// </summary>
         public void Init()
         {
+            _runMode = eModeRunMode.Cooling;
             _coilIN = null;
             _coilOUT = null;
             _compHP = null;
