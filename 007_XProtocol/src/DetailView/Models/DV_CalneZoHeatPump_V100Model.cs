@@ -322,29 +322,29 @@ namespace XProtocol.DetailView.Models
             // The raw value is checked for the no-data marker before it is scaled. Once it is
             // multiplied by 0.1 the marker becomes 3276.7 and can no longer be matched against
             // 32767.
-            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, ( UInt16 )(0x1000 + 0x0000), 0x1000);
+            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, ( UInt16 )(0x1000 + 0x0000), ( UInt16 )0x1000);
                 IS_7F_OATemp = Check7FData(mt_Conv_32);
             OATemp = mt_Conv_32 * 0.1;
-            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, ( UInt16 )(0x1000 + 0x0001), 0x1000);
+            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, ( UInt16 )(0x1000 + 0x0001), ( UInt16 )0x1000);
                 IS_7F_DischargeTemp = Check7FData(mt_Conv_32);
             DischargeTemp = mt_Conv_32 * 0.1;
-            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, ( UInt16 )(0x1000 + 0x0002), 0x1000);
+            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, ( UInt16 )(0x1000 + 0x0002), ( UInt16 )0x1000);
                 IS_7F_IndoorTemp= Check7FData(mt_Conv_32);
             IndoorTemp = mt_Conv_32 * 0.1;
             // The compressor temperature gets no no-data flag, so a marker value shows as 3276.7
             // with nothing to mark it.
-            CompTemp = Util.CalAddress.mGetConverterAddrToInt16(data, ( UInt16 )(0x1000 + 0x0003), 0x1000) * 0.1;
-            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, ( UInt16 )(0x1000 + 0x0004), 0x1000);
+            CompTemp = Util.CalAddress.mGetConverterAddrToInt16(data, ( UInt16 )(0x1000 + 0x0003), ( UInt16 )0x1000) * 0.1;
+            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, ( UInt16 )(0x1000 + 0x0004), ( UInt16 )0x1000);
                 IS_7F_HP = Check7FData(mt_Conv_32);
             HP = mt_Conv_32 * 0.1;
-            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x0005), 0x1000);
+            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x0005), (UInt16)0x1000);
                 IS_7F_LP = Check7FData(mt_Conv_32);
             LP = mt_Conv_32* 0.1;
 
             // The alarm word is read unsigned so that a set high bit is not taken as a negative
             // number before the shifts. Bit 0 is not mapped to any alarm; bits 1 to 9 each map to
             // one flag.
-            mt_Conv_32U = Util.CalAddress.mGetConverterAddrToUInt16(data, (UInt16)(0x1000 + 0x0006), 0x1000);
+            mt_Conv_32U = Util.CalAddress.mGetConverterAddrToUInt16(data, (UInt16)(0x1000 + 0x0006), (UInt16)0x1000);
             Alarm_DischargeTempSensor = ((( mt_Conv_32U >>  1) & 0x0001 ) > 0);
             Alarm_IndoorTempSensor = ((( mt_Conv_32U >>  2) & 0x0001 ) > 0);
             Alarm_CompTempSensorOverheat = ((( mt_Conv_32U >>  3) & 0x0001 ) > 0);
@@ -358,30 +358,30 @@ namespace XProtocol.DetailView.Models
             // This register holds both the run state and the mode. Bit 0 is run or stop, and
             // GetRunMode reads bits 1 and 2 from the same value, so the two properties always
             // agree.
-            mt_Conv_32U = Util.CalAddress.mGetConverterAddrToUInt16(data, (UInt16)(0x1000 + 0x0007), 0x1000);
+            mt_Conv_32U = Util.CalAddress.mGetConverterAddrToUInt16(data, (UInt16)(0x1000 + 0x0007), (UInt16)0x1000);
             System_Run = (( mt_Conv_32U & 0x0001 ) > 0);
             System_RunMode = GetRunMode(mt_Conv_32U);
 
             // The setpoints are read signed and scaled by 0.1 in the same way as the measured
             // values. For example, a raw 5 in the dead-band register is shown as "0.5℃", while the
             // time registers are shown unscaled with a unit appended.
-            Setting_IndoorTemp = Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x0009), 0x1000) * 0.1;
-            Setting_DBTime = string.Format("{0}{1}", Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x000a), 0x1000), Res2Str("minute"));
-            Setting_DBand = string.Format("{0:F1}℃", Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x000b), 0x1000) * 0.1);
+            Setting_IndoorTemp = Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x0009), (UInt16)0x1000) * 0.1;
+            Setting_DBTime = string.Format("{0}{1}", Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x000a), (UInt16)0x1000), Res2Str("minute"));
+            Setting_DBand = string.Format("{0:F1}℃", Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x000b), (UInt16)0x1000) * 0.1);
 
             // Only 0 and 1 map to localized text. Any other value shows the fixed, non-localized
             // text "unknown".
-            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x000c), 0x1000);
+            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x000c), (UInt16)0x1000);
             if( mt_Conv_32 == 0 ) Setting_FanRun = Res2Str("stop2");
             else if (mt_Conv_32 == 1) Setting_FanRun = Res2Str("operation");
             else Setting_FanRun = "unknown";
-            Setting_MaxPress = string.Format("{0:F1}㎏f/㎠", Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x000d), 0x1000) * 0.1);
-            Setting_MinPress = string.Format("{0:F1}㎏f/㎠", Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x000e), 0x1000) * 0.1);
+            Setting_MaxPress = string.Format("{0:F1}㎏f/㎠", Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x000d), (UInt16)0x1000) * 0.1);
+            Setting_MinPress = string.Format("{0:F1}㎏f/㎠", Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x000e), (UInt16)0x1000) * 0.1);
 
             // Register offset 0x000f is skipped between the maximum and minimum pressure settings
             // and the fan time.
-            Setting_FanTime = string.Format("{0}{1}", Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x0010), 0x1000), Res2Str("sec"));
-            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x0011), 0x1000);
+            Setting_FanTime = string.Format("{0}{1}", Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x0010), (UInt16)0x1000), Res2Str("sec"));
+            mt_Conv_32 = Util.CalAddress.mGetConverterAddrToInt16(data, (UInt16)(0x1000 + 0x0011), (UInt16)0x1000);
             // The same 0/1 rule applies here. 0 selects the LP sensor, 1 selects the HP sensor,
             // and any other value shows "unknown".
             if( mt_Conv_32 == 0 ) Setting_LHPress = Res2Str("lp_sensor");

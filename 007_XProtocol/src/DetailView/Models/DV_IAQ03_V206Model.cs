@@ -1,6 +1,7 @@
 using System;
 
 using XLanguage;
+using Util;
 
 using XProtocol.DetailView.Models.Converters;
 

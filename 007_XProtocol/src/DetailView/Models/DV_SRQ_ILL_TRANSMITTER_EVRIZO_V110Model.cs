@@ -1,4 +1,5 @@
 using System.Windows;
+using Util;
 
 namespace XProtocol.DetailView.Models
 {
