@@ -20,7 +20,7 @@ namespace XProtocol.DetailView
         /// Holds the model that the XAML also binds to, so values written by Update show up on the
         /// bound button labels.
         /// </summary>
-        DV_IAQ03_V202Model model = null;
+        DV_IAQ03_V206Model model = null;
         /// <summary>
         /// The four series map in order to PM1.0, PM2.5, PM10 and VOC. Each list is kept oldest
         /// first, so trimming only needs to look at index 0.
@@ -58,7 +58,7 @@ namespace XProtocol.DetailView
         {
             // Uses the same instance that the XAML declares as a resource and DataContext;
             // creating a new model here would leave the bindings pointing at a different object.
-            model = this.Resources["model"] as DV_IAQ03_V202Model;
+            model = this.Resources["model"] as DV_IAQ03_V206Model;
 
             rt_colors = new Color[4];
             rt_colors[0] = Color.FromRgb(255, 0, 0);

@@ -16,7 +16,7 @@ namespace XProtocol.DetailView
     /// </summary>
     public partial class DV_MPC4HLO_20170412 : BaseDetailView
     {
-        private DV_MPC4HLO_20170412Model model;
+        private DV_MPC4HLO_20210913Model model;
         private Color[] rt_colors = null;
         private ObservableCollection<RealtimeGraphItem> rtgraph_col1;
         private ObservableCollection<RealtimeGraphItem> rtgraph_col2;
@@ -41,7 +41,7 @@ namespace XProtocol.DetailView
             // The model is the instance declared in the XAML resources, which is also the Grid's
             // DataContext. Bindings and this code therefore share one object. Init must run after
             // InitializeComponent, or the lookup returns null.
-            model = this.Resources["model"] as DV_MPC4HLO_20170412Model;
+            model = this.Resources["model"] as DV_MPC4HLO_20210913Model;
             // With no controller, ControllerName keeps the model's own value. The setting handlers
             // below still read this.controller, so they expect it to be set.
             if (this.controller != null) model.ControllerName = this.controller.Name;

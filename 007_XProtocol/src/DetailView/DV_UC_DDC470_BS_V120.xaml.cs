@@ -16,7 +16,7 @@ namespace XProtocol.DetailView
 {
   public partial class DV_UC_DDC470_BS_V120 : BaseDetailView
   {
-    private DV_UC_DDC470_BS_V120Model model;
+    private DV_HVAC_DDC470_BRINEBEX_V105Model model;
     public DV_UC_DDC470_BS_V120()
     {
       this.InitializeComponent();
@@ -39,7 +39,7 @@ namespace XProtocol.DetailView
     /// </summary>
     private void Init()
     {
-      this.model = this.Resources["model"] as DV_UC_DDC470_BS_V120Model;
+      this.model = this.Resources["model"] as DV_HVAC_DDC470_BRINEBEX_V105Model;
       this.rt_colors = new Color[] {
         Color.FromRgb (247, 219, 2),
         Color.FromRgb (195, 0, 16)
