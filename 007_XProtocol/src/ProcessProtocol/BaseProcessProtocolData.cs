@@ -208,7 +208,7 @@ namespace XProtocol.ProcessProtocol
         /// + 1: the name is merged across row 5, and row 6 holds the setting and measure labels. An
         /// unguided item takes one column with rows 5 and 6 merged.
         /// </summary>
-        protected void ExcelDrawTrendItem(OfficeOpenXml.ExcelWorksheet ws, int datum, string name, ref Color color, Boolean bGuide)
+        protected void ExcelDrawTrendItem(OfficeOpenXml.ExcelWorksheet ws, int datum, string name, ref Color color, Boolean bGuide = false)
         {
             string excelCell = string.Empty;
             if (bGuide)
@@ -262,7 +262,7 @@ namespace XProtocol.ProcessProtocol
         /// their cells untouched. The array must hold at least 144 entries.
         /// </summary>
         protected void ExcelPrintLogValues(OfficeOpenXml.ExcelWorksheet ws, Dictionary<UInt16, Common.LogValue[]> logValues, 
-            UInt16 address, int col, Boolean bUsedSetup)
+            UInt16 address, int col, Boolean bUsedSetup = false)
         {
             if (logValues.ContainsKey(address))
             {
@@ -783,7 +783,7 @@ namespace XProtocol.ProcessProtocol
         /// Rounds max, min and average to round decimals and adds them to the trend. When no sample
         /// was counted since InitTrend, nothing is added, and the zero defaults are never used.
         /// </summary>
-        protected void StatTrendData(Common.Controller controller, Common.TrendLogItems trends, UInt16 address, int log_index, int round, double setting_value, Boolean bValidSettingValue)
+        protected void StatTrendData(Common.Controller controller, Common.TrendLogItems trends, UInt16 address, int log_index, int round = 1, double setting_value = 0, Boolean bValidSettingValue = false)
         {
             double max, min, avg;
 

@@ -78,7 +78,7 @@ namespace XProtocol.ProcessProtocol
                 case 218:
                 case 222:
                     controlMessage = string.Format("{0} {1} : {2}{3}", 
-                        itemName, BaseProcessProtocolData.Res2Str("changed"), value, itemUnit);
+                        itemName, Res2Str("changed"), value, itemUnit);
                     break;
                 case 204://서브콘덴서 1
                 case 205:
@@ -87,10 +87,10 @@ namespace XProtocol.ProcessProtocol
                     // plus the unit.
                     if (value <= 1.9)
                         controlMessage = string.Format("{0} {1} : {2}", 
-                            itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("unused"));
+                            itemName, Res2Str("changed"), Res2Str("unused"));
                     else
                         controlMessage = string.Format("{0} {1} : {2}{3}", 
-                            itemName, BaseProcessProtocolData.Res2Str("changed"), value, itemUnit);
+                            itemName, Res2Str("changed"), value, itemUnit);
                     break;
                 case 206://서브콘덴서 2
                 case 219://증기유입 1
@@ -99,37 +99,37 @@ namespace XProtocol.ProcessProtocol
                     // including fractions, is printed with its unit.
                     if (value == 0)
                         controlMessage = string.Format("{0} {1} : {2}", 
-                            itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("unused"));
+                            itemName, Res2Str("changed"), Res2Str("unused"));
                     else
                         controlMessage = string.Format("{0} {1} : {2}{3}", 
-                            itemName, BaseProcessProtocolData.Res2Str("changed"), value, itemUnit);
+                            itemName, Res2Str("changed"), value, itemUnit);
                     break;
                 case 207://고저압실 조작
                     // A value of 0 is shown as the literal text "LP" rather than the number.
                     if (value == 0)
-                        controlMessage = string.Format("{0} {1} : LP", itemName, BaseProcessProtocolData.Res2Str("changed"));
+                        controlMessage = string.Format("{0} {1} : LP", itemName, Res2Str("changed"));
                     else
                         controlMessage = string.Format("{0} {1} : {2}{3}", 
-                            itemName, BaseProcessProtocolData.Res2Str("changed"), value, itemUnit);
+                            itemName, Res2Str("changed"), value, itemUnit);
                     break;
                 // These are on/off settings. 0 maps to "stop" and any other value maps to "run".
                 case 213:
                 case 214:
                     controlMessage = string.Format("{0} {1} : {2}", itemName, 
-                        BaseProcessProtocolData.Res2Str("changed"),
-                        (value == 0) ? BaseProcessProtocolData.Res2Str("stop") : BaseProcessProtocolData.Res2Str("run"));
+                        Res2Str("changed"),
+                        (value == 0) ? Res2Str("stop") : Res2Str("run"));
                     break;
                 // 0 maps to "auto" and any other value maps to "manual".
                 case 217:
                     controlMessage = string.Format("{0} {1} : {2}", itemName, 
-                        BaseProcessProtocolData.Res2Str("changed"),
-                        (value == 0) ? BaseProcessProtocolData.Res2Str("auto") : BaseProcessProtocolData.Res2Str("manual"));
+                        Res2Str("changed"),
+                        (value == 0) ? Res2Str("auto") : Res2Str("manual"));
                     break;
                 // 0 maps to "warmingup" and any other value maps to "freeze_protection".
                 case 221:
                     controlMessage = string.Format("{0} {1} : {2}", itemName, 
-                        BaseProcessProtocolData.Res2Str("changed"),
-                        (value == 0) ? BaseProcessProtocolData.Res2Str("warmingup") : BaseProcessProtocolData.Res2Str("freeze_protection"));
+                        Res2Str("changed"),
+                        (value == 0) ? Res2Str("warmingup") : Res2Str("freeze_protection"));
                     break;
             }
 
@@ -332,13 +332,13 @@ namespace XProtocol.ProcessProtocol
             string groupName = controller.Name;
             Common.ExcelDraw.ExcelTrenditems[] items = new Common.ExcelDraw.ExcelTrenditems[]
             {
-                new Common.ExcelDraw.ExcelTrenditems(BaseProcessProtocolData.Res2Str("temper"), new Common.ExcelDraw.ExcelTrenditem[]{
-                    new Common.ExcelDraw.ExcelTrenditem(BaseProcessProtocolData.Res2Str("setting"), 0x00E1, true),
-                    new Common.ExcelDraw.ExcelTrenditem(BaseProcessProtocolData.Res2Str("measure"), 0x00E1, false)}),
+                new Common.ExcelDraw.ExcelTrenditems(Res2Str("temper"), new Common.ExcelDraw.ExcelTrenditem[]{
+                    new Common.ExcelDraw.ExcelTrenditem(Res2Str("setting"), 0x00E1, true),
+                    new Common.ExcelDraw.ExcelTrenditem(Res2Str("measure"), 0x00E1, false)}),
 
-                new Common.ExcelDraw.ExcelTrenditems(BaseProcessProtocolData.Res2Str("room_temp"), new Common.ExcelDraw.ExcelTrenditem[]{
-                    new Common.ExcelDraw.ExcelTrenditem(BaseProcessProtocolData.Res2Str("setting"), 0x00E2, true),
-                    new Common.ExcelDraw.ExcelTrenditem(BaseProcessProtocolData.Res2Str("measure"), 0x00E2, false)})
+                new Common.ExcelDraw.ExcelTrenditems(Res2Str("room_temp"), new Common.ExcelDraw.ExcelTrenditem[]{
+                    new Common.ExcelDraw.ExcelTrenditem(Res2Str("setting"), 0x00E2, true),
+                    new Common.ExcelDraw.ExcelTrenditem(Res2Str("measure"), 0x00E2, false)})
             };
             Common.ExcelDraw.ExcelTrendGroup trendGroups = new Common.ExcelDraw.ExcelTrendGroup(groupName, items);
             return trendGroups;
@@ -474,8 +474,8 @@ namespace XProtocol.ProcessProtocol
             if (items == null) return -1;
 
             items.Clear();
-            items.Add(BaseProcessProtocolData.Res2Str("temper"));
-            items.Add(BaseProcessProtocolData.Res2Str("room_temp"));
+            items.Add(Res2Str("temper"));
+            items.Add(Res2Str("room_temp"));
 
             return items.Count();
         }
@@ -697,7 +697,7 @@ namespace XProtocol.ProcessProtocol
         {
             // Run and stop are written through ChangeBit on address 223, the same word that
             // CheckControllerIsRunning reads.
-            XProtocolManager.Instance().ChangeBit(controller, BaseProcessProtocolData.Res2Str("run_handling"), 223, 1, bRun, "Run", "Stop");
+            XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 223, 1, bRun, "Run", "Stop");
         }
 
         public void SetClock(Common.Controller controller)

@@ -56,23 +56,23 @@ namespace XProtocol.ProcessProtocol
                 case 375:	// supply_press_set
                     // For these addresses a value of 0 means the function is switched off, so the
                     // log shows "unused" instead of a number.
-                    if (value == 0.0) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("unused"));
-                    else log = string.Format("{0} {1} : {2}{3}", itemName, BaseProcessProtocolData.Res2Str("changed"), value, itemUnit);
+                    if (value == 0.0) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
+                    else log = string.Format("{0} {1} : {2}{3}", itemName, Res2Str("changed"), value, itemUnit);
                     break;
                 case 254:   // control_temper_high
                 case 255:   // control_temper_low
                     // A temperature limit of -20.1 (raw -201 at 0.1 scale) marks the limit as
                     // unused. TrendDataLogging checks registers 254 and 255 against the same raw
                     // -201.
-                    if (value == -20.1) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("unused"));
-                    else log = string.Format("{0} {1} : {2}{3}", itemName, BaseProcessProtocolData.Res2Str("changed"), value, itemUnit);
+                    if (value == -20.1) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
+                    else log = string.Format("{0} {1} : {2}{3}", itemName, Res2Str("changed"), value, itemUnit);
                     break;
                 case 256:   // control_humi_high
                 case 257:   // control_humi_low
                     // A humidity limit of -0.1 (raw -1) marks the limit as unused.
                     // TrendDataLogging checks registers 256 and 257 against the same raw -1.
-                    if (value == -0.1) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("unused"));
-                    else log = string.Format("{0} {1} : {2}{3}", itemName, BaseProcessProtocolData.Res2Str("changed"), value, itemUnit);
+                    if (value == -0.1) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
+                    else log = string.Format("{0} {1} : {2}{3}", itemName, Res2Str("changed"), value, itemUnit);
                     break;
                 case 259:   // control_interval
                 case 260:   // monitoring_high_temper
@@ -123,35 +123,35 @@ namespace XProtocol.ProcessProtocol
                 case 374:   // water_tank_down
                 case 377:   // oa_press_offset
                 case 378:   // ea_press_offset
-                    log = string.Format("{0} {1} : {2}{3}", itemName, BaseProcessProtocolData.Res2Str("changed"), value, itemUnit);
+                    log = string.Format("{0} {1} : {2}{3}", itemName, Res2Str("changed"), value, itemUnit);
                     break;
                 // Codes 5 and 6 are the proportional modes. Any other nonzero code is logged as a
                 // step count, for example 3 gives "3" followed by the step word.
                 case 265:   // dehumi_ctrl_type
-                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("unused"));
-                    else if (value == 5) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("direct_prop"));
-                    else if (value == 6) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("inverse_prop"));
-                    else log = string.Format("{0} {1} : {2}{3}", itemName, BaseProcessProtocolData.Res2Str("changed"), value, BaseProcessProtocolData.Res2Str("step"));
+                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
+                    else if (value == 5) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("direct_prop"));
+                    else if (value == 6) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("inverse_prop"));
+                    else log = string.Format("{0} {1} : {2}{3}", itemName, Res2Str("changed"), value, Res2Str("step"));
                     break;
                 case 266:   // wl_ctrl_type
-                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("unused"));
-                    else if (value == 1)  log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("cooling"));
-                    else log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("heating"));
+                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
+                    else if (value == 1)  log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("cooling"));
+                    else log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("heating"));
                     break;
                 // On this register the proportional codes are 6 and 7, one higher than on register
                 // 265.
                 case 267:   // humi_ctrl_type
-                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("unused"));
-                    else if (value == 6)  log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("direct_prop"));
-                    else if (value == 7) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("inverse_prop"));
-                    else log = string.Format("{0} {1} : {2}{3}", itemName, BaseProcessProtocolData.Res2Str("changed"), value, BaseProcessProtocolData.Res2Str("step"));
+                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
+                    else if (value == 6)  log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("direct_prop"));
+                    else if (value == 7) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("inverse_prop"));
+                    else log = string.Format("{0} {1} : {2}{3}", itemName, Res2Str("changed"), value, Res2Str("step"));
                     break;
                 // Unlike 265 and 267, the step branch here logs only the word, without the number.
                 case 268:   // temper_ctrl_type
-                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("unused"));
-                    else if (value == 3)  log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("direct_prop"));
-                    else if (value == 4) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("inverse_prop"));
-                    else log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("step"));
+                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
+                    else if (value == 3)  log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("direct_prop"));
+                    else if (value == 4) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("inverse_prop"));
+                    else log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("step"));
                     break;
                 case 325:   // oa_use_type1
                 case 326:   // oa_use_type2
@@ -159,28 +159,28 @@ namespace XProtocol.ProcessProtocol
                 case 328:   // oa_use_type4
                     // Codes 0 to 11 pick the role of the input. Any code above 11 leaves the log
                     // empty.
-                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("cooling"));
-                    else if (value == 1)  log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("heating"));
-                    else if (value == 2) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("humidify"));
-                    else if (value == 3) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("temper"));
-                    else if (value == 4) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("humi"));
-                    else if (value == 5) log = string.Format("{0} {1} : OA", itemName, BaseProcessProtocolData.Res2Str("changed"));
-                    else if (value == 6) log = string.Format("{0} {1} : EA", itemName, BaseProcessProtocolData.Res2Str("changed"));
-                    else if (value == 7) log = string.Format("{0} {1} : RA", itemName, BaseProcessProtocolData.Res2Str("changed"));
-                    else if (value == 8) log = string.Format("{0} {1} : SA", itemName, BaseProcessProtocolData.Res2Str("changed"));
-                    else if (value == 9) log = string.Format("{0} {1} : Mix", itemName, BaseProcessProtocolData.Res2Str("changed"));
-                    else if (value == 10) log = string.Format("{0} {1} : S/Fan", itemName, BaseProcessProtocolData.Res2Str("changed"));
-                    else if (value == 11) log = string.Format("{0} {1} : R/Fan", itemName, BaseProcessProtocolData.Res2Str("changed"));
+                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("cooling"));
+                    else if (value == 1)  log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("heating"));
+                    else if (value == 2) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("humidify"));
+                    else if (value == 3) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("temper"));
+                    else if (value == 4) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("humi"));
+                    else if (value == 5) log = string.Format("{0} {1} : OA", itemName, Res2Str("changed"));
+                    else if (value == 6) log = string.Format("{0} {1} : EA", itemName, Res2Str("changed"));
+                    else if (value == 7) log = string.Format("{0} {1} : RA", itemName, Res2Str("changed"));
+                    else if (value == 8) log = string.Format("{0} {1} : SA", itemName, Res2Str("changed"));
+                    else if (value == 9) log = string.Format("{0} {1} : Mix", itemName, Res2Str("changed"));
+                    else if (value == 10) log = string.Format("{0} {1} : S/Fan", itemName, Res2Str("changed"));
+                    else if (value == 11) log = string.Format("{0} {1} : R/Fan", itemName, Res2Str("changed"));
                     break;
                 case 337:   // wl/dehumi_mode
-                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("wl"));
-                    else log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("dehumi"));
+                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("wl"));
+                    else log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("dehumi"));
                     break;
                 case 339:   // temperature_ctrl_mode
                 case 340:   // humidity_ctrl_mode
                 case 341:   // high_temp_humi_ctrl
-                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("sequencial_switching"));
-                    else log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("integral_shift"));
+                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("sequencial_switching"));
+                    else log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("integral_shift"));
                     break;
                 case 269:   // monitoring_dpa1_use
                 case 270:   // monitoring_dpa2_use
@@ -190,14 +190,14 @@ namespace XProtocol.ProcessProtocol
                 case 354:   // comp4_cirt_use
                 case 355:   // comp5_cirt_use
                     // Only 0 and 1 are described. Any other value produces no log line.
-                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("unused"));
-                    else if (value == 1) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("used"));
+                    if (value == 0) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
+                    else if (value == 1) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("used"));
                     break;
                 case 373:
                     // 0 selects the named sensor model and any other value selects AI. Register
                     // 373 also decides which temperature and humidity pair is shown and trended.
-                    if (value == 0) log = string.Format("{0} {1} : STH-CR5N", itemName, BaseProcessProtocolData.Res2Str("changed"));
-                    else log = string.Format("{0} {1} : AI", itemName, BaseProcessProtocolData.Res2Str("changed"));
+                    if (value == 0) log = string.Format("{0} {1} : STH-CR5N", itemName, Res2Str("changed"));
+                    else log = string.Format("{0} {1} : AI", itemName, Res2Str("changed"));
                     break;
                 // How this value reads depends on register 266 (recent_data[66]). With 1, steps go
                 // up to 4 and codes 5 and 6 are proportional. With 2, steps go up to 5 and codes 6
@@ -205,24 +205,24 @@ namespace XProtocol.ProcessProtocol
                 case 376:   // temper/humi/comp_ctrl_mode
                     if (controller.recent_data[66] == 1)
                     {
-                        if (value == 0) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("unused"));
+                        if (value == 0) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
                         else if (value == 1) log = string.Format("{0} 변경 : 1스텝", itemName);
                         else if (value == 2) log = string.Format("{0} 변경 : 2스텝", itemName);
                         else if (value == 3) log = string.Format("{0} 변경 : 3스텝", itemName);
                         else if (value == 4) log = string.Format("{0} 변경 : 4스텝", itemName);
-                        else if (value == 5) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("direct_prop"));
-                        else if (value == 6) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("inverse_prop"));
+                        else if (value == 5) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("direct_prop"));
+                        else if (value == 6) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("inverse_prop"));
                     }
                     else if (controller.recent_data[66] == 2)
                     {
-                        if (value == 0) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("unused"));
+                        if (value == 0) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
                         else if (value == 1) log = string.Format("{0} 변경 : 1스텝", itemName);
                         else if (value == 2) log = string.Format("{0} 변경 : 2스텝", itemName);
                         else if (value == 3) log = string.Format("{0} 변경 : 3스텝", itemName);
                         else if (value == 4) log = string.Format("{0} 변경 : 4스텝", itemName);
                         else if (value == 5) log = string.Format("{0} 변경 : 5스텝", itemName);
-                        else if (value == 6) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("direct_prop"));
-                        else if (value == 7) log = string.Format("{0} {1} : {2}", itemName, BaseProcessProtocolData.Res2Str("changed"), BaseProcessProtocolData.Res2Str("inverse_prop"));
+                        else if (value == 6) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("direct_prop"));
+                        else if (value == 7) log = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("inverse_prop"));
                     }
                     break;
             }
@@ -243,39 +243,39 @@ namespace XProtocol.ProcessProtocol
             // Each register takes two bytes, high byte first, so data[i + 1] holds the low byte
             // (bits 0x01 to 0x80) and data[i] holds the high byte.
             int i = CalAddress.mGetConverterAddressPos(245);
-            if ((data[i + 1] & 0x01) > 0) items.Add((int)0, BaseProcessProtocolData.Res2Str("sa_fan"));
-            if ((data[i + 1] & 0x02) > 0) items.Add((int)1, BaseProcessProtocolData.Res2Str("ra_fan"));
-            if ((data[i + 1] & 0x10) > 0) items.Add((int)2, BaseProcessProtocolData.Res2Str("control_temper_sensor"));
-            if ((data[i + 1] & 0x20) > 0) items.Add((int)3, BaseProcessProtocolData.Res2Str("control_humi_sensor"));
-            if ((data[i + 1] & 0x40) > 0) items.Add((int)4, BaseProcessProtocolData.Res2Str("monitoring_temper"));
-            if ((data[i + 1] & 0x80) > 0) items.Add((int)5, BaseProcessProtocolData.Res2Str("monitoring_humi"));
-            if ((data[i + 0] & 0x01) > 0) items.Add((int)6, BaseProcessProtocolData.Res2Str("temper_sensor_alarm"));
-            if ((data[i + 0] & 0x02) > 0) items.Add((int)7, BaseProcessProtocolData.Res2Str("humi_sensor_alarm"));
-            if ((data[i + 0] & 0x04) > 0) items.Add((int)8, BaseProcessProtocolData.Res2Str("comp1_alarm"));
-            if ((data[i + 0] & 0x08) > 0) items.Add((int)9, BaseProcessProtocolData.Res2Str("comp2_alarm"));
-            if ((data[i + 0] & 0x10) > 0) items.Add((int)10, BaseProcessProtocolData.Res2Str("comp3_alarm"));
-            if ((data[i + 0] & 0x20) > 0) items.Add((int)11, BaseProcessProtocolData.Res2Str("comp4_alarm"));
-            if ((data[i + 0] & 0x40) > 0) items.Add((int)12, BaseProcessProtocolData.Res2Str("heater_alarm"));
-            if ((data[i + 0] & 0x80) > 0) items.Add((int)13, BaseProcessProtocolData.Res2Str("humidifier_alarm"));
+            if ((data[i + 1] & 0x01) > 0) items.Add((int)0, Res2Str("sa_fan"));
+            if ((data[i + 1] & 0x02) > 0) items.Add((int)1, Res2Str("ra_fan"));
+            if ((data[i + 1] & 0x10) > 0) items.Add((int)2, Res2Str("control_temper_sensor"));
+            if ((data[i + 1] & 0x20) > 0) items.Add((int)3, Res2Str("control_humi_sensor"));
+            if ((data[i + 1] & 0x40) > 0) items.Add((int)4, Res2Str("monitoring_temper"));
+            if ((data[i + 1] & 0x80) > 0) items.Add((int)5, Res2Str("monitoring_humi"));
+            if ((data[i + 0] & 0x01) > 0) items.Add((int)6, Res2Str("temper_sensor_alarm"));
+            if ((data[i + 0] & 0x02) > 0) items.Add((int)7, Res2Str("humi_sensor_alarm"));
+            if ((data[i + 0] & 0x04) > 0) items.Add((int)8, Res2Str("comp1_alarm"));
+            if ((data[i + 0] & 0x08) > 0) items.Add((int)9, Res2Str("comp2_alarm"));
+            if ((data[i + 0] & 0x10) > 0) items.Add((int)10, Res2Str("comp3_alarm"));
+            if ((data[i + 0] & 0x20) > 0) items.Add((int)11, Res2Str("comp4_alarm"));
+            if ((data[i + 0] & 0x40) > 0) items.Add((int)12, Res2Str("heater_alarm"));
+            if ((data[i + 0] & 0x80) > 0) items.Add((int)13, Res2Str("humidifier_alarm"));
 
             // Register 246 follows the same byte layout. Bit 0x02 of its high byte is not
             // reported.
             i = CalAddress.mGetConverterAddressPos(246);
-            if ((data[i + 1] & 0x01) > 0) items.Add((int)14, BaseProcessProtocolData.Res2Str("wl"));
-            if ((data[i + 1] & 0x02) > 0) items.Add((int)15, BaseProcessProtocolData.Res2Str("water_level_meter_check"));
-            if ((data[i + 1] & 0x04) > 0) items.Add((int)16, BaseProcessProtocolData.Res2Str("low_water_level"));
-            if ((data[i + 1] & 0x08) > 0) items.Add((int)17, BaseProcessProtocolData.Res2Str("alarm_low_temper"));
-            if ((data[i + 1] & 0x10) > 0) items.Add((int)18, BaseProcessProtocolData.Res2Str("alarm_high_temper"));
-            if ((data[i + 1] & 0x20) > 0) items.Add((int)19, BaseProcessProtocolData.Res2Str("low_humi_alarm"));
-            if ((data[i + 1] & 0x40) > 0) items.Add((int)20, BaseProcessProtocolData.Res2Str("high_humi_alarm"));
-            if ((data[i + 1] & 0x80) > 0) items.Add((int)21, BaseProcessProtocolData.Res2Str("water_supply_alarm"));
-            if ((data[i + 0] & 0x01) > 0) items.Add((int)22, BaseProcessProtocolData.Res2Str("dp_alarm"));
-            if ((data[i + 0] & 0x04) > 0) items.Add((int)23, BaseProcessProtocolData.Res2Str("oa_temper_sensor"));
-            if ((data[i + 0] & 0x08) > 0) items.Add((int)24, BaseProcessProtocolData.Res2Str("oa_humi_sensor"));
-            if ((data[i + 0] & 0x10) > 0) items.Add((int)25, BaseProcessProtocolData.Res2Str("ea_temper_sensor"));
-            if ((data[i + 0] & 0x20) > 0) items.Add((int)26, BaseProcessProtocolData.Res2Str("ea_humi_sensor"));
-            if ((data[i + 0] & 0x40) > 0) items.Add((int)27, BaseProcessProtocolData.Res2Str("mix_temp_sensor"));
-            if ((data[i + 0] & 0x80) > 0) items.Add((int)28, BaseProcessProtocolData.Res2Str("mix_humi_sensor"));
+            if ((data[i + 1] & 0x01) > 0) items.Add((int)14, Res2Str("wl"));
+            if ((data[i + 1] & 0x02) > 0) items.Add((int)15, Res2Str("water_level_meter_check"));
+            if ((data[i + 1] & 0x04) > 0) items.Add((int)16, Res2Str("low_water_level"));
+            if ((data[i + 1] & 0x08) > 0) items.Add((int)17, Res2Str("alarm_low_temper"));
+            if ((data[i + 1] & 0x10) > 0) items.Add((int)18, Res2Str("alarm_high_temper"));
+            if ((data[i + 1] & 0x20) > 0) items.Add((int)19, Res2Str("low_humi_alarm"));
+            if ((data[i + 1] & 0x40) > 0) items.Add((int)20, Res2Str("high_humi_alarm"));
+            if ((data[i + 1] & 0x80) > 0) items.Add((int)21, Res2Str("water_supply_alarm"));
+            if ((data[i + 0] & 0x01) > 0) items.Add((int)22, Res2Str("dp_alarm"));
+            if ((data[i + 0] & 0x04) > 0) items.Add((int)23, Res2Str("oa_temper_sensor"));
+            if ((data[i + 0] & 0x08) > 0) items.Add((int)24, Res2Str("oa_humi_sensor"));
+            if ((data[i + 0] & 0x10) > 0) items.Add((int)25, Res2Str("ea_temper_sensor"));
+            if ((data[i + 0] & 0x20) > 0) items.Add((int)26, Res2Str("ea_humi_sensor"));
+            if ((data[i + 0] & 0x40) > 0) items.Add((int)27, Res2Str("mix_temp_sensor"));
+            if ((data[i + 0] & 0x80) > 0) items.Add((int)28, Res2Str("mix_humi_sensor"));
 
             return items.Count();
         }

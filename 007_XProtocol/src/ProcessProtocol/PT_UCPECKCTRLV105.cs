@@ -486,28 +486,28 @@ namespace XProtocol.ProcessProtocol
             rowCount++;  // 두번째
             cell = ExcelCellBase.GetAddress(5, datum, 5, rowCount);
             ws.Cells[cell].Merge = true;
-            SetExcelText(ws, cell, 10, "", false, ref excelFontColor, ref excelCellColor3, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, BaseProcessProtocolData.Res2Str("temper"));
+            SetExcelText(ws, cell, 10, "", false, ref excelFontColor, ref excelCellColor3, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("temper"));
             ws.Column(rowCount).Width = 10;
             rowCount++;  // 세번째
             // The defrost and control groups each occupy one column but merge rows 5 and 6,
             // because they have no setting/measure split.
             cell = ExcelCellBase.GetAddress(5, rowCount, 6, rowCount);
             ws.Cells[cell].Merge = true;
-            SetExcelText(ws, cell, 10, "", false, ref excelFontColor, ref excelCellColor4, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, BaseProcessProtocolData.Res2Str("defrost_temper"));
+            SetExcelText(ws, cell, 10, "", false, ref excelFontColor, ref excelCellColor4, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("defrost_temper"));
             ws.Column(rowCount).Width = 13;
             rowCount++;  // 네번째
             cell = ExcelCellBase.GetAddress(5, rowCount, 6, rowCount);
             ws.Cells[cell].Merge = true;
-            SetExcelText(ws, cell, 10, "", false, ref excelFontColor, ref excelCellColor7, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, BaseProcessProtocolData.Res2Str("control_temper"));
+            SetExcelText(ws, cell, 10, "", false, ref excelFontColor, ref excelCellColor7, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("control_temper"));
             ws.Column(rowCount).Width = 13;
             
             // Row 6 labels: column datum is the setting and column datum+1 is the measured value.
             rowCount = datum;  // datum행으로 복원
             cell = ExcelCellBase.GetAddress(6, rowCount);
-            SetExcelText(ws, cell, 9, "", false, ref excelFontColor, ref excelCellColor5, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, BaseProcessProtocolData.Res2Str("setting"));
+            SetExcelText(ws, cell, 9, "", false, ref excelFontColor, ref excelCellColor5, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("setting"));
             ws.Column(rowCount).Width = 6.63;
             cell = ExcelCellBase.GetAddress(6, ++rowCount);
-            SetExcelText(ws, cell, 9, "", false, ref excelFontColor, ref excelCellColor6, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, BaseProcessProtocolData.Res2Str("measure"));
+            SetExcelText(ws, cell, 9, "", false, ref excelFontColor, ref excelCellColor6, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("measure"));
             ws.Column(rowCount).Width = 6.63;
 
             rowCount = datum + 3; // second
