@@ -1,0 +1,11 @@
+namespace XProtocol.DetailView.Models
+{
+    /// <summary>
+    /// The GARTEVEX3301V323 view reads the same output flags as V325 (Fan, Comp, SV, Defrost,
+    /// DefrostHeater) from the same frame, so its model is the V325 model under the name its
+    /// XAML and code use.
+    /// </summary>
+    public class DV_GARTEVEX3301V323Model : DV_GARTEVEX3301V325Model
+    {
+    }
+}
