@@ -21,7 +21,7 @@ namespace XProtocol.DetailView
     /// </summary>
     public partial class DV_IAQ03_V10 : BaseDetailView
     {
-        DV_IAQ03_V206Model model = null;
+        DV_IAQ03_V102Model model = null;
 
 		ObservableCollection<RealtimeGraphItem> rtgraph_col1;
 		ObservableCollection<RealtimeGraphItem> rtgraph_col2;
@@ -54,7 +54,7 @@ namespace XProtocol.DetailView
 		/// </summary>
 		private void Init()
 		{
-            model = this.Resources["model"] as DV_IAQ03_V206Model;
+            model = this.Resources["model"] as DV_IAQ03_V102Model;
 
 			rt_colors = new Color[3];
 

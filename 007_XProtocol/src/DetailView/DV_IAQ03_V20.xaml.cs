@@ -16,7 +16,7 @@ namespace XProtocol.DetailView
     /// </summary>	
     public partial class DV_IAQ03_V20 : BaseDetailView
     {
-        private DV_IAQ03_V206Model model = null;
+        private DV_IAQ03_V20Model model = null;
         private ObservableCollection<RealtimeGraphItem> rtgraph_col1;
         private ObservableCollection<RealtimeGraphItem> rtgraph_col2;
         private ObservableCollection<RealtimeGraphItem> rtgraph_col3;
@@ -45,7 +45,7 @@ namespace XProtocol.DetailView
         {
             // The model instance comes from the XAML resources, so the view and its bindings share
             // it. If the "model" resource is missing this is null, and later updates throw.
-            model = this.Resources["model"] as DV_IAQ03_V206Model;
+            model = this.Resources["model"] as DV_IAQ03_V20Model;
 
             // Index i colours the i-th series added below, so the colours and the collections must
             // stay in the same order.

@@ -17,7 +17,7 @@ namespace XProtocol.DetailView
     /// </summary>
     public partial class DV_IAQ07_V101 : BaseDetailView
     {
-        DV_IAQ07_V101Model model;
+        DV_IAQ07_V10Model model;
 
         ObservableCollection<RealtimeGraphItem> rtgraph_col1;
         ObservableCollection<RealtimeGraphItem> rtgraph_col2;
@@ -53,7 +53,7 @@ namespace XProtocol.DetailView
             // The model is the instance declared as a resource in the XAML, and the Grid's
             // DataContext uses that same object. Replacing it here would cut it off from the
             // bindings.
-            model = this.Resources["model"] as DV_IAQ07_V101Model;
+            model = this.Resources["model"] as DV_IAQ07_V10Model;
 
             // One color per plotted series. The array length must match the seven collections.
             rt_colors = new System.Windows.Media.Color[7];

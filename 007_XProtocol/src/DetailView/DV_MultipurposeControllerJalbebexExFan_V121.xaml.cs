@@ -18,7 +18,7 @@ namespace XProtocol.DetailView
         ObservableCollection<RealtimeGraphItem> rtgraph_col2; // 팬출풍
 
         // UI에 사용하는 프로퍼티 모델
-        Models.DV_MultipurposeControllerJalbebexExFan_V121Model model;
+        Models.DV_MultipurposeControllerJalbebexExFan_V111Model model;
 
         private delegate void UpdateRealtimGraphDelegate(double value1, double value2);
 
@@ -39,7 +39,7 @@ namespace XProtocol.DetailView
         {
             // The model is the XAML resource that the Grid uses as its DataContext. Using the same
             // instance means Update() changes show up in the bindings.
-            model = this.Resources["model"] as Models.DV_MultipurposeControllerJalbebexExFan_V121Model;
+            model = this.Resources["model"] as Models.DV_MultipurposeControllerJalbebexExFan_V111Model;
             // With the parameterless constructor, controller stays null and the name is left
             // unset.
             if (controller != null) model.ControllerName = controller.Name;

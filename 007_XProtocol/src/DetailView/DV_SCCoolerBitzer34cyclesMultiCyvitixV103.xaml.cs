@@ -1,7 +1,6 @@
 using System.Windows;
 using Facilities;
 using XControls;
-using XProtocol.Protocol;
 
 namespace XProtocol.DetailView
 {
@@ -16,11 +15,5 @@ namespace XProtocol.DetailView
         /// </summary>
         private string di1AlarmName = "";
 
-        public DV_SCCoolerBitzer34cyclesMultiCyvitixV103()
-        {
-            // InitializeComponent builds the XAML-declared elements; it must run before anything
-            // in this view touches them.
-            InitializeComponent();
-        }
     }
 }
