@@ -7,7 +7,7 @@ namespace Facilities
     /// Base control for animated facility elements. Derived controls override the virtual members
     /// to react to control signals.
     /// </summary>
-    public class BaseAnimation : UserControl // 2018.09.12 센서위치,서비스 위치
+    public partial class BaseAnimation : UserControl // 2018.09.12 센서위치,서비스 위치
     {
         //제어신호를 구별하기 위한 컨트롤 고유값
         string aniName = string.Empty;

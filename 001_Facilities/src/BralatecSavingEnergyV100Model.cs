@@ -12,6 +12,7 @@ namespace Facilities
     {
         private bool _coil;
         private string _curState;
+        private string _curStep;
         private int _damper1Open;
         private int _damper2Open;
         private int _damper3Open;
@@ -54,6 +55,19 @@ namespace Facilities
                 {
                     _curState = value;
                     NotifyPropertyChanged("CurState");
+                }
+            }
+        }
+
+        public string CurStep
+        {
+            get { return _curStep; }
+            set
+            {
+                if (_curStep != value)
+                {
+                    _curStep = value;
+                    NotifyPropertyChanged("CurStep");
                 }
             }
         }
