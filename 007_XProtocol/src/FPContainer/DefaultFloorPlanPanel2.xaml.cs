@@ -76,12 +76,12 @@ namespace XProtocol.FPContainer
 		/// </summary>
 		public override void LayoutUpdate()
 		{
-			if (FloorPlanPanel.ValueList.Count == 0)
+			if (this.ValueList.Count == 0)
 				this.keyContainer.Width = new GridLength(0.0, GridUnitType.Star);
 			else
 			{
 				int num = 0;
-				foreach (KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair in FloorPlanPanel.ValueList)
+				foreach (KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair in this.ValueList)
 				{
 					if (keyValuePair.Value.Enabled)
 						++num;
@@ -102,9 +102,9 @@ namespace XProtocol.FPContainer
 		{
 			// nFlipPointer is only checked against Count when it is advanced, so if ValueList
 			// shrinks between ticks, ElementAt here can be given an index past the end.
-			if (FloorPlanPanel.ValueList.Count<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>() >= 2)
+			if (this.ValueList.Count<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>() >= 2)
 			{
-				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair = FloorPlanPanel.ValueList.ElementAt(this.nFlipPointer);
+				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair = this.ValueList.ElementAt(this.nFlipPointer);
 				FloorPlanPanelItem2 floorPlanPanelItem2 = (FloorPlanPanelItem2)null;
 				if (this.bFirst)
 					floorPlanPanelItem2 = this.front;
@@ -129,25 +129,25 @@ namespace XProtocol.FPContainer
 				while (true)
 				{
 					++this.nFlipPointer;
-					if (this.nFlipPointer >= FloorPlanPanel.ValueList.Count<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>())
+					if (this.nFlipPointer >= this.ValueList.Count<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>())
 						this.nFlipPointer = 0;
-					if (FloorPlanPanel.ValueList.ElementAt(this.nFlipPointer).Value.Enabled)
+					if (this.ValueList.ElementAt(this.nFlipPointer).Value.Enabled)
 						break;
 					++num;
-					if (num >= FloorPlanPanel.ValueList.Count)
+					if (num >= this.ValueList.Count)
 					{
 						this.nFlipPointer = 0;
 						break;
 					}
 				}
 			}
-			else if (FloorPlanPanel.ValueList.Count<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>() == 1)
+			else if (this.ValueList.Count<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>() == 1)
 			{
-				this.front.ItemName = FloorPlanPanel.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(0).Value.Name;
-				this.front.Value = FloorPlanPanel.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(0).Value.Value;
-				this.front.ValueUnit = FloorPlanPanel.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(0).Value.Unit;
-				if (FloorPlanPanel.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(0).Value.FontMeasure > 0.0)
-					this.front.FontMeasure = FloorPlanPanel.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(0).Value.FontMeasure;
+				this.front.ItemName = this.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(0).Value.Name;
+				this.front.Value = this.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(0).Value.Value;
+				this.front.ValueUnit = this.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(0).Value.Unit;
+				if (this.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(0).Value.FontMeasure > 0.0)
+					this.front.FontMeasure = this.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(0).Value.FontMeasure;
 				else
 					this.front.FontMeasure = FloorPlanPanelItem2.FONT_DEFAULT_MEASURE;
 			}
@@ -259,32 +259,32 @@ namespace XProtocol.FPContainer
 
 		private void ctxAlignLeft_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnAlign((object)this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.LEFT));
+			this.CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.LEFT));
 		}
 
 		private void ctxAlignCenter_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnAlign((object)this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.CENTER));
+			this.CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.CENTER));
 		}
 
 		private void ctxAlignRight_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnAlign((object)this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.RIGHT));
+			this.CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.RIGHT));
 		}
 
 		private void ctxAlignTop_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnAlign((object)this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.TOP));
+			this.CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.TOP));
 		}
 
 		private void ctxAlignMiddle_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnAlign((object)this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.MIDDLE));
+			this.CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.MIDDLE));
 		}
 
 		private void ctxAlignBottom_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnAlign((object)this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.BOTTOM));
+			this.CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.BOTTOM));
 		}
 
 		private void UserControl_PreviewMouseDoubleClick(object sender, MouseButtonEventArgs e)

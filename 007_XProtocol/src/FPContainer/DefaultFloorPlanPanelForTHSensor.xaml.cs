@@ -1,6 +1,3 @@
-using Common.Command;
-using Common.Log;
-using XCommon.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -42,6 +42,13 @@ namespace XProtocol.FPContainer
 
 
         // 狀態: 0 ~ 00:power off, 01:power ON 02: invalid
+        public enum PanelStatus
+        {
+            STOPPED = 0,
+            RUNNING = 1,
+            WARNING = 2
+        }
+
         private byte _Status;
         #region property : Status
         public byte Status

@@ -60,10 +60,10 @@ namespace XProtocol.FPContainer
 
 		public override void LayoutUpdate()
 		{
-			if (FloorPlanPanel.ValueList.Count == 0)
+			if (this.ValueList.Count == 0)
 				return;
 			int num = 0;
-			foreach (KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair in FloorPlanPanel.ValueList)
+			foreach (KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair in this.ValueList)
 			{
 				if (keyValuePair.Value.Enabled)
 					++num;
@@ -74,13 +74,13 @@ namespace XProtocol.FPContainer
 		{
 			// Fewer than five readings only resets temperature and humidity; the alarm boxes keep
 			// whatever style they last had.
-			if (FloorPlanPanel.ValueList.Count<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>() >= 5)
+			if (this.ValueList.Count<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>() >= 5)
 			{
-				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair1 = FloorPlanPanel.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(0);
-				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair2 = FloorPlanPanel.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(1);
-				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair3 = FloorPlanPanel.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(2);
-				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair4 = FloorPlanPanel.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(3);
-				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair5 = FloorPlanPanel.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(4);
+				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair1 = this.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(0);
+				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair2 = this.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(1);
+				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair3 = this.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(2);
+				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair4 = this.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(3);
+				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair5 = this.ValueList.ElementAt<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>(4);
 				this.sensorInfoArray[0] = keyValuePair1.Value;
 				this.sensorInfoArray[1] = keyValuePair2.Value;
 				this.sensorInfoArray[2] = keyValuePair3.Value;
@@ -229,32 +229,32 @@ namespace XProtocol.FPContainer
 
 		private void ctxAlignLeft_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnAlign((object)this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.LEFT));
+			this.CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.LEFT));
 		}
 
 		private void ctxAlignCenter_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnAlign((object)this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.CENTER));
+			this.CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.CENTER));
 		}
 
 		private void ctxAlignRight_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnAlign((object)this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.RIGHT));
+			this.CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.RIGHT));
 		}
 
 		private void ctxAlignTop_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnAlign((object)this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.TOP));
+			this.CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.TOP));
 		}
 
 		private void ctxAlignMiddle_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnAlign((object)this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.MIDDLE));
+			this.CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.MIDDLE));
 		}
 
 		private void ctxAlignBottom_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnAlign((object)this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.BOTTOM));
+			this.CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.BOTTOM));
 		}
 
 		private void UserControl_PreviewMouseDoubleClick(object sender, MouseButtonEventArgs e)

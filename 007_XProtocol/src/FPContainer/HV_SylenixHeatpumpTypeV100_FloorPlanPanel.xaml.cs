@@ -140,32 +140,32 @@ namespace XProtocol.FPContainer
 
         private void ctxAlignLeft_Click(object sender, RoutedEventArgs e)
         {
-            CallOnAlign(this, new FPContainer.PanelAlignEventArgs(PanelAlignEventArgs.AlignType.LEFT));
+            CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.LEFT));
         }
 
         private void ctxAlignCenter_Click(object sender, RoutedEventArgs e)
         {
-            CallOnAlign(this, new FPContainer.PanelAlignEventArgs(PanelAlignEventArgs.AlignType.CENTER));
+            CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.CENTER));
         }
 
         private void ctxAlignRight_Click(object sender, RoutedEventArgs e)
         {
-            CallOnAlign(this, new FPContainer.PanelAlignEventArgs(PanelAlignEventArgs.AlignType.RIGHT));
+            CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.RIGHT));
         }
 
         private void ctxAlignTop_Click(object sender, RoutedEventArgs e)
         {
-            CallOnAlign(this, new FPContainer.PanelAlignEventArgs(PanelAlignEventArgs.AlignType.TOP));
+            CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.TOP));
         }
 
         private void ctxAlignMiddle_Click(object sender, RoutedEventArgs e)
         {
-            CallOnAlign(this, new FPContainer.PanelAlignEventArgs(PanelAlignEventArgs.AlignType.MIDDLE));
+            CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.MIDDLE));
         }
 
         private void ctxAlignBottom_Click(object sender, RoutedEventArgs e)
         {
-            CallOnAlign(this, new FPContainer.PanelAlignEventArgs(PanelAlignEventArgs.AlignType.BOTTOM));
+            CallOnAlign(this, new PanelAlignEventArgs(PanelAlignEventArgs.AlignType.BOTTOM));
         }
         private void UserControl_PreviewMouseDoubleClick(object sender, MouseButtonEventArgs e)
         {

@@ -13,13 +13,13 @@ namespace XProtocol.Schedule {
 		public Monthly Main { get; set; }
 		public Monthly Reserved { get; set; }
 		public bool Enable { get; set; }
-		public XProtocol.Common.Controller Target { get; set; }
+		public Common.Controller Target { get; set; }
 		public bool ForceStart { get; set; }
 		public bool ForceStop { get; set; }
 
         public bool stepEnable { get; set; }
 
-		public ControllerSchedule(int maxStep, XProtocol.Common.Controller target) {
+		public ControllerSchedule(int maxStep, Common.Controller target) {
 			_maxStep = maxStep;
 			this.Main = new Monthly(_maxStep);
 			this.Reserved = new Monthly(_maxStep);

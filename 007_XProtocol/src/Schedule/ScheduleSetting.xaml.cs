@@ -217,7 +217,7 @@ namespace XProtocol.Schedule
                 var jsonConverter = new ScheduleSettingJsonConverter();
                 jsonConverter.Target = this.RelatedController;
                 jsonConverter.Type = (cmbSetting.SelectedIndex == 0) ? ScheduleSettingJsonConverter.TYPE.MAIN
-                                                                    : ScheduleSettingJsonConverter.TYPE.RESERVED;
+                                                                    : ScheduleSettingJsonConverter.TYPE.RESERVATION;
                 // 강제 시작 중지를 결정한다.
                 var newDayOf = wnd.GetDaily();
                 // Any forced type other than ON or OFF leaves the forced flags unchanged.

@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using XProtocol.Commandset;
 using System;
 
 namespace XProtocol.Schedule

@@ -91,7 +91,7 @@ namespace XProtocol.SetupWindows
             // The window is 650 wide when ShowHumi is true and 500 when it is false, so the
             // humidity column gets about 150 more. Width is bound on MainWnd itself because the
             // XAML sizes only the height to content.
-            bingrid2width.Converter = new BoolToDoubleConverter2() { OnValue2 = 650, OffValue2 = 500, };
+            bingrid2width.Converter = new BoolToDoubleConverterESSV100() { OnValue2 = 650, OffValue2 = 500, };
             // The source is set to the model explicitly, so the width binding follows ShowHumi
             // even though the window's own DataContext is never set; only LayoutRoot receives the
             // model.

@@ -76,7 +76,7 @@ namespace XProtocol.SetupWindows
             // Window width follows the model's ShowHumi through the converter, with 650 as the on
             // value and 500 as the off value. If the model lacks ShowHumi, WPF traces a binding
             // error instead of throwing.
-            binding = new Binding("ShowHumi") { Converter = new BoolToDoubleConverter2() { OnValue2 = 650, OffValue2 = 500 } };
+            binding = new Binding("ShowHumi") { Converter = new BoolToDoubleConverterESSV100() { OnValue2 = 650, OffValue2 = 500 } };
             binding.Source = model; ;
             // MainWnd is this window's own x:Name, so this binds its own Width.
             BindingOperations.SetBinding(this.MainWnd, Window.WidthProperty, binding);

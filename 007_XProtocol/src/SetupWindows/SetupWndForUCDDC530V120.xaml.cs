@@ -54,7 +54,7 @@ namespace XProtocol.SetupWindows
             objBinding.UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged;
             // Window width follows the model's ShowHumi, with 650 given for on and 500 for off, so
             // the extra humidity column gets room only when it is shown.
-            objBinding = new System.Windows.Data.Binding("ShowHumi") { Converter = new BoolToDoubleConverter() { OnValue = 650, OffValue = 500 } };
+            objBinding = new System.Windows.Data.Binding("ShowHumi") { Converter = new BoolToDoubleConverterESSV100() { OnValue2 = 650, OffValue2 = 500 } };
             objBinding.Source = model;
             // The width binding's source is set to the model directly, so it does not depend on
             // the DataContext set on LayoutRoot.

@@ -1,4 +1,3 @@
-using Facilities.ConstantManager;
 using System;
 using System.Linq;
 using System.Windows;

@@ -1,4 +1,3 @@
-using XProtocol.Commandset;
 using System;
 using System.Collections.Generic;
 using System.Linq;
