@@ -4,6 +4,7 @@ namespace XProtocol.FPPProcess
     using System.Linq;
     using Common;
     using FPContainer;
+    using Util;
 
     /// <summary>
     /// Only the outputs differ from BaseFPPProcess. Trend and system values use the base behaviour.

@@ -841,7 +841,7 @@ namespace XProtocol.ProcessProtocol
         /// bytes per value, then the CRC (2 bytes). A null or empty values array returns null, and
         /// no packet is built.
         /// </summary>
-        protected byte[] GetFC16Packet(byte id, UInt16 address, int[] values)
+        protected byte[] GetFC16Packet(byte id, UInt16 address, params int[] values)
         {
             if (values == null) return null;
             if (values.Length <= 0) return null;

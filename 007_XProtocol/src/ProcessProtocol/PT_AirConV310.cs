@@ -768,7 +768,7 @@ namespace XProtocol.ProcessProtocol
 
         public XControls.ControllerItem GetControllerItem(Controller controller)
         {
-            return new XControls.ControllerItem( (int)controller.ConverterID, (int)controller.ID, controller.Name,
+            return new XControls.ControllerItem( controller.ConverterID, controller.ID, controller.Name,
                 Res2Str("temper"), "-0℃", Res2Str("humi"), "-0%", "", "", "", "",
                 2, false, false, false);
         }

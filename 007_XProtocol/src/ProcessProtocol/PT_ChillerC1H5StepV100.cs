@@ -441,12 +441,12 @@ namespace XProtocol.ProcessProtocol
             int verticalOffset = 70;
 
             int width = GetPrintPageWidth();
-            DrawTextWithRect(controller.Name, g, PT_ChillerC1H5StepV100.mControllerNameFont, leftOffset, verticalOffset, width, 30, PT_ChillerC1H5StepV100.mSFAlignmentCenter);
+            DrawTextWithRect(controller.Name, g, mControllerNameFont, leftOffset, verticalOffset, width, 30, mSFAlignmentCenter);
             verticalOffset += 30;
-            DrawTextWithRect(Res2Str("temper"), g, PT_ChillerC1H5StepV100.mNormalFont, leftOffset, verticalOffset, 100, 20, PT_ChillerC1H5StepV100.mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("temper"), g, mNormalFont, leftOffset, verticalOffset, 100, 20, mSFAlignmentCenter);
             verticalOffset += 20;
-            DrawTextWithRect(Res2Str("setting"), g, PT_ChillerC1H5StepV100.mTimeFont, leftOffset, verticalOffset, 50, 20, PT_ChillerC1H5StepV100.mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("measure"), g, PT_ChillerC1H5StepV100.mTimeFont, leftOffset + 50, verticalOffset, 50, 20, PT_ChillerC1H5StepV100.mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("setting"), g, mTimeFont, leftOffset, verticalOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("measure"), g, mTimeFont, leftOffset + 50, verticalOffset, 50, 20, mSFAlignmentCenter);
             verticalOffset += 20;
 
             bool isAnalogType = true;

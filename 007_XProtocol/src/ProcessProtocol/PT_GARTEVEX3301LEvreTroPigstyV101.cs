@@ -12,6 +12,7 @@ using static XProtocol.FPContainer.FloorPlanPanel;
 using Util;
 using XProtocol.FPContainer;
 using XProtocol.FPPProcess;
+using static XProtocol.ProcessProtocol.ICTData;
 
 namespace XProtocol.ProcessProtocol
 {

@@ -632,7 +632,7 @@ namespace XProtocol.ProcessProtocol
         public override void InitAdditionalData(Controller controller)
         {
             object data = "";
-            BaseProcessProtocolData.UpdateDictionaryValue(controller.additional_List, "stall_type", data);
+            UpdateDictionaryValue(controller.additional_List, "stall_type", data);
         }
 
         public override void SetAdditionalData(Controller controller, string key, object data)

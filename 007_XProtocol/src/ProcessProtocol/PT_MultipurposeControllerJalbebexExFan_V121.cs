@@ -662,7 +662,7 @@ namespace XProtocol.ProcessProtocol
 
         public override void InitAdditionalData(Controller controller)
         {
-            BaseProcessProtocolData.UpdateDictionaryValue(controller.additional_List, "stall_type", "");
+            UpdateDictionaryValue(controller.additional_List, "stall_type", "");
         }
         public override void SetAdditionalData(Controller controller, string key, object data)
         {

@@ -458,9 +458,9 @@ namespace XProtocol.ProcessProtocol
             int pageColumnTitleHeight = 20;
 
             DrawTextWithRect(controller.Name, g,
-                BaseProcessProtocolData.mControllerNameFont, pageLeftOffset, curRow, pageTotalWidth,
+                mControllerNameFont, pageLeftOffset, curRow, pageTotalWidth,
                 pageTitleHeight,
-                BaseProcessProtocolData.mSFAlignmentCenter);
+                mSFAlignmentCenter);
 
             curRow += pageTitleHeight;
             foreach (var item in _mi)
@@ -468,16 +468,16 @@ namespace XProtocol.ProcessProtocol
                 if (item.UseSettingValue)
                 {
                     DrawTextWithRect(item.Name, g,
-                       BaseProcessProtocolData.mNormalFont, pageLeftOffset + pageWidth, curRow, fullWidth,
+                       mNormalFont, pageLeftOffset + pageWidth, curRow, fullWidth,
                        pageColumnTitleHeight,
-                       BaseProcessProtocolData.mSFAlignmentCenter);
+                       mSFAlignmentCenter);
                     pageWidth += fullWidth;
                 }
                 else
                 {
                     DrawTextWithRect(item.Name, g,
-                       BaseProcessProtocolData.mNormalFont, pageLeftOffset + pageWidth, curRow, halfWidth, pageColumnTitleHeight,
-                       BaseProcessProtocolData.mSFAlignmentCenter);
+                       mNormalFont, pageLeftOffset + pageWidth, curRow, halfWidth, pageColumnTitleHeight,
+                       mSFAlignmentCenter);
                     pageWidth += halfWidth;
                 }
             }
@@ -491,20 +491,20 @@ namespace XProtocol.ProcessProtocol
                 if (item.UseSettingValue)
                 {
                     DrawTextWithRect(Res2Str("setting"), g,
-                       BaseProcessProtocolData.mTimeFont, pageLeftOffset + pageWidth, curRow, halfWidth, pageColumnTitleHeight,
-                       BaseProcessProtocolData.mSFAlignmentCenter);
+                       mTimeFont, pageLeftOffset + pageWidth, curRow, halfWidth, pageColumnTitleHeight,
+                       mSFAlignmentCenter);
                     pageWidth += halfWidth;
 
                     DrawTextWithRect(Res2Str("measure"), g,
-                       BaseProcessProtocolData.mTimeFont, pageLeftOffset + pageWidth, curRow, halfWidth, pageColumnTitleHeight,
-                       BaseProcessProtocolData.mSFAlignmentCenter);
+                       mTimeFont, pageLeftOffset + pageWidth, curRow, halfWidth, pageColumnTitleHeight,
+                       mSFAlignmentCenter);
                     pageWidth += halfWidth;
                 }
                 else
                 {
                     DrawTextWithRect(Res2Str("measure"), g,
-                       BaseProcessProtocolData.mTimeFont, pageLeftOffset + pageWidth, curRow, halfWidth, pageColumnTitleHeight,
-                       BaseProcessProtocolData.mSFAlignmentCenter);
+                       mTimeFont, pageLeftOffset + pageWidth, curRow, halfWidth, pageColumnTitleHeight,
+                       mSFAlignmentCenter);
                     pageWidth += halfWidth;
                 }
             }

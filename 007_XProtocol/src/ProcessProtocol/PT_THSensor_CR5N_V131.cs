@@ -760,7 +760,7 @@ namespace XProtocol.ProcessProtocol
 
             // For alarm-capable models, any old alarm_board value is dropped so that
             // SetAdditionalData can install a fresh one.
-            if (Common.Protocol.IsTHSensorWithAlarm(controller.ProtocolKey))
+            if (XProtocol.Protocol.IsTHSensorWithAlarm(controller.ProtocolKey))
             {
                 if (controller.additional_List.ContainsKey("alarm_board"))
                     controller.additional_List.Remove("alarm_board");

@@ -535,10 +535,10 @@ namespace XProtocol.ProcessProtocol
                             if (logValueArray[i].bSet)
                             {
                                 stringXY = ExcelCellBase.GetAddress(i + 7, datum);
-                                SetExcelText(ws, stringXY, 8.0, string.Empty, false, ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor2,
+                                SetExcelText(ws, stringXY, 8, string.Empty, false, ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor2,
                                     ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, logValueArray[i].guide);
                                 stringXY = ExcelCellBase.GetAddress(i + 7, tCol);
-                                SetExcelText(ws, stringXY, 8.0, string.Empty, false, ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor2,
+                                SetExcelText(ws, stringXY, 8, string.Empty, false, ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor2,
                                     ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, logValueArray[i].avg);
                             }
                         }

@@ -715,7 +715,7 @@ namespace XProtocol.ProcessProtocol
             if (controller.IsConnected)
             {
                 ICTData eqpData = new ICTData();
-                eqpData.EQPCode = Util.ICTData.EQPCODE.ES01;
+                eqpData.EQPCode = ICTData.EQPCODE.ES01;
                 eqpData.EQPName = controller.Name;
                 eqpData.EQPNo = string.Format("{0}-{1}", controller.ConverterID, controller.ID);
                 eqpData.Val1 = string.Format("{0:F1}", ((double)controller.recent_data[55] * 0.1));        // 설정
@@ -730,7 +730,7 @@ namespace XProtocol.ProcessProtocol
             // The status record is always added. Its Val1 is "1" only when the controller is both
             // connected and running.
             ICTData pmData = new ICTData();
-            pmData.EQPCode = Util.ICTData.EQPCODE.EC08;
+            pmData.EQPCode = ICTData.EQPCODE.EC08;
             pmData.EQPName = controller.Name;
             pmData.EQPNo = string.Format("{0}-{1}", controller.ConverterID, controller.ID);
             pmData.Val1 = (controller.IsConnected && controller.IsRunning) ? "1" : "0";        

@@ -753,7 +753,7 @@ namespace XProtocol.ProcessProtocol
 
         public override void InitAdditionalData(Controller controller)
         {
-            BaseProcessProtocolData.UpdateDictionaryValue(controller.additional_List, "stall_type", "");
+            UpdateDictionaryValue(controller.additional_List, "stall_type", "");
         }
 
         /// <summary>
@@ -805,7 +805,7 @@ namespace XProtocol.ProcessProtocol
         public void SetClock(Controller controller)
         {
             DateTime now = DateTime.Now;
-            byte[] btData = BaseProcessProtocolData.GetFC16Packet(controller.ID, 0xf6, new int[] { now.Hour, now.Minute, now.Second, this.DayOfWeekToInt(now.DayOfWeek), now.Day, now.Month, now.Year - 0x7d0 });
+            byte[] btData = GetFC16Packet(controller.ID, 0xf6, new int[] { now.Hour, now.Minute, now.Second, this.DayOfWeekToInt(now.DayOfWeek), now.Day, now.Month, now.Year - 0x7d0 });
             if (btData != null)
             {
                 XProtocolManager.Instance().SetCommandForController(controller, btData, btData.Length);

@@ -685,7 +685,7 @@ namespace XProtocol.ProcessProtocol
             // Seven consecutive registers from 246 hold hour, minute, second, weekday, day, month
             // and a two-digit year, so 2000 is subtracted from the year. Months and days stay
             // 1-based.
-            packet = BaseProcessProtocolData.GetFC16Packet(controller.ID, 246, new int[7]{now.Hour, now.Minute, now.Second,
+            packet = GetFC16Packet(controller.ID, 246, new int[7]{now.Hour, now.Minute, now.Second,
                                                                       DayOfWeekToInt(now.DayOfWeek), now.Day, now.Month, now.Year - 2000});
             // When no packet is built, nothing is sent.
             if (packet == null)

@@ -1002,12 +1002,12 @@ namespace XProtocol.ProcessProtocol
         item.Value1Current = string.Format("{0:F1}℃", (value * 0.1));
       }
 
-      value = packet.mGetConverterAddrToInt16(215);
+      value = Util.CalAddress.mGetConverterAddrToInt16(packet, 215);
       // Mode 3 (average control) is the only mode that shows the third value.
       if (value == 3)
       {
         item.IsShowValue3 = true;
-        value = packet.mGetConverterAddrToInt16(295);
+        value = Util.CalAddress.mGetConverterAddrToInt16(packet, 295);
         item.Value3Current = string.Format("{0:F1}℃", (value * 0.1));
       }
       else

@@ -727,20 +727,20 @@ namespace XProtocol.ProcessProtocol
 
             int fixedWidth = GetPrintPageWidth();
 
-            DrawTextWithRect(controller.Name, g, BaseProcessProtocolData.mControllerNameFont, leftOffset, topOffset, fixedWidth, 30, BaseProcessProtocolData.mSFAlignmentCenter);
+            DrawTextWithRect(controller.Name, g, mControllerNameFont, leftOffset, topOffset, fixedWidth, 30, mSFAlignmentCenter);
             topOffset += 30;
 
-            DrawTextWithRect("1호기온도", g, BaseProcessProtocolData.mNormalFont, leftOffset, topOffset, 100, 20, BaseProcessProtocolData.mSFAlignmentCenter);
-            DrawTextWithRect("2호기온도", g, BaseProcessProtocolData.mNormalFont, leftOffset + 100, topOffset, 100, 20, BaseProcessProtocolData.mSFAlignmentCenter);
-            DrawTextWithRect("3호기온도", g, BaseProcessProtocolData.mNormalFont, leftOffset + 200, topOffset, 100, 20, BaseProcessProtocolData.mSFAlignmentCenter);
+            DrawTextWithRect("1호기온도", g, mNormalFont, leftOffset, topOffset, 100, 20, mSFAlignmentCenter);
+            DrawTextWithRect("2호기온도", g, mNormalFont, leftOffset + 100, topOffset, 100, 20, mSFAlignmentCenter);
+            DrawTextWithRect("3호기온도", g, mNormalFont, leftOffset + 200, topOffset, 100, 20, mSFAlignmentCenter);
             topOffset += 20;
 
-            DrawTextWithRect(Res2Str("setting"), g, BaseProcessProtocolData.mTimeFont, leftOffset, topOffset, 50, 20, BaseProcessProtocolData.mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("measure"), g, BaseProcessProtocolData.mTimeFont, leftOffset + 50, topOffset, 50, 20, BaseProcessProtocolData.mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("setting"), g, BaseProcessProtocolData.mTimeFont, leftOffset + 100, topOffset, 50, 20, BaseProcessProtocolData.mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("measure"), g, BaseProcessProtocolData.mTimeFont, leftOffset + 150, topOffset, 50, 20, BaseProcessProtocolData.mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("setting"), g, BaseProcessProtocolData.mTimeFont, leftOffset + 200, topOffset, 50, 20, BaseProcessProtocolData.mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("measure"), g, BaseProcessProtocolData.mTimeFont, leftOffset + 250, topOffset, 50, 20, BaseProcessProtocolData.mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("setting"), g, mTimeFont, leftOffset, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("measure"), g, mTimeFont, leftOffset + 50, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("setting"), g, mTimeFont, leftOffset + 100, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("measure"), g, mTimeFont, leftOffset + 150, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("setting"), g, mTimeFont, leftOffset + 200, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("measure"), g, mTimeFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
             topOffset += 20;
 
             int calculatedBottom = topOffset;
