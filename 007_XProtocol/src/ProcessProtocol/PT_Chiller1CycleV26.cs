@@ -33,6 +33,23 @@ namespace XProtocol.ProcessProtocol
         private static volatile PT_Chiller1CycleV26 _instance = null;
         private static object syncRoot = new Object();
 
+        /// <summary>
+        /// Slot of each logged value in controller.loggingDataForStatus. The water temperature is
+        /// the only trend item, so it takes slot 0.
+        /// </summary>
+        private enum LogItemForDisplay { TemperWater = 0 }
+
+        /// <summary>
+        /// First sheet row of a controller's block in the daily report (name, item name,
+        /// setting/measure labels, then one row per record), as in the other daily layouts.
+        /// </summary>
+        private const int ExcelReportPos_X = 4;
+
+        /// <summary>
+        /// Print width of one value column; two of them make GetPrintPageWidth's 100.
+        /// </summary>
+        private const int UnitWidth = NORMAL_CELL_WIDTH;
+
         public static PT_Chiller1CycleV26 Instance()
         {
             if (_instance == null)

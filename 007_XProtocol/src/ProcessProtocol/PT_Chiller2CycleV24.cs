@@ -26,6 +26,33 @@ namespace XProtocol.ProcessProtocol
         private static object syncRoot = new object();
 
         /// <summary>
+        /// Registers this handler names, as its detail view writes and reads them: 210 warm-up or
+        /// freeze protection, 211 remote run (bit 0), 213 water temperature, 214 room temperature,
+        /// 220 system mode (chiller or oil) and 221 room temperature sensor use.
+        /// </summary>
+        private enum ADDRESS : ushort
+        {
+            HEAT_HEAT_MODE = 210,
+            REMOTE = 211,
+            TEMPERATURE = 213,
+            ROOM_TEMPER = 214,
+            DRIVE_USER_MODE = 220,
+            PRODUCTSELECTION_USEROPT01 = 221,
+        }
+
+        /// <summary>
+        /// Slots in controller.loggingDataForStatus, in trend-item order.
+        /// </summary>
+        private enum LOG_IDS
+        {
+            TEMPER_SV = 0,
+            ROOM_TEMPER = 1,
+        }
+
+        private const ushort sTEMPERATURE = (ushort)ADDRESS.TEMPERATURE;
+        private const ushort sROOM_TEMPER = (ushort)ADDRESS.ROOM_TEMPER;
+
+        /// <summary>
         /// Double-checked locking. The outer null test skips the lock once the instance exists. The
         /// inner test stops two threads that both saw null from each creating an instance. The
         /// volatile field keeps a half-built object from being published to another thread.
