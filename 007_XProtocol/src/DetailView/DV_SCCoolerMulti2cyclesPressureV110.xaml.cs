@@ -1275,7 +1275,7 @@ namespace XProtocol.DetailView
             }
             catch (System.Exception ex)
             {
-                XProtocol.Util.Logging.PrintLog("DV_SCCoolerMulti2cyclesPressureV110::UpdateRealtimeGraphCall() : " + ex.Message + "\n" + ex.StackTrace);
+                Util.Logging.PrintLog("DV_SCCoolerMulti2cyclesPressureV110::UpdateRealtimeGraphCall() : " + ex.Message + "\n" + ex.StackTrace);
             }
 
             return;

@@ -78,7 +78,7 @@ namespace XProtocol.DetailView
         /// </summary>
         protected EnumerableDataSource<RealtimeGraphItem> CreateRealtimeGraphDataSource(ObservableCollection<RealtimeGraphItem> rates)
         {
-            EnumerableDataSource<RealtimeGraphItem> res = new EnumerableDataSource<Common.RealtimeGraphItem>(rates);
+            EnumerableDataSource<RealtimeGraphItem> res = new EnumerableDataSource<RealtimeGraphItem>(rates);
             res.SetXMapping(ci => dateAxis.ConvertToDouble(ci.Date));
             res.SetYMapping(ci => ci.Rate);
             return res;

@@ -175,7 +175,7 @@ namespace XProtocol.DetailView
             int v = 0;
 
             //OUT LED
-            v = XProtocol.Util.CalAddress.mGetConverterAddressPos(207);
+            v = Util.CalAddress.mGetConverterAddressPos(207);
 
             // Output LEDs take bits 0x01 to 0x08 of byte v+1 at address 207, one bit per output in
             // order 1 to 4.
@@ -184,19 +184,19 @@ namespace XProtocol.DetailView
             SetLEDForSystem(data[v + 1], 0x04, imgOutput3);
             SetLEDForSystem(data[v + 1], 0x08, imgOutput4);
             //FLOAT1
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 209);            
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 209);            
             double sRealTemper = (double)v2 * 0.1;
             // The raw register holds tenths of a degree: a value of 253 shows as "25.3℃". The same
             // scaled value feeds the chart below, so both show one number.
             v3 = String.Format("{0:F1}℃", sRealTemper);
             UpdateTextBlock(txtKeyValue1, v3);
             //FLOAT2
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 210);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 210);
             double sRealHumi = (double)v2 * 0.1;
             v3 = String.Format("{0:F1}%", sRealHumi);
             UpdateTextBlock(txtKeyValue2, v3);
             //LED RH-1
-            v = XProtocol.Util.CalAddress.mGetConverterAddressPos(224);
+            v = Util.CalAddress.mGetConverterAddressPos(224);
 
             // Address 224 packs the status flags. Bit 0x01 of byte v+1 is power and bit 0x80 of
             // the same byte is cooling. Bits 0x01, 0x02 and 0x04 of byte v+0 are heating, humidify
@@ -216,7 +216,7 @@ namespace XProtocol.DetailView
             else SetHVACState(bdDehumid, false);
 
             //ERROR LED
-            v = XProtocol.Util.CalAddress.mGetConverterAddressPos(225);
+            v = Util.CalAddress.mGetConverterAddressPos(225);
 
             // Address 225 holds sensor and equipment faults in byte v+1 (eight bits). Its byte v+0
             // holds the four high/low temperature and humidity limit alarms.
@@ -235,149 +235,149 @@ namespace XProtocol.DetailView
             SetLEDForWarning(data[v + 0], 0x08, imgWarnLowHumi);
 
             //temper, humidity
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 228);            
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 228);            
             v3 = String.Format("{0:F1}℃", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupTemper, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 229);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 229);
             v3 = String.Format("{0:F1}%", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupHumi, v3);
             //cooling, heating, humidity, dehumidifier
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 230);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 230);
             // A value of 0 shows "unused", matching the sentinel the deviation dialogs write.
             if (v2 == 0) v3 = Res2Str("unused");
             else v3 = String.Format("{0:F1}℃", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupCoolingDeviation, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 231);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 231);
             if (v2 == 0) v3 = Res2Str("unused");
             else v3 = String.Format("{0:F1}℃", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupHeatingDeviation, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 232);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 232);
             if (v2 == 0) v3 = Res2Str("unused");
             else v3 = String.Format("{0:F1}%", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupHumiDeviation, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 233);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 233);
             if (v2 == 0) v3 = Res2Str("unused");
             else v3 = String.Format("{0:F1}%", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupDeHumiDeviation, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 234);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 234);
             // Zero also means "unused" for the outage recovery and stop delays, written by their
             // dialogs.
             if (v1 == 0) v3 = Res2Str("unused");
             else v3 = String.Format("{0}{1}", v1, Res2Str("sec"));
             UpdateTextBlock(txtSetupOutageRecovery, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 235);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 235);
             if (v1 == 0) v3 = Res2Str("unused");
             else v3 = String.Format("{0}{1}", v1, Res2Str("sec"));
             UpdateTextBlock(txtSetupStopDelay, v3);
             //delay
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 236);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 236);
             // The on-delays are shown as seconds without an "unused" case, so 0 shows as "0"
             // followed by the seconds text.
             v3 = String.Format("{0}{1}", v1, Res2Str("sec"));
             UpdateTextBlock(txtSetupCoolingDelay, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 237);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 237);
             v3 = String.Format("{0}{1}", v1, Res2Str("sec"));
             UpdateTextBlock(txtSetupHeatingDelay, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 238);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 238);
             v3 = String.Format("{0}{1}", v1, Res2Str("sec"));
             UpdateTextBlock(txtSetupHumiDelay, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 239);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 239);
             v3 = String.Format("{0}{1}", v1, Res2Str("sec"));
             UpdateTextBlock(txtSetupDeHumiDelay, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 240);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 240);
             if (v1 == 0) v3 = Res2Str("unused");
             else v3 = String.Format("{0}{1}", v1, Res2Str("sec"));
             UpdateTextBlock(txtSetupCompDelay, v3);
 
             //fan type
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 241);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 241);
             if (v1 == 0) v3 = Res2Str("always");
             else if (v1 == 1) v3 = Res2Str("auto");
             UpdateTextBlock(txtSetupFanType, v3);
 
             //fan, comp, heater, humidity, dehumi
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 242);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 242);
             if (v1 == 0) v3 = Res2Str("unused");
             else v3 = String.Format("{0}{1}", v1, Res2Str("sec"));
             UpdateTextBlock(txtSetupFanAlarmDelay, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 243);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 243);
             if (v1 == 0) v3 = Res2Str("unused");
             else v3 = String.Format("{0}{1}", v1, Res2Str("sec"));
             UpdateTextBlock(txtSetupCompAlarmDelay, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 244);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 244);
             if (v1 == 0) v3 = Res2Str("unused");
             else v3 = String.Format("{0}{1}", v1, Res2Str("sec"));
             UpdateTextBlock(txtSetupHeaterAlarmDelay, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 245);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 245);
             if (v1 == 0) v3 = Res2Str("unused");
             else v3 = String.Format("{0}{1}", v1, Res2Str("sec"));
             UpdateTextBlock(txtSetupHumiAlarmDelay, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 246);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 246);
             if (v1 == 0) v3 = Res2Str("unused");
             else v3 = String.Format("{0}{1}", v1, Res2Str("sec"));
             UpdateTextBlock(txtSetupDeHumiAlarmDelay, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 247);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 247);
             // These sentinels must match the values written by the alarm dialogs: -401 for
             // temperature and -1 for humidity.
             if (v2 == -401) v3 = Res2Str("unused");
             else v3 = String.Format("{0:F1}℃", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupHighTemperAlarm, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 248);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 248);
             if (v2 == -401) v3 = Res2Str("unused");
             else v3 = String.Format("{0:F1}℃", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupLowTemperAlarm, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 249);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 249);
             if (v2 == -1) v3 = Res2Str("unused");
             else v3 = String.Format("{0:F1}%", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupHighHumiAlarm, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 250);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 250);
             if (v2 == -1) v3 = Res2Str("unused");
             else v3 = String.Format("{0:F1}%", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupLowHumiAlarm, v3);
 
             //accumulate time
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 251);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 251);
             // The operating-hour counters are unsigned 16-bit values, so they show at most 65535
             // hours.
             v3 = String.Format("{0}{1}", v1, Res2Str("hours"));
             UpdateTextBlock(txtFanAccumTime, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 252);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 252);
             v3 = String.Format("{0}{1}", v1, Res2Str("hours"));
             UpdateTextBlock(txtCoolingAccumTime, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 253);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 253);
             v3 = String.Format("{0}{1}", v1, Res2Str("hours"));
             UpdateTextBlock(txtHeatingAccumTime, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 254);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 254);
             v3 = String.Format("{0}{1}", v1, Res2Str("hours"));
             UpdateTextBlock(txtHumiAccumTime, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 255);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 255);
             v3 = String.Format("{0}{1}", v1, Res2Str("hours"));
             UpdateTextBlock(txtDehumiAccumTime, v3);
 
             //output setting
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 256);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 256);
             // Output codes are 0 to 4 for the devices. Any other value shows as "warning",
             // matching choice 5 in the output dialogs.
             if (v1 == 0) v3 = Res2Str("fan");
@@ -391,7 +391,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtOutput1, v3);
             UpdateTextBlock(txtSetupOutPut1, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 257);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 257);
             if (v1 == 0) v3 = Res2Str("fan");
             else if (v1 == 1) v3 = Res2Str("comp");
             else if (v1 == 2) v3 = Res2Str("heater");
@@ -401,7 +401,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtOutput2, v3);
             UpdateTextBlock(txtSetupOutPut2, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 258);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 258);
             if (v1 == 0) v3 = Res2Str("fan");
             else if (v1 == 1) v3 = Res2Str("comp");
             else if (v1 == 2) v3 = Res2Str("heater");
@@ -411,7 +411,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtOutput3, v3);
             UpdateTextBlock(txtSetupOutPut3, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 259);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 259);
             if (v1 == 0) v3 = Res2Str("fan");
             else if (v1 == 1) v3 = Res2Str("comp");
             else if (v1 == 2) v3 = Res2Str("heater");
@@ -421,7 +421,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtOutput4, v3);
             UpdateTextBlock(txtSetupOutPut4, v3);
             //input setting
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 260);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 260);
             // Input codes share 0 to 4 with the outputs. Anything else shows as "remote", choice 5
             // in the input dialogs.
             if (v1 == 0) v3 = Res2Str("fan");
@@ -432,7 +432,7 @@ namespace XProtocol.DetailView
             else v3 = Res2Str("remote");
             UpdateTextBlock(txtSetupInput1, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 261);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 261);
             if (v1 == 0) v3 = Res2Str("fan");
             else if (v1 == 1) v3 = Res2Str("comp");
             else if (v1 == 2) v3 = Res2Str("heater");
@@ -441,7 +441,7 @@ namespace XProtocol.DetailView
             else v3 = Res2Str("remote");
             UpdateTextBlock(txtSetupInput2, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 262);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 262);
             if (v1 == 0) v3 = Res2Str("fan");
             else if (v1 == 1) v3 = Res2Str("comp");
             else if (v1 == 2) v3 = Res2Str("heater");
@@ -450,32 +450,32 @@ namespace XProtocol.DetailView
             else v3 = Res2Str("remote");
             UpdateTextBlock(txtSetupInput3, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 263);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 263);
             // 0 is a normally open contact, and any non-zero value is shown as normally closed.
             if (v1 == 0) v3 = "N.O";
             else v3 = "N.C";
             UpdateTextBlock(txtSetupInput1Con, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 264);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 264);
             if (v1 == 0) v3 = "N.O";
             else v3 = "N.C";
             UpdateTextBlock(txtSetupInput2Con, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 265);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 265);
             if (v1 == 0) v3 = "N.O";
             else v3 = "N.C";
             UpdateTextBlock(txtSetupInput3Con, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 266);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 266);
             if (v1 == 0) v3 = Res2Str("manual");
             else v3 = Res2Str("auto");
             UpdateTextBlock(txtSetupCompReleseAlarm, v3);
             //else
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 267);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 267);
             v3 = String.Format("{0:F1}{1}", (double)(v1 * 0.1), Res2Str("sec"));
             UpdateTextBlock(txtTempDisplayInterval, v3);
 
-            v1 = XProtocol.Util.CalAddress.mGetConverterAddrToUInt16(data, 268);
+            v1 = Util.CalAddress.mGetConverterAddrToUInt16(data, 268);
             // The codes 0, 1 and 2 stand for 32, 64 and 128 samples, the same order used by the
             // filtering dialog.
             if (v1 == 0) v3 = String.Format("32{0}", Res2Str("count"));
@@ -483,27 +483,27 @@ namespace XProtocol.DetailView
             else if (v1 == 2) v3 = String.Format("128{0}", Res2Str("count"));
             UpdateTextBlock(txtSensorFilering, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 269);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 269);
             v3 = String.Format("{0:F1}℃", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupSensorCal1, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 270);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 270);
             v3 = String.Format("{0:F1}%", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupSensorCal2, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 272);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 272);
             v3 = String.Format("{0:F1}℃", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupTemperMax, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 273);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 273);
             v3 = String.Format("{0:F1}℃", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupTemperMin, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 274);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 274);
             v3 = String.Format("{0:F1}%", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupHumiMax, v3);
 
-            v2 = XProtocol.Util.CalAddress.mGetConverterAddrToInt16(data, 275);
+            v2 = Util.CalAddress.mGetConverterAddrToInt16(data, 275);
             v3 = String.Format("{0:F1}%", (double)(v2 * 0.1));
             UpdateTextBlock(txtSetupHumiMin, v3);
 
