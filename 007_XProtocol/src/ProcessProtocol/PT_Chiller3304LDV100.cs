@@ -14,6 +14,9 @@ namespace XProtocol.ProcessProtocol
 {
     class PT_Chiller3304LDV100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        // The report code compares with TRUE; it is the plain true.
+        private const bool TRUE = true;
+
         #region [ singleton ]
         private static volatile PT_Chiller3304LDV100 _instance = null;
         private static object syncRoot = new object();

@@ -20,6 +20,14 @@ namespace XProtocol.ProcessProtocol
     internal class PT_Chiller4CycleV130 : BaseProcessProtocolData
                                         , IProcessProtocolData
     {
+        /// <summary>
+        /// Modbus function codes the polling frames use.
+        /// </summary>
+        private enum ModbusFunctionCode : byte
+        {
+            ReadHoldingRegister = 0x03,
+        }
+
         #region singleton instance
         /// <summary>
         /// The volatile field plus the second null check under the lock make sure only one instance

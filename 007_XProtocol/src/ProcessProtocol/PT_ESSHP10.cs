@@ -3,6 +3,7 @@ using Facilities;
 using Util;
 using Newtonsoft.Json;
 using OfficeOpenXml;
+using static OfficeOpenXml.ExcelCellBase;
 using OfficeOpenXml.Table;
 using OfficeOpenXml.Drawing;
 using OfficeOpenXml.Style;

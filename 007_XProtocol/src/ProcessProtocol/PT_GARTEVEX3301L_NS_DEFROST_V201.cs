@@ -23,6 +23,16 @@ namespace XProtocol.ProcessProtocol
 {
     public class PT_GARTEVEX3301L_NS_DEFROST_V201 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// One mask per bit of a status byte (BitN_b = 1 &lt;&lt; N), cast to byte where used.
+        /// </summary>
+        private enum Bit0 { Bit0_b = 0x01 }
+        private enum Bit1 { Bit1_b = 0x02 }
+        private enum Bit4 { Bit4_b = 0x10 }
+        private enum Bit5 { Bit5_b = 0x20 }
+        private enum Bit6 { Bit6_b = 0x40 }
+        private enum Bit7 { Bit7_b = 0x80 }
+
         #region << Static(singleton) >>
 
         private static volatile PT_GARTEVEX3301L_NS_DEFROST_V201 _instance = null;

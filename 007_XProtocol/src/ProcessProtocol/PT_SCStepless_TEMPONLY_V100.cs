@@ -17,6 +17,14 @@ namespace XProtocol.ProcessProtocol
 {
     class PT_SCStepless_TEMPONLY_V100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Modbus function codes of the polling items (RHR: read holding registers).
+        /// </summary>
+        private enum FunctionCode : byte
+        {
+            RHR = 0x03,
+        }
+
         #region 생성자 & singleton
         private static volatile PT_SCStepless_TEMPONLY_V100 _instance = null;
         private static object syncRoot = new object();

@@ -23,6 +23,17 @@ namespace XProtocol.ProcessProtocol
     /// </summary>
     class PT_ST_RF_01_V101 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Modbus function codes of the polling items.
+        /// </summary>
+        private static class ModbusBase
+        {
+            public enum FunctionCode
+            {
+                READ_HOLDING_REGISTERS = 0x03,
+            }
+        }
+
         #region # Singleton
         private static volatile PT_ST_RF_01_V101 _instance = null;
         private static object syncRoot = new object();

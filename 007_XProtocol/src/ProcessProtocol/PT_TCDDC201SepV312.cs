@@ -1,4 +1,5 @@
 using Common;
+using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using System;
 using System.Collections.Generic;

@@ -18,6 +18,9 @@ namespace XProtocol.ProcessProtocol
 {
     internal class PT_UC1SycleAverageControl : BaseProcessProtocolData, IProcessProtocolData
     {
+        // Modbus function 3, read holding registers.
+        private const byte READ_HOLDING_REGISTER = 0x03;
+
         private static volatile PT_UC1SycleAverageControl _instance = null;
         private static object syncRoot = new object();
 

@@ -22,6 +22,15 @@ namespace XProtocol.ProcessProtocol
     public class PT_UCTHControlV221 : BaseProcessProtocolData, IProcessProtocolData
     {
         /// <summary>
+        /// Masks of the bit positions in a status byte: BIT_POSITION_n = 1 &lt;&lt; n (LP1 is 0x10, as in V169).
+        /// </summary>
+        private static class CommonConstants
+        {
+            public const byte BIT_POSITION_0 = 0x01, BIT_POSITION_1 = 0x02, BIT_POSITION_2 = 0x04, BIT_POSITION_3 = 0x08;
+            public const byte BIT_POSITION_4 = 0x10, BIT_POSITION_5 = 0x20, BIT_POSITION_6 = 0x40, BIT_POSITION_7 = 0x80;
+        }
+
+        /// <summary>
         /// volatile makes sure another thread sees the finished object and not a half-built one
         /// after the unlocked null check in Instance().
         /// </summary>

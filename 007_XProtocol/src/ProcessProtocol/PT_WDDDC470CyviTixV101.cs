@@ -20,6 +20,19 @@ namespace XProtocol.ProcessProtocol
     public class PT_WDDDC470CyviTixV101 : BaseProcessProtocolData, IProcessProtocolData
     {
         /// <summary>
+        /// Bit masks of the low byte of a register (bit_0 = 0x01 .. bit_7 = 0x80), and of a whole
+        /// 16-bit register.
+        /// </summary>
+        private static class Bit8
+        {
+            public const byte bit_0 = 0x01, bit_1 = 0x02, bit_2 = 0x04, bit_3 = 0x08, bit_4 = 0x10, bit_5 = 0x20, bit_6 = 0x40, bit_7 = 0x80;
+        }
+        private static class Bit16
+        {
+            public const ushort bit_0 = 0x0001;
+        }
+
+        /// <summary>
         /// The field is volatile so the double-checked lock in Instance() never hands out a partly
         /// built instance to another thread.
         /// </summary>

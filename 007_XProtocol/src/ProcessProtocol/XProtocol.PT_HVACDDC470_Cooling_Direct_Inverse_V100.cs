@@ -32,6 +32,14 @@ namespace XProtocol.ProcessProtocol
     public class PT_HVACDDC470_Cooling_Direct_Inverse_V100 : BaseProcessProtocolData, IProcessProtocolData
     {
         /// <summary>
+        /// Modbus function codes of the polling frames.
+        /// </summary>
+        private enum Modbus : byte
+        {
+            ReadHoldingRegisters = 0x03,
+        }
+
+        /// <summary>
         /// volatile so the unlocked null check in Instance() never sees a half-built object
         /// published by another thread.
         /// </summary>
