@@ -23,6 +23,19 @@ namespace XProtocol.ProcessProtocol
     /// </summary>
     public class PT_AIRCON_SELRALOR_V103 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Registers the trend, report and run code name: temperature 211 and humidity 212 (also the
+        /// two report blocks A and B), and the run register 244 (bit 0), as the detail view writes it.
+        /// </summary>
+        private enum TrendValueAddress : ushort
+        {
+            TempResult = 211,
+            HumResult = 212,
+            ExcelA = 211,
+            ExcelB = 212,
+            OperationRun = 244,
+        }
+
         #region Singleton Instance
         private static volatile PT_AIRCON_SELRALOR_V103 _instance = null;
         private static object syncRoot = new object();

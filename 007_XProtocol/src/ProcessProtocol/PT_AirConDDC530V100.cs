@@ -15,6 +15,9 @@ namespace XProtocol.ProcessProtocol
 {
     class PT_AirConDDC530V100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        // First sheet row of a controller block in the daily report (as in the other daily layouts).
+        private const int DAILY_REPORT_START_COL = 4;
+
         /// <summary>
         /// volatile, together with the second null check inside the lock, ensures that only one
         /// instance is ever created, even when several threads call Instance at the same time.

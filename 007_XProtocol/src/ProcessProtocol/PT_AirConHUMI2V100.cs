@@ -18,6 +18,9 @@ namespace XProtocol.ProcessProtocol
 {
     public class PT_AirConHUMI2V100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        // Font name for report cells; empty keeps the sheet default, as the other layouts pass.
+        private const string FORM_CELL_DEFAULT_FN = "";
+
         #region Singleton part...
         static private volatile PT_AirConHUMI2V100 _instance = null;
         static private object syncRoot = new Object();

@@ -22,6 +22,16 @@ namespace XProtocol.ProcessProtocol
     /// </summary>
     public class PT_AirConNSC3H4HU1_V310 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Keys of the alarm list, in the order CheckWarningData decodes the alarm bits.
+        /// </summary>
+        private enum AirConWarning_NSC3H4_HU1
+        {
+            AIR_BLOWER, COMP1, COMP2, TEMPER_SENSOR, HUMI_SENSOR, HUMIDIFIER, WL, COLD_WATER,
+            FILTER, HIGH_TEMPER, COMP3, HEATER, CURRENT_SENSOR, DRAIN_CHECK, HUMIDIFIER_OVERCURRENT,
+            WATER_SUPPLY, WATER_LEVEL_METER,
+        }
+
         private static volatile PT_AirConNSC3H4HU1_V310 _instance = null;
         private static object syncRoot = new object();
 

@@ -19,6 +19,15 @@ namespace XProtocol.ProcessProtocol
     internal class PT_BRCOILTYPEDDC470V230 : BaseProcessProtocolData, IProcessProtocolData
     {
         /// <summary>
+        /// Sheet rows of the daily report block, named after the letters D, E, F (4, 5, 6): controller
+        /// name, item name, setting/measure labels.
+        /// </summary>
+        private static class ExcelCol
+        {
+            public const int D = 4, E = 5, F = 6;
+        }
+
+        /// <summary>
         /// volatile stops another thread from seeing a reference to a half-built instance, which
         /// the double-checked lock in Instance depends on.
         /// </summary>

@@ -16,6 +16,9 @@ namespace XProtocol.ProcessProtocol
     /// </summary>
     public class PT_BRDDC470V116 : BaseProcessProtocolData, IProcessProtocolData
     {
+        // First sheet row of a controller block in the daily report (as in the other daily layouts).
+        private const int COL_INDEX_START = 4;
+
         /// <summary>
         /// The single shared instance is published through a volatile field so the double-checked
         /// lock below never hands out a half-built object.

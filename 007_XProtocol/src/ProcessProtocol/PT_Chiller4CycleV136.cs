@@ -17,6 +17,9 @@ namespace XProtocol.ProcessProtocol
 {
     class PT_Chiller4CycleV136 : BaseProcessProtocolData, IProcessProtocolData
     {
+        // First sheet row of a controller block in the daily report (as in the other daily layouts).
+        private const int COLUMN_TITLE_START = 4;
+
         #region Singleton
 
         private static volatile PT_Chiller4CycleV136 _instance = null;

@@ -23,6 +23,14 @@ namespace XProtocol.ProcessProtocol
 {
     class PT_FanControlController_V100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Keys of the alarm list, in the order CheckWarningData decodes the alarm bits.
+        /// </summary>
+        private enum WARNING_FAN_CONTROLLER
+        {
+            TEMPER_SENSOR_ALAARM, LOW_TEMPERATURE_1, HIGH_TEMPERATURE_1,
+        }
+
         private static volatile PT_FanControlController_V100 _instance = null;
         private static object syncRoot = new object();
         public static PT_FanControlController_V100 Instance()

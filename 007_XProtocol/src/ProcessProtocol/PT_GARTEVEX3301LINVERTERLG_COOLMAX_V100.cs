@@ -10,6 +10,14 @@ namespace XProtocol.ProcessProtocol
 {
     public class PT_GARTEVEX3301LINVERTERLG_COOLMAX_V100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Keys of the alarm list, in the order CheckWarningData decodes the alarm bits.
+        /// </summary>
+        private enum warningType
+        {
+            SensorError, LowTemp, HighTemp, DamperError, FanError, LPError, LPInstability,
+        }
+
         private static volatile PT_GARTEVEX3301LINVERTERLG_COOLMAX_V100 _instance = null;
         private static object syncRoot = new object();
         private int mTotalIndex = 0;

@@ -18,6 +18,18 @@ namespace XProtocol.ProcessProtocol
 {
     public class PT_GARTEVEX3301V321 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Named numbers the handler uses: plain values and indexes, print row heights and report
+        /// font sizes.
+        /// </summary>
+        private static class CommonDefinitionInfo
+        {
+            public const int VALUE_0 = 0, VALUE_1 = 1, VALUE_4 = 4, VALUE_0_INDEX = 0;
+            public const double VALUE_0_DOUBLE = 0.0;
+            public const int FONT_HEIGHT_20 = 20, FONT_HEIGHT_30 = 30;
+            public const float EXCEL_TEXT_SIZE_8 = 8f, EXCEL_TEXT_SIZE_9 = 9f, EXCEL_TEXT_SIZE_10 = 10f;
+        }
+
         private static volatile PT_GARTEVEX3301V321 _instance = null;
         private static object syncRoot = new object();
 

@@ -20,6 +20,9 @@ namespace XProtocol.ProcessProtocol {
     /// Instance(), and per-controller state is kept on the Controller passed to each call.
     /// </summary>
     class PT_HVACDDC470_THEEMS_V100 : BaseProcessProtocolData, IProcessProtocolData {
+        // First sheet row of a controller block in the daily report (as in the other daily layouts).
+        private const int ExcelColumnStart = 4;
+
         #region SINGLETON PATTERN
         /// <summary>
         /// The field is volatile so the double-checked lock below cannot hand out a reference

@@ -23,6 +23,14 @@ namespace XProtocol.ProcessProtocol
     class PT_HVAC_DDC478_Taltevia_ETech_DORTALIN_V140 : BaseProcessProtocolData, IProcessProtocolData
     {
         /// <summary>
+        /// Modbus function codes of the polling frames.
+        /// </summary>
+        private enum Functions : byte
+        {
+            FUNC_READ_HOLDING_REGISTER = 0x03,
+        }
+
+        /// <summary>
         /// Volatile so that the unlocked null check in Instance() never sees a half-built object on
         /// another thread.
         /// </summary>

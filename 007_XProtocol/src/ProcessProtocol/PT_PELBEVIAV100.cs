@@ -16,6 +16,15 @@ namespace XProtocol.ProcessProtocol
 {
     internal class PT_PELBEVIAV100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Keys of the fault list, in the order CheckWarningData decodes the fault bits.
+        /// </summary>
+        private enum KE_DIVERSE_FAULT
+        {
+            DIVERSE_FAULT_CHW1, DIVERSE_FAULT_CHW1_SB, DIVERSE_FAULT_CHW2, DIVERSE_FAULT_SEU1, DIVERSE_FAULT_OVERTEMP,
+            DIVERSE_FAULT_HPump_A_Trip, DIVERSE_FAULT_HPump_B_Trip, DIVERSE_FAULT_CPump_Trip, DIVERSE_FAULT_BOILER1, DIVERSE_FAULT_BOILER2,
+        }
+
         //--------------------------------------------------------------------------------
 
         private static volatile PT_PELBEVIAV100 _instance = null;

@@ -24,6 +24,16 @@ namespace XProtocol.ProcessProtocol
     /// </summary>
     class PT_RCUDDC201PellaRixOblevoSelriLixV100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Keys of the alarm list, in the order CheckWarningData decodes the alarm bits.
+        /// </summary>
+        private enum ErrorHistoryOrder
+        {
+            FAN_ALARM, COOLING1_ALARM, HEATING1_ALARM, FILTER_DP, WL2_ALARM, TEMP_SENSOR_ALARM, HUMI_SENSOR_ALARM,
+            ALRM_LOW_TEMP, ALARM_HIGH_TEMP, LOW_HUMI_ALARM, HIGH_HUMI_ALARM, LOW_DP_ALARM, HIGH_DP_ALARM,
+            EXHAST_FAN_ALARM, LOW_OXYGEN1, LOW_OXYGEN2,
+        }
+
         private static volatile PT_RCUDDC201PellaRixOblevoSelriLixV100 _instance = null;
         private static object syncRoot = new object();
 

@@ -424,7 +424,7 @@ namespace XProtocol.ProcessProtocol
             // The name cell is merged across rows datum to datum+4, the same five rows that datum
             // moves by after printing.
             y = datum + 4;
-            helper = ExcelCell.GetAddress(4, datum, 4, y);
+            helper = ExcelCellBase.GetAddress(4, datum, 4, y);
             ws.Cells[helper].Merge = true;
             SetExcelText(ws, helper, 10f, "", true, ref excelFontColor, ref excelCellColor,
                 ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, controllerName);
@@ -432,7 +432,7 @@ namespace XProtocol.ProcessProtocol
             //설정값
             y = datum;
             y++;
-            helper = ExcelCell.GetAddress(5, datum, 5, y);
+            helper = ExcelCellBase.GetAddress(5, datum, 5, y);
             ws.Cells[helper].Merge = true;
             SetExcelText(ws, helper, 10f, "", false, ref excelFontColor, ref excelCellColor3,
                 ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("temper"));
@@ -440,35 +440,35 @@ namespace XProtocol.ProcessProtocol
             int x = 5;
             y += 1;
             // ++y inside the call makes this range cover two rows, y and y+1.
-            helper = ExcelCell.GetAddress(x, y, 5, ++y);
+            helper = ExcelCellBase.GetAddress(x, y, 5, ++y);
             ws.Cells[helper].Merge = true;
             SetExcelText(ws, helper, 10f, "", false, ref excelFontColor, ref excelCellColor4,
                 ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("hp"));
 
             x = 5;
             y += 1;
-            helper = ExcelCell.GetAddress(x, y, 6, y);
+            helper = ExcelCellBase.GetAddress(x, y, 6, y);
             ws.Cells[helper].Merge = true;
             SetExcelText(ws, helper, 10f, "", false, ref excelFontColor, ref excelCellColor4,
                 ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("lp"));
 
             y = datum;
-            helper = ExcelCell.GetAddress(6, y);
+            helper = ExcelCellBase.GetAddress(6, y);
             SetExcelText(ws, helper, 9f, "", false, ref excelFontColor,
                 ref excelCellColor5, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("setting"));
             ws.Column(y).Width = 6.63;
 
-            helper = ExcelCell.GetAddress(6, ++y);
+            helper = ExcelCellBase.GetAddress(6, ++y);
             SetExcelText(ws, helper, 9f, "", false, ref excelFontColor,
                 ref excelCellColor6, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("measure"));
             ws.Column(y).Width = 6.63;
 
-            helper = ExcelCell.GetAddress(6, ++y);
+            helper = ExcelCellBase.GetAddress(6, ++y);
             SetExcelText(ws, helper, 9f, "", false, ref excelFontColor,
                 ref excelCellColor5, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("setting"));
             ws.Column(y).Width = 6.63;
 
-            helper = ExcelCell.GetAddress(6, ++y);
+            helper = ExcelCellBase.GetAddress(6, ++y);
             SetExcelText(ws, helper, 9f, "", false, ref excelFontColor,
                 ref excelCellColor6, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("measure"));
             ws.Column(y).Width = 6.63;
@@ -479,27 +479,27 @@ namespace XProtocol.ProcessProtocol
             y = datum + 4;
             // The outer border runs from column 4 across every record column, ending at 6 +
             // DAILY_REPORT_TOTAL_RECORD_COUNT.
-            SetBorderAround(ws, ExcelCell.GetAddress(4, datum), ExcelCell.GetAddress(4, y),
-                ExcelCell.GetAddress(6 + DAILY_REPORT_TOTAL_RECORD_COUNT, datum), ExcelCell.GetAddress(6 + DAILY_REPORT_TOTAL_RECORD_COUNT, y), ExcelBorderStyle.Thin);
+            SetBorderAround(ws, ExcelCellBase.GetAddress(4, datum), ExcelCellBase.GetAddress(4, y),
+                ExcelCellBase.GetAddress(6 + DAILY_REPORT_TOTAL_RECORD_COUNT, datum), ExcelCellBase.GetAddress(6 + DAILY_REPORT_TOTAL_RECORD_COUNT, y), ExcelBorderStyle.Thin);
 
             y = datum + 4;
-            helper = ExcelCell.GetAddress(5, datum, 5, y);
+            helper = ExcelCellBase.GetAddress(5, datum, 5, y);
             ws.Cells[helper].Style.Border.Top.Style = ExcelBorderStyle.Thin;
             ws.Cells[helper].Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
 
             y = datum;
             y += 4;
-            helper = ExcelCell.GetAddress(6, datum, 6, y);
+            helper = ExcelCellBase.GetAddress(6, datum, 6, y);
             ws.Cells[helper].Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
 
             y = datum;
-            helper = ExcelCell.GetAddress(6, y, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, y);
+            helper = ExcelCellBase.GetAddress(6, y, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, y);
             ws.Cells[helper].Style.Border.Right.Style = ExcelBorderStyle.Dotted;
             y += 2;
-            helper = ExcelCell.GetAddress(6, y, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, y);
+            helper = ExcelCellBase.GetAddress(6, y, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, y);
             ws.Cells[helper].Style.Border.Right.Style = ExcelBorderStyle.Dotted;
 
-            helper = ExcelCell.GetAddress(5, datum + 2, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, datum + 3);
+            helper = ExcelCellBase.GetAddress(5, datum + 2, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, datum + 3);
             ws.Cells[helper].Style.Border.Left.Style = ExcelBorderStyle.Thin;
             ws.Cells[helper].Style.Border.Right.Style = ExcelBorderStyle.Thin;
 
@@ -509,7 +509,7 @@ namespace XProtocol.ProcessProtocol
             // the outer border.
             for (int i = 0; i < DAILY_REPORT_TOTAL_RECORD_COUNT - 1; i++)
             {
-                helper = ExcelCell.GetAddress(i + 7, datum, i + 7, y);
+                helper = ExcelCellBase.GetAddress(i + 7, datum, i + 7, y);
                 ws.Cells[helper].Style.Border.Bottom.Style = ExcelBorderStyle.Dotted;
             }
         }
@@ -550,12 +550,12 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (logs[i].bSet)
                             {
-                                helper = ExcelCell.GetAddress(i + 7, datum);
+                                helper = ExcelCellBase.GetAddress(i + 7, datum);
                                 SetExcelText(ws, helper, 8f, "", false, ref excelFontColor,
                                     ref excelCellColor2, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center,
                                     logs[i].guide);
 
-                                helper = ExcelCell.GetAddress(i + 7, y);
+                                helper = ExcelCellBase.GetAddress(i + 7, y);
                                 SetExcelText(ws, helper, 8f, "", false, ref excelFontColor,
                                     ref excelCellColor2, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center,
                                     logs[i].avg);
@@ -581,12 +581,12 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (logs[i].bSet)
                             {
-                                helper = ExcelCell.GetAddress(i + 7, datum);
+                                helper = ExcelCellBase.GetAddress(i + 7, datum);
                                 SetExcelText(ws, helper, 8f, "", false, ref excelFontColor,
                                     ref excelCellColor2, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center,
                                     logs[i].guide);
 
-                                helper = ExcelCell.GetAddress(i + 7, y);
+                                helper = ExcelCellBase.GetAddress(i + 7, y);
                                 SetExcelText(ws, helper, 8f, "", false, ref excelFontColor,
                                     ref excelCellColor2, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center,
                                     logs[i].avg);
@@ -610,7 +610,7 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (logs[i].bSet)
                             {
-                                helper = ExcelCell.GetAddress(i + 7, datum);
+                                helper = ExcelCellBase.GetAddress(i + 7, datum);
                                 SetExcelText(ws, helper, 8f, "", false, ref excelFontColor,
                                     ref excelCellColor2, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center,
                                     logs[i].avg);

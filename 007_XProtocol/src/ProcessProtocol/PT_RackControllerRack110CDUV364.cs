@@ -370,14 +370,14 @@ namespace XProtocol.ProcessProtocol
             string posAddress = string.Empty;
 
             col = datum + 4;
-            posAddress = ExcelCell.GetAddress(4, datum, 4, col);
+            posAddress = ExcelCellBase.GetAddress(4, datum, 4, col);
             ws.Cells[posAddress].Merge = true;
             this.SetExcelText(ws, posAddress, 10, "", true, ref excelFontColor, ref excelCellColor, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, controllerName);
 
             // LP header spans columns datum and datum+1.
             col = datum;
             col++;
-            posAddress = ExcelCell.GetAddress(5, datum, 5, col);
+            posAddress = ExcelCellBase.GetAddress(5, datum, 5, col);
             ws.Cells[posAddress].Merge = true;
             this.SetExcelText(ws, posAddress, 10, "", false, ref excelFontColor, ref excelCellColor4, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("lp"));
 
@@ -386,22 +386,22 @@ namespace XProtocol.ProcessProtocol
             int begin_row = col + 1;
             col = begin_row;
             col++;
-            posAddress = ExcelCell.GetAddress(begin_col, begin_row, 5, col);
+            posAddress = ExcelCellBase.GetAddress(begin_col, begin_row, 5, col);
             ws.Cells[posAddress].Merge = true;
             this.SetExcelText(ws, posAddress, 10, "", false, ref excelFontColor, ref excelCellColor4, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("hp"));
 
 
             col = datum;
-            posAddress = ExcelCell.GetAddress(6, col);
+            posAddress = ExcelCellBase.GetAddress(6, col);
             this.SetExcelText(ws, posAddress, 9, "", false, ref excelFontColor, ref excelCellColor5, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("setting"));
             ws.Column(col).Width = 6.63;
-            posAddress = ExcelCell.GetAddress(6, ++col);
+            posAddress = ExcelCellBase.GetAddress(6, ++col);
             this.SetExcelText(ws, posAddress, 9, "", false, ref excelFontColor, ref excelCellColor6, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("measure"));
             ws.Column(col).Width = 6.63;
-            posAddress = ExcelCell.GetAddress(6, ++col);
+            posAddress = ExcelCellBase.GetAddress(6, ++col);
             this.SetExcelText(ws, posAddress, 9, "", false, ref excelFontColor, ref excelCellColor5, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("setting"));
             ws.Column(col).Width = 6.63;
-            posAddress = ExcelCell.GetAddress(6, ++col);
+            posAddress = ExcelCellBase.GetAddress(6, ++col);
             this.SetExcelText(ws, posAddress, 9, "", false, ref excelFontColor, ref excelCellColor6, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("measure"));
             ws.Column(col).Width = 6.63;
 
@@ -410,22 +410,22 @@ namespace XProtocol.ProcessProtocol
             begin_col = 5;
             begin_row = col + 1;
             col = begin_row;
-            posAddress = ExcelCell.GetAddress(begin_col, begin_row, 6, col);
+            posAddress = ExcelCellBase.GetAddress(begin_col, begin_row, 6, col);
             ws.Cells[posAddress].Merge = true;
             this.SetExcelText(ws, posAddress, 9, "", false, ref excelFontColor, ref excelCellColor5, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("discharge_temper"));
 
 
             col = datum + 4;
-            this.SetBorderAround(ws, ExcelCell.GetAddress(4, datum), ExcelCell.GetAddress(4, col), ExcelCell.GetAddress(6 + DAILY_REPORT_TOTAL_RECORD_COUNT, datum), ExcelCell.GetAddress(6 + DAILY_REPORT_TOTAL_RECORD_COUNT, col), ExcelBorderStyle.Thick);
+            this.SetBorderAround(ws, ExcelCellBase.GetAddress(4, datum), ExcelCellBase.GetAddress(4, col), ExcelCellBase.GetAddress(6 + DAILY_REPORT_TOTAL_RECORD_COUNT, datum), ExcelCellBase.GetAddress(6 + DAILY_REPORT_TOTAL_RECORD_COUNT, col), ExcelBorderStyle.Thick);
 
             col = datum + 4;
-            posAddress = ExcelCell.GetAddress(5, datum, 5, col);
+            posAddress = ExcelCellBase.GetAddress(5, datum, 5, col);
             ws.Cells[posAddress].Style.Border.Top.Style = ExcelBorderStyle.Thick;
             ws.Cells[posAddress].Style.Border.Bottom.Style = ExcelBorderStyle.Thick;
 
             col = datum;
             col += 4;
-            posAddress = ExcelCell.GetAddress(6, datum, 6, col);
+            posAddress = ExcelCellBase.GetAddress(6, datum, 6, col);
             ws.Cells[posAddress].Style.Border.Bottom.Style = ExcelBorderStyle.Thick;
 
             col = datum;
@@ -433,17 +433,17 @@ namespace XProtocol.ProcessProtocol
             begin_row = col + 1;
             col = begin_row;
             col++;
-            posAddress = ExcelCell.GetAddress(begin_col, begin_row, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, col);
+            posAddress = ExcelCellBase.GetAddress(begin_col, begin_row, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, col);
             ws.Cells[posAddress].Style.Border.Left.Style = ExcelBorderStyle.Medium;
             ws.Cells[posAddress].Style.Border.Right.Style = ExcelBorderStyle.Medium;
 
             // Thick right borders at datum+1 and datum+3 separate the LP, HP and TD groups.
             col = datum;
             col++;
-            posAddress = ExcelCell.GetAddress(5, col, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, col);
+            posAddress = ExcelCellBase.GetAddress(5, col, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, col);
             ws.Cells[posAddress].Style.Border.Right.Style = ExcelBorderStyle.Thick;
             col += 2;
-            posAddress = ExcelCell.GetAddress(5, col, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, col);
+            posAddress = ExcelCellBase.GetAddress(5, col, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, col);
             ws.Cells[posAddress].Style.Border.Right.Style = ExcelBorderStyle.Thick;
 
             col = datum + 4;
@@ -451,7 +451,7 @@ namespace XProtocol.ProcessProtocol
             // the thick outer border.
             for (int i = 0; i < DAILY_REPORT_TOTAL_RECORD_COUNT - 1; i++)
             {
-                posAddress = ExcelCell.GetAddress(i + 7, datum, i + 7, col);
+                posAddress = ExcelCellBase.GetAddress(i + 7, datum, i + 7, col);
                 ws.Cells[posAddress].Style.Border.Bottom.Style = ExcelBorderStyle.Medium;
             }
         }
@@ -481,9 +481,9 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (values[i].bSet)
                             {
-                                posAddress = ExcelCell.GetAddress(i + 7, datum);
+                                posAddress = ExcelCellBase.GetAddress(i + 7, datum);
                                 this.SetExcelText(ws, posAddress, 8, "", false, ref excelFontColor, ref excelCellColor2, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, values[i].guide);
-                                posAddress = ExcelCell.GetAddress(i + 7, col);
+                                posAddress = ExcelCellBase.GetAddress(i + 7, col);
                                 this.SetExcelText(ws, posAddress, 8, "", false, ref excelFontColor, ref excelCellColor2, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, values[i].avg);
                             }
                         }
@@ -507,9 +507,9 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (values[i].bSet)
                             {
-                                posAddress = ExcelCell.GetAddress(i + 7, datum);
+                                posAddress = ExcelCellBase.GetAddress(i + 7, datum);
                                 this.SetExcelText(ws, posAddress, 8, "", false, ref excelFontColor, ref excelCellColor2, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, values[i].guide);
-                                posAddress = ExcelCell.GetAddress(i + 7, col);
+                                posAddress = ExcelCellBase.GetAddress(i + 7, col);
                                 this.SetExcelText(ws, posAddress, 8, "", false, ref excelFontColor, ref excelCellColor2, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, values[i].avg);
                             }
                         }
@@ -529,7 +529,7 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (values[i].bSet)
                             {
-                                posAddress = ExcelCell.GetAddress(i + 7, datum);
+                                posAddress = ExcelCellBase.GetAddress(i + 7, datum);
                                 // TD has only the average, in a single column.
                                 this.SetExcelText(ws, posAddress, 8, "", false, ref excelFontColor, ref excelCellColor2, ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, values[i].avg);
                             }

@@ -15,6 +15,14 @@ namespace XProtocol.ProcessProtocol
 {
     public class PT_UC2CycleSepV11 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Slots in controller.loggingDataForStatus.
+        /// </summary>
+        private enum LoggingItems
+        {
+            _LOG_TEMPER1 = 0,
+        }
+
         private static volatile PT_UC2CycleSepV11 _instance = null;
         private static object syncRoot = new Object();
         /// <summary>

@@ -16,6 +16,9 @@ namespace XProtocol.ProcessProtocol
     // UCDDC4706SV100 온습도 센서 전용
     public class PT_UCDDC4706SV100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        // Passed as the font name of report cells; empty keeps the sheet default font (black).
+        private const string DEFAULT_FONT_COLOR_BLACK = "";
+
 
         private static volatile PT_UCDDC4706SV100 _instance = null;
         private static object syncRoot = new object();

@@ -19,6 +19,14 @@ namespace XProtocol.ProcessProtocol
 {
     class PT_UCDWDDC201NTCV400 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Number of values the controller tile shows: the temperature only.
+        /// </summary>
+        private enum PARAM_TYPE_ID
+        {
+            Temper = 1,
+        }
+
         private static volatile PT_UCDWDDC201NTCV400 _instance = null;
         private static object syncRoot = new object();
 

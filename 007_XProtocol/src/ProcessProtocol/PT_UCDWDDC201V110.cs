@@ -18,6 +18,9 @@ namespace XProtocol.ProcessProtocol
     /// </summary>
     public class PT_UCDWDDC201V110 : BaseProcessProtocolData, IProcessProtocolData
     {
+        // First sheet row of a controller block in the daily report (as in the other daily layouts).
+        private const int excelControllerLeftCol = 4;
+
         /// <summary>
         /// The volatile field and the second null check inside the lock make sure only one instance
         /// is built, even when several threads call Instance() at the same time.
