@@ -18,6 +18,9 @@ namespace XProtocol.ProcessProtocol
 {
     class PT_ColdAirDryerDDC470OEMDradanorV100: BaseProcessProtocolData, IProcessProtocolData
     {
+        // Bit masks of a status byte: BITn = 1 << n.
+        private const byte BIT0 = 0x01, BIT1 = 0x02, BIT2 = 0x04, BIT3 = 0x08, BIT4 = 0x10, BIT5 = 0x20, BIT6 = 0x40, BIT7 = 0x80;
+
 
         static PT_ColdAirDryerDDC470OEMDradanorV100()
         {

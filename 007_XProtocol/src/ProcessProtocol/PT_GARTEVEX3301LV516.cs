@@ -22,6 +22,19 @@ namespace XProtocol.ProcessProtocol
 {
     public class PT_GARTEVEX3301LV516 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Keys of the alarm list, in the order CheckWarningData decodes them; the two groups follow one
+        /// another so no key repeats.
+        /// </summary>
+        private enum EALM2
+        {
+            E_SENSOR = 0, E_LOW_TEMP, E_HIGH_TEMP, E_COMP, E_FAN,
+        }
+        private enum EALM1
+        {
+            E_LP_ERROR = 5, E_DOOR, E_LEAVED, E_LP_UNSTABLE,
+        }
+
 
         /// <summary>
         /// Lazily created singleton with double-checked locking. The field is volatile so that

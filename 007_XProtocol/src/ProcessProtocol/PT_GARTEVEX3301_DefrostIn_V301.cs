@@ -22,6 +22,23 @@ namespace XProtocol.ProcessProtocol
     internal class PT_GARTEVEX3301_DefrostIn_V301 : BaseProcessProtocolData, IProcessProtocolData
     {
         /// <summary>
+        /// Keys of the alarm list: the bit number each alarm has in the status word it is read from,
+        /// so sensor and unit alarms never share a key.
+        /// </summary>
+        private enum eSensorWarn
+        {
+            OPEN = 0,
+            SHORT = 1,
+        }
+        private enum eHWarn
+        {
+            HIGH_TEMPER = 5,
+            COMP_ALARM = 6,
+            FAN_ALARM = 7,
+            LP_ALARM = 12,
+        }
+
+        /// <summary>
         /// This is a double-checked lazy singleton. The volatile field together with the lock makes
         /// sure only one instance is created when several threads call this at once.
         /// </summary>

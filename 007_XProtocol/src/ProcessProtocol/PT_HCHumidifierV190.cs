@@ -14,6 +14,14 @@ namespace XProtocol.ProcessProtocol
     /// </summary>
     public class PT_HCHumidifierV190 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Number of values the controller tile shows (current and humidity).
+        /// </summary>
+        private static class ConnectionMode
+        {
+            public const int ConnectionMode_FPP = 2;
+        }
+
         private static volatile PT_HCHumidifierV190 _instance = null;
         private static object syncRoot = new Object();
 

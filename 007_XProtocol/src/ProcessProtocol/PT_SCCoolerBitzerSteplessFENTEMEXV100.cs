@@ -29,6 +29,14 @@ namespace XProtocol.ProcessProtocol
     /// </summary>
     class PT_SCCoolerBitzerSteplessFENTEMEXV100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Number of values the controller tile shows (LP with its setting, and HP).
+        /// </summary>
+        private enum Title
+        {
+            VIEW2_VALUE_TEXT = 2,
+        }
+
         #region Windows Log에 기록되는 파라미터만 지정할 것
 
         /// <summary>

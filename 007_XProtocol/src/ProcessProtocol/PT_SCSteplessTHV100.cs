@@ -23,6 +23,10 @@ namespace XProtocol.ProcessProtocol
 {
     public class PT_SCSteplessTHV100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        // Sheet rows of the daily report block: controller name, item name and value label rows (4, 5, 6
+        // as in the other daily layouts).
+        private const int DAILY_COLPOS_TIME = 4, DAILY_COLPOS_ITEM = 5, DAILY_COLPOS_VALUE = 6;
+
         private static volatile PT_SCSteplessTHV100 _instance = null;
         private static object syncRoot = new object();
 

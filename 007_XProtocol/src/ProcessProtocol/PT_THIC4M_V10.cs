@@ -20,6 +20,17 @@ namespace XProtocol.ProcessProtocol
 	// 対象品番 THIC4M(全熱交付リモコン) Ver1.0
 	class PT_THIC4M_V10 : BaseProcessProtocolData, IProcessProtocolData
 	{
+	    /// <summary>
+	    /// Number of values the controller tile shows for each control type (temperature and humidity).
+	    /// </summary>
+	    private static class StandardControllerInfo
+	    {
+	        public enum enumControlType : byte
+	        {
+	            AirCon = 2,
+	        }
+	    }
+
 		public PT_THIC4M_V10() { }
 
 		//シングルトン　instanceメソッド

@@ -20,6 +20,10 @@ namespace XProtocol.ProcessProtocol
     /// </summary>
     internal class PT_UCDDC470DaldaRaV103 : BaseProcessProtocolData, IProcessProtocolData
     {
+        // Bit masks of the 16-bit alarm word: EBITn = 1 << n.
+        private const int EBIT0 = 0x0001, EBIT1 = 0x0002, EBIT2 = 0x0004, EBIT3 = 0x0008, EBIT4 = 0x0010, EBIT5 = 0x0020, EBIT6 = 0x0040, EBIT7 = 0x0080;
+        private const int EBIT8 = 0x0100, EBIT9 = 0x0200, EBIT10 = 0x0400, EBIT11 = 0x0800, EBIT12 = 0x1000, EBIT13 = 0x2000, EBIT14 = 0x4000, EBIT15 = 0x8000;
+
         #region for singletone
         private static volatile PT_UCDDC470DaldaRaV103 _instance = null;
         private static object syncRoot = new Object();
