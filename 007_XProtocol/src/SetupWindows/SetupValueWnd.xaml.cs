@@ -35,7 +35,16 @@ namespace XProtocol.SetupWindows
         /// <summary>Shows the dialog's messages in English whatever the program's language.</summary>
         public bool IsEng { get; set; }
 
+        /// <summary>The step a value must be a multiple of (0.5, 5); 0 when any value goes.</summary>
+        private double valueUnit = 0;
+
         #endregion
+
+        /// <summary>Only multiples of valueUnit are accepted, e.g. 0.5 lets 7.5 through but not 7.3.</summary>
+        public void SetValueUnit(double valueUnit)
+        {
+            this.valueUnit = valueUnit;
+        }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
@@ -106,6 +115,11 @@ namespace XProtocol.SetupWindows
 
             // Both bounds are inclusive.
             if (dTemp < lowerRange || dTemp > upperRange)
+            {
+                MessageBox.Show(Res2Str("value_not_in_range"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
+            if (valueUnit > 0 && Math.Abs(Math.IEEERemainder(dTemp, valueUnit)) > valueUnit * 1e-6)
             {
                 MessageBox.Show(Res2Str("value_not_in_range"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
