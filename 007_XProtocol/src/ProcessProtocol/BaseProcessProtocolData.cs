@@ -152,6 +152,36 @@ namespace XProtocol.ProcessProtocol
         /// of the page that uses the final-page count.
         /// </summary>
         public  static int DAILY_REPORT_PAGE_COUNT = 5; // 5 pages for report
+
+        /// <summary>
+        /// One cell of the printed daily report: a normal cell, NORMAL_CELL_WIDTH by CELL_HEIGHT.
+        /// </summary>
+        public const int DAILY_REPORT_COLUMN_WIDTH = NORMAL_CELL_WIDTH;
+        public const int DAILY_REPORT_COLUMN_HEIGHT = CELL_HEIGHT;
+
+        /// <summary>
+        /// The daily Excel sheet runs the 144 records down the rows: the controller name sits on
+        /// row 4, the item names on row 5, the setting/measure labels on row 6 and record 0 on
+        /// row 7 (as ExcelDrawTrendItem and ExcelPrintLogValues place them). The controller block
+        /// is framed from row 4 to row 6 + DAILY_REPORT_TOTAL_RECORD_COUNT.
+        /// </summary>
+        public const int DAILY_REPORT_BASE_COLUMN = 4;
+        public const int DAILY_REPORT_COLUMN_DATE = 4;
+        public const int DAILY_REPORT_COL_OFFSET = 5;
+        public const int DAILY_REPORT_FIRST_ITEM_COLUMN = 6;
+        public const int EXCEL_CONTROLLER_COLUMN_INDEX = 4;
+        public const int EXCEL_CONTROLLER_COLUMN_INDEX_DATA = 7;
+        /// <summary>
+        /// Columns one controller block of five items takes, so the next block starts after it.
+        /// </summary>
+        public const int EXCEL_CONTROLLER_REPORT_OFFSET = 5;
+
+        /// <summary>
+        /// Register blocks polled as a whole: 100 registers from 200, then the block from 300.
+        /// </summary>
+        public const int CONVERTER_ADDRESS_200 = 200;
+        public const int CONVERTER_ADDRESS_300 = 300;
+        public const int DATA_COUNT_100 = 100;
         
 
         protected static Color excelFontColor = Color.FromRgb(0, 0, 0);
