@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Controls;
+using XProtocol.GLOBAL;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Util;
 

@@ -238,7 +238,7 @@ namespace XProtocol.DetailView
             try
             {
                 // Graph display
-                RealtimeGraphItem item = null;
+                RealtimeGraphItem item = default;
                 while (true)
                 {
                     if (rtgraph_col1.Count > 0)

@@ -234,7 +234,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col1.Count > 0)
                     {
-                        RealtimeGraphItem item = rtgraph_col1[0] as RealtimeGraphItem;
+                        RealtimeGraphItem item = rtgraph_col1[0];
                         if ((DateTime.Now - item.Date).TotalSeconds > XProtocol.XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col1.RemoveAt(0);
                         else
@@ -248,7 +248,7 @@ namespace XProtocol.DetailView
                 // the X values strictly increasing when two updates land on the same clock tick.
                 if (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem item = rtgraph_col1[rtgraph_col1.Count - 1] as RealtimeGraphItem;
+                    RealtimeGraphItem item = rtgraph_col1[rtgraph_col1.Count - 1];
                     if (dData <= item.Date)
                         return;
                 }

@@ -1482,7 +1482,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col1.Count > 0)
                     {
-                        RealtimeGraphItem data = rtgraph_col1[0] as RealtimeGraphItem;
+                        RealtimeGraphItem data = rtgraph_col1[0];
                         if ((DateTime.Now - data.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col1.RemoveAt(0);
                         else
@@ -1496,7 +1496,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col2.Count > 0)
                     {
-                        RealtimeGraphItem data = rtgraph_col2[0] as RealtimeGraphItem;
+                        RealtimeGraphItem data = rtgraph_col2[0];
                         if ((DateTime.Now - data.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col2.RemoveAt(0);
                         else
@@ -1510,7 +1510,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col3.Count > 0)
                     {
-                        RealtimeGraphItem data = rtgraph_col3[0] as RealtimeGraphItem;
+                        RealtimeGraphItem data = rtgraph_col3[0];
                         if ((DateTime.Now - data.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col3.RemoveAt(0);
                         else
@@ -1524,7 +1524,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col4.Count > 0)
                     {
-                        RealtimeGraphItem data = rtgraph_col4[0] as RealtimeGraphItem;
+                        RealtimeGraphItem data = rtgraph_col4[0];
                         if ((DateTime.Now - data.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col4.RemoveAt(0);
                         else
@@ -1538,7 +1538,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col5.Count > 0)
                     {
-                        RealtimeGraphItem data = rtgraph_col5[0] as RealtimeGraphItem;
+                        RealtimeGraphItem data = rtgraph_col5[0];
                         if ((DateTime.Now - data.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col5.RemoveAt(0);
                         else
@@ -1552,7 +1552,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col6.Count > 0)
                     {
-                        RealtimeGraphItem data = rtgraph_col6[0] as RealtimeGraphItem;
+                        RealtimeGraphItem data = rtgraph_col6[0];
                         if ((DateTime.Now - data.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col6.RemoveAt(0);
                         else
@@ -1566,7 +1566,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col7.Count > 0)
                     {
-                        RealtimeGraphItem data = rtgraph_col7[0] as RealtimeGraphItem;
+                        RealtimeGraphItem data = rtgraph_col7[0];
                         if ((DateTime.Now - data.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col7.RemoveAt(0);
                         else
@@ -1580,7 +1580,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col8.Count > 0)
                     {
-                        RealtimeGraphItem data = rtgraph_col8[0] as RealtimeGraphItem;
+                        RealtimeGraphItem data = rtgraph_col8[0];
                         if ((DateTime.Now - data.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col8.RemoveAt(0);
                         else
@@ -1594,7 +1594,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col9.Count > 0)
                     {
-                        RealtimeGraphItem data = rtgraph_col9[0] as RealtimeGraphItem;
+                        RealtimeGraphItem data = rtgraph_col9[0];
                         if ((DateTime.Now - data.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col9.RemoveAt(0);
                         else
@@ -1608,7 +1608,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col10.Count > 0)
                     {
-                        RealtimeGraphItem data = rtgraph_col10[0] as RealtimeGraphItem;
+                        RealtimeGraphItem data = rtgraph_col10[0];
                         if ((DateTime.Now - data.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col10.RemoveAt(0);
                         else
@@ -1621,7 +1621,7 @@ namespace XProtocol.DetailView
                 // 마지막 시간 보다 최신 데이터 일 때만 추가
                 if (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem data = rtgraph_col1[rtgraph_col1.Count - 1] as RealtimeGraphItem;
+                    RealtimeGraphItem data = rtgraph_col1[rtgraph_col1.Count - 1];
                     if (currentTime <= data.Date)
                         return;
                 }

@@ -400,7 +400,7 @@ namespace XProtocol.DetailView {
                 RealtimeGraphItem old;
                 while (rtgraph_col1.Count > 0)
                 {
-                    old = rtgraph_col1[0] as RealtimeGraphItem;
+                    old = rtgraph_col1[0];
                     // RealtimeGraphWidth is in minutes. A width of 10 drops points older than 600
                     // seconds. The loop stops at the first point still inside the window, because
                     // points are added in time order.
@@ -411,7 +411,7 @@ namespace XProtocol.DetailView {
                 }
                 if (rtgraph_col1.Count > 0)
                 {
-                    old = rtgraph_col1[rtgraph_col1.Count - 1] as RealtimeGraphItem;
+                    old = rtgraph_col1[rtgraph_col1.Count - 1];
                     // A sample whose time is not after the last point is dropped. This keeps the x
                     // values strictly increasing even if the clock steps back or two samples share
                     // a time.
