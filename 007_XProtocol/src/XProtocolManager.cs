@@ -39,6 +39,11 @@ namespace XProtocol
         public int RealtimeGraphWidth = 5;
         public XLanguage.LanguageEnum Lang = XLanguage.LanguageEnum.ENGLISH;
         public int DailyReportSavingPeriod = 10;
+        /// <summary>
+        /// Height of one printed report row, in the same units as the handlers' print layouts
+        /// (their CELL_HEIGHT).
+        /// </summary>
+        public const int PRINT_ROW_HEIGHT = 20;
         #endregion
 
         #region Singleton

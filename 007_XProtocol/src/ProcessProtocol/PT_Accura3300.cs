@@ -18,6 +18,34 @@ namespace XProtocol.ProcessProtocol
         private static object syncRoot = new Object();
 
         /// <summary>
+        /// Absolute addresses of the two-register values this handler reads (the detail view reads the
+        /// same ones): phase and average current, average line voltage, total power, total power
+        /// factor and the 32-bit energy counter.
+        /// </summary>
+        private enum JALNOTIA_Accura3300_REG_ADDR
+        {
+            SFACurrentValueA = 11021, SFACurrentValueB = 11023, SFACurrentValueC = 11025, SFACurrentValueS = 11027,
+            SFAVoltage = 11035, SFAP = 11043, SFPF = 11067, SFApower = 11073,
+        }
+
+        /// <summary>
+        /// Overcurrent warning keys; key n is bit n of the MadeWarning mask (the view reads 0x01 A,
+        /// 0x02 B, 0x04 C, 0x08 average).
+        /// </summary>
+        private enum JALNOTIA_Accura3300_EVENT
+        {
+            JALNOTIA_Accura3300_EVENT_A = 0, JALNOTIA_Accura3300_EVENT_B, JALNOTIA_Accura3300_EVENT_C, JALNOTIA_Accura3300_EVENT_S,
+        }
+
+        // Sheet column of the first data slot: after the name column and the two merged label columns.
+        private static readonly int EXCEL_CONTROLLER_COLUMN_INDEX_DATA = EXCEL_CONTROLLER_COLUMN_INDEX + 3;
+
+        // Print row heights: controller name, item header, one log record.
+        private const int LINE_INTERVAL = CONTROLLER_NAME_CELL_HEIGHT;
+        private const int LINE_INTERVAL2 = CELL_HEIGHT;
+        private const int LINE_INTERVAL3 = CELL_HEIGHT;
+
+        /// <summary>
         /// Double-checked lock. The field is volatile so that a second thread cannot see a
         /// half-built instance.
         /// </summary>

@@ -876,7 +876,7 @@ namespace XProtocol.ProcessProtocol
             l = datum + merge;
             address = ExcelCellBase.GetAddress(4, datum, 4, l);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, fontSize: 10, text: "", bold: true, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, fillColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor, hAlign: ExcelHorizontalAlignment.CenterContinuous, vAlign: ExcelVerticalAlignment.Center, text2: controllerName);
+            SetExcelText(ws, address, fontSize: 10, fontName: "", bBold: true, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, cellColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: controllerName);
 
             //1행
             l = datum;
@@ -884,58 +884,58 @@ namespace XProtocol.ProcessProtocol
             // holds the setting and measure sub-headers.
             address = ExcelCellBase.GetAddress(5, l, 5, ++l);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, fontSize: 10, text: "", bold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, fillColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, hAlign: ExcelHorizontalAlignment.CenterContinuous, vAlign: ExcelVerticalAlignment.Center, text2: Res2Str("control_temper"));
+            SetExcelText(ws, address, fontSize: 10, fontName: "", bBold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, cellColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("control_temper"));
             ws.Column(l).Width = 15;
 
             // The other headers merge rows 5..6 in a single column, because they have no
             // sub-header.
             address = ExcelCellBase.GetAddress(5, ++l, 6, l);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, fontSize: 10, text: "", bold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, fillColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, hAlign: ExcelHorizontalAlignment.CenterContinuous, vAlign: ExcelVerticalAlignment.Center, text2: Res2Str("evaporator_temp"));
+            SetExcelText(ws, address, fontSize: 10, fontName: "", bBold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, cellColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("evaporator_temp"));
             ws.Column(l).Width = 15;
 
             address = ExcelCellBase.GetAddress(5, ++l, 6, l);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, fontSize: 10, text: "", bold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, fillColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, hAlign: ExcelHorizontalAlignment.CenterContinuous, vAlign: ExcelVerticalAlignment.Center, text2: Res2Str("cascade_temp"));
+            SetExcelText(ws, address, fontSize: 10, fontName: "", bBold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, cellColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("cascade_temp"));
             ws.Column(l).Width = 15;
 
             address = ExcelCellBase.GetAddress(5, ++l, 6, l);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, fontSize: 10, text: "", bold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, fillColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, hAlign: ExcelHorizontalAlignment.CenterContinuous, vAlign: ExcelVerticalAlignment.Center, text2: Res2Str("low_step_low_pressure"));//"저단 저압"
+            SetExcelText(ws, address, fontSize: 10, fontName: "", bBold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, cellColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("low_step_low_pressure"));//"저단 저압"
             ws.Column(l).Width = 15;
 
             address = ExcelCellBase.GetAddress(5, ++l, 6, l);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, fontSize: 10, text: "", bold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, fillColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, hAlign: ExcelHorizontalAlignment.CenterContinuous, vAlign: ExcelVerticalAlignment.Center, text2: Res2Str("low_step_high_pressure"));//저단 고압
+            SetExcelText(ws, address, fontSize: 10, fontName: "", bBold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, cellColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("low_step_high_pressure"));//저단 고압
             ws.Column(l).Width = 15;
 
             address = ExcelCellBase.GetAddress(5, ++l, 6, l);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, fontSize: 10, text: "", bold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, fillColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, hAlign: ExcelHorizontalAlignment.CenterContinuous, vAlign: ExcelVerticalAlignment.Center, text2: Res2Str("low_step_op"));//저단 유압
+            SetExcelText(ws, address, fontSize: 10, fontName: "", bBold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, cellColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("low_step_op"));//저단 유압
             ws.Column(l).Width = 15;
 
             address = ExcelCellBase.GetAddress(5, ++l, 6, l);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, fontSize: 10, text: "", bold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, fillColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, hAlign: ExcelHorizontalAlignment.CenterContinuous, vAlign: ExcelVerticalAlignment.Center, text2: Res2Str("high_step_low_pressure"));//"고단 저압",
+            SetExcelText(ws, address, fontSize: 10, fontName: "", bBold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, cellColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("high_step_low_pressure"));//"고단 저압",
             ws.Column(l).Width = 15;
 
             address = ExcelCellBase.GetAddress(5, ++l, 6, l);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, fontSize: 10, text: "", bold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, fillColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, hAlign: ExcelHorizontalAlignment.CenterContinuous, vAlign: ExcelVerticalAlignment.Center, text2: Res2Str("high_step_high_pressure"));//"고단 고압",
+            SetExcelText(ws, address, fontSize: 10, fontName: "", bBold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, cellColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("high_step_high_pressure"));//"고단 고압",
             ws.Column(l).Width = 15;
 
             address = ExcelCellBase.GetAddress(5, ++l, 6, l);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, fontSize: 10, text: "", bold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, fillColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, hAlign: ExcelHorizontalAlignment.CenterContinuous, vAlign: ExcelVerticalAlignment.Center, text2: Res2Str("high_step_op"));//고단 유압
+            SetExcelText(ws, address, fontSize: 10, fontName: "", bBold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, cellColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("high_step_op"));//고단 유압
             ws.Column(l).Width = 15;
 
             //2행
             l = datum;
             address = ExcelCellBase.GetAddress(6, l);
-            SetExcelText(ws, address, fontSize: 9, text: "", bold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, fillColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor6, hAlign: ExcelHorizontalAlignment.CenterContinuous, vAlign: ExcelVerticalAlignment.Center, text2: Res2Str("setting"));//설정
+            SetExcelText(ws, address, fontSize: 9, fontName: "", bBold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, cellColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor6, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("setting"));//설정
             ws.Column(l).Width = 6.63;
             address = ExcelCellBase.GetAddress(6, ++l);
-            SetExcelText(ws, address, fontSize: 9, text: "", bold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, fillColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor5, hAlign: ExcelHorizontalAlignment.CenterContinuous, vAlign: ExcelVerticalAlignment.Center, text2: Res2Str("measure"));//"측정";
+            SetExcelText(ws, address, fontSize: 9, fontName: "", bBold: false, fontColor: ref PT_BRCOILTYPEDDC470V231.excelFontColor, cellColor: ref PT_BRCOILTYPEDDC470V231.excelCellColor5, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("measure"));//"측정";
             ws.Column(l).Width = 6.63;
 
             //전체 테두리 

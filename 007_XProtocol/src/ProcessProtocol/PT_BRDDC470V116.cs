@@ -1387,7 +1387,7 @@ namespace XProtocol.ProcessProtocol
         {
             // Run and stop write a single bit of register 244. The string array supplies the log
             // text for the two states.
-            XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 244, 1, bRun, new string[] { "Run", "Stop" });
+            XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 244, 1, bRun, "Run", "Stop");
         }
 
         public void SetClock(Common.Controller controller)

@@ -300,15 +300,15 @@ namespace XProtocol.ProcessProtocol
             col = ExcelCellBase.GetAddress(4, datum, 4, rNum);
             ws.Cells[col].Merge = true;
             SetExcelText(ws,
-                comm_string: col,
+                cellRange: col,
                 fontSize: 10,
-                colText: "",
-                bold: true,
+                fontName: "",
+                bBold: true,
                 fontColor: ref BaseProcessProtocolData.excelFontColor,
                 cellColor: ref BaseProcessProtocolData.excelCellColor,
-                horiAlign: ExcelHorizontalAlignment.CenterContinuous,
-                vertiAlign: ExcelVerticalAlignment.Center,
-                data: controllerName);
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: controllerName);
 
             rNum = datum;
             rNum++;
@@ -316,42 +316,42 @@ namespace XProtocol.ProcessProtocol
             col = ExcelCellBase.GetAddress(5, datum, 5, rNum);
             ws.Cells[col].Merge = true;
             SetExcelText(ws,
-                comm_string: col,
+                cellRange: col,
                 fontSize: 10,
-                colText: "",
-                bold: false,
+                fontName: "",
+                bBold: false,
                 fontColor: ref BaseProcessProtocolData.excelFontColor,
                 cellColor: ref BaseProcessProtocolData.excelCellColor3,
-                horiAlign: ExcelHorizontalAlignment.CenterContinuous,
-                vertiAlign: ExcelVerticalAlignment.Center,
-                data: Res2Str("temper"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("temper"));
 
             rNum = datum;
             // Column 6 labels the rows: the setting on row datum, the measurement on row datum+1.
             col = ExcelCellBase.GetAddress(6, rNum);
             SetExcelText(ws,
-                comm_string: col,
+                cellRange: col,
                 fontSize: 10,
-                colText: "",
-                bold: false,
+                fontName: "",
+                bBold: false,
                 fontColor: ref BaseProcessProtocolData.excelFontColor,
                 cellColor: ref BaseProcessProtocolData.excelCellColor5,
-                horiAlign: ExcelHorizontalAlignment.CenterContinuous,
-                vertiAlign: ExcelVerticalAlignment.Center,
-                data: Res2Str("setting"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("setting"));
             ws.Column(rNum).Width = 6.63;
 
             col = ExcelCellBase.GetAddress(6, ++rNum);
             SetExcelText(ws,
-                comm_string: col,
+                cellRange: col,
                 fontSize: 10,
-                colText: "",
-                bold: false,
+                fontName: "",
+                bBold: false,
                 fontColor: ref BaseProcessProtocolData.excelFontColor,
                 cellColor: ref BaseProcessProtocolData.excelCellColor6,
-                horiAlign: ExcelHorizontalAlignment.CenterContinuous,
-                vertiAlign: ExcelVerticalAlignment.Center,
-                data: Res2Str("measure"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("measure"));
             ws.Column(rNum).Width = 6.63;
 
             // Set border lines for base cells
@@ -424,28 +424,28 @@ namespace XProtocol.ProcessProtocol
                                 // 설정
                                 col = ExcelCellBase.GetAddress(i + 7, datum);
                                 SetExcelText(ws,
-                                    comm_string: col,
+                                    cellRange: col,
                                     fontSize: 8,
-                                    colText: "",
-                                    bold: false,
+                                    fontName: "",
+                                    bBold: false,
                                     fontColor: ref BaseProcessProtocolData.excelFontColor,
                                     cellColor: ref BaseProcessProtocolData.excelCellColor2,
-                                    horiAlign: ExcelHorizontalAlignment.CenterContinuous,
-                                    vertiAlign: ExcelVerticalAlignment.Center,
-                                    data: logV[i].guide);
+                                    horz: ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: ExcelVerticalAlignment.Center,
+                                    value: logV[i].guide);
 
                                 // 평균
                                 col = ExcelCellBase.GetAddress(i + 7, rNum);
                                 SetExcelText(ws,
-                                    comm_string: col,
+                                    cellRange: col,
                                     fontSize: 8,
-                                    colText: "",
-                                    bold: false,
+                                    fontName: "",
+                                    bBold: false,
                                     fontColor: ref BaseProcessProtocolData.excelFontColor,
                                     cellColor: ref BaseProcessProtocolData.excelCellColor2,
-                                    horiAlign: ExcelHorizontalAlignment.CenterContinuous,
-                                    vertiAlign: ExcelVerticalAlignment.Center,
-                                    data: logV[i].avg);
+                                    horz: ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: ExcelVerticalAlignment.Center,
+                                    value: logV[i].avg);
                             }
                         }
                     }

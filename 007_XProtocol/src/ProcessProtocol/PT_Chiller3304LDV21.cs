@@ -39,6 +39,18 @@ namespace XProtocol.ProcessProtocol
             }
             return _instance;
         }
+
+        /// <summary>
+        /// Register addresses, as the detail view reads them: settings 200 to 210 (205 is 0 for
+        /// unused, 210 the alarm delay code), status bits 213, alarm bits 214, temperatures 215 and 216
+        /// (recent_data[15] and [16]).
+        /// </summary>
+        private enum Address : ushort
+        {
+            chw_low_temper = 200, cdw_low_temper, chw_high_temper, cdw_high_temper, chw_out_diff,
+            sensor_type, cdw_out_diff, off_diff, on_delay, restart_delay, alarm_clear,
+            init_bit = 213, alarm_1, chw_out_temper, pcha_out_temper,
+        }
         #endregion
 
         #region 제어 메세지

@@ -25,6 +25,17 @@ namespace XProtocol.ProcessProtocol
     /// </summary>
     static volatile PT_ECPAN_V100 _instance = null;
     static object syncRoot = new Object();
+
+    // Key of the stall type in additional_List, as the other handlers name it.
+    private const string ADDITIONALDATA_STALL_TYPE = "stall_type";
+
+    // Daily report: the sheet row before the block (name at mStartCol + 2, records from mStartCol + 5,
+    // as the dotted borders at k + 5 + 2 show), print row height and column widths.
+    private const int mStartCol = 2;
+    private const int mHeight = CELL_HEIGHT;
+    private const int mUnitWidth2X = NORMAL_CELL_WIDTH * 2;
+    private const int mWidth4X = NORMAL_CELL_WIDTH * 4;
+
     public static new PT_ECPAN_V100 Instance()
     {
       if (_instance == null)

@@ -1009,8 +1009,8 @@ namespace XProtocol.ProcessProtocol
 			line = datum + 16;
 			rangeAddress = ExcelCellBase.GetAddress(4, datum, 4, line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: true, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: controllerName);
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: true, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: controllerName);
 
 			//타이틀 출력
 			line = datum;
@@ -1018,125 +1018,125 @@ namespace XProtocol.ProcessProtocol
 			// datum and line differ by one here, so the first title covers two rows.
 			rangeAddress = ExcelCellBase.GetAddress(5, datum, 5, line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor3, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("temper"));
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("temper"));
 
 			// Both ++ operators run before the call, so this covers the next two rows.
 			rangeAddress = ExcelCellBase.GetAddress(5, ++line, 5, ++line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor3, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("humi"));
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("humi"));
 
 			rangeAddress = ExcelCellBase.GetAddress(5, ++line, 5, ++line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor3, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: "CO₂");
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: "CO₂");
 
 			rangeAddress = ExcelCellBase.GetAddress(5, ++line, 5, ++line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor3, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi:"제상온도");
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor3, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value:"제상온도");
 
 			// From this point items are one row high, and each title spans columns 5 and 6 because
 			// these items have no setting row.
 			line++;
 			rangeAddress = ExcelCellBase.GetAddress(5, line, 6, line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor11, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("oa_temper"));
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor11, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("oa_temper"));
 
 			line++;
 			rangeAddress = ExcelCellBase.GetAddress(5, line, 6, line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor11, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("oa_humi"));
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor11, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("oa_humi"));
 
 			line++;
 			rangeAddress = ExcelCellBase.GetAddress(5, line, 6, line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor11, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("ea_temper"));
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor11, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("ea_temper"));
 
 			line++;
 			rangeAddress = ExcelCellBase.GetAddress(5, line, 6, line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor11, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("ea_humi"));
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor11, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("ea_humi"));
 
 			line++;
 			rangeAddress = ExcelCellBase.GetAddress(5, line, 6, line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor11, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("mix_temp"));
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor11, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("mix_temp"));
 
 			line++;
 			rangeAddress = ExcelCellBase.GetAddress(5, line, 6, line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor11, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("mix_humi"));
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor11, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("mix_humi"));
 
 			line++;
 			rangeAddress = ExcelCellBase.GetAddress(5, line, 6, line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor11, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("monitoring_temper1"));
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor11, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("monitoring_temper1"));
 
 			line++;
 			rangeAddress = ExcelCellBase.GetAddress(5, line, 6, line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor11, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("monitoring_temper2"));
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor11, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("monitoring_temper2"));
 
 			line++;
 			rangeAddress = ExcelCellBase.GetAddress(5, line, 6, line);
 			ws.Cells[rangeAddress].Merge = true;
-			SetExcelText(ws, rangeAddress, fontSize: 10f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor11, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("monitoring_temper3"));
+			SetExcelText(ws, rangeAddress, fontSize: 10f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor11, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("monitoring_temper3"));
 
 
 			//각 항목별 설정값, 측정값 항목 추가
 			line = datum;
 			// The setting and measured labels fill column 6 in the eight two-row slots.
 			rangeAddress = ExcelCellBase.GetAddress(6, line);
-			SetExcelText(ws, rangeAddress, fontSize: 9f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor5, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("setting"));
+			SetExcelText(ws, rangeAddress, fontSize: 9f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor5, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("setting"));
 			// ws.Column is passed a row counter here, so the width lands on the column with that
 			// number, not on column 6.
 			ws.Column(line).Width = 6.63;
 
 			rangeAddress = ExcelCellBase.GetAddress(6, ++line);
-			SetExcelText(ws, rangeAddress, fontSize: 9f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor6, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("measure"));
+			SetExcelText(ws, rangeAddress, fontSize: 9f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor6, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("measure"));
 			ws.Column(line).Width = 6.63;
 
 			rangeAddress = ExcelCellBase.GetAddress(6, ++line);
-			SetExcelText(ws, rangeAddress, fontSize: 9f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor5, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("setting"));
+			SetExcelText(ws, rangeAddress, fontSize: 9f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor5, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("setting"));
 			ws.Column(line).Width = 6.63;
 
 			rangeAddress = ExcelCellBase.GetAddress(6, ++line);
-			SetExcelText(ws, rangeAddress, fontSize: 9f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor6, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("measure"));
+			SetExcelText(ws, rangeAddress, fontSize: 9f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor6, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("measure"));
 			ws.Column(line).Width = 6.63;
 
 			rangeAddress = ExcelCellBase.GetAddress(6, ++line);
-			SetExcelText(ws, rangeAddress, fontSize: 9f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor5, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("setting"));
+			SetExcelText(ws, rangeAddress, fontSize: 9f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor5, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("setting"));
 			ws.Column(line).Width = 6.63;
 
 			rangeAddress = ExcelCellBase.GetAddress(6, ++line);
-			SetExcelText(ws, rangeAddress, fontSize: 9f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor6, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("measure"));
+			SetExcelText(ws, rangeAddress, fontSize: 9f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor6, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("measure"));
 			ws.Column(line).Width = 6.63;
 
 			rangeAddress = ExcelCellBase.GetAddress(6, ++line);
-			SetExcelText(ws, rangeAddress, fontSize: 9f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor5, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("setting"));
+			SetExcelText(ws, rangeAddress, fontSize: 9f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor5, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("setting"));
 			ws.Column(line).Width = 6.63;
 
 			rangeAddress = ExcelCellBase.GetAddress(6, ++line);
-			SetExcelText(ws, rangeAddress, fontSize: 9f, text: "", bold: false, fontColor: ref excelFontColor,
-				cellColor: ref excelCellColor6, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: Res2Str("measure"));
+			SetExcelText(ws, rangeAddress, fontSize: 9f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+				cellColor: ref excelCellColor6, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: Res2Str("measure"));
 			ws.Column(line).Width = 6.63;
 
 			//테두리 전체 출력
@@ -1252,11 +1252,11 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, datum);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].guide);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].guide);
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 							}
 						}
 					}
@@ -1278,12 +1278,12 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, datum);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].guide);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].guide);
 
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 
 							}
 						}
@@ -1306,11 +1306,11 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, datum);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].guide);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].guide);
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 							}
 						}
 					}
@@ -1332,12 +1332,12 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, datum);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].guide);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].guide);
 
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 
 							}
 						}
@@ -1361,8 +1361,8 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 							}
 						}
 					}
@@ -1382,8 +1382,8 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 							}
 						}
 					}
@@ -1404,8 +1404,8 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 							}
 						}
 					}
@@ -1425,8 +1425,8 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 							}
 						}
 					}
@@ -1447,8 +1447,8 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 							}
 						}
 					}
@@ -1468,8 +1468,8 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 							}
 						}
 					}
@@ -1490,8 +1490,8 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 							}
 						}
 					}
@@ -1512,8 +1512,8 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 							}
 						}
 					}
@@ -1534,8 +1534,8 @@ namespace XProtocol.ProcessProtocol
 							if (values[x].bSet)
 							{
 								cellAddress = ExcelCellBase.GetAddress(x + 7, line);
-								SetExcelText(ws, cellAddress, fontSize: 8f, text: "", bold: false, fontColor: ref excelFontColor,
-									cellColor: ref excelCellColor2, horizontal: ExcelHorizontalAlignment.CenterContinuous, vertical: ExcelVerticalAlignment.Center, multi: values[x].avg);
+								SetExcelText(ws, cellAddress, fontSize: 8f, fontName: "", bBold: false, fontColor: ref excelFontColor,
+									cellColor: ref excelCellColor2, horz: ExcelHorizontalAlignment.CenterContinuous, vert: ExcelVerticalAlignment.Center, value: values[x].avg);
 							}
 						}
 					}
@@ -2327,7 +2327,7 @@ namespace XProtocol.ProcessProtocol
 		/// </summary>
 		public void RunControl(Common.Controller controller, bool bRun)
 		{
-			XProtocolManager.Instance().ChangeBit(controller: controller, itemName: Res2Str("run_handling"), startRegisterAddr: 252, bitCount: 1, bSet: bRun, trueMeaning: "Run", falseMeaning: "Stop");
+			XProtocolManager.Instance().ChangeBit(controller: controller, itemName: Res2Str("run_handling"), address: 252, bit_mask: 1, bOn: bRun, onStr: "Run", offStr: "Stop");
 		}
 
 		public void SetClock(Common.Controller controller)

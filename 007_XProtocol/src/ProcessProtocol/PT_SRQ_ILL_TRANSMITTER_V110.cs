@@ -257,7 +257,7 @@ namespace XProtocol.ProcessProtocol
             // or measure labels. Data runs from row 7 to 6 + DAILY_REPORT_TOTAL_RECORD_COUNT.
             cell = OfficeOpenXml.ExcelCellBase.GetAddress(4, datum, 4, column);
             ws.Cells[cell].Merge = true; // 컨트롤러 이름이 들어갈 행의 크기가 네모로 만들기
-            SetExcelText(ws, cell, 10f, "", true, fontColor: excelFontColor, cellColor: excelCellColor, horizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, verticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center, texts: controllerName);
+            SetExcelText(ws, cell, 10f, "", true, fontColor: ref excelFontColor, cellColor: ref excelCellColor, horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center, value: controllerName);
 
             column = datum;
             foreach (MeasurementItem mi in _mi)
@@ -268,13 +268,13 @@ namespace XProtocol.ProcessProtocol
                     // moves past both columns.
                     cell = OfficeOpenXml.ExcelCellBase.GetAddress(5, column, 5, ++column);
                     ws.Cells[cell].Merge = true;
-                    SetExcelText(ws, cell, fontSize: 10f, horizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, verticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center, texts: mi.Name, fontColor: excelFontColor, cellColor: excelCellColor3);
+                    SetExcelText(ws, cell, 10f, "", false, horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center, value: mi.Name, fontColor: ref excelFontColor, cellColor: ref excelCellColor3);
                 }
                 else
                 {
                     cell = OfficeOpenXml.ExcelCellBase.GetAddress(5, column, 5, column);
                     ws.Cells[cell].Merge = true;
-                    SetExcelText(ws, cell, fontSize: 10f, horizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, verticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center, texts: mi.Name, fontColor: excelFontColor, cellColor: excelCellColor3);
+                    SetExcelText(ws, cell, 10f, "", false, horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center, value: mi.Name, fontColor: ref excelFontColor, cellColor: ref excelCellColor3);
                 }
                 column++;
             }
@@ -285,13 +285,13 @@ namespace XProtocol.ProcessProtocol
                 if (mi.UseSettingValue)
                 {
                     cell = OfficeOpenXml.ExcelCellBase.GetAddress(6, column);
-                    SetExcelText(ws, cell, fontSize: 9f, horizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, verticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center, texts: Res2Str("setting"), fontColor: excelFontColor, cellColor: excelCellColor6);
+                    SetExcelText(ws, cell, 9f, "", false, horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center, value: Res2Str("setting"), fontColor: ref excelFontColor, cellColor: ref excelCellColor6);
                     ws.Column(column).Width = 9;
                     column++;
                 }
 
                 cell = OfficeOpenXml.ExcelCellBase.GetAddress(6, column);
-                SetExcelText(ws, cell, fontSize: 9f, horizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, verticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center, texts: Res2Str("measure"), fontColor: excelFontColor, cellColor: excelCellColor6);
+                SetExcelText(ws, cell, 9f, "", false, horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center, value: Res2Str("measure"), fontColor: ref excelFontColor, cellColor: ref excelCellColor6);
                 ws.Column(column).Width = 9;
                 column++;
             }

@@ -511,9 +511,9 @@ namespace XProtocol.ProcessProtocol
             strAddress = ExcelCellBase.GetAddress(4, datum, 4, row);
             ws.Cells[strAddress].Merge = true;
             SetExcelText(ws, strAddress, 10f, string.Empty, true, ref excelFontColor, ref excelCellColor,
-                HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
-                strText: controllerName
+                horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                value: controllerName
                 );
 
             row = datum;
@@ -524,9 +524,9 @@ namespace XProtocol.ProcessProtocol
             strAddress = ExcelCellBase.GetAddress(5, datum, 5, row);
             ws.Cells[strAddress].Merge = true;
             SetExcelText(ws, strAddress, 10f, string.Empty, false, ref excelFontColor, ref excelCellColor3,
-                HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
-                strText: Res2Str("temper")
+                horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                value: Res2Str("temper")
                 );
             int column = 5;
 
@@ -535,9 +535,9 @@ namespace XProtocol.ProcessProtocol
             strAddress = ExcelCellBase.GetAddress(column, row, column, ++row);
             ws.Cells[strAddress].Merge = true;
             SetExcelText(ws, strAddress, 10f, string.Empty, false, ref excelFontColor, ref excelCellColor4,
-                HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
-                strText: Res2Str("humi")
+                horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                value: Res2Str("humi")
                 );
             
             
@@ -545,9 +545,9 @@ namespace XProtocol.ProcessProtocol
             strAddress = ExcelCellBase.GetAddress(column, row, column, ++row);
             ws.Cells[strAddress].Merge = true;
             SetExcelText(ws, strAddress, 10f, string.Empty, false, ref excelFontColor, ref excelCellColor7,
-                HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
-                strText: "브라인온도"
+                horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                value: "브라인온도"
                 );
             
             row = row + 1;
@@ -556,18 +556,18 @@ namespace XProtocol.ProcessProtocol
             strAddress = ExcelCellBase.GetAddress(column, row, column + 1, row);
             ws.Cells[strAddress].Merge = true;
             SetExcelText(ws, strAddress, 10f, string.Empty, false, ref excelFontColor, ref excelCellColor7,
-                HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
-                strText: "품온온도"
+                horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                value: "품온온도"
                 );
 
             row = row + 1;
             strAddress = ExcelCellBase.GetAddress(column, row, column + 1, row);
             ws.Cells[strAddress].Merge = true;
             SetExcelText(ws, strAddress, 10f, string.Empty, false, ref excelFontColor, ref excelCellColor7,
-                HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
-                strText: Res2Str("discharge_temper")
+                horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                value: Res2Str("discharge_temper")
                 );
 
             // Row 6: alternating setting and measure headers for the three paired items, in
@@ -575,45 +575,45 @@ namespace XProtocol.ProcessProtocol
             row = datum;
             strAddress = ExcelCellBase.GetAddress(column + 1, row);
             SetExcelText(ws, strAddress, 9f, string.Empty, false, ref excelFontColor, ref excelCellColor5,
-                HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
-                strText: Res2Str("setting")
+                horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                value: Res2Str("setting")
                 );
             // Each header column is narrowed to 6.63 so eight columns fit the block.
             ws.Column(row).Width = 6.63;
             strAddress = ExcelCellBase.GetAddress(column + 1, ++row);
             SetExcelText(ws, strAddress, 9f, string.Empty, false, ref excelFontColor, ref excelCellColor6,
-                HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
-                strText: Res2Str("measure")
+                horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                value: Res2Str("measure")
                 );
             ws.Column(row).Width = 6.63;
             strAddress = ExcelCellBase.GetAddress(column + 1, ++row);
             SetExcelText(ws, strAddress, 9f, string.Empty, false, ref excelFontColor, ref excelCellColor5,
-                HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
-                strText: Res2Str("setting")
+                horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                value: Res2Str("setting")
                 );
             ws.Column(row).Width = 6.63;
             strAddress = ExcelCellBase.GetAddress(column + 1, ++row);
             SetExcelText(ws, strAddress, 9f, string.Empty, false, ref excelFontColor, ref excelCellColor6,
-                HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
-                strText: Res2Str("measure")
+                horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                value: Res2Str("measure")
                 );
             ws.Column(row).Width = 6.63;
             strAddress = ExcelCellBase.GetAddress(column + 1, ++row);
             SetExcelText(ws, strAddress, 9f, string.Empty, false, ref excelFontColor, ref excelCellColor5,
-                HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
-                strText: Res2Str("setting")
+                horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                value: Res2Str("setting")
                 );
             ws.Column(row).Width = 6.63;
             strAddress = ExcelCellBase.GetAddress(column + 1, ++row);
             SetExcelText(ws, strAddress, 9f, string.Empty, false, ref excelFontColor, ref excelCellColor6,
-                HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
-                strText: Res2Str("measure")
+                horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                value: Res2Str("measure")
                 );
             ws.Column(row).Width = 6.63;
 
@@ -713,16 +713,16 @@ namespace XProtocol.ProcessProtocol
 
                                 // 설정값
                                 SetExcelText(ws, strAddress, 8f, string.Empty, false, ref excelFontColor, ref excelCellColor2,
-                                    HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                                    VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                                    horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
                                     value[i].guide
                                     );
 
                                 strAddress = ExcelCellBase.GetAddress(i + 4 + 3, row);
                                 // 실측값
                                 SetExcelText(ws, strAddress, 8f, string.Empty, false, ref excelFontColor, ref excelCellColor2,
-                                    HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                                    VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                                    horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
                                     value[i].avg
                                     );
                             }
@@ -751,16 +751,16 @@ namespace XProtocol.ProcessProtocol
 
                                 // 설정값
                                 SetExcelText(ws, strAddress, 8f, string.Empty, false, ref excelFontColor, ref excelCellColor2,
-                                    HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                                    VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                                    horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
                                     value[i].guide
                                     );
 
                                 strAddress = ExcelCellBase.GetAddress(i + 4 + 3, row);
                                 // 실측값
                                 SetExcelText(ws, strAddress, 8f, string.Empty, false, ref excelFontColor, ref excelCellColor2,
-                                    HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                                    VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                                    horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
                                     value[i].avg
                                     );
                             }
@@ -786,16 +786,16 @@ namespace XProtocol.ProcessProtocol
 
                                 // 설정값
                                 SetExcelText(ws, strAddress, 8f, string.Empty, false, ref excelFontColor, ref excelCellColor2,
-                                    HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                                    VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                                    horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
                                     value[i].guide
                                     );
 
                                 strAddress = ExcelCellBase.GetAddress(i + 4 + 3, row);
                                 // 실측값
                                 SetExcelText(ws, strAddress, 8f, string.Empty, false, ref excelFontColor, ref excelCellColor2,
-                                    HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                                    VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                                    horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
                                     value[i].avg
                                     );
                             }
@@ -819,8 +819,8 @@ namespace XProtocol.ProcessProtocol
                             {
                                 strAddress = ExcelCellBase.GetAddress(i + 4 + 3, datum);
                                 SetExcelText(ws, strAddress, 8f, string.Empty, false, ref excelFontColor, ref excelCellColor2,
-                                    HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                                    VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                                    horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
                                     value[i].avg
                                     );
                             }
@@ -844,8 +844,8 @@ namespace XProtocol.ProcessProtocol
                             {
                                 strAddress = ExcelCellBase.GetAddress(i + 4 + 3, datum);
                                 SetExcelText(ws, strAddress, 8f, string.Empty, false, ref excelFontColor, ref excelCellColor2,
-                                    HorizontalAlignment: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
-                                    VerticalAlignment: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
+                                    horz: OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: OfficeOpenXml.Style.ExcelVerticalAlignment.Center,
                                     value[i].avg
                                     );
                             }

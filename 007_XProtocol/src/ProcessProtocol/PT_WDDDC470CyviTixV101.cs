@@ -725,12 +725,12 @@ namespace XProtocol.ProcessProtocol
             rangeAddress = ExcelCellBase.GetAddress(4, datum, 4, idx);
             ws.Cells[rangeAddress].Merge = true;
             SetExcelText(ws, rangeAddress, 10f, "",
-                bold: true,
+                bBold: true,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: controllerName);
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: controllerName);
 
             idx = datum;
             ++idx;
@@ -738,12 +738,12 @@ namespace XProtocol.ProcessProtocol
             rangeAddress = ExcelCellBase.GetAddress(5, datum, 5, idx);
             ws.Cells[rangeAddress].Merge = true;
             SetExcelText(ws, rangeAddress, 10f, "",
-                bold: false,
+                bBold: false,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor3,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: Res2Str("control_temper"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("control_temper"));
 
 
             column = 5;
@@ -754,12 +754,12 @@ namespace XProtocol.ProcessProtocol
             rangeAddress = ExcelCellBase.GetAddress(column, row, column, ++idx);
             ws.Cells[rangeAddress].Merge = true;
             SetExcelText(ws, rangeAddress, 10f, "",
-                bold: false,
+                bBold: false,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor4,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: Res2Str("control_humi"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("control_humi"));
 
             column = 5;
             row = 1 + idx;
@@ -767,12 +767,12 @@ namespace XProtocol.ProcessProtocol
             rangeAddress = ExcelCellBase.GetAddress(column, row, column + 1, idx);
             ws.Cells[rangeAddress].Merge = true;
             SetExcelText(ws, rangeAddress, 10f, "",
-                bold: false,
+                bBold: false,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor3,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: Res2Str("temper1"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("temper1"));
 
             column = 5;
             row = 1 + idx;
@@ -780,12 +780,12 @@ namespace XProtocol.ProcessProtocol
             rangeAddress = ExcelCellBase.GetAddress(column, row, column + 1, idx);
             ws.Cells[rangeAddress].Merge = true;
             SetExcelText(ws, rangeAddress, 10f, "",
-                bold: false,
+                bBold: false,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor4,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: Res2Str("humi1"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("humi1"));
 
 
             column = 5;
@@ -794,12 +794,12 @@ namespace XProtocol.ProcessProtocol
             rangeAddress = ExcelCellBase.GetAddress(column, row, column + 1, idx);
             ws.Cells[rangeAddress].Merge = true;
             SetExcelText(ws, rangeAddress, 10f, "",
-                bold: false,
+                bBold: false,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor3,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: Res2Str("temper2"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("temper2"));
 
             column = 5;
             row = 1 + idx;
@@ -807,12 +807,12 @@ namespace XProtocol.ProcessProtocol
             rangeAddress = ExcelCellBase.GetAddress(column, row, column + 1, idx);
             ws.Cells[rangeAddress].Merge = true;
             SetExcelText(ws, rangeAddress, 10f, "",
-                bold: false,
+                bBold: false,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor4,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: Res2Str("humi2"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("humi2"));
 
             column = 5;
             row = 1 + idx;
@@ -820,12 +820,12 @@ namespace XProtocol.ProcessProtocol
             rangeAddress = ExcelCellBase.GetAddress(column, row, column + 1, idx);
             ws.Cells[rangeAddress].Merge = true;
             SetExcelText(ws, rangeAddress, 10f, "",
-                bold: false,
+                bBold: false,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor3,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: Res2Str("discharge1"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("discharge1"));
 
             column = 5;
             row = 1 + idx;
@@ -833,12 +833,12 @@ namespace XProtocol.ProcessProtocol
             rangeAddress = ExcelCellBase.GetAddress(column, row, column + 1, idx);
             ws.Cells[rangeAddress].Merge = true;
             SetExcelText(ws, rangeAddress, 10f, "",
-                bold: false,
+                bBold: false,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor4,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: Res2Str("discharge2"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("discharge2"));
 
             /////////////////////////////
 
@@ -847,42 +847,42 @@ namespace XProtocol.ProcessProtocol
             column = 6;
             rangeAddress = ExcelCellBase.GetAddress(column, idx++);
             SetExcelText(ws, rangeAddress, 9f, "",
-                bold: false,
+                bBold: false,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor6,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: Res2Str("setting"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("setting"));
             // Column widths are set for the setting and measure columns only, using the idx value
             // after each increment.
             ws.Column(idx).Width = 6.63;
             rangeAddress = ExcelCellBase.GetAddress(column, idx++);
             SetExcelText(ws, rangeAddress, 9f, "",
-                bold: false,
+                bBold: false,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor5,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: Res2Str("measure"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("measure"));
             ws.Column(idx).Width = 6.63;
 
             rangeAddress = ExcelCellBase.GetAddress(column, idx++);
             SetExcelText(ws, rangeAddress, 9f, "",
-                bold: false,
+                bBold: false,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor6,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: Res2Str("setting"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("setting"));
             ws.Column(idx).Width = 6.63;
             rangeAddress = ExcelCellBase.GetAddress(column, idx);
             SetExcelText(ws, rangeAddress, 9f, "",
-                bold: false,
+                bBold: false,
                 fontColor: ref excelFontColor,
                 cellColor: ref excelCellColor5,
-                hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                vLayout: ExcelVerticalAlignment.Center,
-                outText: Res2Str("measure"));
+                horz: ExcelHorizontalAlignment.CenterContinuous,
+                vert: ExcelVerticalAlignment.Center,
+                value: Res2Str("measure"));
             ws.Column(idx).Width = 6.63;
             //////////////////////////////////
             idx = datum + 9;
@@ -984,22 +984,22 @@ namespace XProtocol.ProcessProtocol
                                 col = i + 7;
                                 rangeAddress = ExcelCellBase.GetAddress(col, datum);
                                 SetExcelText(ws, rangeAddress, 8f, "",
-                                    bold: false,
+                                    bBold: false,
                                     fontColor: ref excelFontColor,
                                     cellColor: ref excelCellColor2,
-                                    hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                                    vLayout: ExcelVerticalAlignment.Center,
-                                    outText: mTE[i].guide);
+                                    horz: ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: ExcelVerticalAlignment.Center,
+                                    value: mTE[i].guide);
 
                                 col = i + 7;
                                 rangeAddress = ExcelCellBase.GetAddress(col, row);
                                 SetExcelText(ws, rangeAddress, 8f, "",
-                                    bold: false,
+                                    bBold: false,
                                     fontColor: ref excelFontColor,
                                     cellColor: ref excelCellColor2,
-                                    hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                                    vLayout: ExcelVerticalAlignment.Center,
-                                    outText: mTE[i].avg);
+                                    horz: ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: ExcelVerticalAlignment.Center,
+                                    value: mTE[i].avg);
                             }
                         }
                     }
@@ -1023,22 +1023,22 @@ namespace XProtocol.ProcessProtocol
                                 col = i + 7;
                                 rangeAddress = ExcelCellBase.GetAddress(col, row);
                                 SetExcelText(ws, rangeAddress, 8f, "",
-                                    bold: false,
+                                    bBold: false,
                                     fontColor: ref excelFontColor,
                                     cellColor: ref excelCellColor2,
-                                    hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                                    vLayout: ExcelVerticalAlignment.Center,
-                                    outText: mTE[i].guide);
+                                    horz: ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: ExcelVerticalAlignment.Center,
+                                    value: mTE[i].guide);
 
                                 col = i + 7;
                                 rangeAddress = ExcelCellBase.GetAddress(col, row + 1);
                                 SetExcelText(ws, rangeAddress, 8f, "",
-                                    bold: false,
+                                    bBold: false,
                                     fontColor: ref excelFontColor,
                                     cellColor: ref excelCellColor2,
-                                    hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                                    vLayout: ExcelVerticalAlignment.Center,
-                                    outText: mTE[i].avg);
+                                    horz: ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: ExcelVerticalAlignment.Center,
+                                    value: mTE[i].avg);
                             }
                         }
                     }
@@ -1060,12 +1060,12 @@ namespace XProtocol.ProcessProtocol
                                 col = i + 7;
                                 rangeAddress = ExcelCellBase.GetAddress(col, row);
                                 SetExcelText(ws, rangeAddress, 8f, "",
-                                    bold: false,
+                                    bBold: false,
                                     fontColor: ref excelFontColor,
                                     cellColor: ref excelCellColor2,
-                                    hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                                    vLayout: ExcelVerticalAlignment.Center,
-                                    outText: mTE[i].avg);
+                                    horz: ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: ExcelVerticalAlignment.Center,
+                                    value: mTE[i].avg);
                             }
                         }
                     }
@@ -1087,12 +1087,12 @@ namespace XProtocol.ProcessProtocol
                                 col = i + 7;
                                 rangeAddress = ExcelCellBase.GetAddress(col, row);
                                 SetExcelText(ws, rangeAddress, 8f, "",
-                                    bold: false,
+                                    bBold: false,
                                     fontColor: ref excelFontColor,
                                     cellColor: ref excelCellColor2,
-                                    hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                                    vLayout: ExcelVerticalAlignment.Center,
-                                    outText: mTE[i].avg);
+                                    horz: ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: ExcelVerticalAlignment.Center,
+                                    value: mTE[i].avg);
                             }
                         }
                     }
@@ -1114,12 +1114,12 @@ namespace XProtocol.ProcessProtocol
                                 col = i + 7;
                                 rangeAddress = ExcelCellBase.GetAddress(col, row);
                                 SetExcelText(ws, rangeAddress, 8f, "",
-                                    bold: false,
+                                    bBold: false,
                                     fontColor: ref excelFontColor,
                                     cellColor: ref excelCellColor2,
-                                    hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                                    vLayout: ExcelVerticalAlignment.Center,
-                                    outText: mTE[i].avg);
+                                    horz: ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: ExcelVerticalAlignment.Center,
+                                    value: mTE[i].avg);
                             }
                         }
                     }
@@ -1141,12 +1141,12 @@ namespace XProtocol.ProcessProtocol
                                 col = i + 7;
                                 rangeAddress = ExcelCellBase.GetAddress(col, row);
                                 SetExcelText(ws, rangeAddress, 8f, "",
-                                    bold: false,
+                                    bBold: false,
                                     fontColor: ref excelFontColor,
                                     cellColor: ref excelCellColor2,
-                                    hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                                    vLayout: ExcelVerticalAlignment.Center,
-                                    outText: mTE[i].avg);
+                                    horz: ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: ExcelVerticalAlignment.Center,
+                                    value: mTE[i].avg);
                             }
                         }
                     }
@@ -1168,12 +1168,12 @@ namespace XProtocol.ProcessProtocol
                                 col = i + 7;
                                 rangeAddress = ExcelCellBase.GetAddress(col, row);
                                 SetExcelText(ws, rangeAddress, 8f, "",
-                                    bold: false,
+                                    bBold: false,
                                     fontColor: ref excelFontColor,
                                     cellColor: ref excelCellColor2,
-                                    hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                                    vLayout: ExcelVerticalAlignment.Center,
-                                    outText: mTE[i].avg);
+                                    horz: ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: ExcelVerticalAlignment.Center,
+                                    value: mTE[i].avg);
                             }
                         }
                     }
@@ -1195,12 +1195,12 @@ namespace XProtocol.ProcessProtocol
                                 col = i + 7;
                                 rangeAddress = ExcelCellBase.GetAddress(col, row);
                                 SetExcelText(ws, rangeAddress, 8f, "",
-                                    bold: false,
+                                    bBold: false,
                                     fontColor: ref excelFontColor,
                                     cellColor: ref excelCellColor2,
-                                    hLayout: ExcelHorizontalAlignment.CenterContinuous,
-                                    vLayout: ExcelVerticalAlignment.Center,
-                                    outText: mTE[i].avg);
+                                    horz: ExcelHorizontalAlignment.CenterContinuous,
+                                    vert: ExcelVerticalAlignment.Center,
+                                    value: mTE[i].avg);
                             }
                         }
                     }
