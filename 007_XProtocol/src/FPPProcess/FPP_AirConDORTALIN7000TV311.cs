@@ -32,6 +32,15 @@ namespace XProtocol.FPPProcess
         }
         #endregion //SINGLETON
 
+        /// <summary>
+        /// Indexes into controller.recent_data. F1.OUT8 is the humidifier type setting (register
+        /// 215), the value the sibling FPP_AirCon_DORTALIN_V307 relabels output 14 by.
+        /// </summary>
+        private static class StatusDefines
+        {
+            public enum F1 { OUT8 = 15 }
+        }
+
         #region UPDATE_FPP_METHODS
         /// <summary>
         /// Same as the base flow, but panel.LayoutUpdate() is not called.

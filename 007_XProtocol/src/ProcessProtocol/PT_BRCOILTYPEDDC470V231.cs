@@ -696,7 +696,7 @@ namespace XProtocol.ProcessProtocol
 
                 // Only address 211 carries a setting value, taken from recent_data[48] and scaled
                 // by 0.1.
-                TLI.AddTrendItem(211, max, avg, min, controller.recent_data[48] * 0.1, IsSetting: true);
+                TLI.AddTrendItem(211, max, avg, min, controller.recent_data[48] * 0.1, bUseGuide: true);
             }
 
             if (controller.loggingDataForStatus[1].count > 0)
@@ -1007,7 +1007,7 @@ namespace XProtocol.ProcessProtocol
             l = datum;
             // The column order must match the headers in ExcelBaseLayoutForDaily. The extra l++
             // skips the measure column, which the IsSetting call for 211 is expected to fill.
-            ExcelPrintLogValues(ws, logValues, 211, l++, IsSetting: true);        //운전온도
+            ExcelPrintLogValues(ws, logValues, 211, l++, bUsedSetup: true);        //운전온도
             l++;
             ExcelPrintLogValues(ws, logValues, 212, l++, false);
             ExcelPrintLogValues(ws, logValues, 213, l++, false);
@@ -1186,7 +1186,7 @@ namespace XProtocol.ProcessProtocol
 
             // The column x offsets here must match the header offsets above: 100 wide first, then
             // 50 each.
-            PrintLogDataItem(g, 211, logValues, leftOffset, topOffset, IsSetting: true, PageNo: PageNo);        //제어온도, 운전온도
+            PrintLogDataItem(g, 211, logValues, leftOffset, topOffset, bUseSetup: true, PageNo: PageNo);        //제어온도, 운전온도
             leftOffset += 100;
             PrintLogDataItem(g, 212, logValues, leftOffset, topOffset, false, PageNo);        //증발온도
             leftOffset += 50;
