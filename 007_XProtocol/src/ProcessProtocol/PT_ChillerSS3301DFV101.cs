@@ -18,6 +18,15 @@ namespace XProtocol.ProcessProtocol
 {
     public class PT_ChillerSS3301DFV101 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Register addresses the handler reads, as DV_ChillerSS3301DFV101Model reads them: 216 run
+        /// state (bit 0), 217 alarm bits, 218 current temperature in tenths.
+        /// </summary>
+        private static class ControllerAddress
+        {
+            public enum PT_ChillerSS3301DFV101 { RunStop = 216, Warning = 217, TemperatureCurrent = 218 }
+        }
+
         #region Base
         private static volatile PT_ChillerSS3301DFV101 _instance = null;
         private static object syncRoot = new Object();

@@ -24,6 +24,14 @@ namespace XProtocol.ProcessProtocol
     /// </summary>
     class PT_HeatStorageTank_V100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Register addresses the handler reads; An is register n.
+        /// </summary>
+        private static class Address_Animation
+        {
+            public const int A207 = 207, A229 = 229, A231 = 231, A297 = 297;
+        }
+
         private static volatile PT_HeatStorageTank_V100 _instance = null;
         private static object syncRoot = new Object();
 

@@ -13,6 +13,19 @@ namespace XProtocol.ProcessProtocol
     public partial class PT_IAQ07_VOC_V10 : BaseProcessProtocolData, IProcessProtocolData
     {
         /// <summary>
+        /// Named numbers: -1 is the "no items" return; ICON_TYPE.IAQ07 is the tile's value-slot
+        /// count, 4 as PT_IAQ07_VOC_V112 passes it.
+        /// </summary>
+        private static class CONSTS
+        {
+            public const int INITIAL_VALUE_MINUS_ONE = -1;
+        }
+        private enum ICON_TYPE
+        {
+            IAQ07 = 4,
+        }
+
+        /// <summary>
         /// コントローラが運転中か
         /// </summary>
         /// <param name="controller">Common.Controller</param>
