@@ -12,6 +12,40 @@ namespace XProtocol.ProcessProtocol
 {
     class PT_HVAC_DORTALIN_StaticPressure_FanInverterControl_V100 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Alarm-list keys, in the order CheckWarningData decodes registers 245 and 246, then the
+        /// registers the handler reads (as DV_HVAC_DORTALIN_StaticPressure_FanInverterControl_V100
+        /// reads them): 213/214 temperature and humidity, 220 DP, 222/223 monitoring temperature
+        /// and humidity, 230-235 OA/EA/mix temperature and humidity, 244 run bit, 259/260 the
+        /// temperature and humidity set values, 353-355 the OA/EA/mix sensor use settings.
+        /// </summary>
+        private enum CheckItem
+        {
+            SAFanOutFault = 0, RAFanOutFault, SensorOutFault, CabinetMonitoringTempSensorOutAlarm, CabinetMonitoringHumiSensorOutAlarm,
+            TempSensorAlarm, HumiSensorAlarm, Comp1Alarm, Comp2Alarm, Comp3Alarm, Comp4Alarm, HeaterAlarm, HumidifierAlarm,
+            FrontLimitSensorAlarm, WaterLevelMeterAlarm, LowLevelAlarm, LowLimitTempSensorAlarm, HighLimitTempSensorAlarm,
+            LowLimitHumiSensorAlarm, HighLimitHumiSensorAlarm, WaterSupplyAlarm, DPAlarm,
+            OATempOutFault, OAHumiOutFault, EATempOutFault, EAHumiOutFault, MixTempOutFault, MixHumiOutFault,
+
+            TempTempSensorMeasure = 213, HumidityHumiSensorMeasure = 214, HumidityTempSensorMeasure = 220,
+            SATempOutSensorMeasure = 222, RATempOutSensorMeasure = 223,
+            OATempOutSensorMeasure = 230, OAHumiOutSensorMeasure = 231, EATempOutSensorMeasure = 232,
+            EAHumiOutSensorMeasure = 233, MIXTempOutSensorMeasure = 234, MIXHumiOutSensorMeasure = 235,
+            RunControl = 244, TempSetValue = 259, HumiditySetTemp = 260,
+            OATempSensorWarning = 353, EATempSensorWarning = 354, MIXTempSensorWarning = 355,
+        }
+
+        /// <summary>
+        /// Slots of controller.loggingDataForStatus, one per trend TrendDataLogging accumulates.
+        /// </summary>
+        private enum ItemGroup
+        {
+            Temperature = 0, Humidity, DP, Supply, Return, OA_Temp, OA_Humi, EA_Temp, EA_Humi, Mix_Temp, Mix_Humi,
+        }
+
+        // Whether StatTrendData shows the setting value next to the average.
+        private const bool DISPLAY_AVG_VALUE = true, DISPLAY_NO_VALUE = false;
+
         private static volatile PT_HVAC_DORTALIN_StaticPressure_FanInverterControl_V100 _instance = null;
         private static object syncRoot = new Object();
         /// <summary>
