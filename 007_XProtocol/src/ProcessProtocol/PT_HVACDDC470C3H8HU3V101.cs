@@ -22,6 +22,65 @@ namespace XProtocol.ProcessProtocol
     /// </summary>
     public class PT_HVACDDC470C3H8HU3V101 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Setting registers named by GetControllingString and RunControl, at the registers
+        /// DV_HVACDDC470C3H8HU3V101 writes with the same value lists: 244 run bit; 248-253 and 258
+        /// the delays and the dehumidify stop temperature (0 = unused); 254-257 the high/low
+        /// temperature and humidity alarms; 265-268 the cooling, alternation, heating and humidify
+        /// step settings; 269 and 355-357 the used/unused settings; 327-330 the AO1-AO4 outputs;
+        /// 341-343 the alternation modes; 351-354 the AI1-AI4 input types. The view writes no
+        /// fifth used/unused register, so CNTL_INLET_TEMP_USE is 0, no register of this map.
+        /// </summary>
+        private enum ADDRESS_V123_HUM_V101
+        {
+            ADDR_BIT_RUN = 244,
+            ADDR_HUMIDIFIER = 248, ADDR_PID_P = 249, ADDR_PID_I = 250, ADDR_PID_D = 251, ADDR_INTERLOCK_LEV = 252, ADDR_ALARM_SENSOR_ERROR = 253,
+            ADDR_HIGH_TEMP = 254, ADDR_LOW_TEMP = 255, ADDR_HIGH_HUMI = 256, ADDR_LOW_HUMI = 257, ADDR_SENSOR_COMPENSATION = 258,
+            ADDR_DEHUMIDIFICATION_MODE = 265, ADDR_ROTATION_MODE = 266, ADDR_TEMPER_CONTROL_TYPE = 267, ADDR_HUMIDIFICATION_MODE = 268,
+            ADDR_ALARM_HUMI_SENSOR_ERROR = 269,
+            ADDR_COMP_SELECT1 = 327, ADDR_COMP_SELECT2 = 328, ADDR_COMP_SELECT3 = 329, ADDR_COMP_SELECT4 = 330,
+            ADDR_COMP1_CTRL_MODE = 341, ADDR_COMP2_CTRL_MODE = 342, ADDR_COMP3_CTRL_MODE = 343,
+            ADDR_LOW_WATER_ALARM_TYPE = 351, ADDR_LOW_PRESSURE_ALARM_TYPE = 352, ADDR_PRESSURE_CHECK_TYPE = 353, ADDR_INPUT_4_20_MALFUNCTION_CHECK_TYPE = 354,
+            ADDR_ALARM_LOW_WATER_ALARM = 355, ADDR_ALARM_LOW_PRESSURE_ALARM = 356, ADDR_ALARM_DISCHARGE_AIR_TEMP_SENSOR_ERROR = 357,
+            ADDR_CNTL_INLET_TEMP_USE = 0,
+        }
+
+        /// <summary>
+        /// Trend tag addresses: the registers TrendDataLogging samples into log slots 0-11
+        /// (recent_data 13, 14, 20-23, 30-35).
+        /// </summary>
+        private enum ANALOG_DEVICE_ADDR_V123_HUM_V101
+        {
+            PAR_ST_SI_AO01_SET = 213, PAR_ST_SI_AO02_SET = 214,
+            PAR_ST_SI_AO05_AI1 = 220, PAR_ST_SI_AO06_AI2 = 221, PAR_ST_SI_AO07_AI3 = 222, PAR_ST_SI_AO08_AI4 = 223,
+            PAR_PREDDC_OA_TEMP = 230, PAR_PREDDC_OA_HUMI = 231, PAR_PREDDC_RA_TEMP = 232, PAR_PREDDC_RA_HUMI = 233,
+            PAR_PREDDC_EA_TEMP = 234, PAR_PREDDC_EA_HUMI = 235,
+        }
+
+        /// <summary>
+        /// Trend item indexes, in the order GetTrendDataItems lists them.
+        /// </summary>
+        private enum ID_PAR_ST_SI_AO_TRENDITEM_V123_HUM_V101
+        {
+            ID_VIEW_TEMPER = 0, ID_VIEW_HUMI, ID_VIEW_AI1, ID_VIEW_AI2, ID_VIEW_AI3, ID_VIEW_AI4,
+            ID_VIEW_OA_TEMPER, ID_VIEW_OA_HUMI, ID_VIEW_EA_TEMPER, ID_VIEW_EA_HUMI, ID_VIEW_MIX_TEMPER, ID_VIEW_MIX_HUMI,
+        }
+
+        /// <summary>
+        /// Keys of the alarm list, in the order CheckWarningData decodes them.
+        /// </summary>
+        private enum WARNING_IDX
+        {
+            WARN_SA_FAN_START_FAIL_ALARM = 0, WARN_RA_FAN_START_FAIL_ALARM, WARN_PREPOSE_HEATING_ALARM,
+            WARN_ANALOG_SENSOR_1_ERROR, WARN_ANALOG_SENSOR_2_ERROR, WARN_ANALOG_SENSOR_3_ERROR, WARN_ANALOG_SENSOR_4_ERROR,
+            WARN_AI5_SENSOR_ERROR, WARN_AI6_SENSOR_ERROR, WARN_COMP1_ING_ALARM, WARN_COMP2_ING_ALARM, WARN_COMP3_ING_ALARM,
+            WARN_COMP4_ING_ALARM, WARN_PREPOST_HEAT1_ING_ALARM, WARN_HUMIDIFIER_ALARM,
+            WARN_WL_1CONTACT_SIG_ALARM, WARN_WL_2CONTACT_SIG_ALARM, WARN_LOW_WATER_LEVEL_ALARM, WARN_LOW_TEMP_ALARM,
+            WARN_HIGH_TEMP_ALARM, WARN_LOW_HUMI_ALARM, WARN_HIGH_HUMI_ALARM, WARN_WATER_SUPPLY_ALARM,
+            WARN_DP_ALARM, WARN_HDDC_SENSOR_1_ALARM, WARN_HDDC_SENSOR_2_ALARM, WARN_HDDC_SENSOR_3_ALARM,
+            WARN_HDDC_SENSOR_4_ALARM, WARN_HDDC_SENSOR_5_ALARM, WARN_HDDC_SENSOR_6_ALARM,
+        }
+
         static volatile PT_HVACDDC470C3H8HU3V101 _instance = null;
         static object syncRoot = new Object();
 
