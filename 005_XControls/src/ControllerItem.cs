@@ -18,6 +18,15 @@ namespace XControls
 			EN_CONTROLLER_ITEM_TYPE_TEMPER_HUMI = 4
 		}
 
+		/// <summary>
+		/// Tile forms passed, cast to int, as nShowValueCount like EN_CONTROLLER_ITEM_TYPE: Normal
+		/// is the plain tile of two readings.
+		/// </summary>
+		public enum FontIndex
+		{
+			Normal = 2
+		}
+
 		#region 成员变量
 		/// <summary>
 		/// A ushort because the converter id is a PDU value that may exceed 255. Controller ids
@@ -370,6 +379,69 @@ namespace XControls
 
 		}
 #endregion
+		#region shorter forms
+		/// <summary>
+		/// Without the state flags: warning, connected and running start false, and the defrost
+		/// indicator is hidden, as in the overload without bDefrosting.
+		/// </summary>
+		public ControllerItem(ushort converter_id,
+			byte controller_id,
+			string controllerName,
+			string value1Name, string value1Current,
+			string value2Name, string value2Current,
+			string value3Name, string value3Current,
+			string value4Name, string value4Current,
+			int nShowValueCount,
+			bool bWarning = false,
+			bool bConnected = false)
+			: this(converter_id, controller_id, controllerName, value1Name, value1Current,
+				  value2Name, value2Current, value3Name, value3Current, value4Name, value4Current,
+				  nShowValueCount, bWarning, bConnected, false)
+		{
+		}
+
+		/// <summary>
+		/// Four readings and no count: all four are shown.
+		/// </summary>
+		public ControllerItem(ushort converter_id,
+			byte controller_id,
+			string controllerName,
+			string value1Name, string value1Current,
+			string value2Name, string value2Current,
+			string value3Name, string value3Current,
+			string value4Name, string value4Current)
+			: this(converter_id, controller_id, controllerName, value1Name, value1Current,
+				  value2Name, value2Current, value3Name, value3Current, value4Name, value4Current, 4)
+		{
+		}
+
+		/// <summary>
+		/// Three readings: the first three are shown, the fourth is empty and hidden.
+		/// </summary>
+		public ControllerItem(ushort converter_id,
+			byte controller_id,
+			string controllerName,
+			string value1Name, string value1Current,
+			string value2Name, string value2Current,
+			string value3Name, string value3Current)
+			: this(converter_id, controller_id, controllerName, value1Name, value1Current,
+				  value2Name, value2Current, value3Name, value3Current, string.Empty, string.Empty, 3)
+		{
+		}
+
+		/// <summary>
+		/// Two readings: the first two are shown, the others are empty and hidden.
+		/// </summary>
+		public ControllerItem(ushort converter_id,
+			byte controller_id,
+			string controllerName,
+			string value1Name, string value1Current,
+			string value2Name, string value2Current)
+			: this(converter_id, controller_id, controllerName, value1Name, value1Current,
+				  value2Name, value2Current, string.Empty, string.Empty, string.Empty, string.Empty, 2)
+		{
+		}
+		#endregion
 		#endregion
 		#region 属性值
 		// 这个值是 PDU 值，可能会大于 255

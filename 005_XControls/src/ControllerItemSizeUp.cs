@@ -46,7 +46,7 @@ namespace XControls
 			   int nShowValueCount,
 			   string value5Name, string value5Current,
 			   string value6Name, string value6Current,
-			   bool bWarning, bool bConnected, bool bRunning)
+			   bool bWarning = false, bool bConnected = false, bool bRunning = false)
 			: base(converter_id, controller_id, controllerName, value1Name, value1Current,
 				  value2Name, value2Current, value3Name, value3Current,
 				  value4Name, value4Current, nShowValueCount, bWarning, bConnected, bRunning)
