@@ -1194,7 +1194,7 @@ namespace XProtocol.ProcessProtocol
         {
             // The item starts with placeholder readings and every value hidden until the first
             // update arrives.
-            XControls.ControllerItem item = new XControls.SolralinKimchiControllerItem(controller.ConverterID, controller.ID, controller.Name, "탱크온도", "-0℃", "탱크입수온도", "-0℃", "탱크출수온도", "-0℃", "입구1", "-0℃", 7, "출구1", "-0℃", "입구2", "-0℃", "출구2", "-0℃", false, false, false);
+            XControls.SolralinKimchiControllerItem item = new XControls.SolralinKimchiControllerItem(controller.ConverterID, controller.ID, controller.Name, "탱크온도", "-0℃", "탱크입수온도", "-0℃", "탱크출수온도", "-0℃", "입구1", "-0℃", 7, "출구1", "-0℃", "입구2", "-0℃", "출구2", "-0℃", false, false, false);
             item.IsShowValue1 = false;
             item.IsShowValue2 = false;
             item.IsShowValue3 = false;

@@ -1381,7 +1381,7 @@ namespace XProtocol.ProcessProtocol
         }
         public XControls.ControllerItem GetControllerItem(Controller controller)
         {
-            ControllerItem ci = new ControllerItemSizeUp(controller.ConverterID, controller.ID, controller.Name,     // [Line-0] Title(Model Name), [Line-1] addr1
+            ControllerItemSizeUp ci = new ControllerItemSizeUp(controller.ConverterID, controller.ID, controller.Name,     // [Line-0] Title(Model Name), [Line-1] addr1
                 Res2Str("control_temper"), "-0℃",	                // [Line-2] addr2
                 Res2Str("control_humi"), "-0%",                     // [Line-3] addr3
                 Res2Str("discharge1"), "-0℃",                   	// [Line-4] addr4

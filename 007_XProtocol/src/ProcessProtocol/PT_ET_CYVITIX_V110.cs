@@ -1323,7 +1323,7 @@ namespace XProtocol.ProcessProtocol
 
         public ControllerItem GetControllerItem(Controller controller)
         {
-            ControllerItem item = new ControllerItemSizeUp(controller.ConverterID, controller.ID, controller.Name, Res2Str("control_temper"), "-0℃", Res2Str("control_humi"), "-0%",
+            ControllerItemSizeUp item = new ControllerItemSizeUp(controller.ConverterID, controller.ID, controller.Name, Res2Str("control_temper"), "-0℃", Res2Str("control_humi"), "-0%",
                 Res2Str("discharge1"), "-0℃", Res2Str("discharge2"), "-0℃", 5, "", "", "", "");
 
             item.IsShowValue1 = true;
