@@ -29,21 +29,6 @@ namespace XProtocol.ProcessProtocol
         protected const int DAILY_REPORT_HEADER_ROW_COUNT = 6; 
 
         /// <summary>
-        /// Printed daily report: one value cell is NORMAL_CELL_WIDTH wide and CELL_HEIGHT high.
-        /// </summary>
-        public const int DAILY_REPORT_COLUMN_WIDTH = NORMAL_CELL_WIDTH;
-        public const int DAILY_REPORT_COLUMN_HEIGHT = CELL_HEIGHT;
-        /// <summary>
-        /// Excel daily report: a controller block starts on sheet row 4 (controller name), row 5
-        /// holds the item names and row 6 the setting/measure labels, so the records start after
-        /// row 6. Handlers name these rows in different ways.
-        /// </summary>
-        public const int DAILY_REPORT_COL_OFFSET = 4;
-        public const int EXCEL_CONTROLLER_COLUMN_INDEX = 4;
-        public const int DAILY_REPORT_BASE_COLUMN = 4;
-        public const int DAILY_REPORT_FIRST_ITEM_COLUMN = 6;
-
-        /// <summary>
         /// The fonts and the StringFormat are static and created on first use. All instances share
         /// them, and nothing here disposes them.
         /// </summary>
