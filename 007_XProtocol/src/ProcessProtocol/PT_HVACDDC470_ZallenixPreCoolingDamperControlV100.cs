@@ -52,14 +52,14 @@ namespace XProtocol.ProcessProtocol
             // CheckUsing items are logged only while the register at UseAddress equals UseValue.
             // Both SA items share flag 353, both EA items 354 and both MIX items 355, so one flag
             // switches each temperature and humidity pair together.
-            _mi.Add(new MeasurementItem { Address = 221, Name = Res2Str("air_volume"), Unit = "k(㎥/h)", Multiply = 0.01, CheckUsing = true, UseAddress = 350, UseValue = 1.0 });
-            _mi.Add(new MeasurementItem { Address = 222, Name = Res2Str("static_pressure"), Unit = "㎜Aq", Multiply = 0.1, CheckUsing = true, UseAddress = 351, UseValue = 1.0 });
-            _mi.Add(new MeasurementItem { Address = 230, Name = Res2Str("sa_temper"), Unit = "℃", Multiply = 0.1, CheckUsing = true, UseAddress = 353, UseValue = 1.0 });
-            _mi.Add(new MeasurementItem { Address = 231, Name = Res2Str("sa_humi"), Unit = "%", Multiply = 0.1, CheckUsing = true, UseAddress = 353, UseValue = 1.0 });
-            _mi.Add(new MeasurementItem { Address = 232, Name = Res2Str("ea_temper"), Unit = "℃", Multiply = 0.1, CheckUsing = true, UseAddress = 354, UseValue = 1.0 });
-            _mi.Add(new MeasurementItem { Address = 233, Name = Res2Str("ea_humi"), Unit = "%", Multiply = 0.1, CheckUsing = true, UseAddress = 354, UseValue = 1.0 });
-            _mi.Add(new MeasurementItem { Address = 234, Name = Res2Str("mix_temp"), Unit = "℃", Multiply = 0.1, CheckUsing = true, UseAddress = 355, UseValue = 1.0 });
-            _mi.Add(new MeasurementItem { Address = 235, Name = Res2Str("mix_humi"), Unit = "%", Multiply = 0.1, CheckUsing = true, UseAddress = 355, UseValue = 1.0 });
+            _mi.Add(new MeasurementItem { Address = 221, Name = Res2Str("air_volume"), Unit = "k(㎥/h)", Multiply = 0.01, CheckUsing = true, UseAddress = 350, UseValue = 1 });
+            _mi.Add(new MeasurementItem { Address = 222, Name = Res2Str("static_pressure"), Unit = "㎜Aq", Multiply = 0.1, CheckUsing = true, UseAddress = 351, UseValue = 1 });
+            _mi.Add(new MeasurementItem { Address = 230, Name = Res2Str("sa_temper"), Unit = "℃", Multiply = 0.1, CheckUsing = true, UseAddress = 353, UseValue = 1 });
+            _mi.Add(new MeasurementItem { Address = 231, Name = Res2Str("sa_humi"), Unit = "%", Multiply = 0.1, CheckUsing = true, UseAddress = 353, UseValue = 1 });
+            _mi.Add(new MeasurementItem { Address = 232, Name = Res2Str("ea_temper"), Unit = "℃", Multiply = 0.1, CheckUsing = true, UseAddress = 354, UseValue = 1 });
+            _mi.Add(new MeasurementItem { Address = 233, Name = Res2Str("ea_humi"), Unit = "%", Multiply = 0.1, CheckUsing = true, UseAddress = 354, UseValue = 1 });
+            _mi.Add(new MeasurementItem { Address = 234, Name = Res2Str("mix_temp"), Unit = "℃", Multiply = 0.1, CheckUsing = true, UseAddress = 355, UseValue = 1 });
+            _mi.Add(new MeasurementItem { Address = 235, Name = Res2Str("mix_humi"), Unit = "%", Multiply = 0.1, CheckUsing = true, UseAddress = 355, UseValue = 1 });
 
             _polling = new List<PollingItem>();
 

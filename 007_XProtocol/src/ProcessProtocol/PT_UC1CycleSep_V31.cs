@@ -26,6 +26,43 @@ namespace XProtocol.ProcessProtocol
         /// </summary>
         static volatile PT_UC1CycleSep_V31 _instance = null;
         static object syncRoot = new Object();
+
+        /// <summary>
+        /// Alarm keys, as the 1-cycle sibling (PT_UC1CycleSepV25) numbers them: byte 42 bits give 0 to 7,
+        /// byte 41 bits 8 to 13, the door state 103 (open) or 104 (closed).
+        /// </summary>
+        private enum UC1CycleSepV25WarningPoints
+        {
+            SENSOR_FAULT = 0, FAN_MOTOR, COMPRESSOR, RP_SW, DEFROST_HEATER, LP_SW, LOW_TEMPER, HIGH_TEMPER,
+            DEFROST_SENSOR_FAULT, LP_SENSOR_FAULT, HP_SENSOR_FAULT, OP_SENSOR_FAULT, DIS_SENSOR_FAULT, INT_SENSOR_FAULT,
+            DOOR_OPEN = 103, DOOR_CLOSED = 104,
+        }
+
+        /// <summary>
+        /// Setting registers (addresses): the run/defrost bit word (218) that the detail view's power
+        /// button writes.
+        /// </summary>
+        private enum UC1CycleSepV25SetPointItems : ushort
+        {
+            REFRIGERATION_OPERATION = 218,
+        }
+
+        /// <summary>
+        /// Slots of controller.recent_data (address - 200): the set temperature (200), the inner
+        /// temperature (220) and the defrost sensor temperature (221) the detail view shows.
+        /// </summary>
+        private enum UC1CycleSepV25ProcessItems
+        {
+            REFRIGERATION_SETTING = 0, REFRIGERATION_MEASURE = 20, DEFROST_END_TEMPERATURE = 21,
+        }
+
+        /// <summary>
+        /// Trend item address: the inner temperature register.
+        /// </summary>
+        private enum UC1CycleSepV25TrendItems : ushort
+        {
+            REFRIGERATION_MEASURE = 220,
+        }
         public static PT_UC1CycleSep_V31 Instance()
         {
             if (_instance == null)
@@ -215,7 +252,7 @@ namespace XProtocol.ProcessProtocol
         {
             // The raw register holds tenths, so it is scaled by 0.1 before being folded into max,
             // min and sum.
-            double sum = controller.recent_data[(int)UC1CycleSepV25SetPointItems.REFRIGERATION_SETTING] * 0.1;
+            double sum = controller.recent_data[(int)UC1CycleSepV25ProcessItems.REFRIGERATION_MEASURE] * 0.1;
             // The first sample after a clear seeds max, min and sum, so the stale values left in
             // the buffer never take part in a comparison.
             if (controller.loggingDataForStatus[0].count == 0)
@@ -261,7 +298,7 @@ namespace XProtocol.ProcessProtocol
                 avg = (double)controller.loggingDataForStatus[0].sum / (controller.loggingDataForStatus[0].count);
                 avg = Math.Round(avg, 1);
 
-                trend.AddTrendItem((UInt16)(UC1CycleSepV25TrendItems.REFRIGERATION_MEASURE), max, avg, min, controller.recent_data[(int)UC1CycleSepV25ProcessItems.REFRIGERATION_MEASURE] * 0.1, true);
+                trend.AddTrendItem((UInt16)(UC1CycleSepV25TrendItems.REFRIGERATION_MEASURE), max, avg, min, controller.recent_data[(int)UC1CycleSepV25ProcessItems.REFRIGERATION_SETTING] * 0.1, true);
             }
 
             // Clearing the buffer and restarting the timestamp here means each summary only covers
@@ -517,20 +554,20 @@ namespace XProtocol.ProcessProtocol
         public void UpdateUIForControllerItem(ControllerItem item, Common.Controller controller, byte[] packet)
         {
             byte[] temp = { 0, 0 };
-            // The two bytes are read in swapped order, with the byte at +3 first and the byte at
-            // +2 second. This lets the little-endian BitConverter read the field high byte first
+            // The two bytes of the slot (at slot * 2 + 3, after the 3-byte header) are read in
+            // swapped order, the low byte at +4 first. This lets the little-endian BitConverter read the field high byte first
             // as a signed 16-bit value. Tenths are then scaled, so a raw 253 shows 25.3℃ and a raw
             // -180 shows -18.0℃.
-            temp[0] = packet[(int)UC1CycleSepV25ProcessItems.REFRIGERATION_MEASURE + 3];
-            temp[1] = packet[(int)UC1CycleSepV25ProcessItems.REFRIGERATION_MEASURE + 2];
+            temp[0] = packet[(int)UC1CycleSepV25ProcessItems.REFRIGERATION_MEASURE * 2 + 4];
+            temp[1] = packet[(int)UC1CycleSepV25ProcessItems.REFRIGERATION_MEASURE * 2 + 3];
             short value = BitConverter.ToInt16(temp, 0);
             // The text is formatted to one decimal, e.g. 25.3℃.
             item.Value1Current = string.Format("{0:F1}℃", value * .1);
 
             // This field uses the same byte swap and 0.1 scaling as the measured temperature
             // above.
-            temp[0] = packet[(int)UC1CycleSepV25ProcessItems.DEFROST_END_TEMPERATURE + 3];
-            temp[1] = packet[(int)UC1CycleSepV25ProcessItems.DEFROST_END_TEMPERATURE + 2];
+            temp[0] = packet[(int)UC1CycleSepV25ProcessItems.DEFROST_END_TEMPERATURE * 2 + 4];
+            temp[1] = packet[(int)UC1CycleSepV25ProcessItems.DEFROST_END_TEMPERATURE * 2 + 3];
             value = BitConverter.ToInt16(temp, 0);
             item.Value2Current = string.Format("{0:F1}℃", value * .1);
 

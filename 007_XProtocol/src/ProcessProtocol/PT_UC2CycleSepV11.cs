@@ -470,3 +470,18 @@ namespace XProtocol.ProcessProtocol
         }
     }
 }
+
+namespace Common
+{
+    /// <summary>
+    /// Register addresses PT_UC2CycleSepV11 names as Common.Address: the set temperature (200, the
+    /// trend key), the run/stop bit word (215, as the detail view's power button writes it) and the
+    /// "no address" answer (0xFFFF, as the other handlers give for an unknown trend index).
+    /// </summary>
+    internal enum Address : ushort
+    {
+        AD_SET_TEMPERATURE = 200,
+        AD_RUN_STOP = 215,
+        _NO_ADDRESS = 0xFFFF,
+    }
+}

@@ -29,6 +29,11 @@ namespace XProtocol.ProcessProtocol
         /// </summary>
         private static volatile PT_UCDWDDC201NTCV490 _instance = null;
         private static object syncRoot = new Object();
+
+        // Font names of the daily-report cells; empty keeps the sheet's default font, as the sibling
+        // handlers (V460) pass it.
+        private const string CellFontName = "";
+        private const string excelFontName = "";
         
         #region Create Singletone Instance
         /// <summary>
