@@ -3,7 +3,7 @@ namespace XProtocol.ProcessProtocol
     /// <summary>
     /// 测量数据
     /// </summary>
-    public struct MeasurementItem
+    public class MeasurementItem
     {
         /// <summary>
         /// 名称
