@@ -775,7 +775,7 @@ namespace XProtocol.DetailView
                 return;
             }
             else
-                SetupChangePowerValue(255, controller.recent_data[55], 1);
+                SetupChangePowerValue(255, (ushort)controller.recent_data[55], 1);
         }
 
         private void btnSetupTemper_Click(object sender, RoutedEventArgs e)

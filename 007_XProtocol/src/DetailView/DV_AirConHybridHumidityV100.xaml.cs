@@ -503,7 +503,7 @@ namespace XProtocol.DetailView
             // value of register 236. This same offset rule holds in every handler below: 209 reads
             // entry 9, 235 reads entry 35, 262 reads entry 62. If a register address changes, its
             // index must change with it.
-            SetupChangePowerValue(236, controller.recent_data[36], 1);
+            SetupChangePowerValue(236, (ushort)controller.recent_data[36], 1);
         }
 
         private void btnSetupTemper_Click(object sender, RoutedEventArgs e)

@@ -1022,7 +1022,7 @@ namespace XProtocol.DetailView
 				MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
 			}
 			else
-				SetupChangePowerValue(255, controller.recent_data[55], 0x01);
+				SetupChangePowerValue(255, (ushort)controller.recent_data[55], 0x01);
 		}
 		#endregion
 

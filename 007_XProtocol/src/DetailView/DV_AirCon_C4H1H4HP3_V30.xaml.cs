@@ -759,7 +759,7 @@ namespace XProtocol.DetailView
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
-			SetupChangePowerValue(236, controller.recent_data[36], 1);
+			SetupChangePowerValue(236, (ushort)controller.recent_data[36], 1);
         }
 
 	}

@@ -1285,7 +1285,7 @@ namespace XProtocol.DetailView
             }
             // The power state is stored at address 244, which is recent_data[44], and the mask
             // 0x01 matches bit 0 used by SetImagePowerButton.
-            SetupChangePowerValue(244, controller.recent_data[44], 0x01);
+            SetupChangePowerValue(244, (ushort)controller.recent_data[44], 0x01);
         }
         #endregion
 

@@ -306,7 +306,7 @@ namespace XProtocol.DetailView
 
             // recent_data is indexed by register minus 200, so index 17 is the device-state
             // register 217. The current value is passed so only the power bit (1) is toggled.
-            this.SetupChangePowerValue(217, this.controller.recent_data[17], 1);
+            this.SetupChangePowerValue(217, (ushort)this.controller.recent_data[17], 1);
         }
 
         private void btnSetupTemper_Click(object sender, RoutedEventArgs e)

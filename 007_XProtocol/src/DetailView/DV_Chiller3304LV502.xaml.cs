@@ -354,7 +354,7 @@ namespace XProtocol.DetailView
                 System.Windows.MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
             }
             else
-                SetupChangePowerValue(214, controller.recent_data[14], 1);
+                SetupChangePowerValue(214, (ushort)controller.recent_data[14], 1);
         }
         /// <summary>
         /// Resets every indicator and text to a blank, off state. Used when no data is available,

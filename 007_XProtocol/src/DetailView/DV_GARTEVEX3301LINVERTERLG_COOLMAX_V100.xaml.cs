@@ -314,49 +314,49 @@ namespace XProtocol.DetailView
 
             ///////////////////////////////////////////////////////////////////////////////////////////
             // 2-1. 전원 표시 (BIT 0x0001)
-            this.SetImagePowerButton(this.imgPower, (ushort)data[34], 1);
+            this.SetImagePowerButton(this.imgPower, data[34], 1);
 
             // 강제제상 버튼 (BIT 0x002)
-            this.SetImageDefrostButton(this.imgForcedDefrost, (ushort)data[34], 2);
+            this.SetImageDefrostButton(this.imgForcedDefrost, data[34], 2);
 
             // 2-3. 시스템상태 - 강제제상
-            this.SetLEDForSystem((ushort)data[34], 0x02, this.imgSystemDefrost);
+            this.SetLEDForSystem(data[34], 0x02, this.imgSystemDefrost);
 
             // 2-4. 시스템상태 - Sol
-            this.SetLEDForSystem((ushort)data[34], 0x04, this.imgSystemSol);
+            this.SetLEDForSystem(data[34], 0x04, this.imgSystemSol);
 
             // 2-5. 시스템상태 - Comp
-            this.SetLEDForSystem((ushort)data[34], 0x08, this.imgSystemComp);
+            this.SetLEDForSystem(data[34], 0x08, this.imgSystemComp);
 
             // 2-6. 시스템상태 - Fan
-            this.SetLEDForSystem((ushort)data[34], 0x10, this.imgSystemFan);
+            this.SetLEDForSystem(data[34], 0x10, this.imgSystemFan);
 
             // 2-7. 시스템상태 - 자연제상히터
-            this.SetLEDForSystem((ushort)data[34], 0x20, this.imgSystemDefrostHeater);
+            this.SetLEDForSystem(data[34], 0x20, this.imgSystemDefrostHeater);
 
             // 2-8. 시스템상태 - 급랭모드
-            this.SetLEDForSystem((ushort)data[34], 0x80, this.imgSystemFastMode);
+            this.SetLEDForSystem(data[34], 0x80, this.imgSystemFastMode);
 
             // 3-1. 경보상태 - 센서
-            this.SetLEDForWarning((ushort)data[36], 0x01, this.imgWarnSensor);
+            this.SetLEDForWarning(data[36], 0x01, this.imgWarnSensor);
 
             // 3-2. 경보상태 - 저온
-            this.SetLEDForWarning((ushort)data[36], 0x10, this.imgWarnLowTemper);
+            this.SetLEDForWarning(data[36], 0x10, this.imgWarnLowTemper);
 
             // 3-3. 경보상태 - 고온
-            this.SetLEDForWarning((ushort)data[36], 0x20, this.imgWarnHiTemper);
+            this.SetLEDForWarning(data[36], 0x20, this.imgWarnHiTemper);
 
             // 3-4. 경보상태 - Comp
-            this.SetLEDForWarning((ushort)data[36], 0x40, this.imgWarnComp);
+            this.SetLEDForWarning(data[36], 0x40, this.imgWarnComp);
 
             // 3-5. 경보상태 - Fan
-            this.SetLEDForWarning((ushort)data[36], 0x80, this.imgWarnFan);
+            this.SetLEDForWarning(data[36], 0x80, this.imgWarnFan);
 
             // 3-6. 경보상태 - LP
-            this.SetLEDForWarning((ushort)data[35], 0x10, this.imgWarnLP);
+            this.SetLEDForWarning(data[35], 0x10, this.imgWarnLP);
 
             // 3-7. 경보상태 - LP
-            this.SetLEDForWarning((ushort)data[35], 0x80, this.imgWarnLPUnstabled);
+            this.SetLEDForWarning(data[35], 0x80, this.imgWarnLPUnstabled);
 
 
             ///////////////////////////////////////////////////////////////////////////////////////////

@@ -570,7 +570,7 @@ namespace XProtocol.DetailView
             }
             else
 
-                SetupChangePowerValue(215, controller.recent_data[15], 1);
+                SetupChangePowerValue(215, (ushort)controller.recent_data[15], 1);
         }
 
         private void imgForcedDefrost_MouseUp(object sender, MouseButtonEventArgs e)
@@ -580,7 +580,7 @@ namespace XProtocol.DetailView
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
             else
-                SetupChangeDefrostValue(215, controller.recent_data[15], 2);
+                SetupChangeDefrostValue(215, (ushort)controller.recent_data[15], 2);
         }
 
         private void btnSetupPumpDown2_Click(object sender, RoutedEventArgs e)

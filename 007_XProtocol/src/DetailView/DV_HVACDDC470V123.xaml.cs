@@ -971,7 +971,7 @@ namespace XProtocol.DetailView
 
             // Power is toggled from the stored byte recent_data[44], not the frame last shown. The
             // same byte's bit 0 gates schedule edits.
-            SetupChangePowerValue(244, controller.recent_data[44], 1);
+            SetupChangePowerValue(244, (ushort)controller.recent_data[44], 1);
         }
 
         private void btnSchedule_Click(object sender, RoutedEventArgs e)

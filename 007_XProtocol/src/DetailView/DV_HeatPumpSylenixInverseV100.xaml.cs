@@ -681,7 +681,7 @@ namespace XProtocol.DetailView
             if (controller == null)
                 System.Windows.MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
             else
-                SetupChangePowerValue(239, controller.recent_data[39], 0x2000, 0x01);
+                SetupChangePowerValue(239, (ushort)controller.recent_data[39], 0x2000, 0x01);
         }
 
         private void imgDefrost_MouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
@@ -689,7 +689,7 @@ namespace XProtocol.DetailView
             if (controller == null)
                 System.Windows.MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
             else
-                SetupChangeDefrostValue(239, controller.recent_data[39], 0x0800, 0x1000);
+                SetupChangeDefrostValue(239, (ushort)controller.recent_data[39], 0x0800, 0x1000);
         }
         private void btnSetupTemper_Click(object sender, System.Windows.RoutedEventArgs e)
         {

@@ -596,7 +596,7 @@ namespace XProtocol.DetailView
                     MessageBoxImage.Hand);
             }
             else
-                SetupChangePowerValue(239, controller.recent_data[39], 1); // power offset setting
+                SetupChangePowerValue(239, (ushort)controller.recent_data[39], 1); // power offset setting
         }
 
         private void btnSetupTemper_Click(object sender, RoutedEventArgs e)

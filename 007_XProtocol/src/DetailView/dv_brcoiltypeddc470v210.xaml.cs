@@ -185,7 +185,7 @@ namespace XProtocol.DetailView
 
             // recent_data is indexed by register address minus 200. For example, 0xF3 = 243 reads
             // slot 43. The same offset is used by every handler below.
-            SetupChangePowerValue(0xF3, controller.recent_data[0xF3 - 200], 1);
+            SetupChangePowerValue(0xF3, (ushort)controller.recent_data[0xF3 - 200], 1);
         }
         #endregion header
 
@@ -1255,7 +1255,7 @@ namespace XProtocol.DetailView
             }
 
             // Same status register as the power toggle, read through the same minus-200 offset.
-            SetupChangeDefrostValue(0xF3, controller.recent_data[0xF3 - 200], 0x20, 0x2000);
+            SetupChangeDefrostValue(0xF3, (ushort)controller.recent_data[0xF3 - 200], 0x20, 0x2000);
         }
         #endregion footer
         #endregion 이벤트
