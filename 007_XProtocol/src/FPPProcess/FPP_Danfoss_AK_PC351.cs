@@ -57,13 +57,13 @@ namespace XProtocol.FPPProcess
             double value;
 
             XProtocol.DetailView.Models.DV_Danfoss_AK_PC351Model.UNIT_OF_SETPOINTS covervalue = XProtocol.DetailView.Models.DV_Danfoss_AK_PC351Model.UNIT_OF_SETPOINTS.UNKNOWN;
-            // Register 3008 picks the unit of the setpoint reading. Type 0 gives SAT_TEMP, and any
-            // other value leaves UNKNOWN.
+            // Register 3008 picks the unit of the setpoint reading. Type 0 gives SAT_TEMP, type 1
+            // gives PRESSURE, and any other value leaves UNKNOWN.
             int type = CalAddress.mGetConverterAddrToInt16(packet, 3008, 3000);
 
             if (type == 0)
                 covervalue = XProtocol.DetailView.Models.DV_Danfoss_AK_PC351Model.UNIT_OF_SETPOINTS.SAT_TEMP;
-            else if (type == 0)
+            else if (type == 1)
                 covervalue = XProtocol.DetailView.Models.DV_Danfoss_AK_PC351Model.UNIT_OF_SETPOINTS.PRESSURE;
 
             bool overwrite_value_show_hide = CalAddress.mGetConverterAddrToInt16(packet, 319) > 0;

@@ -615,5 +615,24 @@ namespace XProtocol.ProcessProtocol
 
         #endregion
 
+        // Register addresses and Excel columns this handler names; the values are the ones the
+        // V33 handler of the same chiller uses (settings 200 to 209, state 210, warning 211,
+        // temperature 212; name column 4, item column 5, setting/measure column 6, records from 7).
+        private enum MIN200 : ushort { Item = 200 }
+        private enum MIN201 : ushort { Item = 201 }
+        private enum MIN202 : ushort { Item = 202 }
+        private enum MIN203 : ushort { Item = 203 }
+        private enum MIN204 : ushort { Item = 204 }
+        private enum MIN205 : ushort { Item = 205 }
+        private enum MIN206 : ushort { Item = 206 }
+        private enum MIN207 : ushort { Item = 207 }
+        private enum MIN208 : ushort { Item = 208 }
+        private enum MIN209 : ushort { Item = 209 }
+        private enum MOUT212 : ushort { Item = 212 }
+        private enum RECV_ADDR : ushort { STATE = 210, WARN = 211, TEMP = 212 }
+
+        private const int DEVICE_NODE = 4;
+        private const int POINT_NAME = 5;
+        private const int DATA_INDEX_BEGIN_X = 6;
     }
 }

@@ -799,7 +799,7 @@ namespace XProtocol.ProcessProtocol
 
             item.IsRunning = controller.IsRunning;
             item.IsWarning = controller.IsWarning;
-            bitAddress = Util.CalAddress.mGetConverterAddressPos(297);
+            bitAddress = Util.CalAddress.mGetConverterAddrToUInt16(packet, 297);
             // Bit 4 of the value read at 297 is shown as the defrost flag.
             item.IsDefrosting = (bitAddress >> 4 & 1) > 0;
             item.IsConnected = true;

@@ -1020,5 +1020,16 @@ namespace XProtocol.ProcessProtocol
             XProtocolManager.Instance().SetCommandForController(controller, packet, packet.Length);
         }
         #endregion
+
+        // Values of the control sensor register 355, as the detail view's list offers them.
+        private static class Defines
+        {
+            public enum BRIMENIX_CONTROL_SENSOR
+            {
+                RA = 0,
+                INDOOR_UPPER = 1,
+                INDOOR_LOWER = 2
+            }
+        }
     }
 }

@@ -1034,7 +1034,7 @@ namespace XProtocol.ProcessProtocol
         public ControllerItem GetControllerItem(Controller controller)
         {
             // The placeholder strings are shown until the first reply updates the tile.
-            ControllerItem item = new ControllerItem(controller.ConverterID, controller.ID, controller.Name, Res2Str("temper_humi2"), "-0℃ / -0%", Res2Str("oa_temper"), "-0℃", Res2Str("ea_temper"), "-0℃", Res2Str("mix_temp"), "-0℃", FPContainer.List.TopPosition.Position4, false, false, false);
+            ControllerItem item = new ControllerItem(controller.ConverterID, controller.ID, controller.Name, Res2Str("temper_humi2"), "-0℃ / -0%", Res2Str("oa_temper"), "-0℃", Res2Str("ea_temper"), "-0℃", Res2Str("mix_temp"), "-0℃", 4, false, false, false);
             return item;
         }
 

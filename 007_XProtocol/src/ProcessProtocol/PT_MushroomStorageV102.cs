@@ -1066,5 +1066,20 @@ namespace XProtocol.ProcessProtocol
         public void SetClock(Controller controller)
         {
         }
+
+        // Names this handler uses. Trend addresses are the ones SummaryTrendData and
+        // ExcelExportTemplate use (213 to 215); the Excel columns are the name, group and
+        // setting/measure columns 4, 5 and 6 with records from column 7; the print cells are the
+        // normal 50 x 20 cells, three setting/measure pairs making the 300 wide page.
+        private const int TEMP_ALARM_DATE_CELL = 4;
+        private const int TEMP_GROUP_CELL = 5;
+        private const int TEMP_INDICATOR_CELL = 6;
+        private const int PRINT_COLUMN_WIDTH_VALUE = NORMAL_CELL_WIDTH;
+        private const int PRINT_ROW_HEIGHT = CELL_HEIGHT;
+
+        private enum CALC_ADDRESS : ushort { TEMPER = 213, HUMI = 214, CO2 = 215 }
+
+        // Modbus function code for reading holding registers.
+        private enum PROTOCOL_COMMAND : byte { READ_COMMAND = 0x03 }
     }
 }

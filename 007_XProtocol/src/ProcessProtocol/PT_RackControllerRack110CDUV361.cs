@@ -766,5 +766,46 @@ namespace XProtocol.ProcessProtocol
         {
         
         }
+
+        // The names this handler uses for its registers. The numbers are the ones the V365 handler,
+        // DV_RackControllerRack110CDUV361 and FPP_RK110CDUV361001 use for the same registers.
+        // Excel block: name column 4 (OFFSET - 1), labels at 5 and 6, five lines per controller.
+        private const int EXCEL_WORKSHEET_COULUM_OFFSET = 5;
+        private const int EXCEL_WORKSHEET_LINE_PER_PAGE = 5;
+
+        private enum BIT_MASK
+        {
+            MASK_BIT0 = 0x01, MASK_BIT1 = 0x02, MASK_BIT2 = 0x04, MASK_BIT3 = 0x08,
+            MASK_BIT4 = 0x10, MASK_BIT5 = 0x20, MASK_BIT6 = 0x40, MASK_BIT7 = 0x80
+        }
+
+        // Index into controller.loggingDataForStatus: LP, HP, discharge temperature.
+        private enum TrendHrStatus { STATUS0 = 0, STATUS1 = 1, STATUS2 = 2 }
+
+        // Setting addresses. The twenty plainly formatted settings are the plain numeric settings of
+        // the detail view, in address order.
+        private enum PROTOCOL_RACK_110CDU_V3010_ADDRESS : ushort
+        {
+            LP_TRIP = 200, LP_HI_ALM = 201, LP_LO_ALM = 202, LP_HYST = 203,
+            HP_TRIP = 204, HP_HI_ALM = 205, HP_LO_ALM = 206, HP_HYST = 207,
+            FAN_PRESSURE_CONTROL = 208, DESUPER_SUCTION_SATUTURE = 209, PRESSURE_TEMP_CONTROL = 210, DISCHARGE_TEMP_TARGET = 211,
+            SUCTION_TEMP_TRIP = 212, DISCHAEGE_TEMP_TRIP = 213, DESUPER_SETPOINT = 214, DESUPER_DESUPER = 215,
+            DESUPER_CAP = 216, ECONOMIZER_SET = 217, OPTIONSWITCH_D049 = 219, REFRIGE_TARGER = 220, FAN_HEAD = 221,
+            OPERATION_RUN = 222, CONTROLMODE = 243, WFS_INTERLOCK_TIMER = 244, OPTION_ANALOGINPUT_D047 = 246,
+            DISCHARGE_SENSOR_INTERLOCK_TIMER = 247, DESUPERHEATCONDENSERSETPOINT = 248, FAN_TEMP_CONTROL = 249, SETTING_MAX_SPEED_FAN = 250
+        }
+
+        // Positions in controller.recent_data / the polled data bytes.
+        private enum PROTOCOL_RACK_110CDU_V3010_DATA_ADDRESS
+        {
+            LP_PRESSURE = 28, HP_PRESSURE = 29, OPTION_DATA_D040_D045 = 46, OPERATION_STATUS_1 = 48,
+            INTEGRATION_DAMPER = 49, COMPRESSOR1_ALARM = 50, OTHER_ALARM_1 = 52, DISCHARGE_PIPE = 53
+        }
+
+        // Status addresses read back from the converter packet and used as trend keys.
+        private enum PROTOCOL_RACK_110CDU_V3010_STATUS_ACK_ADDRESS : ushort
+        {
+            LP_PRESSURE = 228, HP_VALUE = 229, DISCHARGE_PIPE = 253
+        }
     }
 }

@@ -517,5 +517,11 @@ namespace XProtocol.ProcessProtocol
             // No support 
         }
         #endregion
+
+        // Daily sheet: the controller name in column 4, the item and setting/measure labels in
+        // columns 5 and 6, records from column 7 (the fixed 6/7 used below). Font sizes: 10 for
+        // names, one point less for labels, two less for values, as the other handlers write them.
+        private const int TIME_COL_INDEX = 4;
+        private const int FORMAL_FONT_SIZE = 10;
     }
 }

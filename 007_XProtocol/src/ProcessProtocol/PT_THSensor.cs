@@ -772,5 +772,23 @@ namespace XProtocol.ProcessProtocol
             return;
         }
         #endregion
+
+        // Byte positions in the reply frame, as the CR5N handlers and DV_THSENSOR read them:
+        // temperature in bytes 3-4, humidity in bytes 5-6 (high byte first), and the sensor
+        // alarm bits in the low byte of register 208 (byte 20).
+        private const ushort TEMPER_ADDR = 3;
+        private const ushort HUMI_ADDR = 5;
+        private const ushort WARN_ADDR = 20;
+
+        // Excel columns: the controller name in column 4, the item labels in 5-6, records from 7.
+        private const int TITLE_COL_START_NO = 4;
+        private const int DATE_COL_START_NO = 7;
+
+        // The SP variant of this sensor. Protocol.cs lists no key for it and this handler is
+        // registered only for CT_TH_SENSOR, so its key is empty and no controller matches it.
+        private static class HCFSensorForTemperHumiSP
+        {
+            public static readonly string ProtocolKey = string.Empty;
+        }
     }
 }

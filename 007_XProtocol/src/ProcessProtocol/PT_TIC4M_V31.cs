@@ -682,5 +682,40 @@ namespace XProtocol.ProcessProtocol
 
         #endregion
 
+        // Register addresses this handler names. The values are the registers DV_TIC4M_V31 reads
+        // and writes (status 209/210, run bit in 224, settings 228 to 271), grouped as the
+        // TIC4MCOOLMAX_V110 handler groups the same registers; the plainly formatted settings
+        // other than the set temperature take the plain registers in address order.
+        private enum AddressOfStatus : ushort
+        {
+            TIC_TEMP_SET = 209,
+            TIC_TEMP_DEFROST_MEASURE = 210
+        }
+
+        private enum AddressOfSetting : ushort
+        {
+            TIC_RUN = 224,
+            TIC_TEMP_SET = 228,
+            TIC_COMP_RUN_MINIMUM_TIME = 229,
+            TIC_COMP_STOP_MINIMUM_TIME = 230,
+            TIC_COMP_MAX_RUN_TIME = 233,
+            TIC_DEFROST_ON_TEMP = 238,
+            TIC_DEFROST_OFF_TEMP = 239,
+            TIC_DEFROST_TYPE = 240,
+            TIC_FAN_DELAY_TIME = 241,
+            TIC_FAN_ALARM_DETECT_TIME = 242,
+            TIC_FIRST_FAN_RUN_SELECT = 246,
+            TIC_DEFROST_FAN_ONOFF = 247,
+            TIC_RESERVED_SENSOR_USE = 248,
+            TIC_HT_OPERATION_TYPE = 249,
+            TIC_MODE_CH_DELAY_TIME = 255,
+            TIC_BX_ONTIME = 256,
+            TIC_BX_OFFTIME = 257,
+            TIC_ADJUST_TEMP = 258,
+            TIC_DEFROST_IMMEDIATELY = 259,
+            TIC_PASSWARD4M_HIGH_LOW = 260,
+            TIC_OVERHEAT = 270,
+            TIC_COMP_ALARM_DATA = 271
+        }
     }
 }

@@ -752,5 +752,11 @@ namespace XProtocol.ProcessProtocol
         }
 
         #endregion
+
+        // Daily sheet block: the controller name in column 4 (ADDRESS_COL + 1), the label columns
+        // 5 and 6, records from column 7; each controller takes two rows (setting and measure),
+        // as in the other UC1CycleSep handlers.
+        private const int DAILY_REPORT_ADDRESS_COL = 3;
+        private const int DAILY_REPORT_RECORD_COUNT = 2;
     }
 }
