@@ -277,50 +277,50 @@ namespace XProtocol.ProcessProtocol
             row = datum + 7;
             address = OfficeOpenXml.ExcelCellBase.GetAddress(4, datum, 4, row);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, 10, "", true, excelFontColor, excelCellColor, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, controllerName);
+            SetExcelText(ws, address, 10, "", true, ref excelFontColor, ref excelCellColor, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, controllerName);
 
             row = datum;
             // Each label is merged down rows 5-6 in its own column. row here walks columns
             // datum..datum+7.
             address = OfficeOpenXml.ExcelCellBase.GetAddress(5, row, 6, row);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, 10, "", false, excelFontColor, excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "부하입구온도");
+            SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "부하입구온도");
 
             row++;
             address = OfficeOpenXml.ExcelCellBase.GetAddress(5, row, 6, row);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, 10, "", false, excelFontColor, excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "부하출구온도");
+            SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "부하출구온도");
 
             row++;
             address = OfficeOpenXml.ExcelCellBase.GetAddress(5, row, 6, row);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, 10, "", false, excelFontColor, excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "외기온도");
+            SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "외기온도");
 
 
             row++;
             address = OfficeOpenXml.ExcelCellBase.GetAddress(5, row, 6, row);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, 10, "", false, excelFontColor, excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "증발기온도");
+            SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "증발기온도");
 
             row++;
             address = OfficeOpenXml.ExcelCellBase.GetAddress(5, row, 6, row);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, 10, "", false, excelFontColor, excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "고압토출온도1");
+            SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "고압토출온도1");
 
             row++;
             address = OfficeOpenXml.ExcelCellBase.GetAddress(5, row, 6, row);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, 10, "", false, excelFontColor, excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "고압토출온도2");
+            SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "고압토출온도2");
 
             row++;
             address = OfficeOpenXml.ExcelCellBase.GetAddress(5, row, 6, row);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, 10, "", false, excelFontColor, excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "열원입구온도");
+            SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "열원입구온도");
 
             row++;
             address = OfficeOpenXml.ExcelCellBase.GetAddress(5, row, 6, row);
             ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, 10, "", false, excelFontColor, excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "열원출구온도");
+            SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "열원출구온도");
 
             row = datum + 7;
             // Thin outer frame from row 4 to row DAILY_REPORT_TOTAL_RECORD_COUNT + 6, the last
@@ -404,7 +404,7 @@ namespace XProtocol.ProcessProtocol
                             if (items[i].bSet)
                             {
                                 address = OfficeOpenXml.ExcelCellBase.GetAddress(7 + i, row);
-                                SetExcelText(ws, address, 8, "", false, excelFontColor, excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
+                                SetExcelText(ws, address, 8, "", false, ref excelFontColor, ref excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
                             }
                         }
                     }
@@ -424,7 +424,7 @@ namespace XProtocol.ProcessProtocol
                             if (items[i].bSet)
                             {
                                 address = OfficeOpenXml.ExcelCellBase.GetAddress(7 + i, row);
-                                SetExcelText(ws, address, 8, "", false, excelFontColor, excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
+                                SetExcelText(ws, address, 8, "", false, ref excelFontColor, ref excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
                             }
                         }
                     }
@@ -444,7 +444,7 @@ namespace XProtocol.ProcessProtocol
                             if (items[i].bSet)
                             {
                                 address = OfficeOpenXml.ExcelCellBase.GetAddress(7 + i, row);
-                                SetExcelText(ws, address, 8, "", false, excelFontColor, excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
+                                SetExcelText(ws, address, 8, "", false, ref excelFontColor, ref excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
                             }
                         }
                     }
@@ -464,7 +464,7 @@ namespace XProtocol.ProcessProtocol
                             if (items[i].bSet)
                             {
                                 address = OfficeOpenXml.ExcelCellBase.GetAddress(7 + i, row);
-                                SetExcelText(ws, address, 8, "", false, excelFontColor, excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
+                                SetExcelText(ws, address, 8, "", false, ref excelFontColor, ref excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
                             }
                         }
                     }
@@ -484,7 +484,7 @@ namespace XProtocol.ProcessProtocol
                             if (items[i].bSet)
                             {
                                 address = OfficeOpenXml.ExcelCellBase.GetAddress(7 + i, row);
-                                SetExcelText(ws, address, 8, "", false, excelFontColor, excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
+                                SetExcelText(ws, address, 8, "", false, ref excelFontColor, ref excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
                             }
                         }
                     }
@@ -504,7 +504,7 @@ namespace XProtocol.ProcessProtocol
                             if (items[i].bSet)
                             {
                                 address = OfficeOpenXml.ExcelCellBase.GetAddress(7 + i, row);
-                                SetExcelText(ws, address, 8, "", false, excelFontColor, excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
+                                SetExcelText(ws, address, 8, "", false, ref excelFontColor, ref excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
                             }
                         }
                     }
@@ -524,7 +524,7 @@ namespace XProtocol.ProcessProtocol
                             if (items[i].bSet)
                             {
                                 address = OfficeOpenXml.ExcelCellBase.GetAddress(7 + i, row);
-                                SetExcelText(ws, address, 8, "", false, excelFontColor, excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
+                                SetExcelText(ws, address, 8, "", false, ref excelFontColor, ref excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
                             }
                         }
                     }
@@ -544,7 +544,7 @@ namespace XProtocol.ProcessProtocol
                             if (items[i].bSet)
                             {
                                 address = OfficeOpenXml.ExcelCellBase.GetAddress(7 + i, row);
-                                SetExcelText(ws, address, 8, "", false, excelFontColor, excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
+                                SetExcelText(ws, address, 8, "", false, ref excelFontColor, ref excelCellColor2, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, items[i].avg);
                             }
                         }
                     }
