@@ -25,6 +25,29 @@ namespace XProtocol.ProcessProtocol
     class PT_HVACDDC470V150 : BaseProcessProtocolData, IProcessProtocolData
     {
         /// <summary>
+        /// Named numbers of this handler: the "no item" trend address, the Modbus read command of its
+        /// polling frames and the run register its detail view writes (244, bit 0).
+        /// </summary>
+        private static class Defines
+        {
+            public enum DefNumber : ushort
+            {
+                InvalidAddress = 0xFFFF,
+            }
+            public static class CommDefine
+            {
+                public enum CommCommand : byte
+                {
+                    COMM_CMD_READ_REGISTER = 0x03,
+                }
+            }
+            public enum DefAddress : ushort
+            {
+                RUN_CONTROL = 244,
+            }
+        }
+
+        /// <summary>
         /// The volatile field makes the double-checked lock below publish a fully constructed
         /// instance to threads that read it without taking the lock.
         /// </summary>
