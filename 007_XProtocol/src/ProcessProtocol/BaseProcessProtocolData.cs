@@ -122,7 +122,7 @@ namespace XProtocol.ProcessProtocol
         /// Adds a trend entry only when at least one sample was logged. An empty LogItem adds
         /// nothing, so no average is taken over zero samples.
         /// </summary>
-        protected void AddTrendItem(Common.TrendLogItems trends, Common.LogItem logItem, UInt16 address, Boolean bUsedGuide, Double dSetValue)
+        protected void AddTrendItem(Common.TrendLogItems trends, Common.LogItem logItem, UInt16 address, Boolean bUsedGuide = false, Double dSetValue = 0)
         {
             if (logItem.count > 0)
             {

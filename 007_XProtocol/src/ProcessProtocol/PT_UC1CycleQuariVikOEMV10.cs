@@ -175,9 +175,9 @@ namespace XProtocol.ProcessProtocol
                     {
                         AccumTrend(
                             controller: controller,
-                            address: trend_info.Address - 200,
+                            recent_data_index: trend_info.Address - 200,
                             multiply: trend_info.Multiply,
-                            index: index
+                            log_index: index
                         );
                     }
                 }
@@ -185,9 +185,9 @@ namespace XProtocol.ProcessProtocol
                 {
                     AccumTrend(
                             controller: controller,
-                            address: trend_info.Address - 200,
+                            recent_data_index: trend_info.Address - 200,
                             multiply: trend_info.Multiply,
-                            index: index
+                            log_index: index
                         );
                 }
 
@@ -203,12 +203,12 @@ namespace XProtocol.ProcessProtocol
             {
                 StatTrendData(
                     controller: controller,
-                    logItems: trendLogItems,
+                    trends: trendLogItems,
                     address: trend_info.Address,
-                    index: index,
-                    multiply: MultiplyToRoundNumber(trend_info.Multiply),
-                    setted: trend_info.UseSettingValue ? (double)controller.recent_data[trend_info.SettingAddress - 200] * 0.1 : 0.0d,
-                    useSettedValue: trend_info.UseSettingValue
+                    log_index: index,
+                    round: MultiplyToRoundNumber(trend_info.Multiply),
+                    setting_value: trend_info.UseSettingValue ? (double)controller.recent_data[trend_info.SettingAddress - 200] * 0.1 : 0.0d,
+                    bValidSettingValue: trend_info.UseSettingValue
                 );
                 index++;
             }
@@ -380,7 +380,7 @@ namespace XProtocol.ProcessProtocol
 
             foreach(var trend_info in _mi)
             {
-                ExcelPrintLogValues(ws, logValues, address: trend_info.Address, currentRow: datum, hasSettingValue: trend_info.UseSettingValue);
+                ExcelPrintLogValues(ws, logValues, address: trend_info.Address, col: datum, bUsedSetup: trend_info.UseSettingValue);
                 // The row step per item matches ExcelBaseLayout, so values line up with their
                 // labels.
                 if (trend_info.UseSettingValue) datum += 2; else datum++;
