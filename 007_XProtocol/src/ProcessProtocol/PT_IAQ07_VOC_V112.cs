@@ -18,6 +18,19 @@ namespace XProtocol.ProcessProtocol
     public class PT_IAQ07_VOC_V112 : BaseProcessProtocolData, IProcessProtocolData
     {
         /// <summary>
+        /// Daily report layout: sheet rows of the controller name (4), item names (5) and setting/measure
+        /// labels (6), as in the other daily layouts, and the width of one record column (9, as the
+        /// MeasurementItem-based layouts set it).
+        /// </summary>
+        private enum ExcelPrintdataCol
+        {
+            ITEM = 4,
+            NAME = 5,
+            UNIT = 6,
+            DATE1_WIDTH = 9,
+        }
+
+        /// <summary>
         /// Double-checked lock: the volatile field plus the second null test inside the lock ensure
         /// only one instance is ever built, even when several threads call this at once.
         /// </summary>
