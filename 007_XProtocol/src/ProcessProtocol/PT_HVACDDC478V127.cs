@@ -20,27 +20,6 @@ namespace XProtocol.ProcessProtocol
     public class PT_HVACDDC478V127 : BaseProcessProtocolData, IProcessProtocolData //FCU-HVACDDC478V1.27
     {
         /// <summary>
-        /// Slots in controller.loggingDataForStatus, in the order the handler logs the values.
-        /// </summary>
-        private enum TRENDITEM
-        {
-            XP_TR_TEMPER, XP_TR_HUMI, XP_TR_AI3, XP_TR_AI4, XP_TR_OAT, XP_TR_OAH, XP_TR_EAT, XP_TR_EAH, XP_TR_MIXT, XP_TR_MIXH,
-        }
-
-        /// <summary>
-        /// Keys of the alarm list, in the order CheckWarningData decodes the alarm bits.
-        /// </summary>
-        private enum WARNING_ITEM
-        {
-            XP_SA_FAN_ALARM, XP_RA_FAN_ALARM, XP_AI1_SENSOR_ALARM, XP_AI2_SENSOR_ALARM, XP_AI3_SENSOR_ALARM, XP_AI4_SENSOR_ALARM,
-            XP_TEMPER_SENSOR_ALARM, XP_HUMI_SENSOR_ALARM, XP_COMPRESSOR1_ALARM, XP_COMPESSOR2_ALARM, XP_HEATER_ALARM,
-            XP_HUMIDIFIER_ALARM, XP_WL_ALARM, XP_WL_METER_CHECK, XP_LOW_WATER_LEVEL_ALARM, XP_LOW_TEMPER_ALARM,
-            XP_HIGH_TEMPER_ALARM, XP_LOW_HUMI_ALARM, XP_HIGH_HUMI_ALARM, XP_WATER_SUPPLY_ALARM, XP_DP_ALARM,
-            XP_COMPRESSOR5_ALARM, XP_OA_TEMPER_SENSOR_ALARM, XP_OA_HUMI_SENSOR_ALARM, XP_EA_TEMPER_SENSOR_ALARM,
-            XP_EA_HUMI_SENSOR_ALARM, XP_MIX_TEMP_SENSOR_ALARM, XP_MIX_HUMI_SENSOR_ALARM,
-        }
-
-        /// <summary>
         /// Slots of controller.loggingDataForStatus, in the order TrendDataLogging fills them.
         /// </summary>
         private enum TRENDITEM
