@@ -319,7 +319,7 @@ namespace XProtocol.DetailView
             // out as 125. The allowed range of 0.01 to 3.00 becomes 1 to 300. These calls pass the
             // title and the model value directly instead of the button, and the title is built
             // from a resource key plus "-S".
-            base.SetupControllerValue(Res2Str("co2_cal") + "-S", fValue, "%", 292, 100, range, 0.01, 3.0);
+            base.SetupControllerValue(Res2Str("co2_cal") + "-S", fValue.ToString(), "%", 292, 100, range, 0.01, 3.0);
         }
 
         private void btnSensorCalVOC_S_Click(object sender, RoutedEventArgs e)
@@ -327,7 +327,7 @@ namespace XProtocol.DetailView
             double fValue = model.SensorCal_VOC_S;
 
             string range = $"{Res2Str("range")}:0.01 ~ 3.00{"%"}";
-            base.SetupControllerValue(Res2Str("voc_cal") + "-S", fValue, "%", 293, 100, range, 0.01, 3.0);
+            base.SetupControllerValue(Res2Str("voc_cal") + "-S", fValue.ToString(), "%", 293, 100, range, 0.01, 3.0);
         }
 
         private void btnSensorCalHumi_S_Click(object sender, RoutedEventArgs e)
@@ -335,7 +335,7 @@ namespace XProtocol.DetailView
             double fValue = model.SensorCal_Humi_S;
 
             string range = $"{Res2Str("range")}:0.01 ~ 3.00{"%"}";
-            base.SetupControllerValue(Res2Str("humi_cal") + "-S", fValue, "%", 294, 100, range, 0.01, 3.0);
+            base.SetupControllerValue(Res2Str("humi_cal") + "-S", fValue.ToString(), "%", 294, 100, range, 0.01, 3.0);
         }
 
         private void btnSensorCalTemp_S_Click(object sender, RoutedEventArgs e)
@@ -343,7 +343,7 @@ namespace XProtocol.DetailView
             double fValue = model.SensorCal_Temp_S;
 
             string range = $"{Res2Str("range")}:0.01 ~ 3.00{"%"}";
-            base.SetupControllerValue(Res2Str("temper_cal") + "-S", fValue, "%", 295, 100, range, 0.01, 3.0);
+            base.SetupControllerValue(Res2Str("temper_cal") + "-S", fValue.ToString(), "%", 295, 100, range, 0.01, 3.0);
         }
 
         private void btnSensorCalPM10_S_Click(object sender, RoutedEventArgs e)
@@ -351,7 +351,7 @@ namespace XProtocol.DetailView
             double fValue = model.SensorCal_PM_1_0_S;
 
             string range = $"{Res2Str("range")}:0.01 ~ 3.00{"%"}";
-            base.SetupControllerValue(Res2Str("pm10_cal") + "-S", fValue, "%", 296, 100, range, 0.01, 3.0);
+            base.SetupControllerValue(Res2Str("pm10_cal") + "-S", fValue.ToString(), "%", 296, 100, range, 0.01, 3.0);
         }
        
         private void btnSensorCalPM25_S_Click(object sender, RoutedEventArgs e)
@@ -359,7 +359,7 @@ namespace XProtocol.DetailView
             double fValue = model.SensorCal_PM_2_5_S;
 
             string range = $"{Res2Str("range")}:0.01 ~ 3.00{"%"}";
-            base.SetupControllerValue(Res2Str("pm25_cal") + "-S", fValue, "%", 297, 100, range, 0.01, 3.0);
+            base.SetupControllerValue(Res2Str("pm25_cal") + "-S", fValue.ToString(), "%", 297, 100, range, 0.01, 3.0);
         }
 
         private void btnSensorCalPM100_S_Click(object sender, RoutedEventArgs e)
@@ -367,7 +367,7 @@ namespace XProtocol.DetailView
             double fValue = model.SensorCal_PM_10_0_S;
 
             string range = $"{Res2Str("range")}:0.01 ~ 3.00{"%"}";
-            base.SetupControllerValue(Res2Str("pm100_cal") + "-S", fValue, "%", 298, 100, range, 0.01, 3.0);
+            base.SetupControllerValue(Res2Str("pm100_cal") + "-S", fValue.ToString(), "%", 298, 100, range, 0.01, 3.0);
         }
 
         private void btnAlarmSettingCo2Max_Click(object sender, RoutedEventArgs e)

@@ -868,7 +868,7 @@ namespace XProtocol.DetailView
             if (controller == null)
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Hand);
             else
-                base.SetupChangePowerValue(284, controller.recent_data[84], 1);
+                base.SetupChangePowerValue(284, (ushort)controller.recent_data[84], 1);
         }
 
 

@@ -1096,7 +1096,7 @@ namespace XProtocol.DetailView
 
             // Setting 251 holds both the power bit 0x01 and the forced defrost bit 0x20. The
             // current byte recent_data[51] is passed so that only the given bit is changed.
-            SetupChangePowerValue(251, controller.recent_data[51], 0x01);
+            SetupChangePowerValue(251, (ushort)controller.recent_data[51], 0x01);
         }
 
         private void btnSetupCompOperationAtDefrost_Click(object sender, RoutedEventArgs e)
@@ -1254,7 +1254,7 @@ namespace XProtocol.DetailView
                 return;
             }
 
-            SetupChangeDefrostValue(251, controller.recent_data[51], 0x20);
+            SetupChangeDefrostValue(251, (ushort)controller.recent_data[51], 0x20);
         }
 
 

@@ -638,7 +638,7 @@ namespace XProtocol.DetailView
             }
             // Toggles bit 0x01 of the run-state byte from the cached data, writing it to address
             // 244.
-            SetupChangePowerValue(244, controller.recent_data[44], 0x01); // state
+            SetupChangePowerValue(244, (ushort)controller.recent_data[44], 0x01); // state
         }
 
         #region Setup button event handler

@@ -507,7 +507,7 @@ namespace XProtocol.DetailView
                 //Remove first data
                 while (rtgraph_col1.Count > 0)
                 {
-                    ri = rtgraph_col1[0] as RealtimeGraphItem;
+                    ri = rtgraph_col1[0];
                     // Points older than RealtimeGraphWidth minutes are dropped from the front. For
                     // example, a width of 10 keeps the last 600 seconds. The loop stops at the
                     // first point that is still young enough, because points are appended in time
@@ -523,7 +523,7 @@ namespace XProtocol.DetailView
                 }
                 while (rtgraph_col2.Count > 0)
                 {
-                    ri = rtgraph_col2[0] as RealtimeGraphItem;
+                    ri = rtgraph_col2[0];
                     if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                     {
                         if (rtgraph_col2 != null && rtgraph_col2.Count > 0) rtgraph_col2.RemoveAt(0);
@@ -535,7 +535,7 @@ namespace XProtocol.DetailView
                 }
                 while (rtgraph_col3.Count > 0)
                 {
-                    ri = rtgraph_col3[0] as RealtimeGraphItem;
+                    ri = rtgraph_col3[0];
                     if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                     {
                         if (rtgraph_col3 != null && rtgraph_col3.Count > 0) rtgraph_col3.RemoveAt(0);
@@ -547,7 +547,7 @@ namespace XProtocol.DetailView
                 }
                 while (rtgraph_col4.Count > 0)
                 {
-                    ri = rtgraph_col4[0] as RealtimeGraphItem;
+                    ri = rtgraph_col4[0];
                     if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                     {
                         if (rtgraph_col4 != null && rtgraph_col4.Count > 0) rtgraph_col4.RemoveAt(0);
@@ -561,7 +561,7 @@ namespace XProtocol.DetailView
                 // 수신 데이터 저장
                 if (rtgraph_col1.Count > 0)
                 {
-                    ri = rtgraph_col1[rtgraph_col1.Count - 1] as RealtimeGraphItem;
+                    ri = rtgraph_col1[rtgraph_col1.Count - 1];
 
                     // A sample whose time is not later than the newest LP point is discarded for
                     // all four series. This keeps the X values strictly increasing. Only the LP
@@ -960,7 +960,7 @@ namespace XProtocol.DetailView
 
             // Power is toggled through bit 0x01 of register 249, starting from its last received
             // value recent_data[49].
-            this.SetupChangePowerValue(249, controller.recent_data[49], 0x01);
+            this.SetupChangePowerValue(249, (ushort)controller.recent_data[49], 0x01);
         }
 
         private void imgForcedDefrosting_MouseUp(object sender, MouseButtonEventArgs e)
@@ -972,7 +972,7 @@ namespace XProtocol.DetailView
             }
 
             // Forced defrost uses bit 0x20 of the same register 249 as power.
-            this.SetupChangeDefrostValue(249, controller.recent_data[49], 0x20);
+            this.SetupChangeDefrostValue(249, (ushort)controller.recent_data[49], 0x20);
         }
         #endregion
 

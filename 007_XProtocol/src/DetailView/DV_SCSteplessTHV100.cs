@@ -209,7 +209,7 @@ namespace XProtocol.DetailView
 
             // The current power state at recent_data[44] is passed along with register 244, so the
             // helper can work out the opposite state to send.
-            SetupChangePowerValue(244, controller.recent_data[44], 1);
+            SetupChangePowerValue(244, (ushort)controller.recent_data[44], 1);
         }
 
         private void btnSchedule_Click(object sender, RoutedEventArgs e)

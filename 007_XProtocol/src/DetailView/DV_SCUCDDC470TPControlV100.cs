@@ -1254,7 +1254,7 @@ namespace XProtocol.DetailView
             // Setup number 235 pairs with recent_data[35]. Throughout this class a setup number N
             // reads its current value from recent_data[N - 200]. The power command uses mask 1 of
             // that byte.
-            SetupChangePowerValue(235, controller.recent_data[35], 1);
+            SetupChangePowerValue(235, (ushort)controller.recent_data[35], 1);
         }
 
         private void imgDefrost_MouseUp(object sender, MouseButtonEventArgs e)
@@ -1266,7 +1266,7 @@ namespace XProtocol.DetailView
             }
 
             // The defrost command goes to the same setup 235 and uses mask 2.
-            SetupChangeDefrostValue(235, controller.recent_data[35], (byte)2);
+            SetupChangeDefrostValue(235, (ushort)controller.recent_data[35], (byte)2);
         }
         #endregion
 

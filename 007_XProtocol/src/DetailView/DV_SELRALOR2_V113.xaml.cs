@@ -1158,7 +1158,7 @@ namespace XProtocol.DetailView
         void UpdateRealtimeGraphCall(double value1, double value2)
         {
             System.DateTime current_time = DateTime.Now;
-            RealtimeGraphItem rt = null;
+            RealtimeGraphItem rt = default;
             try
             {
                 //이전값 제거

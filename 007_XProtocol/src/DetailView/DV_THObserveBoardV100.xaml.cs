@@ -654,7 +654,7 @@ namespace XProtocol.DetailView
 
             // Sends the power command through the base view using byte 0x2C of the last received
             // frame as the current state.
-            SetupChangePowerValue(0xF4, controller.recent_data[0x2C], 0x0001);
+            SetupChangePowerValue(0xF4, (ushort)controller.recent_data[0x2C], 0x0001);
         }
 
         /// <summary>

@@ -219,10 +219,10 @@ namespace XProtocol.DetailView
             /////////////////////////////////////////////////////////
             //0x00CF Output 레지스터 (접점)LED 구동 출력 상태
             addr = CalAddress.mGetConverterAddressPos(207);
-            SetLEDForSystem(data[addr + 1], (ushort)(0x01), imgOutputFan);              // 출력 팬
-            SetLEDForSystem(data[addr + 1], (ushort)(0x02), imgOutputComp);             // 출력 콤프
-            SetLEDForSystem(data[addr + 1], (ushort)(0x04), imgOutputHeating);          // 출력 난방
-            SetLEDForSystem(data[addr + 1], (ushort)(0x08), imgOutputDefrosting);       // 출력 제상
+            SetLEDForSystem(data[addr + 1], (byte)(0x01), imgOutputFan);              // 출력 팬
+            SetLEDForSystem(data[addr + 1], (byte)(0x02), imgOutputComp);             // 출력 콤프
+            SetLEDForSystem(data[addr + 1], (byte)(0x04), imgOutputHeating);          // 출력 난방
+            SetLEDForSystem(data[addr + 1], (byte)(0x08), imgOutputDefrosting);       // 출력 제상
             // The defrost animation runs when either the heating output (bit2) or the defrost
             // output (bit3) is on.
             if ((data[addr + 1] & 4) > 0 || (data[addr + 1] & 8) > 0)
@@ -279,16 +279,16 @@ namespace XProtocol.DetailView
 
             //0x00E1 Warning 레지스터(LED)
             addr = CalAddress.mGetConverterAddressPos(225);
-            SetLEDForWarning(data[addr + 1], (ushort)0x01, imgWarnFan);                 //bit0 – 팬 이상
-            SetLEDForWarning(data[addr + 1], (ushort)0x02, imgWarnComp);                //bit1 – 콤프 이상
-            SetLEDForWarning(data[addr + 1], (ushort)0x04, imgWarnHeater);              //bit2 – 히터 이상
-            SetLEDForWarning(data[addr + 1], (ushort)0x08, imgWarnDefrosting);          //bit3 – defrost 이상
-            SetLEDForWarning(data[addr + 1], (ushort)0x10, imgWarnIndoorTemperSensor);  //bit4 – 실내온도 이상
-            SetLEDForWarning(data[addr + 1], (ushort)0x20, imgWarnDefrostTemperSensor); //bit5 – defrost센서 이상
-            SetLEDForWarning(data[addr + 1], (ushort)0x40, imgWarnTemporaryTemperSensor);//bit6 – 임시센서 이상
-            SetLEDForWarning(data[addr + 1], (ushort)0x80, imgWarnHighTemperSensor);        //bit7 – 고온경보
+            SetLEDForWarning(data[addr + 1], (byte)0x01, imgWarnFan);                 //bit0 – 팬 이상
+            SetLEDForWarning(data[addr + 1], (byte)0x02, imgWarnComp);                //bit1 – 콤프 이상
+            SetLEDForWarning(data[addr + 1], (byte)0x04, imgWarnHeater);              //bit2 – 히터 이상
+            SetLEDForWarning(data[addr + 1], (byte)0x08, imgWarnDefrosting);          //bit3 – defrost 이상
+            SetLEDForWarning(data[addr + 1], (byte)0x10, imgWarnIndoorTemperSensor);  //bit4 – 실내온도 이상
+            SetLEDForWarning(data[addr + 1], (byte)0x20, imgWarnDefrostTemperSensor); //bit5 – defrost센서 이상
+            SetLEDForWarning(data[addr + 1], (byte)0x40, imgWarnTemporaryTemperSensor);//bit6 – 임시센서 이상
+            SetLEDForWarning(data[addr + 1], (byte)0x80, imgWarnHighTemperSensor);        //bit7 – 고온경보
             // Bit8 is the only warning taken from the high byte of 0x00E1.
-            SetLEDForWarning(data[addr], (ushort)0x01, imgWarnLowTemperSensor);          //bit8 – 저온경보
+            SetLEDForWarning(data[addr], (byte)0x01, imgWarnLowTemperSensor);          //bit8 – 저온경보
             ///////////////////////////////////////////////////////
 
             //0x00E4 설정온도
@@ -619,10 +619,10 @@ namespace XProtocol.DetailView
         /// </summary>
         public override void InitializeUI()
         {
-            SetLEDForSystem(0, (ushort)(0x01), imgOutputFan);              // 출력 팬
-            SetLEDForSystem(0, (ushort)(0x02), imgOutputComp);             // 출력 콤프
-            SetLEDForSystem(0, (ushort)(0x04), imgOutputHeating);          // 출력 난방
-            SetLEDForSystem(0, (ushort)(0x08), imgOutputDefrosting);       // 출력 제상
+            SetLEDForSystem(0, (byte)(0x01), imgOutputFan);              // 출력 팬
+            SetLEDForSystem(0, (byte)(0x02), imgOutputComp);             // 출력 콤프
+            SetLEDForSystem(0, (byte)(0x04), imgOutputHeating);          // 출력 난방
+            SetLEDForSystem(0, (byte)(0x08), imgOutputDefrosting);       // 출력 제상
 
             UpdateTextBlock(txtKeyValue1, "");
 

@@ -71,10 +71,10 @@ namespace XProtocol.DetailView
         }
 
         /// <summary>
-        /// This static selector is shared by every instance and reads only TimeXHour, so chart X
+        /// This static selector is shared by every instance and reads only the time of day of Date, so chart X
         /// positions are in hours.
         /// </summary>
-        private static Func<RealtimeGraphItem, double> xh = i => i.TimeXHour;
+        private static Func<RealtimeGraphItem, double> xh = i => i.Date.TimeOfDay.TotalHours;
 
     }
 }

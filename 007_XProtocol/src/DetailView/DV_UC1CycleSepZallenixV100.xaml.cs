@@ -847,7 +847,7 @@ namespace XProtocol.DetailView
             }
             // recent_data is indexed by address minus 200, so index 44 is the current value of
             // address 244. The same offset is used by every handler below.
-            SetupChangePowerValue(244, controller.recent_data[44], 1);
+            SetupChangePowerValue(244, (ushort)controller.recent_data[44], 1);
         }
 
         private void imgForcedDefrost_MouseUp(object sender, MouseButtonEventArgs e)
@@ -858,7 +858,7 @@ namespace XProtocol.DetailView
                 return;
             }
             // Toggles the forced-defrost bit (0x02) of address 244 from its current value.
-            SetupChangeDefrostValue(244, controller.recent_data[44], 0x02);
+            SetupChangeDefrostValue(244, (ushort)controller.recent_data[44], 0x02);
         }
         #endregion
 

@@ -975,7 +975,7 @@ namespace XProtocol.DetailView
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
             else
-                SetupChangePowerValue(246, controller.recent_data[46], 1);
+                SetupChangePowerValue(246, (ushort)controller.recent_data[46], 1);
         }
 
         private void imgForcedDefrosting_MouseUp(object sender, MouseButtonEventArgs e)
@@ -985,7 +985,7 @@ namespace XProtocol.DetailView
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
             else
-                SetupChangeDefrostValue(246, controller.recent_data[46], 2);
+                SetupChangeDefrostValue(246, (ushort)controller.recent_data[46], 2);
         }
 
 

@@ -834,7 +834,7 @@ namespace XProtocol.DetailView
 
             // Power and forced defrost share address 244. The last argument picks bit 1 or bit 2
             // of the current value in recent_data[44].
-            this.SetupChangePowerValue(244, controller.recent_data[44], 1);
+            this.SetupChangePowerValue(244, (ushort)controller.recent_data[44], 1);
         }
 
         private void imgForcedDefrosting_MouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
@@ -846,7 +846,7 @@ namespace XProtocol.DetailView
                 return;
             }
 
-            this.SetupChangeDefrostValue(244, controller.recent_data[44], 2);
+            this.SetupChangeDefrostValue(244, (ushort)controller.recent_data[44], 2);
         }
 
         private void btnSetupAO1Type_Click(object sender, RoutedEventArgs e)

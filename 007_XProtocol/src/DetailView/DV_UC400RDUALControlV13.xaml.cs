@@ -237,8 +237,8 @@ namespace XProtocol.DetailView
 
                 // rdTemper2 is the unit 2 temperature row and rdTemper3 is the average row. Height
                 // 0 hides a row without removing its TextBlocks.
-                SetRowDefinitionHeight(rdTemper2, 45);
-                SetRowDefinitionHeight(rdTemper3, 0);
+                SetRowDefinitionHeight(rdTemper2, 45, GridUnitType.Pixel);
+                SetRowDefinitionHeight(rdTemper3, 0, GridUnitType.Pixel);
             }
             else if (i2 == 3)
             {
@@ -262,8 +262,8 @@ namespace XProtocol.DetailView
                 UpdateTextBlock(txtSetupAlarmLowTemperDelay1Title, Res2Str("setup_eqp1_low_temper_delay"));
                 UpdateTextBlock(txtSetupAlarmHighTemperDelay1Title, Res2Str("setup_eqp1_high_temper_delay"));
 
-                SetRowDefinitionHeight(rdTemper2, 45);
-                SetRowDefinitionHeight(rdTemper3, 45);
+                SetRowDefinitionHeight(rdTemper2, 45, GridUnitType.Pixel);
+                SetRowDefinitionHeight(rdTemper3, 45, GridUnitType.Pixel);
             }
             else
             {
@@ -287,8 +287,8 @@ namespace XProtocol.DetailView
 
                 // In the single-temperature modes the unit 1 titles fall back to the generic
                 // captions. This is because only one temperature is controlled.
-                SetRowDefinitionHeight(rdTemper2, 0);
-                SetRowDefinitionHeight(rdTemper3, 0);
+                SetRowDefinitionHeight(rdTemper2, 0, GridUnitType.Pixel);
+                SetRowDefinitionHeight(rdTemper3, 0, GridUnitType.Pixel);
 
                 if (i2 == 0)
                     value = Res2Str("simultaneous_control");

@@ -1303,7 +1303,7 @@ namespace XProtocol.DetailView
                 if (i == index)
                     continue;
 
-                if (XProtocolManager.Instance().SetValueForController(controller, (ushort)map[i], SetupArgs.Value, SetupArgs.ItemName))
+                if (XProtocolManager.Instance().SetValueForController(controller, (ushort)map[i], SetupArgs.Value, SetupArgs.ItemName, "", 1, 5))
                 {
                     string msg = string.Format("{0} {1} : {2}", SetupArgs.ItemName, Res2Str("changed"), "");
                     InsertControllingData(controller.ConverterID, controller.ID, (ushort)map[i], msg);

@@ -1180,7 +1180,7 @@ namespace XProtocol.DetailView
 
             // recent_data is indexed by register minus 200, so [54] is register 254, the power and
             // status word.
-            this.SetupChangePowerValue(254, controller.recent_data[54], 1);
+            this.SetupChangePowerValue(254, (ushort)controller.recent_data[54], 1);
         }
 
         /// <summary>

@@ -594,7 +594,7 @@ namespace XProtocol.DetailView
             }
             // recent_data is indexed by address minus 200, so index 33 is register 233. Mask 0x01
             // is the power bit tested in UpdateUI.
-            SetupChangePowerValue(233, this.controller.recent_data[33], 0x01);
+            SetupChangePowerValue(233, (ushort)this.controller.recent_data[33], 0x01);
         }
 
         private void imgDefrost_MouseUp(object sender, MouseButtonEventArgs e)
@@ -606,7 +606,7 @@ namespace XProtocol.DetailView
             }
             // Same register 233. 0x08 matches the defrost bit that UpdateUI tests on the second
             // byte.
-            SetupChangeDefrostValue(233, this.controller.recent_data[33], 0x08, 0x1000);
+            SetupChangeDefrostValue(233, (ushort)this.controller.recent_data[33], 0x08, 0x1000);
         }
 
         #endregion

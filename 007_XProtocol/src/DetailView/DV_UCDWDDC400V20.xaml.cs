@@ -1037,7 +1037,7 @@ namespace XProtocol.DetailView
                 return;
             }
             // The power image toggles bit 1 of the same word 288 that holds the defrost bits.
-            SetupChangePowerValue(288, controller.recent_data[88], (ushort)1);
+            SetupChangePowerValue(288, (ushort)controller.recent_data[88], (ushort)1);
         }
         #endregion
 

@@ -55,7 +55,7 @@ namespace XProtocol.DetailView
 
             if (controller.ProtocolKey != "UCDDC201DUALV140001")
             {
-                SetRowDefinitionHeight(rdSetupSensor, 0);
+                SetRowDefinitionHeight(rdSetupSensor, 0, GridUnitType.Pixel);
             }
         }
 

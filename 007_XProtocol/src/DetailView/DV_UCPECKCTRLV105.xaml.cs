@@ -606,7 +606,7 @@ namespace XProtocol.DetailView
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
             else
-                SetupChangePowerValue(233, controller.recent_data[33], 1);
+                SetupChangePowerValue(233, (ushort)controller.recent_data[33], 1);
         }
 
         private void imgDefrost_MouseUp(object sender, MouseButtonEventArgs e)
@@ -616,7 +616,7 @@ namespace XProtocol.DetailView
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Hand);
             }
             else
-                SetupChangeDefrostValue(233, controller.recent_data[33], 8, 4096);
+                SetupChangeDefrostValue(233, (ushort)controller.recent_data[33], 8, 4096);
         }
         #endregion
 

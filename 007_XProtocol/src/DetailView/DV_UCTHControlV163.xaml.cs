@@ -467,7 +467,7 @@ namespace XProtocol.DetailView
             }
             // Power and forced defrost both write register 215 from the same current byte
             // recent_data[15]. Only the bit mask differs: 1 for power and 2 for defrost.
-            SetupChangePowerValue(215, controller.recent_data[15], 1);
+            SetupChangePowerValue(215, (ushort)controller.recent_data[15], 1);
         }
         private void imgForcedDefrosting_MouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
@@ -476,7 +476,7 @@ namespace XProtocol.DetailView
                 System.Windows.MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
-            SetupChangeDefrostValue(215, controller.recent_data[15], 2);
+            SetupChangeDefrostValue(215, (ushort)controller.recent_data[15], 2);
         }
         /// <summary>
         /// This clears every lamp, value and button image back to its idle state and stops the

@@ -681,7 +681,7 @@ namespace XProtocol.DetailView
             DateTime cur_date = DateTime.Now;
             try
             {                
-                RealtimeGraphItem item = null;
+                RealtimeGraphItem item = default;
 
                 while (true)
                 {

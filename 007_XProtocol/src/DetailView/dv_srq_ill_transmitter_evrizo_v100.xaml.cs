@@ -397,7 +397,7 @@ namespace XProtocol.DetailView
 			}
 			// 245 - 200 = 45, so the current power word comes from recent_data[45]. The controller
 			// null check above must stay first because this index needs it.
-			SetupChangePowerValue(245, this.controller.recent_data[45], 2, 1);
+			SetupChangePowerValue(245, (ushort)this.controller.recent_data[45], 2, 1);
 		}
 
 		//UI에 표시할 타이틀(상단버튼 타이틀 얻기)

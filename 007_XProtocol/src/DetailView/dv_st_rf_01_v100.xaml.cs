@@ -89,7 +89,7 @@ namespace XProtocol.DetailView
 
             try
             {
-                RealtimeGraphItem item = null;
+                RealtimeGraphItem item = default;
 
                 while (true)
                 {
