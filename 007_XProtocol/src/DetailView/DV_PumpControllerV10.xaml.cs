@@ -257,7 +257,7 @@ namespace XProtocol.DetailView
             }
             // recent_data[6] holds the current power state passed on for the toggle, with 1 as the
             // on bit, matching how the power button image is set from bit 1 of data[16].
-            SetupChangePowerValue(206, controller.recent_data[6], 1);
+            SetupChangePowerValue(206, (ushort)controller.recent_data[6], 1);
         }
 
         public override void InitializeUI()

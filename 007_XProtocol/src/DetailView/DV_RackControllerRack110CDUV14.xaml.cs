@@ -737,7 +737,7 @@ namespace XProtocol.DetailView
 
             // The current power state comes from parameter 222 (index 22), and the value 1 is
             // passed as the "on" state, as in SetImagePowerButton.
-            SetupChangePowerValue(222, controller.recent_data[22], 1);
+            SetupChangePowerValue(222, (ushort)controller.recent_data[22], 1);
         }
 
         private void btnSetupInjection_Click(object sender, RoutedEventArgs e)

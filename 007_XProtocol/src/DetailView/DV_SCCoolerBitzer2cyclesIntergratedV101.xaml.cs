@@ -1223,7 +1223,7 @@ namespace XProtocol.DetailView
             }
             // Writes register 244, using the current contents of recent_data[44] as the base
             // value. The third argument selects which bit the power button toggles.
-            SetupChangePowerValue(244, controller.recent_data[44], 1);
+            SetupChangePowerValue(244, (ushort)controller.recent_data[44], 1);
         }
         //강제제상
         private void imgForcedDefrosting_MouseUp(object sender, MouseButtonEventArgs e)
@@ -1235,7 +1235,7 @@ namespace XProtocol.DetailView
             }
             // Uses the same register and base value as the power button, but with bit 2 for forced
             // defrost.
-            SetupChangeDefrostValue(244, controller.recent_data[44],2);
+            SetupChangeDefrostValue(244, (ushort)controller.recent_data[44],2);
         }
         #endregion
 

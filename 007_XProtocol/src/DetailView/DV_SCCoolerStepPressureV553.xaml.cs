@@ -545,7 +545,7 @@ namespace XProtocol.DetailView
             // The cached byte index is the register number minus 200 (248 maps to
             // recent_data[48]). All the list and single-value handlers below follow the same
             // mapping, such as 243 with [43] and 275 with [75].
-            SetupChangePowerValue(248, controller.recent_data[48], 1);
+            SetupChangePowerValue(248, (ushort)controller.recent_data[48], 1);
         }
 
         #endregion

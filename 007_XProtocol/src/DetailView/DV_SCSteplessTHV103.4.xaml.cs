@@ -84,7 +84,7 @@ namespace XProtocol.DetailView
             DateTime cur = DateTime.Now;
             try
             {
-                RealtimeGraphItem graph_obj = null;
+                RealtimeGraphItem graph_obj = default;
                 // RealtimeGraphWidth is in minutes and the comparison is in seconds. For example,
                 // a width of 10 keeps points up to 600 s old.
                 double max_graph_width = XProtocolManager.Instance().RealtimeGraphWidth * 60;

@@ -312,7 +312,7 @@ namespace XProtocol.DetailView
 
                 if (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem item = rtgraph_col1[rtgraph_col1.Count - 1] as RealtimeGraphItem;
+                    RealtimeGraphItem item = rtgraph_col1[rtgraph_col1.Count - 1];
                     // This skips a point whose time is not later than the last one, which keeps
                     // the X values strictly increasing. Only series 1 is checked, so both series
                     // must always be added and trimmed together to stay aligned.

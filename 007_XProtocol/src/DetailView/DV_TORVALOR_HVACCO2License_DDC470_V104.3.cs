@@ -167,7 +167,7 @@ namespace XProtocol.DetailView
             // Register 252 is written here, with the current value of recent_data[52] passed in.
             // The last argument, 1 here and 2 for forced defrost, selects which action is applied
             // to that register value.
-            SetupChangePowerValue(252, controller.recent_data[52], 1);
+            SetupChangePowerValue(252, (ushort)controller.recent_data[52], 1);
         }
 
         private void imgForcedDefrost_MouseUp(object sender, MouseButtonEventArgs e)
@@ -181,7 +181,7 @@ namespace XProtocol.DetailView
 
             // This writes the same register 252 from the same recent_data[52] as power, but with
             // selector 2, so both power and forced defrost share a single register.
-            SetupChangeDefrostValue(252, controller.recent_data[52], 2);
+            SetupChangeDefrostValue(252, (ushort)controller.recent_data[52], 2);
         }
 
         private void btnSetupTemper_Click(object sender, RoutedEventArgs e)

@@ -525,7 +525,7 @@ namespace XProtocol.DetailView
             {
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), System.Windows.MessageBoxButton.OK, MessageBoxImage.Error);
             }
-            else this.SetupChangePowerValue(219 - 1, this.controller.recent_data[18], 1);
+            else this.SetupChangePowerValue(219 - 1, (ushort)this.controller.recent_data[18], 1);
         }
 
         private void imgForcedDefrost_MouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)

@@ -301,14 +301,14 @@ namespace XProtocol.DetailView
 
       // START STATUS
       #region START STATUS - POWER
-      SetImagePowerButton(imgPower, (int)data[1 + 39], 1);
+      SetImagePowerButton(imgPower, (byte)data[1 + 39], 1);
       #endregion
 
       #region START STATUS - DEFROST
       // data[40] is a bit field of run states. Bit 1 is power, bit 2 is defrost, then 4 is the
       // solenoid valve, 8 the compressor, 16 the fan output, 32 the defrost output and 64 the room
       // heater output. The humidifier output is bit 1 of data[39].
-      SetImageDefrostButton(imgForcedDefrost, (int)data[1 + 39], 2);
+      SetImageDefrostButton(imgForcedDefrost, (byte)data[1 + 39], 2);
       #endregion
 
       #region START STATUS - SYSTEM - DEFROST

@@ -466,7 +466,7 @@ namespace XProtocol.DetailView
             // Power and forced defrost share register 215 and the current value in
             // recent_data[15]. Power uses bit 0x01 and defrost uses bit 0x02, matching the bits
             // read from data[34].
-            SetupChangePowerValue(215, controller.recent_data[15], 1);
+            SetupChangePowerValue(215, (ushort)controller.recent_data[15], 1);
         }
 
         private void imgForcedDefrosting_MouseUp(object sender, MouseButtonEventArgs e)
@@ -477,7 +477,7 @@ namespace XProtocol.DetailView
                 return;
             }
 
-            SetupChangeDefrostValue(215, controller.recent_data[15], 2);
+            SetupChangeDefrostValue(215, (ushort)controller.recent_data[15], 2);
         }
 
         /// <summary>

@@ -1448,7 +1448,7 @@ namespace XProtocol.DetailView
             for (int i = 0; i < map.Length; i++)
             {
                 if (i == index) continue;
-                if (XProtocolManager.Instance().SetValueForController(controller, (ushort)map[i], SetupArgs.Value, SetupArgs.ItemName))
+                if (XProtocolManager.Instance().SetValueForController(controller, (ushort)map[i], SetupArgs.Value, SetupArgs.ItemName, SetupArgs.Unit, SetupArgs.Multiply, 0))
                 {
                     string log = string.Format("{0} {1} : {2}", SetupArgs.ItemName, Res2Str("changed"), "");
                     InsertControllingData(controller.ConverterID, controller.ID, (ushort)map[i], log);

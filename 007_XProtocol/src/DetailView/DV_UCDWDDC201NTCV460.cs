@@ -915,7 +915,7 @@ namespace XProtocol.DetailView
             {
                 // The whole run-state register 219 is passed along with mask 0x01, so the power
                 // bit can be toggled without changing the other bits.
-                SetupChangePowerValue(219, controller.recent_data[19], 1);
+                SetupChangePowerValue(219, (ushort)controller.recent_data[19], 1);
             }
         }
 
@@ -928,7 +928,7 @@ namespace XProtocol.DetailView
             else
             {
                 // Defrost uses the same register as power, with mask 0x02.
-                SetupChangeDefrostValue(219, controller.recent_data[19], 0x02);
+                SetupChangeDefrostValue(219, (ushort)controller.recent_data[19], 0x02);
             }
         }
 

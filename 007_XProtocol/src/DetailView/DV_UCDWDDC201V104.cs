@@ -573,7 +573,7 @@ namespace XProtocol.DetailView
         {
             if (this.controller == null) { MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error); return; }
             else
-                SetupChangePowerValue(233, this.controller.recent_data[33], 1);
+                SetupChangePowerValue(233, (ushort)this.controller.recent_data[33], 1);
         }
 
         /// <summary>
@@ -583,7 +583,7 @@ namespace XProtocol.DetailView
         {
             if (this.controller == null) { MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error); return; }
             else
-                SetupChangeDefrostValue(233, this.controller.recent_data[33], 8);
+                SetupChangeDefrostValue(233, (ushort)this.controller.recent_data[33], 8);
         }
 
         public override void InitializeUI()

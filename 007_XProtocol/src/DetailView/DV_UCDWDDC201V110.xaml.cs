@@ -628,7 +628,7 @@ namespace XProtocol.DetailView
 
             // recent_data is indexed by register address minus 200, so index 33 is register 233.
             // Mask 1 is the power bit.
-            SetupChangePowerValue(233, controller.recent_data[33], 1);
+            SetupChangePowerValue(233, (ushort)controller.recent_data[33], 1);
         }
         private void imgDefrost_MouseUp(object sender, MouseButtonEventArgs e)
         {

@@ -395,7 +395,7 @@ namespace XProtocol.DetailView
             // Pump system LED and bit 0x40 the Pump 2 system LED.
             displayPointer = 102;
             #region Power On/OFF            
-            SetImagePowerButton(imgPower, (ushort)data[displayPointer], 1);
+            SetImagePowerButton(imgPower, (byte)data[displayPointer], 1);
             SetLEDForSystem(data[displayPointer], 0x20, imgSystemPump);
             SetLEDForSystem(data[displayPointer], 0x40, imgSystemPump2);
 

@@ -767,7 +767,7 @@ namespace XProtocol.DetailView
             // Power and forced defrost both write to address 0x103, using the current value held
             // in recent_data[59]. Bit 1 toggles power and bit 2 toggles defrost, matching the bits
             // read from byte 122.
-            SetupChangePowerValue(0x103, controller.recent_data[59], 1);
+            SetupChangePowerValue(0x103, (ushort)controller.recent_data[59], 1);
         }
 
         private void imgForcedDefrost_MouseUp(object sender, MouseButtonEventArgs e)
@@ -778,7 +778,7 @@ namespace XProtocol.DetailView
                     MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
-            SetupChangeDefrostValue(0x103, controller.recent_data[59], 2);
+            SetupChangeDefrostValue(0x103, (ushort)controller.recent_data[59], 2);
         }
 
         private void btnSetupTemper_Click(object sender, RoutedEventArgs e)

@@ -588,7 +588,7 @@ namespace XProtocol.DetailView
                 return;
             }
 
-            SetupChangePowerValue( 255, controller.recent_data[ 55 ], 1 );
+            SetupChangePowerValue( 255, (ushort)controller.recent_data[ 55 ], 1 );
         }
 
         private void btnSetupHP_Click( object sender, System.Windows.RoutedEventArgs e )

@@ -90,7 +90,7 @@ namespace XProtocol.DetailView
 
             try
             {
-                RealtimeGraphItem item = null;
+                RealtimeGraphItem item = default;
 
                 // The points are appended in time order, so the oldest is always at index 0. The
                 // scan stops at the first point still inside the window. For example, a width of
