@@ -114,7 +114,7 @@ namespace XProtocol.DetailView
             // SearchAddress is the byte position of register 207, and only the byte at +1 is
             // tested here. Its bits 0x01 to 0x80 map to DO1 to DO8 in order, registers 208 and 209
             // carry DO9 onward, and the other byte of each register is not read.
-            SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("207"));            
+            SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("207"));            
             SetLEDForSystem(data[SearchAddress + 1], 0x01, this.imgOutputSupplyFan);       //Data DO1 : 送風FAN출력 ON/OFF
             SetLEDForSystem(data[SearchAddress + 1], 0x02, this.imgOutputReturnFan);       //Data DO2 : 環氣FAN출력 ON/OFF
             SetLEDForSystem(data[SearchAddress + 1], 0x04, this.imgOutputSol1);            //Data DO3 : 압축기#1 電磁弁 ON/OFF
@@ -124,7 +124,7 @@ namespace XProtocol.DetailView
             SetLEDForSystem(data[SearchAddress + 1], 0x40, this.imgOutputSol3);            //Data DO7 : 압축기#3 電磁弁 ON/OFF
             SetLEDForSystem(data[SearchAddress + 1], 0x80, this.imgOutputComp3);           //Data DO8 : 압축기#3출력 ON/OFF
             // Register 208 holds DO9 to DO16 in the same bit order as register 207.
-            SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("208"));            
+            SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("208"));            
             SetLEDForSystem(data[SearchAddress + 1], 0x01, this.imgOutputLamp);            //Data DO9 : Halon 증기와합성 램프출력 ON/OFF
             SetLEDForSystem(data[SearchAddress + 1], 0x02, this.imgOutputDefrost);         //Data DO10 : HEATER(전열기 or 제상) 출력 ON/OFF
             SetLEDForSystem(data[SearchAddress + 1], 0x04, this.imgOutputRH1);             //Data DO11 : 加湿출력#1 ON/OFF
@@ -134,7 +134,7 @@ namespace XProtocol.DetailView
             SetLEDForSystem(data[SearchAddress + 1], 0x40, this.imgOutputCO2Fan);          //Data DO15 : CO2 FAN(増湿FAN出力) ON/OFF
             SetLEDForSystem(data[SearchAddress + 1], 0x80, this.imgOutputHH1);             //Data DO16 : 予備加湿 ON/OFF
             // Register 209 uses only its low four bits, for DO17 to DO20.
-            SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("209"));            
+            SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("209"));            
             SetLEDForSystem(data[SearchAddress + 1], 0x01, this.imgOutputHH2);             //Data DO17 : 電極봉排水 ON/OFF
             SetLEDForSystem(data[SearchAddress + 1], 0x02, this.imgOutputWaterLeak);       //Data DO18 : 수트레이 누수출력 ON/OFF             
             SetLEDForSystem(data[SearchAddress + 1], 0x04, this.imgOutputWaterSupply);     //Data DO19 : 급수밸브 ON/OFF
@@ -145,13 +145,13 @@ namespace XProtocol.DetailView
             // non-zero; otherwise bHaronStop is forced false. The input state is bit 0x04 of
             // register 211. The contact sense is bit 0x04 of the other byte of register 300, the
             // same bit shown as txtCPHalon below.
-            SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("312"));
+            SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("312"));
             if (data[SearchAddress + 1] != 0)
             {  //강제정지 DI1:HARON SW
-                SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("211"));             
+                SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("211"));             
                 bool isOn = ((data[SearchAddress + 1] & 0x04) > 0);
 
-                SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("300"));
+                SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("300"));
                 //DDC가 켜진상태(bOn==false) 아이콘 구별
                 bool isIconOn = ((data[SearchAddress] & 0x04) > 0);                
 
@@ -176,13 +176,13 @@ namespace XProtocol.DetailView
             // The remote stop follows the same rule as the Halon stop but uses bit 0x08. It is
             // gated by register 313, reads the input from register 211 and the contact sense from
             // register 300.
-            SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("313"));
+            SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("313"));
             if (data[SearchAddress + 1] != 0)
             {  //강제정지 DI2:Remote Control SW
-                SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("211"));                
+                SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("211"));                
                 bool isOn = ((data[SearchAddress + 1] & 0x08) > 0);
 
-                SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("300"));
+                SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("300"));
                 //DDC가 켜진상태(bOn==false) 아이콘 구별
                 bool isIconOn = ((data[SearchAddress] & 0x08) > 0);
 
@@ -447,7 +447,7 @@ namespace XProtocol.DetailView
             // The low byte of register 252 is a status bit set. 0x01 is power, 0x02 is forced
             // defrost, 0x04 is cooling, 0x08 is heating, 0x10 is humidifying and 0x20 is
             // dehumidifying.
-            SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("252"));
+            SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("252"));
             SetImagePowerButton(this.imgPower, data[SearchAddress + 1], 0x01);
             SetImageDefrostButton(this.imgForcedDefrost, data[SearchAddress + 1], 0x02);
             // During a forced defrost the time left is shown as minutes and seconds from registers
@@ -504,7 +504,7 @@ namespace XProtocol.DetailView
 
             // Register 253 holds sixteen warning bits. The byte at +1 carries the first eight and
             // the byte at SearchAddress carries the next eight, each tested with masks 1 to 128.
-            SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("253"));
+            SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("253"));
             SetLEDForWarning(data[SearchAddress+1], 1, this.imgWarnSupplyFan);                      //送風FAN異常
             SetLEDForWarning(data[SearchAddress+1], 2, this.imgWarnReturnFan);                      //環氣FAN異常
             SetLEDForWarning(data[SearchAddress+1], 4, this.imgWarnSTHC250comm);                    //冷却出力 温湿度センサー通信異常
@@ -525,7 +525,7 @@ namespace XProtocol.DetailView
 
             // Register 254 follows the same two-byte layout as register 253. Its upper byte holds
             // the wiring faults for monitoring points 1 to 3.
-            SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("254"));
+            SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("254"));
 
             SetLEDForWarning(data[SearchAddress + 1], 1, this.imgWarnWaterLeak);                     //누수센서 非正常检知
             SetLEDForWarning(data[SearchAddress + 1], 2, this.imgWarnWaterLevelSensor);              //수위조절 세서 不良
@@ -787,7 +787,7 @@ namespace XProtocol.DetailView
 
 
             //시스템설정-접점설정
-            SearchAddress = CalAddress.mGetConverterAddressPos(uint.Parse("300"));
+            SearchAddress = CalAddress.mGetConverterAddressPos(int.Parse("300"));
             // Register 300 holds the contact settings. The byte at +1 covers the first eight
             // contacts and the byte at SearchAddress covers the rest. Bits 0x04 and 0x08 of that
             // second byte are the same ones the Halon and remote stop checks compare against.

@@ -270,17 +270,17 @@ namespace XProtocol.DetailView
 
             // Byte 42 is the run-state bit field. Bit 1 is power and bit 2 is defrost, and the
             // higher bits drive the LEDs and animation parts below. Heater 1 is bit 1 of byte 41.
-            SetImagePowerButton(imgPower, (int)data[42], 1);
-            SetImageDefrostButton(imgDefrost, (int)data[42], 2);
-            SetLEDForSystem((int)data[42], 2, imgSystemDefrost);
-            SetLEDForSystem((int)data[42], 4, imgSystemFan);
-            SetLEDForSystem((int)data[42], 8, imgSystemSol);
-            SetLEDForSystem((int)data[42], 16, imgSystemComp1);
-            SetLEDForSystem((int)data[42], 32, imgSystemComp2);
-            SetLEDForSystem((int)data[42], 64, imgSystemDH);
-            SetLEDForSystem((int)data[42], 128, imgSystemDefrostWaterPump);
-            SetLEDForSystem((int)data[41], 1, imgSystemHeater1);
-            SetLEDForRemoteStop4((int)data[52], 32, (int)data[58], 32, imgSystemRemoteStop);
+            SetImagePowerButton(imgPower, (byte)data[42], 1);
+            SetImageDefrostButton(imgDefrost, (byte)data[42], 2);
+            SetLEDForSystem((byte)data[42], 2, imgSystemDefrost);
+            SetLEDForSystem((byte)data[42], 4, imgSystemFan);
+            SetLEDForSystem((byte)data[42], 8, imgSystemSol);
+            SetLEDForSystem((byte)data[42], 16, imgSystemComp1);
+            SetLEDForSystem((byte)data[42], 32, imgSystemComp2);
+            SetLEDForSystem((byte)data[42], 64, imgSystemDH);
+            SetLEDForSystem((byte)data[42], 128, imgSystemDefrostWaterPump);
+            SetLEDForSystem((byte)data[41], 1, imgSystemHeater1);
+            SetLEDForRemoteStop4((byte)data[52], 32, (byte)data[58], 32, imgSystemRemoteStop);
 
             if ((data[42] & 2) > 0)
                 UpdateAnimation(ani, "Defrost", true);
@@ -316,18 +316,18 @@ namespace XProtocol.DetailView
                 UpdateAnimation(ani, "Pipe", false);
 
             // Byte 44 holds the first eight alarm bits. Byte 43 holds the remaining three.
-            SetLEDForWarning((int)data[44], 1, imgWarnTemperSensor);
-            SetLEDForWarning((int)data[44], 2, imgWarnFan);
-            SetLEDForWarning((int)data[44], 4, imgWarnComp);
-            SetLEDForWarning((int)data[44], 8, imgWarnReverse);
-            SetLEDForWarning((int)data[44], 16, imgWarnDefrostWaterPump);
-            SetLEDForWarning((int)data[44], 32, imgWarnLP);
-            SetLEDForWarning((int)data[44], 64, imgWarnLowTemper);
-            SetLEDForWarning((int)data[44], 128, imgWarnHiTemper);
+            SetLEDForWarning((byte)data[44], 1, imgWarnTemperSensor);
+            SetLEDForWarning((byte)data[44], 2, imgWarnFan);
+            SetLEDForWarning((byte)data[44], 4, imgWarnComp);
+            SetLEDForWarning((byte)data[44], 8, imgWarnReverse);
+            SetLEDForWarning((byte)data[44], 16, imgWarnDefrostWaterPump);
+            SetLEDForWarning((byte)data[44], 32, imgWarnLP);
+            SetLEDForWarning((byte)data[44], 64, imgWarnLowTemper);
+            SetLEDForWarning((byte)data[44], 128, imgWarnHiTemper);
             
-            SetLEDForWarning((int)data[43], 1, imgWarnDefrostSensor);
-            SetLEDForWarning((int)data[43], 2, imgWarnLPUnstabled);
-            SetLEDForWarning((int)data[43], 4, imgWarnHP);
+            SetLEDForWarning((byte)data[43], 1, imgWarnDefrostSensor);
+            SetLEDForWarning((byte)data[43], 2, imgWarnLPUnstabled);
+            SetLEDForWarning((byte)data[43], 4, imgWarnHP);
 
             double dTemper1 = 0, dTemper2 = 0;
 
