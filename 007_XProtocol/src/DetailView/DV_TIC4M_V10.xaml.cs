@@ -482,54 +482,54 @@ namespace XProtocol.DetailView
             string sRange = string.Format( "범위:{0:F1}~{1:F1}℃", ( double )( controller.recent_data[59] * 0.1 ), ( double )( controller.recent_data[58] * 0.1 ) );
             // The 10.0 factor matches the tenths used for display, so 2.5℃ corresponds to a stored
             // 25.
-            this.SetupControllerValue( Res2Str( "set_temp" ), this.txtSetupTemper.Text, "℃", ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06EC_SETTING_TEMP, 10.0, sRange, ( double )( controller.recent_data[59] * 0.1 ), ( double )( controller.recent_data[58] * 0.1 ) );
+            this.SetupControllerValue( Res2Str( "set_temp" ), this.txtSetupTemper.Text, "℃", ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06EC_SETTING_TEMP, 10.0, sRange, ( double )( controller.recent_data[59] * 0.1 ), ( double )( controller.recent_data[58] * 0.1 ) );
         }
 
         private void btnSetupCoolingDeviation_Click( object sender, RoutedEventArgs e )
         {
-            this.SetupControllerValue( Res2Str( "cooling_dev" ), this.txtSetupCoolingDeviation.Text, "℃", ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06ED_COOLING_DIFFERENCE, 10.0, "범위:0.1~9.9℃", 0.1, 9.9 );
+            this.SetupControllerValue( Res2Str( "cooling_dev" ), this.txtSetupCoolingDeviation.Text, "℃", ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06ED_COOLING_DIFFERENCE, 10.0, "범위:0.1~9.9℃", 0.1, 9.9 );
         }
 
         private void btnSetupHeatingDeviation_Click( object sender, RoutedEventArgs e )
         {
-            this.SetupControllerValue( Res2Str( "heating_dev" ), this.txtSetupHeatingDeviation.Text, "℃", ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06EE_HEATING_DIFFERENCE, 10.0, "범위:0.1~9.9℃", 0.1, 9.9 );
+            this.SetupControllerValue( Res2Str( "heating_dev" ), this.txtSetupHeatingDeviation.Text, "℃", ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06EE_HEATING_DIFFERENCE, 10.0, "범위:0.1~9.9℃", 0.1, 9.9 );
         }
 
         private void btnSetupOutageRecovery_Click( object sender, RoutedEventArgs e )
         {
             // The last argument is true when the stored value is currently 0, so the dialog opens
             // on "unused".
-            this.SetupControllerValue_SingleMatchedValue( Res2Str( "outage_recovery" ), this.txtSetupOutageRecovery.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06EF_OUTAGE_RECOVERY_TIME, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[31]==0 );
+            this.SetupControllerValue_SingleMatchedValue( Res2Str( "outage_recovery" ), this.txtSetupOutageRecovery.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06EF_OUTAGE_RECOVERY_TIME, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[31]==0 );
         }
 
         private void btnSetupStopDelay_Click( object sender, RoutedEventArgs e )
         {
-            this.SetupControllerValue_SingleMatchedValue( Res2Str( "stop_delay" ), this.txtSetupStopDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06F0_STOPPING_DELAY_TIME, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[32] == 0 );
+            this.SetupControllerValue_SingleMatchedValue( Res2Str( "stop_delay" ), this.txtSetupStopDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06F0_STOPPING_DELAY_TIME, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[32] == 0 );
         }
 
         private void btnSetupCoolingDelay_Click( object sender, RoutedEventArgs e )
         {
-            this.ParameterSetupControllerValue( Res2Str( "cooling_delay" ), this.txtSetupCoolingDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06F1_COOLING_DELAY_TIME, 1.0, "범위:1~250초", 1.0, 250.0 );
+            this.ParameterSetupControllerValue( Res2Str( "cooling_delay" ), this.txtSetupCoolingDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06F1_COOLING_DELAY_TIME, 1.0, "범위:1~250초", 1.0, 250.0 );
         }
 
         private void btnSetupHeatingDelay_Click( object sender, RoutedEventArgs e )
         {
-            this.SetupControllerValue_SingleMatchedValue( Res2Str( "heating_delay" ), this.txtSetupHeatingDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06F2_HEATING_DELAY_TIME, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[34] == 0 );
+            this.SetupControllerValue_SingleMatchedValue( Res2Str( "heating_delay" ), this.txtSetupHeatingDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06F2_HEATING_DELAY_TIME, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[34] == 0 );
         }
 
         private void btnSetupCompDelay_Click( object sender, RoutedEventArgs e )
         {
-            this.SetupControllerValue_SingleMatchedValue( Res2Str( "comp_delay" ), this.txtSetupCompDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06F3_COMP_DELAY_TIME, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[35] == 0 );
+            this.SetupControllerValue_SingleMatchedValue( Res2Str( "comp_delay" ), this.txtSetupCompDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06F3_COMP_DELAY_TIME, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[35] == 0 );
         }
 
         private void btnSetupCompAlarmDelay_Click( object sender, RoutedEventArgs e )
         {
-            this.SetupControllerValue_SingleMatchedValue( "콤프알람지연", this.txtSetupCompAlarmDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06F4_COMP_ALARM_DELAY, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[36] == 0 );
+            this.SetupControllerValue_SingleMatchedValue( "콤프알람지연", this.txtSetupCompAlarmDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06F4_COMP_ALARM_DELAY, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[36] == 0 );
         }
 
         private void btnSetupHeaterAlarmDelay_Click( object sender, RoutedEventArgs e )
         {
-            this.SetupControllerValue_SingleMatchedValue( "히터알람지연", this.txtSetupHeaterAlarmDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06F5_HEATER_ALARM_DELAY, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[37] == 0 );
+            this.SetupControllerValue_SingleMatchedValue( "히터알람지연", this.txtSetupHeaterAlarmDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06F5_HEATER_ALARM_DELAY, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[37] == 0 );
         }
 
         private void btnSetupLowTemperAlarm_Click( object sender, RoutedEventArgs e )
@@ -537,17 +537,17 @@ namespace XProtocol.DetailView
             // The compared -401.0 and -501.0 are raw stored values, not degrees, because
             // recent_data holds the unscaled register.
             if ( isV13 )
-                this.SetupControllerValue_SingleMatchedValue( Res2Str( "alarm_low_temper" ), this.txtSetupLowTemperAlarm.Text, "℃", ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06F6_LOW_TEMPER_ALARM, 10.0, "범위:-40.0~150.0℃", -40.0, 150.0, true, -401.0, Res2Str( "unused" ), controller.recent_data[38] == -401.0 );
+                this.SetupControllerValue_SingleMatchedValue( Res2Str( "alarm_low_temper" ), this.txtSetupLowTemperAlarm.Text, "℃", ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06F6_LOW_TEMPER_ALARM, 10.0, "범위:-40.0~150.0℃", -40.0, 150.0, true, -401.0, Res2Str( "unused" ), controller.recent_data[38] == -401.0 );
             else
-                this.SetupControllerValue_SingleMatchedValue( Res2Str( "alarm_low_temper" ), this.txtSetupLowTemperAlarm.Text, "℃", ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06F6_LOW_TEMPER_ALARM, 10.0, "범위:-50.0~50.0℃", -50.0, 50.0, true, -501.0, Res2Str( "unused" ), controller.recent_data[38] == -501.0 );
+                this.SetupControllerValue_SingleMatchedValue( Res2Str( "alarm_low_temper" ), this.txtSetupLowTemperAlarm.Text, "℃", ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06F6_LOW_TEMPER_ALARM, 10.0, "범위:-50.0~50.0℃", -50.0, 50.0, true, -501.0, Res2Str( "unused" ), controller.recent_data[38] == -501.0 );
         }
 
         private void btnSetupHighTemperAlarm_Click( object sender, RoutedEventArgs e )
         {
             if(isV13)
-                this.SetupControllerValue_SingleMatchedValue( Res2Str( "alarm_high_temper" ), this.txtSetupHighTemperAlarm.Text, "℃", ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06F7_HIGH_TEMPER_ALARM, 10.0, "범위:-40.0~150.0℃", -40.0, 150.0, true, -401.0, Res2Str( "unused" ), controller.recent_data[39] == -401.0 );
+                this.SetupControllerValue_SingleMatchedValue( Res2Str( "alarm_high_temper" ), this.txtSetupHighTemperAlarm.Text, "℃", ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06F7_HIGH_TEMPER_ALARM, 10.0, "범위:-40.0~150.0℃", -40.0, 150.0, true, -401.0, Res2Str( "unused" ), controller.recent_data[39] == -401.0 );
             else
-                this.SetupControllerValue_SingleMatchedValue( Res2Str( "alarm_high_temper" ), this.txtSetupHighTemperAlarm.Text, "℃", ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06F7_HIGH_TEMPER_ALARM, 10.0, "범위:-50.0~50.0℃", -50.0, 50.0, true, -501.0, Res2Str( "unused" ), controller.recent_data[39] == -501.0 );
+                this.SetupControllerValue_SingleMatchedValue( Res2Str( "alarm_high_temper" ), this.txtSetupHighTemperAlarm.Text, "℃", ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06F7_HIGH_TEMPER_ALARM, 10.0, "범위:-50.0~50.0℃", -50.0, 50.0, true, -501.0, Res2Str( "unused" ), controller.recent_data[39] == -501.0 );
         }
 
         private void btnSetupDefrostType_Click( object sender, RoutedEventArgs e )
@@ -557,32 +557,32 @@ namespace XProtocol.DetailView
             valItems.Add( 1, Res2Str( "heater" ) );
             valItems.Add( 2, Res2Str( "natural" ) );
             // The current raw code is passed so the list can select the present choice.
-            this.SetupControllerListValue( Res2Str( "defrost_type" ), controller.recent_data[40], ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06F8_DEFROST_TYPE, true, valItems );
+            this.SetupControllerListValue( Res2Str( "defrost_type" ), controller.recent_data[40], ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06F8_DEFROST_TYPE, true, valItems );
         }
 
         private void btnSetupDefrostCycle_Click( object sender, RoutedEventArgs e )
         {
-            ParameterSetupControllerValue( Res2Str( "defrost_cycle" ), this.txtSetupDefrostCycle.Text, Res2Str( "hours" ), ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06F9_DEFROST_CYCLE, 1.0, "범위:1~24시간", 1.0, 24.0 );
+            ParameterSetupControllerValue( Res2Str( "defrost_cycle" ), this.txtSetupDefrostCycle.Text, Res2Str( "hours" ), ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06F9_DEFROST_CYCLE, 1.0, "범위:1~24시간", 1.0, 24.0 );
         }
 
         private void btnSetupDefrostTime_Click( object sender, RoutedEventArgs e )
         {
-            ParameterSetupControllerValue( Res2Str( "defrost_time" ), this.txtSetupDefrostTime.Text, Res2Str( "minute" ), ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06FA_DEFROST_TIME, 1.0, "범위:1~60분", 1.0, 60.0 );
+            ParameterSetupControllerValue( Res2Str( "defrost_time" ), this.txtSetupDefrostTime.Text, Res2Str( "minute" ), ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06FA_DEFROST_TIME, 1.0, "범위:1~60분", 1.0, 60.0 );
         }
 
         private void btnSetupDefrostAndAirBlowDelay_Click( object sender, RoutedEventArgs e )
         {
-            this.SetupControllerValue_SingleMatchedValue( Res2Str( "airblow_delay_after_defrost" ), this.txtSetupDefrostAndAirBlowDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06FB_DEFROST_AND_AIR_BLOW_DELAY, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[43] == 0 );
+            this.SetupControllerValue_SingleMatchedValue( Res2Str( "airblow_delay_after_defrost" ), this.txtSetupDefrostAndAirBlowDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06FB_DEFROST_AND_AIR_BLOW_DELAY, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[43] == 0 );
         }
 
         private void btnSetupDefrostAndCoolingDelay_Click( object sender, RoutedEventArgs e )
         {
-            this.SetupControllerValue_SingleMatchedValue( Res2Str( "cooling_delay_after_defrost" ), this.txtSetupDefrostAndCoolingDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06FC_DEFROST_AND_COOLING_DELAY, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[44] == 0 );
+            this.SetupControllerValue_SingleMatchedValue( Res2Str( "cooling_delay_after_defrost" ), this.txtSetupDefrostAndCoolingDelay.Text, Res2Str( "sec" ), ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06FC_DEFROST_AND_COOLING_DELAY, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[44] == 0 );
         }
 
         private void btnSetupDefrostAndHighTemperAlarm_Click( object sender, RoutedEventArgs e )
         {
-            this.SetupControllerValue_SingleMatchedValue( "제상 후 고온경보", this.txtSetupDefrostAndHighTemperAlarm.Text, Res2Str( "minute" ), ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_06FD_DEFROST_AND_HIGH_TEMPER_ALARM, 1.0, "범위:1~60분", 1.0, 60.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[45] == 0 );
+            this.SetupControllerValue_SingleMatchedValue( "제상 후 고온경보", this.txtSetupDefrostAndHighTemperAlarm.Text, Res2Str( "minute" ), ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_06FD_DEFROST_AND_HIGH_TEMPER_ALARM, 1.0, "범위:1~60분", 1.0, 60.0, true, 0.0, Res2Str( "unused" ), controller.recent_data[45] == 0 );
         }
 
         private void btnSetupFanType_Click( object sender, RoutedEventArgs e )
@@ -590,7 +590,7 @@ namespace XProtocol.DetailView
             XProtocol.SetupWindows.ListValueItems valItems = new SetupWindows.ListValueItems();
             valItems.Add( 0, "항시" );
             valItems.Add( 1, Res2Str( "auto" ) );
-            this.SetupControllerListValue( "팬 방식", controller.recent_data[60], ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_070C_FAN_TYPE, true, valItems );
+            this.SetupControllerListValue( "팬 방식", controller.recent_data[60], ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_070C_FAN_TYPE, true, valItems );
         }
 
         // event handler for UI for device status
@@ -684,24 +684,24 @@ namespace XProtocol.DetailView
         {
             // This overload takes the clicked button as its source instead of a title and current
             // text.
-            this.ParameterSetupControllerValue( sender, "℃", ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_0707_SENSOR_OFFSET, 10.0, Res2Str( "range" ) + ":-9.9~9.9℃", -9.9, 9.9 );
+            this.ParameterSetupControllerValue( sender, "℃", ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_0707_SENSOR_OFFSET, 10.0, Res2Str( "range" ) + ":-9.9~9.9℃", -9.9, 9.9 );
         }
 
         private void btnSetupTemperMax_Click( object sender, RoutedEventArgs e )
         {
             // The limit ranges follow the same version split as the alarm settings.
             if ( isV13 )
-                this.ParameterSetupControllerValue( sender, "℃", ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_070A_TEMPER_SETUP_NEAR_MAX, 10.0, Res2Str( "range" ) + ":-40.0~150.0℃", -40.0, 150.0 );
+                this.ParameterSetupControllerValue( sender, "℃", ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_070A_TEMPER_SETUP_NEAR_MAX, 10.0, Res2Str( "range" ) + ":-40.0~150.0℃", -40.0, 150.0 );
             else
-                this.ParameterSetupControllerValue( sender, "℃", ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_070A_TEMPER_SETUP_NEAR_MAX, 10.0, Res2Str( "range" ) + ":-50.0~50.0℃", -50.0, 50.0 );
+                this.ParameterSetupControllerValue( sender, "℃", ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_070A_TEMPER_SETUP_NEAR_MAX, 10.0, Res2Str( "range" ) + ":-50.0~50.0℃", -50.0, 50.0 );
         }
 
         private void btnSetupTemperMin_Click( object sender, RoutedEventArgs e )
         {
             if ( isV13 )
-                this.ParameterSetupControllerValue( sender, "℃", ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_070B_TEMPER_SETUP_NEAR_MIN, 10.0, Res2Str( "range" ) + ":-40.0~150.0℃", -40.0, 150.0 );
+                this.ParameterSetupControllerValue( sender, "℃", ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_070B_TEMPER_SETUP_NEAR_MIN, 10.0, Res2Str( "range" ) + ":-40.0~150.0℃", -40.0, 150.0 );
             else
-                this.ParameterSetupControllerValue( sender, "℃", ( ushort )CONTROLLER_RAM_ADDRESS.M_ADDR_070B_TEMPER_SETUP_NEAR_MIN, 10.0, Res2Str( "range" ) + ":-50.0~50.0℃", -50.0, 50.0 );
+                this.ParameterSetupControllerValue( sender, "℃", ( ushort )CONTROLLER_ADDR_TIC.M_ADDR_070B_TEMPER_SETUP_NEAR_MIN, 10.0, Res2Str( "range" ) + ":-50.0~50.0℃", -50.0, 50.0 );
         }
 
         #endregion event handlers
