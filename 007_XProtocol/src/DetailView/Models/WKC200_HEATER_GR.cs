@@ -1,0 +1,37 @@
+namespace XProtocol.DetailView
+{
+    /// <summary>
+    /// Written for this build (DV_UCDWDDC201NTCV490 names it, nothing held it): register addresses,
+    /// each member carrying its address in its name (COL200_... = 200), matching the addresses the
+    /// sibling view DV_UCDWDDC201NTCV460 writes the same settings at and recent_data[address - 200].
+    /// </summary>
+    public enum WKC200_HEATER_GR
+    {
+        COL200_SETUP_TEMP = 200,
+        COL201_SETUP_COOL_DIFF_VALUE = 201,
+        COL202_SETUP_HEAT_DIFF_VALUE = 202,
+        COL203_SETUP_DEFROST_COUNT_VALUE = 203,
+        COL204_SETUP_DEFROST_TIME_VALUE = 204,
+        COL205_SETUP_AIR_BLOW_DELAY_TIME_VALUE = 205,
+        COL206_SETUP_COLD_DELAY_TIME_VALUE = 206,
+        COL207_SETUP_TEMP_LIMIT_LOW_VALUE = 207,
+        COL208_SETUP_TEMP_LIMIT_HIGH_VALUE = 208,
+        COL209_SETUP_DEFROST_TYPE_VALUE = 209,
+        COL210_SETUP_AIR_BLOW_TYPE_VALUE = 210,
+        COL211_SETUP_PUMP_DOWN_TIME_VALUE = 211,
+        COL212_SETUP_SENSOR_DEV_VALUE = 212,
+        COL213_SETUP_LP_TIME_VALUE = 213,
+        COL214_SETUP_PUMP_DELAY_TIME_VALUE = 214,
+        COL215_SETUP_FUZZY_DELAY_TIME_VALUE = 215,
+        COL216_SETUP_DEFROST_FIN_RUN_VALUE = 216,
+        COL217_SETUP_DEFROST_END_TEMP_VALUE = 217,
+        COL218_SETUP_DEFROST_ERR_VALUE = 218,
+        COL223_SETUP_COMPRESSOR_ALARM_TIME_VALUE = 223,
+        COL243_SETUP_AO1_OUT_MODE_VALUE = 243,
+        COL244_SETUP_AO2_OUT_MODE_VALUE = 244,
+        COL245_SETUP_LOG_TEMP_LOW_LIMIT = 245,
+        COL246_SETUP_LOG_TEMP_UP_LIMIT = 246,
+        COL247_SETUP_5DI_INTERLOCK_MODE = 247,
+        COL248_SETUP_8DI_INTERLOCK_MODE = 248,
+    }
+}
