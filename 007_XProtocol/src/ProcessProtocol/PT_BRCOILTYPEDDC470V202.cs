@@ -14,6 +14,7 @@ using XProtocol.FPPProcess;
 using Common;
 using Common.ExcelDraw;
 using Util;
+using static Util.CalAddress;
 
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
@@ -22,6 +23,18 @@ namespace XProtocol.ProcessProtocol
 {
     class PT_BRCOILTYPEDDC470V202 : BaseProcessProtocolData, IProcessProtocolData      // 증발기 팬코일형/DDC 470v 2.0.2 Version
     {
+        /// <summary>
+        /// Daily report rows and sizes, as the sibling versions write them: the item labels on sheet
+        /// row 5 (the controller name one row above, setting/measure one below, records from row 7),
+        /// label font 10 (sub-labels one smaller), label columns 15 wide; the run bit sits in the
+        /// status register 243, and the printed page starts 70 from the top.
+        /// </summary>
+        private const int PARAM_FISRT_COL_FOR_DAILY = 5;
+        private const int FONT_SIZE_BASE = 10;
+        private enum EXCEL_DAILY_COLUMN { PARMATER = 15 }
+        private const ushort CONVERTER_CONTROLLER_STATUS_ADDRESS = 243;
+        private const int PRINT_TOP_MARGIN_FROM_PAPER = BASE_TOP_OFFSET;
+
         private static volatile PT_BRCOILTYPEDDC470V202 _instance = null;
         private static object syncRoot = new object();
         /// <summary>

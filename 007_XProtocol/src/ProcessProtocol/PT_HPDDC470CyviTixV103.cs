@@ -16,6 +16,25 @@ namespace XProtocol.ProcessProtocol
 {
     public class PT_HPDDC470CyviTixV103 : BaseProcessProtocolData, IProcessProtocolData
     {
+        /// <summary>
+        /// Registers of this controller, as its detail view reads them: the logged values
+        /// (recent_data index + 200), the clock block written from 200 and the run bit in 244
+        /// (as the later versions of this controller write them).
+        /// </summary>
+        private static class Protocol_C470Dorlario
+        {
+            public enum LogItemStartAddress : ushort
+            {
+                HIGH_TEMP_HP = 218, HIGH_TEMP_LP = 219, LOW_TEMP_HP = 220, LOW_TEMP_LP = 221,
+                HIGH_TEMP_DISCHARGE = 222, LOW_TEMP_DISCHARGE = 223, CS = 231, ROOM = 232, DEFROST_OUT = 233,
+            }
+
+            public enum DataWriteStartAddress : ushort
+            {
+                CLOCK = 200, MCU_OPERATION = 244,
+            }
+        }
+
         private static volatile PT_HPDDC470CyviTixV103 _instance = null;
         private static object syncRoot = new object();
 
