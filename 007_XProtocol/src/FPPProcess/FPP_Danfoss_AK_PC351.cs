@@ -59,7 +59,7 @@ namespace XProtocol.FPPProcess
             XProtocol.DetailView.Models.DV_Danfoss_AK_PC351Model.UNIT_OF_SETPOINTS covervalue = XProtocol.DetailView.Models.DV_Danfoss_AK_PC351Model.UNIT_OF_SETPOINTS.UNKNOWN;
             // Register 3008 picks the unit of the setpoint reading. Type 0 gives SAT_TEMP, type 1
             // gives PRESSURE, and any other value leaves UNKNOWN.
-            int type = CalAddress.mGetConverterAddrToInt16(packet, 3008, 3000);
+            int type = CalAddress.mGetConverterAddrToInt16(packet, (ushort)3008, (ushort)3000);
 
             if (type == 0)
                 covervalue = XProtocol.DetailView.Models.DV_Danfoss_AK_PC351Model.UNIT_OF_SETPOINTS.SAT_TEMP;
