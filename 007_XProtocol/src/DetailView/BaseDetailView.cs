@@ -47,6 +47,15 @@ namespace XProtocol.DetailView
         delegate void UpdateAnimationDelegate2(BaseAnimation ani, string prop, string value);
         #endregion
 
+        /// <summary>
+        /// For views built for a known controller: the shared resources are merged as in the
+        /// parameterless constructor, then the controller is kept.
+        /// </summary>
+        protected BaseDetailView(Common.Controller ctrl) : this()
+        {
+            controller = ctrl;
+        }
+
         public BaseDetailView()
         {
             // One dictionary, loaded once, is shared by every view through the static field, and

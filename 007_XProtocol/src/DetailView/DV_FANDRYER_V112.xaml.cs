@@ -81,7 +81,7 @@ namespace XProtocol.DetailView
 
             // Register 230 maps to recent_data[30] because the buffer starts at register 200; the
             // current power state is passed so the power dialog can toggle it.
-            SetupChangePowerValue(230, controller.recent_data[30], 1);
+            SetupChangePowerValue(230, (ushort)controller.recent_data[30], 1);
         }
 
         private void btnSetupTemp_Click(object sender, RoutedEventArgs e)
