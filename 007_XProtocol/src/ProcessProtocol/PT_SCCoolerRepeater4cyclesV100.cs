@@ -9,6 +9,7 @@ using Common.ExcelDraw;
 using OfficeOpenXml;
 using Facilities;
 using XProtocol.DetailView;
+using XProtocol.DetailView.DVT7200;
 
 namespace XProtocol.ProcessProtocol
 {
