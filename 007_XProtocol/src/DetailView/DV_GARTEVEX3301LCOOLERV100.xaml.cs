@@ -251,7 +251,7 @@ namespace XProtocol.DetailView
             start_pos = Util.CalAddress.mGetConverterAddressPos((int)DW_ITG301EZonerContactCooler_ADDR.ADDR_POWER_COMMAND);
             // Power, defrost, system lamps and animation all read the low-order byte at start_pos
             // + 1 of the power command address, each using a different bit mask.
-            SetImagePowerButton(imgPower, data[start_pos + 1], (uint)(enPOWER_COMMAND.ENUM_POWER_COMMAND | enPOWER_COMMAND.ENUM_POWER_STATUS));
+            SetImagePowerButton(imgPower, data[start_pos + 1], (byte)(enPOWER_COMMAND.ENUM_POWER_COMMAND | enPOWER_COMMAND.ENUM_POWER_STATUS));
             SetImageDefrostButton(imgForcedDefrost, data[start_pos + 1], (byte)(enDEFROST_COMMAND.ENUM_DEFROST_COMMAND | enDEFROST_COMMAND.ENUM_DEFROST_STATUS));
 
             // 16Address LSB : System Sol, LSB +1 : System Remote, LSB+2 : System FAN, LSB+4 : System DefrostHeater, LSB +8 : RoomHeater
