@@ -384,7 +384,7 @@ namespace XProtocol.DetailView
 
 			// Any of the three speed states counts as running. Every other state, including the
 			// default, is treated as stopped, so a click tries to start the unit.
-			bool bRunning = (recent_state == FAN_STATE.FAN_HIGH || recent_state == FAN_STATE.FAN_MID || recent_state == FAN_STATE.FAN_LOW) ? true : false;
+			bool bRunning = (recent_state == FAN_STATE.HIGH || recent_state == FAN_STATE.MEDIUM || recent_state == FAN_STATE.LOW) ? true : false;
 
 			if (model.Setting_Schedule_Use)
 			{
@@ -451,11 +451,11 @@ namespace XProtocol.DetailView
 		/// </summary>
 		private void ControlSpeed(int idx_group, ushort address, FAN_STATE state, ushort speed)
 		{
-			if (speed == 0 && state == FAN_STATE.FAN_LOW)
+			if (speed == 0 && state == FAN_STATE.LOW)
 				return;
-			if (speed == 1 && state == FAN_STATE.FAN_MID)
+			if (speed == 1 && state == FAN_STATE.MEDIUM)
 				return;
-			if (speed == 2 && state == FAN_STATE.FAN_HIGH)
+			if (speed == 2 && state == FAN_STATE.HIGH)
 				return;
 
 			string group = string.Format("BFU{0}", idx_group);
@@ -664,19 +664,19 @@ namespace XProtocol.DetailView
 		{
 			// Returns early when all units already report this speed, so no redundant frame is
 			// sent.
-			if (model.SpeedAllBFU == FAN_STATE.FAN_HIGH) return;
+			if (model.SpeedAllBFU == FAN_STATE.HIGH) return;
 			SetAllBFUSpeed(0x02, Res2Str("high_all_bfu"));
 		}
 
 		private void btnMid_Click(object sender, RoutedEventArgs e)
 		{
-			if (model.SpeedAllBFU == FAN_STATE.FAN_MID) return;
+			if (model.SpeedAllBFU == FAN_STATE.MEDIUM) return;
 			SetAllBFUSpeed(0x01, Res2Str("mid_all_bfu"));
 		}
 
 		private void btnLow_Click(object sender, RoutedEventArgs e)
 		{
-			if (model.SpeedAllBFU == FAN_STATE.FAN_LOW) return;
+			if (model.SpeedAllBFU == FAN_STATE.LOW) return;
 			SetAllBFUSpeed(0x00, Res2Str("low_all_bfu"));
 		}
 

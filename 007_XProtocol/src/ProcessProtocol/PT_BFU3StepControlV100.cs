@@ -495,7 +495,7 @@ namespace XProtocol.ProcessProtocol
             ushort bfu456 = CalAddress.mGetConverterAddrToUInt16(packet, 209);
             UInt32 warningItem = CalAddress.mGetConverterAddrToUIntCDAB(packet, 200, 244);
 
-            FAN_STATE state = FAN_STATE.UNUSED;
+            FAN_STATE state = FAN_STATE.UNKNOWN;
 
             // The value at 249 acts as the number of fans in use. Fan N is shown only when that
             // value is at least N, so a value of 0 hides all six fans.
@@ -539,18 +539,18 @@ namespace XProtocol.ProcessProtocol
         {
             switch (state)
             {
-                case FAN_STATE.WARNING:
+                case FAN_STATE.ALARM:
                     return Res2Str("warning");
                 case FAN_STATE.HIGH:
                     return Res2Str("high");
-                case FAN_STATE.MID:
+                case FAN_STATE.MEDIUM:
                     return Res2Str("mid");
                 case FAN_STATE.LOW:
                     return Res2Str("low");
                 // Error is shown with the same text as stop.
                 case FAN_STATE.ERROR:
                     return Res2Str("stop");
-                case FAN_STATE.UNUSED:
+                case FAN_STATE.UNKNOWN:
                 default:
                     return Res2Str("stop");
             }
