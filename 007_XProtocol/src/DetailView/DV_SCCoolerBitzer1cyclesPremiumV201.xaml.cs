@@ -176,25 +176,25 @@ namespace XProtocol.DetailView
 
 			// Output flags come from the low bytes at 18, 20 and 22, and each SysLEDFlag is tested
 			// against one byte only.
-			SetLEDForSystem(data[18], (UInt16)SysLEDFlag.OUTPUT_FAN, imgOutputFan);
-			SetLEDForSystem(data[18], (UInt16)SysLEDFlag.OUTPUT_SV, imgOutputSV);
-			SetLEDForSystem(data[18], (UInt16)SysLEDFlag.OUTPUT_COMP_MAIN, imgOutputCMain);
-			SetLEDForSystem(data[18], (UInt16)SysLEDFlag.OUTPUT_COMP_Y, imgOutputCY);
-			SetLEDForSystem(data[18], (UInt16)SysLEDFlag.OUTPUT_COMP_D, imgOutputCD);
-			SetLEDForSystem(data[18], (UInt16)SysLEDFlag.OUTPUT_1CAPA, imgOutput1);
-			SetLEDForSystem(data[18], (UInt16)SysLEDFlag.OUTPUT_2CAPA, imgOutput2);
-			SetLEDForSystem(data[18], (UInt16)SysLEDFlag.OUTPUT_3CAPA, imgOutput3);
-			SetLEDForSystem(data[20], (UInt16)SysLEDFlag.OUTPUT_4CAPA, imgOutput4);
-			SetLEDForSystem(data[20], (UInt16)SysLEDFlag.OUTPUT_ECO, imgOutputEconomizer);
-			SetLEDForSystem(data[20], (UInt16)SysLEDFlag.OUTPUT_INJECTION, imgOutputInjection);
-			SetLEDForSystem(data[20], (UInt16)SysLEDFlag.OUTPUT_BYPASS, imgOutputBypass);
-			SetLEDForSystem(data[20], (UInt16)SysLEDFlag.OUTPUT_OIL_FAN, imgOutputOilFan);
-			SetLEDForSystem(data[20], (UInt16)SysLEDFlag.OUTPUT_OBCT, imgOutputOBCT);
-			SetLEDForSystem(data[20], (UInt16)SysLEDFlag.OUTPUT_DEFROST, imgOutputDefrost);
-			SetLEDForSystem(data[22], (UInt16)SysLEDFlag.OUTPUT_COND_1FAN, imgOutputCF1);
-			SetLEDForSystem(data[22], (UInt16)SysLEDFlag.OUTPUT_COND_2FAN, imgOutputCF2);
-			SetLEDForSystem(data[22], (UInt16)SysLEDFlag.OUTPUT_COND_3FAN, imgOutputCF3);
-			SetLEDForSystem(data[22], (UInt16)SysLEDFlag.OUTPUT_COND_4FAN, imgOutputCF4);
+			SetLEDForSystem(data[18], (byte)SysLEDFlag.OUTPUT_FAN, imgOutputFan);
+			SetLEDForSystem(data[18], (byte)SysLEDFlag.OUTPUT_SV, imgOutputSV);
+			SetLEDForSystem(data[18], (byte)SysLEDFlag.OUTPUT_COMP_MAIN, imgOutputCMain);
+			SetLEDForSystem(data[18], (byte)SysLEDFlag.OUTPUT_COMP_Y, imgOutputCY);
+			SetLEDForSystem(data[18], (byte)SysLEDFlag.OUTPUT_COMP_D, imgOutputCD);
+			SetLEDForSystem(data[18], (byte)SysLEDFlag.OUTPUT_1CAPA, imgOutput1);
+			SetLEDForSystem(data[18], (byte)SysLEDFlag.OUTPUT_2CAPA, imgOutput2);
+			SetLEDForSystem(data[18], (byte)SysLEDFlag.OUTPUT_3CAPA, imgOutput3);
+			SetLEDForSystem(data[20], (byte)SysLEDFlag.OUTPUT_4CAPA, imgOutput4);
+			SetLEDForSystem(data[20], (byte)SysLEDFlag.OUTPUT_ECO, imgOutputEconomizer);
+			SetLEDForSystem(data[20], (byte)SysLEDFlag.OUTPUT_INJECTION, imgOutputInjection);
+			SetLEDForSystem(data[20], (byte)SysLEDFlag.OUTPUT_BYPASS, imgOutputBypass);
+			SetLEDForSystem(data[20], (byte)SysLEDFlag.OUTPUT_OIL_FAN, imgOutputOilFan);
+			SetLEDForSystem(data[20], (byte)SysLEDFlag.OUTPUT_OBCT, imgOutputOBCT);
+			SetLEDForSystem(data[20], (byte)SysLEDFlag.OUTPUT_DEFROST, imgOutputDefrost);
+			SetLEDForSystem(data[22], (byte)SysLEDFlag.OUTPUT_COND_1FAN, imgOutputCF1);
+			SetLEDForSystem(data[22], (byte)SysLEDFlag.OUTPUT_COND_2FAN, imgOutputCF2);
+			SetLEDForSystem(data[22], (byte)SysLEDFlag.OUTPUT_COND_3FAN, imgOutputCF3);
+			SetLEDForSystem(data[22], (byte)SysLEDFlag.OUTPUT_COND_4FAN, imgOutputCF4);
 
 			// The byte casts mean only the low 8 bits of each SysLEDFlag are tested, matching the
 			// single bytes passed to SetLEDForSystem above.
@@ -405,7 +405,7 @@ namespace XProtocol.DetailView
 
 			index += 2;
 			// The remote input state sits at byte 88 and is tested with an alarm flag.
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_REMOTE, imgSystemRemote);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_REMOTE, imgSystemRemote);
 
 			// data[148] is the screw-model setting decoded later. Model 3 uses the step names
 			// 기동/10%/50% in place of 25%/50%/75%.
@@ -434,49 +434,49 @@ namespace XProtocol.DetailView
 			// Byte 92 carries the POWER, DEFROST and COOLING flags; imgPower_MouseUp writes back
 			// through register 44 (2 × 44 + 4 = 92).
 			index += 2;
-			SetImagePowerButton(this.imgPower, data[index], (UInt16)SysLEDFlag.POWER);
-			SetLEDForSystem(data[index], (UInt16)SysLEDFlag.DEFROST, imgSystemDefrost);
-			SetLEDForSystem(data[index], (UInt16)SysLEDFlag.COOLING, imgSystemCooling);
+			SetImagePowerButton(this.imgPower, data[index], (byte)SysLEDFlag.POWER);
+			SetLEDForSystem(data[index], (byte)SysLEDFlag.DEFROST, imgSystemDefrost);
+			SetLEDForSystem(data[index], (byte)SysLEDFlag.COOLING, imgSystemCooling);
 
 			// Alarm words sit at bytes 93–94 and 95–96. In each word the first eight flags are
 			// tested against the low byte (index) and the next eight against the high byte (index
 			// - 1).
 			index += 2;
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_AIRBLOW, imgWarnAirblow);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_COMP, imgWarnComp);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_LP_INPUT, imgWarnLPInput);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_HP_INPUT, imgWarnHPInput);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_INT, imgWarnINT);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_OIL_FLOW, imgWarnOilFlow);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_OIL_LEVEL, imgWarnOilLevel);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_OIL_DP, imgWarnOilDP);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_AIRBLOW, imgWarnAirblow);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_COMP, imgWarnComp);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_LP_INPUT, imgWarnLPInput);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_HP_INPUT, imgWarnHPInput);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_INT, imgWarnINT);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_OIL_FLOW, imgWarnOilFlow);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_OIL_LEVEL, imgWarnOilLevel);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_OIL_DP, imgWarnOilDP);
 
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_COMP_REVERSE, imgWarnReverse);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_COND_1FAN, imgWarnCF1);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_COND_2FAN, imgWarnCF2);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_COND_3FAN, imgWarnCF3);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_COND_4FAN, imgWarnCF4);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_LP_UNSTABLE, imgWarnLPUnstable);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_HP, imgWarnHP);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_DP, imgWarnDP);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_COMP_REVERSE, imgWarnReverse);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_COND_1FAN, imgWarnCF1);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_COND_2FAN, imgWarnCF2);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_COND_3FAN, imgWarnCF3);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_COND_4FAN, imgWarnCF4);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_LP_UNSTABLE, imgWarnLPUnstable);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_HP, imgWarnHP);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_DP, imgWarnDP);
 
 			index += 2;
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_LP_SENSOR, imgWarnLPSensor);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_HP_SENSOR, imgWarnHPSensor);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_OP_SENSOR, imgWarnOPSensor);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_DISCHARGE_SENSOR, imgWarnDischargeSensor);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_CONTROL_SENSOR, imgWarnControlSensor);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_OIL_SENSOR, imgWarnOilSensor);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_LP_MP_SENSOR, imgWarnLPorMPSensor);
-			SetLEDForWarning(data[index], (UInt16)AlarmLEDFlag.ALARM_HP_OUTDOOR_SENSOR, imgWarnHPOutdoor);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_DISCHARGE_HIGH_TEMPER, imgWarnDischargeHighTemp);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_OIL_FAN, imgWarnOilFan);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_LOW_TEMPER, imgWarnLowTemp);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_HIGH_TEMPER, imgWarnHighTemp);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_MP, imgWarnMP);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_WATER_FLOW, imgWarnWaterFlow);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_SUPERCOOLING, imgWarnSuperCooling);
-			SetLEDForWarning(data[index - 1], (UInt16)AlarmLEDFlag.ALARM_WARNING_MVP, imgWarnMVP);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_LP_SENSOR, imgWarnLPSensor);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_HP_SENSOR, imgWarnHPSensor);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_OP_SENSOR, imgWarnOPSensor);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_DISCHARGE_SENSOR, imgWarnDischargeSensor);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_CONTROL_SENSOR, imgWarnControlSensor);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_OIL_SENSOR, imgWarnOilSensor);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_LP_MP_SENSOR, imgWarnLPorMPSensor);
+			SetLEDForWarning(data[index], (byte)AlarmLEDFlag.ALARM_HP_OUTDOOR_SENSOR, imgWarnHPOutdoor);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_DISCHARGE_HIGH_TEMPER, imgWarnDischargeHighTemp);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_OIL_FAN, imgWarnOilFan);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_LOW_TEMPER, imgWarnLowTemp);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_HIGH_TEMPER, imgWarnHighTemp);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_MP, imgWarnMP);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_WATER_FLOW, imgWarnWaterFlow);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_SUPERCOOLING, imgWarnSuperCooling);
+			SetLEDForWarning(data[index - 1], (byte)AlarmLEDFlag.ALARM_WARNING_MVP, imgWarnMVP);
 
 			// Delays at bytes 100–108 are unsigned seconds. 0 means unused, which is also the
 			// value the editors below offer for unused.

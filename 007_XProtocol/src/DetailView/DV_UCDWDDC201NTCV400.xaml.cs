@@ -285,24 +285,24 @@ namespace XProtocol.DetailView
 
             #region 4100 : Output 관련
             // Power
-            SetImagePowerButton(imgPower, data[42], (ushort)CH_OnOff.CH_On);
+            SetImagePowerButton(imgPower, data[42], (byte)CH_OnOff.CH_On);
 
             // Defrost
-            SetImageDefrostButton(imgDefrost, data[42], (ushort)CH_Defrost.CH_DefrostStart );
+            SetImageDefrostButton(imgDefrost, data[42], (byte)CH_Defrost.CH_DefrostStart );
 
             // System Relay LED
-            SetLEDForSystem(data[42], (ushort)CH_System_Out.DEFROST, imgSystemDefrost);
+            SetLEDForSystem(data[42], (byte)CH_System_Out.DEFROST, imgSystemDefrost);
             // Most relay bits are in the low byte data[42]. Heater 1 is in the high byte data[41]
             // and is tested against the CH_System_Out2 mask.
-            SetLEDForSystem(data[42], (ushort)CH_System_Out.FAN, imgSystemFan);
-            SetLEDForSystem(data[42], (ushort)CH_System_Out.SOL, imgSystemSol);
-            SetLEDForSystem(data[42], (ushort)CH_System_Out.COMP1, imgSystemComp1);
-            SetLEDForSystem(data[42], (ushort)CH_System_Out.COMP2, imgSystemComp2);
-            SetLEDForSystem(data[42], (ushort)CH_System_Out.DH, imgSystemDH);
-            SetLEDForSystem(data[42], (ushort)CH_System_Out.WP_DEFROST, imgSystemDefrostWaterPump);
-            SetLEDForSystem(data[41], (ushort)CH_System_Out2.HEATER1, imgSystemHeater1);
+            SetLEDForSystem(data[42], (byte)CH_System_Out.FAN, imgSystemFan);
+            SetLEDForSystem(data[42], (byte)CH_System_Out.SOL, imgSystemSol);
+            SetLEDForSystem(data[42], (byte)CH_System_Out.COMP1, imgSystemComp1);
+            SetLEDForSystem(data[42], (byte)CH_System_Out.COMP2, imgSystemComp2);
+            SetLEDForSystem(data[42], (byte)CH_System_Out.DH, imgSystemDH);
+            SetLEDForSystem(data[42], (byte)CH_System_Out.WP_DEFROST, imgSystemDefrostWaterPump);
+            SetLEDForSystem(data[41], (byte)CH_System_Out2.HEATER1, imgSystemHeater1);
             // Remote stop combines the DO5 bit from data[52] with the SI5 bit from data[58].
-            SetLEDForRemoteStop4(data[52], (ushort)CH_System_Out.DO5, data[58], (ushort)CH_System_Out.SI5, imgSystemRemoteStop);
+            SetLEDForRemoteStop4(data[52], (byte)CH_System_Out.DO5, data[58], (byte)CH_System_Out.SI5, imgSystemRemoteStop);
 
             // The defrost relay drives a different animation part depending on the defrost type in
             // data[22]. Heater uses DH and water uses Defrost. With natural defrost, both stay
@@ -369,20 +369,20 @@ namespace XProtocol.DetailView
             #region 4201 : Warning 관련
 
             // Warning LED
-            SetLEDForWarning(data[44], (UInt16)CH_Warning.wDCNTemperSensorError, imgWarnTemperSensor);
+            SetLEDForWarning(data[44], (byte)CH_Warning.wDCNTemperSensorError, imgWarnTemperSensor);
             // Alarm bits are split across two bytes. These use the low byte data[44], and the last
             // four use the high byte data[43].
-            SetLEDForWarning(data[44], (UInt16)CH_Warning.wDCNFanError, imgWarnFan);
-            SetLEDForWarning(data[44], (UInt16)CH_Warning.wDCNWaterPumpError, imgWarnComp);
-            SetLEDForWarning(data[44], (UInt16)CH_Warning.wDCNReverse, imgWarnReverse);
-            SetLEDForWarning(data[44], (UInt16)CH_Warning.wDCNWaterPumpDefostingError, imgWarnDefrostWaterPump);
-            SetLEDForWarning(data[44], (UInt16)CH_Warning.wDCNLP, imgWarnLP);
-            SetLEDForWarning(data[44], (UInt16)CH_Warning.wDCNLowTemp, imgWarnLowTemper);
-            SetLEDForWarning(data[44], (UInt16)CH_Warning.wDCNHighTemp, imgWarnHiTemper);
-            SetLEDForWarning(data[43], (UInt16)CH_Warning.wDCNDefrostTemperSensorError, imgWarnDefrostSensor);
-            SetLEDForWarning(data[43], (UInt16)CH_Warning.wDCNLPUnstable, imgWarnLPUnstabled);
-            SetLEDForWarning(data[43], (UInt16)CH_Warning.wDCNHP, imgWarnHP);
-            SetLEDForWarning(data[43], (UInt16)CH_Warning.wDCNINT, imgWarnINT);
+            SetLEDForWarning(data[44], (byte)CH_Warning.wDCNFanError, imgWarnFan);
+            SetLEDForWarning(data[44], (byte)CH_Warning.wDCNWaterPumpError, imgWarnComp);
+            SetLEDForWarning(data[44], (byte)CH_Warning.wDCNReverse, imgWarnReverse);
+            SetLEDForWarning(data[44], (byte)CH_Warning.wDCNWaterPumpDefostingError, imgWarnDefrostWaterPump);
+            SetLEDForWarning(data[44], (byte)CH_Warning.wDCNLP, imgWarnLP);
+            SetLEDForWarning(data[44], (byte)CH_Warning.wDCNLowTemp, imgWarnLowTemper);
+            SetLEDForWarning(data[44], (byte)CH_Warning.wDCNHighTemp, imgWarnHiTemper);
+            SetLEDForWarning(data[43], (byte)CH_Warning.wDCNDefrostTemperSensorError, imgWarnDefrostSensor);
+            SetLEDForWarning(data[43], (byte)CH_Warning.wDCNLPUnstable, imgWarnLPUnstabled);
+            SetLEDForWarning(data[43], (byte)CH_Warning.wDCNHP, imgWarnHP);
+            SetLEDForWarning(data[43], (byte)CH_Warning.wDCNINT, imgWarnINT);
 
             #endregion
             #region 4202 : 현재 정보 및 리모컨 주요 데이터
