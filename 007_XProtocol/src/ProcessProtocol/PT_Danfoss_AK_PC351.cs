@@ -176,7 +176,7 @@ namespace XProtocol.ProcessProtocol
             items.Clear();
             // Bits are checked from 9 to 15 and then from 0 to 7, so the keys run in that order,
             // not in bit order. For example, bit 9 gives key 0 and bit 0 gives key 7.
-            int nValue = CalAddress.mGetConverterAddrToUInt16(data, 3211, 3000);
+            int nValue = CalAddress.mGetConverterAddrToUInt16(data, (ushort)3211, (ushort)3000);
             if (((nValue >> 9) & 0x01) > 0) items.Add(0, "Standby mode (Main sw. OFF)");
             if (((nValue >> 10) & 0x01) > 0) items.Add(1, "Refrigerant not selected");
             if (((nValue >> 11) & 0x01) > 0) items.Add(2, "Pc sensor error");
@@ -193,7 +193,7 @@ namespace XProtocol.ProcessProtocol
             if (((nValue >> 6) & 0x01) > 0) items.Add(13, "Po/S4 Low suction pressure");
             if (((nValue >> 7) & 0x01) > 0) items.Add(14, "Po/S4 High suction pressure");
             
-            nValue = CalAddress.mGetConverterAddrToUInt16(data, 3212, 3000);
+            nValue = CalAddress.mGetConverterAddrToUInt16(data, (ushort)3212, (ushort)3000);
             if (((nValue >> 8) & 0x01) > 0) items.Add(15, "LP safety switch cut out");
             if (((nValue >> 9) & 0x01) > 0) items.Add(16, "Comp. 1 high disch. temp");
             if (((nValue >> 10) & 0x01) > 0) items.Add(17, "Po sensor error");
@@ -212,7 +212,7 @@ namespace XProtocol.ProcessProtocol
             if (((nValue >> 7) & 0x01) > 0) items.Add(30, "S7 sensor error");
 
             // Bit 10 of this word is never checked, so key 33 comes from bit 11.
-            nValue = CalAddress.mGetConverterAddrToUInt16(data, 3213, 3000);
+            nValue = CalAddress.mGetConverterAddrToUInt16(data, (ushort)3213, (ushort)3000);
             if (((nValue >> 8) & 0x01) > 0) items.Add(31, "Sc3 sensor error");
             if (((nValue >> 9) & 0x01) > 0) items.Add(32, "Sd Comp. 1 sensor error");
             if (((nValue >> 11) & 0x01) > 0) items.Add(33, "GA2 - High pressure alarm");
@@ -231,16 +231,16 @@ namespace XProtocol.ProcessProtocol
         public bool CheckControllerIsRunning(Controller controller, byte[] data)
         {
             // Bit 0 of 3000 is the run flag. RunControl writes this same bit.
-            int nValue = CalAddress.mGetConverterAddrToInt16(data, 3000, 3000);
+            int nValue = CalAddress.mGetConverterAddrToInt16(data, (ushort)3000, (ushort)3000);
             return (nValue & 0x01) > 0;
         }
         public bool CheckControllerIsWarning(Controller controller, byte[] data)
         {
             // Any non-zero bit in these three words counts as a warning, including bits that
             // CheckWarningData does not list.
-            return CalAddress.mGetConverterAddrToUInt16(data, 3212, 3000) > 0 ||
-                CalAddress.mGetConverterAddrToUInt16(data, 3213, 3000) > 0 ||
-                CalAddress.mGetConverterAddrToUInt16(data, 3214, 3000) > 0;
+            return CalAddress.mGetConverterAddrToUInt16(data, (ushort)3212, (ushort)3000) > 0 ||
+                CalAddress.mGetConverterAddrToUInt16(data, (ushort)3213, (ushort)3000) > 0 ||
+                CalAddress.mGetConverterAddrToUInt16(data, (ushort)3214, (ushort)3000) > 0;
         }
         #endregion
 
