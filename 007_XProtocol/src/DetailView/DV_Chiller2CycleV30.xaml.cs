@@ -11,7 +11,7 @@ namespace XProtocol.DetailView
 {
     public partial class DV_Chiller2CycleV30 : BaseDetailView
     {
-        private DV_Chiller2CycleV30Model model;
+        private DV_Chiller2CycleV31Model model;
         private DispatcherTimer tFlickerRemoteStop;
         /// <summary>
         /// 构造函数
@@ -47,7 +47,7 @@ namespace XProtocol.DetailView
             // The model is the instance XAML creates as the "model" resource, which the grid also
             // binds to. That resource only exists after InitializeComponent, so Init must run
             // after it.
-            model = Resources["model"] as DV_Chiller2CycleV30Model;
+            model = Resources["model"] as DV_Chiller2CycleV31Model;
         }
         private void tFlickerRemoteStop_Tick(object sender, EventArgs e)
         {
