@@ -88,7 +88,7 @@ namespace XProtocol.DetailView
 			}
 
 			// The mix damper button is collapsed in XAML and appears only for this protocol.
-			if(controller.ProtocolKey == ProtocolKey.HVDDC478V140001.ToString())
+			if(controller.ProtocolKey == Protocol.CT_HVAC_DDC478_V140)
             {
 				ShowControl(this.btnSetupMixDamper, true);
 			}
@@ -896,7 +896,7 @@ namespace XProtocol.DetailView
 
             // The mix damper is read only for the HVDDC478V140001 protocol; Init shows its button
             // only for the same key.
-            if (controller.ProtocolKey == ProtocolKey.HVDDC478V140001.ToString())
+            if (controller.ProtocolKey == Protocol.CT_HVAC_DDC478_V140)
             {
 				unsConValue = Util.CalAddress.mGetConverterAddrToUInt16IgnoreHighBit(data, 388);
 				this.UpdateTextBlock(this.txtSetupMixDamper, string.Format("{0}%", unsConValue));
@@ -1823,7 +1823,7 @@ namespace XProtocol.DetailView
                 string msg = this.Res2Str("changed_schedule");
 
                 // The use-schedule flag (366) is always sent with msg. Setting bChanged here sends
-                // every later change through SetValueForControllerIgnoreRun.
+                // every later change through SetValueForController without msg.
                 if (oldData[0] != pWnd.chkUseSchedule.IsChecked.Value)
                 {
 					this.SetValueForController(address, pWnd.chkUseSchedule.IsChecked.Value ? 1 : 0, msg);
@@ -1835,10 +1835,10 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbSundayStartTime.SelectedIndex;
                     // Only the first changed field goes through SetValueForController with msg;
-                    // all later ones use SetValueForControllerIgnoreRun. bChanged keeps that
+                    // all later ones use SetValueForController without msg. bChanged keeps that
                     // order, so keep it set after each write.
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1849,7 +1849,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbMondayStartTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1860,7 +1860,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbTuesdayStartTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1871,7 +1871,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbWednsdayStartTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1882,7 +1882,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbThursdayStartTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1893,7 +1893,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbFridayStartTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1904,7 +1904,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbSaturdayStartTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1915,7 +1915,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbSundayEndTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1926,7 +1926,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbMondayEndTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1937,7 +1937,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbTuesdayEndTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1948,7 +1948,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbWednsdayEndTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1959,7 +1959,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbThursdayEndTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1970,7 +1970,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbFridayEndTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1981,7 +1981,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)pWnd.cmbSaturdayEndTime.SelectedIndex;
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -1994,7 +1994,7 @@ namespace XProtocol.DetailView
                     // 1 or 0.
                     data = (ushort)(pWnd.chkSundayUse.IsChecked.Value ? 1 : 0);
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -2005,7 +2005,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)(pWnd.chkMondayUse.IsChecked.Value ? 1 : 0);
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -2016,7 +2016,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)(pWnd.chkTuesdayUse.IsChecked.Value ? 1 : 0);
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -2027,7 +2027,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)(pWnd.chkWednsdayUse.IsChecked.Value ? 1 : 0);
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -2038,7 +2038,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)(pWnd.chkThursdayUse.IsChecked.Value ? 1 : 0);
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -2049,7 +2049,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)(pWnd.chkFridayUse.IsChecked.Value ? 1 : 0);
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                     bChanged = true;
@@ -2061,7 +2061,7 @@ namespace XProtocol.DetailView
                 {
                     data = (ushort)(pWnd.chkSaturdayUse.IsChecked.Value ? 1 : 0);
                     if (bChanged)
-						this.SetValueForControllerIgnoreRun(address, data);
+						this.SetValueForController(address, data);
                     else
 						this.SetValueForController(address, data, msg);
                 }
