@@ -1009,56 +1009,56 @@ namespace XProtocol.DetailView
 
             // singleMatchedData is true when the current raw byte is 0, which is the value
             // UpdateUI shows as "unused".
-            SetupControllerValue_SingleMatchedValue(Res2Str("cooling_step"), txtSetupOPStopDelayCondensorRun.Text, Res2Str("sec"), 276, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[76] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("cooling_step"), txtSetupOPStopDelayCondensorRun.Text, Res2Str("sec"), 276, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[76] == 0x00);
         }
 
         private void btnSetupOPStopDelayCondensorStop_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("condenser_fan_stop_delay"), txtSetupOPStopDelayCondensorStop.Text, Res2Str("sec"), 277, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[77] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("condenser_fan_stop_delay"), txtSetupOPStopDelayCondensorStop.Text, Res2Str("sec"), 277, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[77] == 0x00);
         }
 
         private void btnSetupOPStopDelayEvaporatorRun_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("evaporator_fan_start_delay"), txtSetupOPStopDelayEvaporatorRun.Text, Res2Str("sec"), 278, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[78] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("evaporator_fan_start_delay"), txtSetupOPStopDelayEvaporatorRun.Text, Res2Str("sec"), 278, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[78] == 0x00);
         }
 
         private void btnSetupOPStopDelayEvaporatorStop_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("evaporator_fan_stop_delay"), txtSetupOPStopDelayEvaporatorStop.Text, Res2Str("sec"), 279, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[79] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("evaporator_fan_stop_delay"), txtSetupOPStopDelayEvaporatorStop.Text, Res2Str("sec"), 279, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[79] == 0x00);
         }
 
         private void btnSetupOPStopDelay410CompRun_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("set_410_comp_run_delay"), txtSetupOPStopDelay410CompRun.Text, Res2Str("sec"), 280, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[80] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("set_410_comp_run_delay"), txtSetupOPStopDelay410CompRun.Text, Res2Str("sec"), 280, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[80] == 0x00);
         }
 
         private void btnSetupOPStopDelay410CompStop_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("set_410_comp_stop_delay"), txtSetupOPStopDelay410CompStop.Text, Res2Str("sec"), 281, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[81] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("set_410_comp_stop_delay"), txtSetupOPStopDelay410CompStop.Text, Res2Str("sec"), 281, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[81] == 0x00);
         }
 
         private void btnSetupOPStopDelay134CompRun_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("set_134_comp_run_delay"), txtSetupOPStopDelay134CompRun.Text, Res2Str("sec"), 282, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[82] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("set_134_comp_run_delay"), txtSetupOPStopDelay134CompRun.Text, Res2Str("sec"), 282, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[82] == 0x00);
         }
 
         private void btnSetupOPStopDelay134CompStop_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("set_134_comp_stop_delay"), txtSetupOPStopDelay134CompStop.Text, Res2Str("sec"), 283, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[83] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("set_134_comp_stop_delay"), txtSetupOPStopDelay134CompStop.Text, Res2Str("sec"), 283, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[83] == 0x00);
         }
         #endregion
 
@@ -1068,14 +1068,14 @@ namespace XProtocol.DetailView
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
             // This field is written as a two-byte value (numberOfByte: 2), unlike the single-byte
             // delay fields. UpdateUI reads only one byte at this address for display.
-            SetupControllerValue_SingleMatchedContinuousValue(Res2Str("alarm_time_comp"), txtSetupWarningTimeComp.Text, Res2Str("sec"), 292, 1, __strRange, 1, 250, numberOfByte: 2, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[(92)] == 0X00);
+            SetupControllerValue_SingleMatchedContinuousValue(Res2Str("alarm_time_comp"), txtSetupWarningTimeComp.Text, Res2Str("sec"), 292, 1, __strRange, 1, 250, 2, true, 0, Res2Str("unused"), controller.recent_data[(92)] == 0X00);
         }
 
         private void btnSetupWarningTimeDefrostingHeater_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("defrost_heater_alarm_time"), txtSetupWarningTimeDefrostingHeater.Text, Res2Str("sec"), 294, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[94] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("defrost_heater_alarm_time"), txtSetupWarningTimeDefrostingHeater.Text, Res2Str("sec"), 294, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[94] == 0x00);
         }
 
         private void btnSetupWarningTimeEmergencyStop_Click(object sender, RoutedEventArgs e)
@@ -1084,7 +1084,7 @@ namespace XProtocol.DetailView
 
             // A scale of 10 with a range of 0.1 to 25.0 sec matches the raw 1 to 250 tenths shown
             // in UpdateUI.
-            SetupControllerValue_SingleMatchedValue(Res2Str("emergency_stop_alarm_time"), txtSetupWarningTimeEmergencyStop.Text, Res2Str("sec"), 307, 10, __strRange, 0.1, 25.0, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[(107)] == 0X00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("emergency_stop_alarm_time"), txtSetupWarningTimeEmergencyStop.Text, Res2Str("sec"), 307, 10, __strRange, 0.1, 25.0, true, 0, Res2Str("unused"), controller.recent_data[(107)] == 0X00);
         }
 
         private void btnSetupWarningTimeHPRecovery_Click(object sender, RoutedEventArgs e)
@@ -1177,7 +1177,7 @@ namespace XProtocol.DetailView
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("defrost_temper_maintain_time"), txtSetupDefrostTemperRemain.Text, Res2Str("sec"), 327, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[127] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("defrost_temper_maintain_time"), txtSetupDefrostTemperRemain.Text, Res2Str("sec"), 327, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[127] == 0x00);
         }
         #endregion
 
@@ -1197,42 +1197,42 @@ namespace XProtocol.DetailView
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("defrost_sv_start_delay"), txtSetupDefrostDelaySVRun.Text, Res2Str("sec"), 316, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[116] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("defrost_sv_start_delay"), txtSetupDefrostDelaySVRun.Text, Res2Str("sec"), 316, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[116] == 0x00);
         }
 
         private void btnSetupDefrostDelayHeaterRun_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("defrost_heater_start_delay"), txtSetupDefrostDelayHeaterRun.Text, Res2Str("sec"), 317, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[117] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("defrost_heater_start_delay"), txtSetupDefrostDelayHeaterRun.Text, Res2Str("sec"), 317, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[117] == 0x00);
         }
 
         private void btnSetupDefrostDelayHeaterStartTime_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~60{0}", Res2Str("minute"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("defrost_heater_run_time"), txtSetupDefrostDelayHeaterStartTime.Text, Res2Str("minute"), 318, 1, __strRange, 1, 60, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[118] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("defrost_heater_run_time"), txtSetupDefrostDelayHeaterStartTime.Text, Res2Str("minute"), 318, 1, __strRange, 1, 60, true, 0, Res2Str("unused"), controller.recent_data[118] == 0x00);
         }
 
         private void btnSetupDefrostDelay410CompRun_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("set_410_comp_run_delay"), txtSetupDefrostDelay410CompRun.Text, Res2Str("sec"), 319, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[119] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("set_410_comp_run_delay"), txtSetupDefrostDelay410CompRun.Text, Res2Str("sec"), 319, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[119] == 0x00);
         }
 
         private void btnSetupDefrostDelayTotalTime_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~60{0}", Res2Str("minute"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("total_defrost_time"), txtSetupDefrostDelayTotalTime.Text, Res2Str("minute"), 321, 1, __strRange, 1, 60, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[121] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("total_defrost_time"), txtSetupDefrostDelayTotalTime.Text, Res2Str("minute"), 321, 1, __strRange, 1, 60, true, 0, Res2Str("unused"), controller.recent_data[121] == 0x00);
         }
 
         private void btnSetupDefrostDelayAfterSuspend_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("suspend_time_after_defrost"), txtSetupDefrostDelayAfterSuspend.Text, Res2Str("sec"), 322, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[122] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("suspend_time_after_defrost"), txtSetupDefrostDelayAfterSuspend.Text, Res2Str("sec"), 322, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[122] == 0x00);
         }
 
         #region setup click event - Operation Setup
@@ -1250,7 +1250,7 @@ namespace XProtocol.DetailView
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
 
-            SetupControllerValue_SingleMatchedValue(Res2Str("outage_recovery"), txtSetupParamOutageRecovery.Text, Res2Str("sec"), 268, 1, __strRange, 1, 250, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[68] == 0x00);
+            SetupControllerValue_SingleMatchedValue(Res2Str("outage_recovery"), txtSetupParamOutageRecovery.Text, Res2Str("sec"), 268, 1, __strRange, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[68] == 0x00);
         }
         #endregion
 
@@ -1258,19 +1258,19 @@ namespace XProtocol.DetailView
         private void btnSetupWarningTimeAirBlow_Click(object sender, RoutedEventArgs e)
         {
             string __strRange = string.Format("1~250{0}", Res2Str("sec"));
-            SetupControllerValue_SingleMatchedContinuousValue(Res2Str("air_blow_alarm_time"), txtSetupWarningTimeAirBlow.Text, Res2Str("sec"), 290, 1, __strRange, 1, 250, numberOfByte: 2, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[(90)] == 0X00);
+            SetupControllerValue_SingleMatchedContinuousValue(Res2Str("air_blow_alarm_time"), txtSetupWarningTimeAirBlow.Text, Res2Str("sec"), 290, 1, __strRange, 1, 250, 2, true, 0, Res2Str("unused"), controller.recent_data[(90)] == 0X00);
         }
 
         private void btnSetupWarningTimeLP_Click(object sender, RoutedEventArgs e)
         {
             // A scale of 10 with -11 as the marker matches the signed tenths-of-a-bar encoding and
             // the "unused" check in UpdateUI.
-            SetupControllerValue_SingleMatchedValue(Res2Str("lp_alarm"), txtSetupWarningTimeLP.Text, "bar", 308, 10, "-1.0~35.0bar", -1.0, 35.0, true, -11, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[108] == -11);
+            SetupControllerValue_SingleMatchedValue(Res2Str("lp_alarm"), txtSetupWarningTimeLP.Text, "bar", 308, 10, "-1.0~35.0bar", -1.0, 35.0, true, -11, Res2Str("unused"), controller.recent_data[108] == -11);
         }
 
         private void btnSetupWarningTimeHP_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(Res2Str("hp_alarm"), txtSetupWarningTimeHP.Text, "bar", 309, 10, "-1.0~35.0bar", -1.0, 35.0, true, -11, matchedStrRange: Res2Str("unused"), singleMatchedData: controller.recent_data[109] == -11);
+            SetupControllerValue_SingleMatchedValue(Res2Str("hp_alarm"), txtSetupWarningTimeHP.Text, "bar", 309, 10, "-1.0~35.0bar", -1.0, 35.0, true, -11, Res2Str("unused"), controller.recent_data[109] == -11);
         }
         #endregion
         #region control power event
