@@ -15,7 +15,7 @@ namespace XProtocol.DetailView
     /// </summary>
 	public partial class DV_OdorDetection_V100 : BaseDetailView
 	{
-        private DV_OdorDetection_V100Model model = null;
+        private DV_OdorDetection_V101Model model = null;
 
         Color[] rt_colors = null;
 
@@ -52,7 +52,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void Init()
         {
-            model = this.Resources["model"] as DV_OdorDetection_V100Model;
+            model = this.Resources["model"] as DV_OdorDetection_V101Model;
 
             rt_colors = new Color[10];
             rt_colors[0] = Color.FromRgb(255, 0, 0);
