@@ -18,7 +18,7 @@ namespace XProtocol.DetailView
   /// </summary>
   public partial class DV_RackControllerRack110CDUV365 : BaseDetailView
   {
-    private Models.DV_RackControllerRack110CDUV365Model model;
+    private Models.DV_RackControllerRack110CDUV361Model model;
     private ObservableCollection<RealtimeGraphItem> rtgraph_col1, rtgraph_col2;
     public DV_RackControllerRack110CDUV365()
     {
@@ -37,7 +37,7 @@ namespace XProtocol.DetailView
     {
       // The model comes from the XAML resource so that bindings and this code share one instance.
       // controller must be set before Init because its name is copied here.
-      model = Resources["model"] as Models.DV_RackControllerRack110CDUV365Model;
+      model = Resources["model"] as Models.DV_RackControllerRack110CDUV361Model;
       model.ControllerName = controller.Name;
 
       // Realtime Graph에 들어갈 색상 배열
