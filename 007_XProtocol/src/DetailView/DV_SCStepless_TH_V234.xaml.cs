@@ -17,7 +17,7 @@ namespace XProtocol.DetailView
     /// </summary>
     public partial class DV_SCStepless_TH_V234 : BaseDetailView
     {
-        private DV_SCStepless_TH_V234Model model = null;
+        private DV_SCStepless_TH_V222Model model = null;
         private SetupWindows.ScheduleChartWnd defrostScheduleWnd = null;
 
         public DV_SCStepless_TH_V234()
@@ -64,7 +64,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void Init()
         {
-            model = Resources["model"] as DV_SCStepless_TH_V234Model;
+            model = Resources["model"] as DV_SCStepless_TH_V222Model;
             // A view built with the parameterless constructor has no controller, so the model
             // keeps its default name.
             if (controller != null) model.ControllerName = controller.Name;
