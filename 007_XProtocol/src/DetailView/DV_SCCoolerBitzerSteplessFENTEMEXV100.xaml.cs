@@ -16,7 +16,7 @@ namespace XProtocol.DetailView
   /// </summary>
   public partial class DV_SCCoolerBitzerSteplessFENTEMEXV100 : BaseDetailView
   {
-    Models.DV_SCCoolerBitzerSteplessFENTEMEXV100Model model;
+    Models.DV_SCStepless_TH_V222Model model;
 
     #region Delegates
     delegate void ShowUIDelegate(UIElement el, bool b);
@@ -66,7 +66,7 @@ namespace XProtocol.DetailView
     {
       // The model is the static resource declared in the XAML, so it is the same instance the grid
       // binds to. Init must run after InitializeComponent or the resource does not exist yet.
-      model = this.Resources["model"] as Models.DV_SCCoolerBitzerSteplessFENTEMEXV100Model;
+      model = this.Resources["model"] as Models.DV_SCStepless_TH_V222Model;
       
       // With the parameterless constructor the controller is null and the model name stays unset.
       if (controller != null)
