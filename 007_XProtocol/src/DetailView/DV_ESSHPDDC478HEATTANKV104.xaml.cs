@@ -96,7 +96,7 @@ namespace XProtocol.DetailView
             else if (controller.recent_data[241] == 1)
                 mode = Facilities.ESSHeatpumpV600Model.eModeRunMode.HotWater;
             else
-                mode = Facilities.ESSHeatpumpV600Model.eModeRunMode.Hybird;
+                mode = Facilities.ESSHeatpumpV600Model.eModeRunMode.Hybrid;
             // The layout has to be set before the values below, because each mode fills a
             // different set of animation fields.
             ani.GetModel().SetModel(mode);
@@ -136,7 +136,7 @@ namespace XProtocol.DetailView
                 ani.GetModel().CompLP = String.Format("{0:F1}", model.D_LP);
                 ani.GetModel().CompHP = String.Format("{0:F1}", model.D_HP);
             }
-            else if (mode == Facilities.ESSHeatpumpV600Model.eModeRunMode.Hybird)
+            else if (mode == Facilities.ESSHeatpumpV600Model.eModeRunMode.Hybrid)
             {
                 // In hybrid mode the same inputs carry different meanings. AI1..AI3 are
                 // heat-source water and AI6..AI8 are load-side water, in the order PHE, in, out

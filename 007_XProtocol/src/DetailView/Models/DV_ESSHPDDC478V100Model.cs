@@ -15,7 +15,7 @@ namespace XProtocol.DetailView.Models
     /// </summary>
     public class DV_ESSHPDDC478V100Model : DetailViewModelBase
     {
-        private class SettingItem
+        protected class SettingItem
         {
             public int Address;
             public int Multiply;
@@ -169,7 +169,26 @@ namespace XProtocol.DetailView.Models
             _runMode = mode;
         }
 
-        public void Update(byte[] data)
+        /// <summary>
+        /// Fills values[i] from the register of items[i]: the unused text when the raw value is the
+        /// item's unused value, one decimal for a scale of 10, else the raw number.
+        /// </summary>
+        protected void ReadSettings(byte[] data, SettingItem[] items, string[] values)
+        {
+            for (int i = 0; i < items.Length; i++)
+            {
+                SettingItem item = items[i];
+                short value = CalAddress.mGetConverterAddrToInt16(data, item.Address);
+                if (item.HasUnused && value == item.UnusedValue)
+                    values[i] = item.UnusedText ?? Res2Str("unused");
+                else if (item.Multiply == 10)
+                    values[i] = string.Format("{0:F1}", value * 0.1);
+                else
+                    values[i] = string.Format("{0}", value);
+            }
+        }
+
+        public virtual void Update(byte[] data)
         {
             if (data == null) return;
             if (data.Length == 0) return;
@@ -180,22 +199,12 @@ namespace XProtocol.DetailView.Models
             D_HP = CalAddress.mGetConverterAddrToInt16(data, 239) * 0.1;
             D_LP = CalAddress.mGetConverterAddrToInt16(data, 240) * 0.1;
 
-            for (int i = 0; i < _items.Length; i++)
-            {
-                SettingItem item = _items[i];
-                short value = CalAddress.mGetConverterAddrToInt16(data, item.Address);
-                if (item.HasUnused && value == item.UnusedValue)
-                    _values[i] = item.UnusedText ?? Res2Str("unused");
-                else if (item.Multiply == 10)
-                    _values[i] = string.Format("{0:F1}", value * 0.1);
-                else
-                    _values[i] = string.Format("{0}", value);
-            }
+            ReadSettings(data, _items, _values);
 
             OnPropertyChanged("");
         }
 
-        public void Init()
+        public virtual void Init()
         {
             for (int i = 0; i < AI_COUNT; i++)
                 _ai[i] = 0;
