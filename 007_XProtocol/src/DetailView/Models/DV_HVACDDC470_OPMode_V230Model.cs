@@ -152,6 +152,24 @@ namespace XProtocol.DetailView.Models
             return (value / Math.Pow(10, decimals)).ToString("F" + decimals);
         }
 
+        /// <summary>
+        /// The label when value equals the sentinel, else value with decimal_count decimals and
+        /// the unit (as in the sibling DDC470 models). Derived models use it for their settings.
+        /// </summary>
+        protected string SingleMatchedValue(double value, double single_match_value, string single_match_value_str, string unit, int decimal_count)
+        {
+            if (value == single_match_value) return single_match_value_str;
+            else
+            {
+                if (decimal_count > 0)
+                {
+                    string strFormat = string.Format("{{0:F{0}}}{{1}}", decimal_count);
+                    return string.Format(strFormat, value, unit);
+                }
+                else return string.Format("{0}{1}", value, unit);
+            }
+        }
+
         public void Init()
         {
             DehumiType = DEHUMI_TYPE.UNUSED;
