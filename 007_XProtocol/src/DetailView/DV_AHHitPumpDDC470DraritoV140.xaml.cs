@@ -28,7 +28,7 @@ namespace XProtocol.DetailView
         private ObservableCollection<RealtimeGraphItem> rtgraph_col7;
         private ObservableCollection<RealtimeGraphItem> rtgraph_col8;
 
-        private XProtocol.DetailView.Models.DV_AHHitPumpDDC470DraritoV140Model model;
+        private XProtocol.DetailView.Models.DV_AHHitPumpDDC470DraritoV151Model model;
 
         // Initializer
         public DV_AHHitPumpDDC470DraritoV140()
@@ -54,7 +54,7 @@ namespace XProtocol.DetailView
             // The model is the instance declared in the view's XAML resources, so bindings in the
             // view and this field refer to the same object. If the resource has a different type,
             // the as-cast gives null.
-            model = this.Resources["model"] as DV_AHHitPumpDDC470DraritoV140Model;
+            model = this.Resources["model"] as DV_AHHitPumpDDC470DraritoV151Model;
             // With the parameterless constructor, controller stays null and the model keeps its
             // default name.
             if (controller != null) model.ControllerName = controller.Name;
