@@ -32,7 +32,7 @@ namespace XProtocol.DetailView
         Brush redBGColor = null;
 
         Dictionary<string, string> names;
-        DV_MC8NT_V202Model model;
+        DV_MC8NT_V200Model model;
         System.Windows.Media.Animation.Storyboard sbShowSettingPanel;
         System.Windows.Media.Animation.Storyboard sbHideSettingPanel;
 
@@ -65,7 +65,7 @@ namespace XProtocol.DetailView
 
         void Init()
         {
-            model = this.Resources["model"] as DV_MC8NT_V202Model;
+            model = this.Resources["model"] as DV_MC8NT_V200Model;
             sbShowSettingPanel = this.Resources["sbShowSettingPanel"] as System.Windows.Media.Animation.Storyboard;
             sbHideSettingPanel = this.Resources["sbHideSettingPanel"] as System.Windows.Media.Animation.Storyboard;
 
