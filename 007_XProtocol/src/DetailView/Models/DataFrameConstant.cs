@@ -1,0 +1,91 @@
+namespace XProtocol.DetailView
+{
+    /// <summary>
+    /// Positions in the short data frame the screw cooler 1-cycle premium V103 view reads (nothing
+    /// defined them). Most are indexes into controller.recent_data, where register N sits at
+    /// N - 200: each value here is the register the view writes in the same call, minus 200.
+    /// RTC_HOUR, RTC_WDAY and DEFROST_SCHEDULE_ONOFF index the received bytes instead; they take
+    /// the byte positions the sibling premium views read the clock and the defrost on/off word at
+    /// (4, 6 and 266).
+    /// </summary>
+    public static class DataFrameConstant
+    {
+        public enum SHORT_DATA_FRAME
+        {
+            RTC_HOUR = 4,
+            RTC_WDAY = 6,
+            DEFROST_SCHEDULE_ONOFF = 266,
+            CONTROL1 = 44,
+            PARAM_SETTING_STOP_DELAY = 48,
+            PARAM_SETTING_COMP_DELAY = 49,
+            PARAM_SETTING_COMP_START_DELAY = 50,
+            PARAM_SETTING_COMP_RESTART_DELAY = 51,
+            PARAM_SETTING_FAN_START_DELAY = 52,
+            PARAM_SETTING_LSV_OUT_USE = 53,
+            PARAM_SETTING_ECO_MODE = 54,
+            CONTROL_METHOD = 63,
+            PARAM_SETTING_DEW_AIRBLOW_TYPE = 64,
+            PARAM_SETTING_FAN_CONTROL_STEP = 65,
+            PARAM_SETTING_SHIFT_TYPE = 66,
+            REMOTE_PRODUCT_SELECT = 71,
+            REMOTE_SCREW_SELECT = 72,
+            REMOTE_COMP_SELECT = 73,
+            PARAM_SETTING_YD_SWITCHING_TIME = 74,
+            SET_PARAM_CONTROL_STEP = 75,
+            PARAM_SETTING_50_PERCENT_RUN = 76,
+            SET_PARAM_STEP1_CONTROL_TERM = 77,
+            PARAM_SETTING_STEP1_DELAY = 78,
+            PARAM_SETTING_STEP2_DELAY = 79,
+            PARAM_SETTING_STEP3_DELAY = 80,
+            PARAM_SETTING_STEP4_DELAY = 81,
+            INJECTION_OUTPUT = 85,
+            PARAM_SETTING_DEW_ALRAM_TIME = 89,
+            PARAM_SETTING_COMP_ALRAM_TIME = 90,
+            PARAM_SETTING_LP_INPUT_ALRAM_TIME = 91,
+            PARAM_SETTING_HP_INPUT_ALRAM_TIME = 92,
+            PARAM_SETTING_INTERLOCK_ALRAM_TIME = 93,
+            PARAM_SETTING_OIL_FLOW_ALRAM_TIME = 94,
+            PARAM_SETTING_OIL_LEVEL_ALRAM_TIME = 95,
+            PARAM_SETTING_OIL_DIFFERNTIAL__ALRAM_TIME = 96,
+            PARAM_SETTING_OIL_FAN_ALRAM_TIME = 97,
+            PARAM_SETTING_REVERSE_ALRAM_TIME = 98,
+            PARAM_SETTING_DEFROST_SESING_TIME = 99,
+            PARAM_SETTING_REMOTE_ALRAM_TIME = 100,
+            PARAM_SETTING_FAN_ALRAM_TIME_1 = 101,
+            PARAM_SETTING_FAN_ALRAM_TIME_2 = 102,
+            PARAM_SETTING_FAN_ALRAM_TIME_3 = 103,
+            PARAM_SETTING_FAN_ALRAM_TIME_4 = 104,
+            PARAM_SETTING_WATER_FLOW_ALRAM_TIME = 105,
+            PARAM_SETTING_OVERCOOLING_ALRAM_TIME = 106,
+            PARAM_SETTING_LP_UNSTABLE_ALRAM_TIME = 107,
+            PARAM_SETTING_DP_ALARM = 108,
+            PARAM_SETTING_HIGH_TEMP_ALARM = 110,
+            PARAM_SETTING_LOW_TEMP_ALARM = 111,
+            REMOTE_LP_SET = 112,
+            REMOTE_HP_SET = 113,
+            REMOTE_OP_SET = 114,
+            REMOTE_DISCHARGE_TEMP_SET = 115,
+            REMOTE_CONTROL_TEMP_SET = 116,
+            REMOTE_OIL_TEMP_SET = 117,
+            REMOTE_MP_SET = 118,
+            REMOTE_SUPERCOOLING_TEMP_SET = 119,
+            DEFROST_TYPE = 128,
+            DEFROST_RUN_SETTING = 129,
+            PARAM_SETTING_DEW_AIRBLOW_DELAY = 153,
+            PARAM_SETTING_ENABLE_DEWCONTROL = 154,
+            PARAM_SETTING_HIGH_TEMP_ALARM_OUTPUT = 155,
+            AO_1_TYPE_SET = 174,
+            AO_2_TYPE_SET = 175,
+            PARAM_SETTING_HP_ALARM = 190,
+            SET_DigitalInput5_Cool_Output = 191,
+            PARAM_SETTING_DEFROST_LSV = 192,
+            PARAM_SETTING_DEFROST_COMP = 193,
+            SET_DigitalInput6_Type = 196,
+            PARAM_SETTING_OIL_TEMP_HIGH_ALARM = 197,
+            STOP_TYPE = 199,
+            PARAM_SETTING_SUPERCOOLING_ALARM = 200,
+            PARAM_SETTING_LP_SENSOR_ALRAM = 201,
+            REMOTE_MP_LP_SELECT = 204,
+        }
+    }
+}
