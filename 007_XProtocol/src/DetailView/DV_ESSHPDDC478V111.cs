@@ -15,7 +15,7 @@ namespace XProtocol.DetailView
         /// Taken from the XAML resource "model", so it is the same instance the grid binds to as
         /// DataContext.
         /// </summary>
-        DV_ESSHPDDC478V111Model model;
+        DV_ESSHPDDC478V100Model model;
 
         /// <summary>
         /// Set once the tabs have been hidden for a Client user, so that this happens only on the
@@ -49,7 +49,7 @@ namespace XProtocol.DetailView
         /// </summary>
         void Init()
         {
-            model = this.Resources["model"] as DV_ESSHPDDC478V111Model;
+            model = this.Resources["model"] as DV_ESSHPDDC478V100Model;
             if (controller != null) model.ControllerName = controller.Name;
         }
 
