@@ -29,7 +29,7 @@ namespace XProtocol.DetailView
         /// Comes from the XAML resource "model" in Init, so it is the same instance the page
         /// bindings use.
         /// </summary>
-        DV_SCCoolerBitzerHanbell1cyclesPremiumTempPressSPGMV340Model model;
+        DV_SCCoolerBitzerHanbell1cyclesPremiumTempPressSPGMV330Model model;
 
         /// <summary>
         /// Non-null only while the defrost schedule dialog is open. UpdateUI uses this to decide
@@ -82,7 +82,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void Init()
         {
-            model = this.Resources["model"] as DV_SCCoolerBitzerHanbell1cyclesPremiumTempPressSPGMV340Model;
+            model = this.Resources["model"] as DV_SCCoolerBitzerHanbell1cyclesPremiumTempPressSPGMV330Model;
             if (this.controller != null)
                 model.ControllerName = this.controller.Name;
         }
