@@ -4,12 +4,10 @@ using Util;
 namespace XProtocol.DetailView.Models
 {
     /// <summary>
-    /// Model of DV_HVACDDC478DORTALIN_Comp3Step_AI8AO8_V100. Its values are bound by name
-    /// (SettingValue_n, ParameterValue_n, DI_n, DO_n); no file says which register each name reads,
-    /// and the view hands no model value to its setup dialogs, so Update decodes none of them yet. Update would read each setting the view hands to its setup dialogs at the
-    /// register the view writes it to, scaled by the view's multiplier (shown as "unused" where the
-    /// view's dialog treats 0 as unused). No file gives a register for the other members (outputs,
-    /// states, names), so those keep their defaults.
+    /// Model of DV_HVACDDC478DORTALIN_Comp3Step_AI8AO8_V100: the members the view and its XAML
+    /// bindings use (SettingValue_n, ParameterValue_n, DI_n, DO_n, ...). No file says which register
+    /// each name reads, so Update decodes none of them and they keep their defaults. The view hands
+    /// each button action to SetCommand_*(index, ...); the commands are kept here.
     /// </summary>
     public class DV_HVACDDC478DORTALIN_Comp3Step_AI8AO8_V100Model : DetailViewModelBase
     {
