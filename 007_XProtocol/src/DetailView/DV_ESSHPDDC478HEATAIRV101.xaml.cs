@@ -14,7 +14,7 @@ namespace XProtocol.DetailView
         /// The view model is the instance declared in the XAML resources, so the bindings and this
         /// code share one object.
         /// </summary>
-        private DetailView.Models.DV_ESSHPDDC478HEATAIRV101Model model;
+        private DetailView.Models.DV_ESSHPDDC478HEATAIRV100Model model;
 
         /// <summary>
         /// Non-null only while the schedule dialog is open. The click handler uses it to block a
@@ -65,7 +65,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void Init()
         {
-            model = this.Resources["model"] as DetailView.Models.DV_ESSHPDDC478HEATAIRV101Model;
+            model = this.Resources["model"] as DetailView.Models.DV_ESSHPDDC478HEATAIRV100Model;
             if (controller != null)
                 model.ControllerName = controller.Name;
         }
