@@ -16,7 +16,7 @@ namespace XProtocol.DetailView
     /// </summary>
     public partial class DV_ESSHPDDC478HEATTANKV100 : BaseDetailView
     {
-        DV_ESSHPDDC478HEATTANKV100Model model;
+        DV_ESSHPDDC478HEATTANKV104Model model;
 
         public SetupWndForScheduleESSV100 WndScheduleESSV100 = null;
         public SetupWndForScheduleESSV100Model WndScheduleESSV100model = new SetupWndForScheduleESSV100Model();
@@ -36,7 +36,7 @@ namespace XProtocol.DetailView
 
         private void Init()
         {
-            model = this.Resources["model"] as DV_ESSHPDDC478HEATTANKV100Model;
+            model = this.Resources["model"] as DV_ESSHPDDC478HEATTANKV104Model;
 
             // The parameterless constructor has no controller, so the model's controller name
             // stays unset in that case.
