@@ -440,26 +440,6 @@ namespace XProtocol.DetailView
         private TextBlock txtHeating4AccumTime = new TextBlock();
 
         /// <summary>
-        /// The constructor builds and wires the controls first, then sets the data context, then
-        /// subscribes to the base view's events.
-        /// </summary>
-        public DV_HVACCO2License_DDC470_V103()
-        {
-            InitializeComponent();
-            // The data context is set after InitializeComponent, so it is in place before the view
-            // is shown. BindingClass receives this view itself, so bindings resolve against an
-            // object that can reach these fields.
-            this.DataContext = new BindingClass(this);
-            // Incoming messages from the base view reach the handler subscribed here. It is
-            // subscribed in the constructor, so each instance receives messages from creation
-            // onward.
-            base.Message += DV_SingleCooler_327A_V301_Message;
-            // The base class raises CommandChangedEvent; this view reacts to it through the
-            // handler subscribed here, alongside Message.
-            base.CommandChangedEvent += DV_SingleCooler_327A_V301_CommandChangedEvent;
-        }
-
-        /// <summary>
         /// Wires every setup button's Click and the two clickable images' MouseUp to their
         /// handlers. Image has no Click event, so forced defrost and power use MouseUp instead. A
         /// control added to the fields without a line here stays visible but does nothing when

@@ -107,18 +107,18 @@ namespace XProtocol.DetailView
         /// </summary>
         private void stopFlickerTimer_Tick(object sender, EventArgs e)
         {
-            if (bMelririxStop == true)
+            if (bHaronStop == true)
             {
-                if (txtMelririxStop.Visibility == System.Windows.Visibility.Visible)
-                    txtMelririxStop.Visibility = System.Windows.Visibility.Hidden;
+                if (txtHaronStop.Visibility == System.Windows.Visibility.Visible)
+                    txtHaronStop.Visibility = System.Windows.Visibility.Hidden;
                 else
-                    txtMelririxStop.Visibility = System.Windows.Visibility.Visible;
+                    txtHaronStop.Visibility = System.Windows.Visibility.Visible;
             }
             else
             {
                 // Forced hidden rather than left as is, so a flag that clears mid-blink never
                 // leaves the text stuck visible.
-                txtMelririxStop.Visibility = System.Windows.Visibility.Hidden;
+                txtHaronStop.Visibility = System.Windows.Visibility.Hidden;
             }
 
             if (bRemoteStop == true)

@@ -710,10 +710,10 @@ namespace XProtocol.DetailView
             item.Add(3, "460V");
             item.Add(4, "480V");
             // This reads recent_data[211] and writes parameter 411, following the same 200 offset
-            // as the humidifier type. The named argument useHideValue: true is allowed before the
+            // as the humidifier type. The named argument bUncontrollableOnPower: true is allowed before the
             // positional item only because C# 7.2 and later accept a named argument in its own
             // position.
-            SetupControllerListValue(sender, controller.recent_data[211], 411, useHideValue: true, item);
+            SetupControllerListValue(sender, controller.recent_data[211], 411, bUncontrollableOnPower: true, item);
         }
 
         /// <summary>
