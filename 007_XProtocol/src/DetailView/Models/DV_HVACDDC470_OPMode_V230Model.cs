@@ -80,6 +80,11 @@ namespace XProtocol.DetailView.Models
             HEATING = 2
         }
 
+        /// <summary>Register 378 as the view lists it: 0 air blow, 1 cooling, 2 heating, 3 constant temp, 4 user.</summary>
+        public string Setting_OpMode { get; set; }
+        /// <summary>Register 337 (DO18 use) as the view lists it: 0 water level, 1 dehumidify.</summary>
+        public string SettingOS_DO18 { get; set; }
+
         public void Update(byte[] data)
         {
             if (data == null) return;
@@ -135,6 +140,21 @@ namespace XProtocol.DetailView.Models
             SetttingSC_MonitorTemp = Text(CalAddress.mGetConverterAddrToInt16(data, 371), 1, false);
             SetttingSC_OAHumi = Text(CalAddress.mGetConverterAddrToInt16(data, 357), 1, false);
             SetttingSC_OATemp = Text(CalAddress.mGetConverterAddrToInt16(data, 356), 1, false);
+            switch (CalAddress.mGetConverterAddrToInt16(data, 378))
+            {
+                case 0: Setting_OpMode = Res2Str("air_blow_mode"); break;
+                case 1: Setting_OpMode = Res2Str("cooling_mode"); break;
+                case 2: Setting_OpMode = Res2Str("heating_mode"); break;
+                case 3: Setting_OpMode = Res2Str("constant_temp_mode"); break;
+                case 4: Setting_OpMode = Res2Str("user_mode"); break;
+                default: Setting_OpMode = "unknown"; break;
+            }
+            switch (CalAddress.mGetConverterAddrToInt16(data, 337))
+            {
+                case 0: SettingOS_DO18 = Res2Str("wl"); break;
+                case 1: SettingOS_DO18 = Res2Str("dehumi"); break;
+                default: SettingOS_DO18 = "unknown"; break;
+            }
             switch (CalAddress.mGetConverterAddrToInt16(data, 266))
             {
                 case 1: DehumiType = DEHUMI_TYPE.COOLING; break;
@@ -173,6 +193,8 @@ namespace XProtocol.DetailView.Models
         public void Init()
         {
             DehumiType = DEHUMI_TYPE.UNUSED;
+            Setting_OpMode = string.Empty;
+            SettingOS_DO18 = string.Empty;
             SettingAO_AO1 = string.Empty;
             SettingAO_AO1Cal = string.Empty;
             SettingAO_AO2 = string.Empty;
