@@ -318,7 +318,7 @@ namespace XProtocol.DetailView
             else
             {
                 // 249	Power Off/On
-                SetupChangePowerValue(249, controller.recent_data[49], 2, 1);
+                SetupChangePowerValue(249, (ushort)controller.recent_data[49], 2, 1);
             }
         }
 

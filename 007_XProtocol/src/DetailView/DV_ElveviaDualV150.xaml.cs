@@ -386,7 +386,7 @@ namespace XProtocol.DetailView
             // All three run buttons write address 243 using the current byte 43; the masks 0x600,
             // 0x200 and 0x400 select both units, unit A or unit B, and 0x600 is the two others
             // combined.
-            SetupChangePowerValue(243, controller.recent_data[43], 0x600);
+            SetupChangePowerValue(243, (ushort)controller.recent_data[43], 0x600);
         }
         private void btnRunA_Click(object sender, RoutedEventArgs e)
         {
@@ -396,7 +396,7 @@ namespace XProtocol.DetailView
                 return;
             }
 
-            SetupChangePowerValue(243, controller.recent_data[43], 0x200);
+            SetupChangePowerValue(243, (ushort)controller.recent_data[43], 0x200);
         }
         private void btnRunB_Click(object sender, RoutedEventArgs e)
         {
@@ -406,7 +406,7 @@ namespace XProtocol.DetailView
                 return;
             }
 
-            SetupChangePowerValue(243, controller.recent_data[43], 0x400);
+            SetupChangePowerValue(243, (ushort)controller.recent_data[43], 0x400);
         }
 
         #endregion

@@ -131,7 +131,7 @@ namespace XProtocol.DetailView
             }
 
             // Power uses 1 as the last argument, where forced defrost uses 2.
-            SetupChangePowerValue(244, controller.recent_data[44], 1);
+            SetupChangePowerValue(244, (ushort)controller.recent_data[44], 1);
         }
 
         private void imgForcedDefrost_MouseUp(object sender, MouseButtonEventArgs e)
@@ -143,7 +143,7 @@ namespace XProtocol.DetailView
             }
 
             // Same register and current byte as power, with 2 as the last argument.
-            SetupChangeDefrostValue(244, controller.recent_data[44], 2);
+            SetupChangeDefrostValue(244, (ushort)controller.recent_data[44], 2);
         }
 
         #region 제어/경보/운전 설정 Event // data값 255~322
