@@ -259,18 +259,18 @@ namespace XProtocol.DetailView
             SetupChangePowerValue(246, (ushort)controller.recent_data[46], 2, 1);
 
         }
-        private void SetTemp_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "℃", 249, 10d, Range2Str("-20.0~80.0", "℃"), minVal: -20, maxVal: 80); }
-        private void SetHumi_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 250, 10d, Range2Str("0.0~100.0", "%"), minVal: 0, maxVal: 100); }
-        private void SetCo2_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "ppm", 251, 1d, Range2Str("0~5000", "ppm"), minVal: 0, maxVal: 5000); }
-        private void SetIll_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "lux", 252, 1d, Range2Str("0~10000", "lux"), minVal: 0, maxVal: 10000); }
+        private void SetTemp_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "℃", 249, 10d, Range2Str("-20.0~80.0", "℃"), lowerRange: -20, upperRange: 80); }
+        private void SetHumi_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 250, 10d, Range2Str("0.0~100.0", "%"), lowerRange: 0, upperRange: 100); }
+        private void SetCo2_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "ppm", 251, 1d, Range2Str("0~5000", "ppm"), lowerRange: 0, upperRange: 5000); }
+        private void SetIll_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "lux", 252, 1d, Range2Str("0~10000", "lux"), lowerRange: 0, upperRange: 10000); }
 
-        private void btnSetupCoolingDeviation_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "℃", 253, 10d, Range2Str("0.1~9.9", "℃"), minVal: 0.1, maxVal: 9.9); }
-        private void btnSetupHeatingDeviation_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "℃", 254, 10d, Range2Str("0.1~9.9", "℃"), minVal: 0.1, maxVal: 9.9); }
-        private void btnSetupHumidifyDeviation_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 255, 10d, Range2Str("0.1~9.9", "%"), minVal: 0.1, maxVal: 9.9); }
-        private void btnSetupDehumidifyDeviation_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 256, 10d, Range2Str("0.1~9.9", "%"), minVal: 0.1, maxVal: 9.9); }
-        private void btnSetupCo2Deviation_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "ppm", 257, 1d, Range2Str("-500~500", "ppm"), minVal: -500, maxVal: 500); }
-        private void btnSetupIllDeviation_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "lux", 258, 1d, Range2Str("1~100", "lux"), minVal: 1, maxVal: 100); }
-        private void SetOATempDev_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "℃", 259, 10d, Range2Str("0.1~10.0", "℃"), minVal: 0.1, maxVal: 10); }
+        private void btnSetupCoolingDeviation_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "℃", 253, 10d, Range2Str("0.1~9.9", "℃"), lowerRange: 0.1, upperRange: 9.9); }
+        private void btnSetupHeatingDeviation_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "℃", 254, 10d, Range2Str("0.1~9.9", "℃"), lowerRange: 0.1, upperRange: 9.9); }
+        private void btnSetupHumidifyDeviation_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 255, 10d, Range2Str("0.1~9.9", "%"), lowerRange: 0.1, upperRange: 9.9); }
+        private void btnSetupDehumidifyDeviation_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 256, 10d, Range2Str("0.1~9.9", "%"), lowerRange: 0.1, upperRange: 9.9); }
+        private void btnSetupCo2Deviation_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "ppm", 257, 1d, Range2Str("-500~500", "ppm"), lowerRange: -500, upperRange: 500); }
+        private void btnSetupIllDeviation_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "lux", 258, 1d, Range2Str("1~100", "lux"), lowerRange: 1, upperRange: 100); }
+        private void SetOATempDev_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "℃", 259, 10d, Range2Str("0.1~10.0", "℃"), lowerRange: 0.1, upperRange: 10); }
         private void btnSetupAirBlowRuntype_Click(object sender, RoutedEventArgs e)
         {
             ListValueItems items = new ListValueItems();
@@ -279,8 +279,8 @@ namespace XProtocol.DetailView
             items.Add(2, Res2Str("mixing"));
             SetupControllerListValue(sender, controller.recent_data[60], 260, false, items);
         }
-        private void btnSetupAirBlowRuntime_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 261, 1d, Range2Str("1~360", Res2Str("minute")), minVal: 1, maxVal: 360); }
-        private void btnSetupAirBlowStoptime_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 262, 1d, Range2Str("1~360", Res2Str("minute")), minVal: 1, maxVal: 360); }
+        private void btnSetupAirBlowRuntime_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 261, 1d, Range2Str("1~360", Res2Str("minute")), lowerRange: 1, upperRange: 360); }
+        private void btnSetupAirBlowStoptime_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 262, 1d, Range2Str("1~360", Res2Str("minute")), lowerRange: 1, upperRange: 360); }
         private void btnSetupDehumiRuntype_Click(object sender, RoutedEventArgs e)
         {
             ListValueItems items = new ListValueItems();
@@ -291,35 +291,35 @@ namespace XProtocol.DetailView
             items.Add(4, Res2Str("oa_temper"));
             SetupControllerListValue(sender, controller.recent_data[63], 263, false, items);
         }
-        private void btnSetupDehumiStopTemp_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, "℃", 264, 10d, Range2Str("0.1~30.0", "℃"), minVal: 0.1, maxVal: 30, false, 0, Res2Str("unused"), controller.recent_data[64] == 0); }
-        private void btnTimerManualExhaustOn_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 265, 1d, Range2Str("1~360", Res2Str("minute")), minVal: 1, maxVal: 360); }
-        private void btnTimerManualExhaustOff_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 266, 1d, Range2Str("0~360", Res2Str("minute")), minVal: 0, maxVal: 360); }
-        private void btnTimerManualHumiOn_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 267, 1d, Range2Str("1~360", Res2Str("minute")), minVal: 1, maxVal: 360); }
-        private void btnTimerManualHumiOff_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 268, 1d, Range2Str("0~360", Res2Str("minute")), minVal: 0, maxVal: 360); }
-        private void btnTimerManualWerHumiOn_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 269, 1d, Range2Str("1~360", Res2Str("minute")), minVal: 1, maxVal: 360); }
-        private void btnTimerManualWetHumiOff_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 270, 1d, Range2Str("0~360", Res2Str("minute")), minVal: 0, maxVal: 360); }
-        private void btnTimerManualLampOn_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 271, 1d, Range2Str("1~360", Res2Str("minute")), minVal: 1, maxVal: 360); }
-        private void btnTimerManualLampOff_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 272, 1d, Range2Str("0~360", Res2Str("minute")), minVal: 0, maxVal: 360); }
+        private void btnSetupDehumiStopTemp_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, "℃", 264, 10d, Range2Str("0.1~30.0", "℃"), lowerRange: 0.1, upperRange: 30, false, 0, Res2Str("unused"), controller.recent_data[64] == 0); }
+        private void btnTimerManualExhaustOn_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 265, 1d, Range2Str("1~360", Res2Str("minute")), lowerRange: 1, upperRange: 360); }
+        private void btnTimerManualExhaustOff_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 266, 1d, Range2Str("0~360", Res2Str("minute")), lowerRange: 0, upperRange: 360); }
+        private void btnTimerManualHumiOn_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 267, 1d, Range2Str("1~360", Res2Str("minute")), lowerRange: 1, upperRange: 360); }
+        private void btnTimerManualHumiOff_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 268, 1d, Range2Str("0~360", Res2Str("minute")), lowerRange: 0, upperRange: 360); }
+        private void btnTimerManualWerHumiOn_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 269, 1d, Range2Str("1~360", Res2Str("minute")), lowerRange: 1, upperRange: 360); }
+        private void btnTimerManualWetHumiOff_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 270, 1d, Range2Str("0~360", Res2Str("minute")), lowerRange: 0, upperRange: 360); }
+        private void btnTimerManualLampOn_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 271, 1d, Range2Str("1~360", Res2Str("minute")), lowerRange: 1, upperRange: 360); }
+        private void btnTimerManualLampOff_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, Res2Str("minute"), 272, 1d, Range2Str("0~360", Res2Str("minute")), lowerRange: 0, upperRange: 360); }
 
 
-        private void btnSetupOADamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 281, 1d, Range2Str("0~100", "%"), minVal: 0, maxVal: 100); }
-        private void btnSetupEADamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 282, 1d, Range2Str("0~100", "%"), minVal: 0, maxVal: 100); }
-        private void btnSetupRADamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 283, 1d, Range2Str("0~100", "%"), minVal: 0, maxVal: 100); }
-        private void btnSetupSADamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 284, 1d, Range2Str("0~100", "%"), minVal: 0, maxVal: 100); }
-        private void btnSetupMixDamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 285, 1d, Range2Str("0~100", "%"), minVal: 0, maxVal: 100); }
-        private void btnSetupFanDamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 286, 1d, Range2Str("0~100", "%"), minVal: 0, maxVal: 100); }
-        private void btnSetupCo2Damper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 287, 1d, Range2Str("0~100", "%"), minVal: 0, maxVal: 100); }
-        private void btnSetupIllDamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 288, 1d, Range2Str("0~100", "%"), minVal: 0, maxVal: 100); }
+        private void btnSetupOADamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 281, 1d, Range2Str("0~100", "%"), lowerRange: 0, upperRange: 100); }
+        private void btnSetupEADamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 282, 1d, Range2Str("0~100", "%"), lowerRange: 0, upperRange: 100); }
+        private void btnSetupRADamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 283, 1d, Range2Str("0~100", "%"), lowerRange: 0, upperRange: 100); }
+        private void btnSetupSADamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 284, 1d, Range2Str("0~100", "%"), lowerRange: 0, upperRange: 100); }
+        private void btnSetupMixDamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 285, 1d, Range2Str("0~100", "%"), lowerRange: 0, upperRange: 100); }
+        private void btnSetupFanDamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 286, 1d, Range2Str("0~100", "%"), lowerRange: 0, upperRange: 100); }
+        private void btnSetupCo2Damper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 287, 1d, Range2Str("0~100", "%"), lowerRange: 0, upperRange: 100); }
+        private void btnSetupIllDamper_Click(object sender, RoutedEventArgs e) { SetupControllerValue(sender, "%", 288, 1d, Range2Str("0~100", "%"), lowerRange: 0, upperRange: 100); }
 
-        private void btnSetupPowerReturn_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 322, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[122] == 0); }
-        private void btnSetupStopDelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 323, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[123] == 0); }
-        private void btnSetupCoolingDelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 324, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[124] == 0); }
-        private void btnSetupHeatingDelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 325, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[125] == 0); }
-        private void btnSetupHumidDelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 326, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[126] == 0); }
-        private void btnSetupCompDelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 327, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[127] == 0); }
-        private void btnSetupPumpDown_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 328, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[128] == 0); }
-        private void btnSetupRADelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 329, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[129] == 0); }
-        private void btnSetupDamperDelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 330, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[130] == 0); }
+        private void btnSetupPowerReturn_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 322, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[122] == 0); }
+        private void btnSetupStopDelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 323, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[123] == 0); }
+        private void btnSetupCoolingDelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 324, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[124] == 0); }
+        private void btnSetupHeatingDelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 325, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[125] == 0); }
+        private void btnSetupHumidDelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 326, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[126] == 0); }
+        private void btnSetupCompDelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 327, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[127] == 0); }
+        private void btnSetupPumpDown_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 328, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[128] == 0); }
+        private void btnSetupRADelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 329, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[129] == 0); }
+        private void btnSetupDamperDelay_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 330, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[130] == 0); }
 
         private void btnSetupCoolingStep_Click(object sender, RoutedEventArgs e)
         {
@@ -418,37 +418,37 @@ namespace XProtocol.DetailView
             items.Add(2, Res2Str("time_temp"));
             SetupControllerListValue(sender, controller.recent_data[141], 341, true, items);
         }
-        private void btnSetupDefrostStartCycle_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, Res2Str("hours"), 342, 1d, Range2Str("1~24", Res2Str("hours")), minVal: 1, maxVal: 24); }
-        private void btnSetupDefrostRuntime_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, Res2Str("minute"), 343, 1d, Range2Str("1~200", Res2Str("minute")), minVal: 1, maxVal: 200); }
-        private void btnSetupDefrostStarttemp_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 344, 10d, Range2Str("-20.0~50.0", "℃"), minVal: -20, maxVal: 50); }
-        private void btnSetupDefrostEndtemp_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 345, 10d, Range2Str("-20.0~50.0", "℃"), minVal: -20, maxVal: 50); }
-        private void btnSetupAirblowAfterDefrost_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 346, 1d, Range2Str("1~360", Res2Str("sec")), minVal: 1, maxVal: 360, true, 0, Res2Str("unused"), controller.recent_data[146] == 0); }
-        private void btnSetupCoolingAfterDefrost_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 347, 1d, Range2Str("1~360", Res2Str("sec")), minVal: 1, maxVal: 360, true, 0, Res2Str("unused"), controller.recent_data[147] == 0); }
-        private void btnSetupHighTempAfterDefrost_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("minute"), 348, 1d, Range2Str("1~240", Res2Str("minute")), minVal: 1, maxVal: 240, true, 0, Res2Str("unused"), controller.recent_data[148] == 0); }
+        private void btnSetupDefrostStartCycle_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, Res2Str("hours"), 342, 1d, Range2Str("1~24", Res2Str("hours")), lowerRange: 1, upperRange: 24); }
+        private void btnSetupDefrostRuntime_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, Res2Str("minute"), 343, 1d, Range2Str("1~200", Res2Str("minute")), lowerRange: 1, upperRange: 200); }
+        private void btnSetupDefrostStarttemp_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 344, 10d, Range2Str("-20.0~50.0", "℃"), lowerRange: -20, upperRange: 50); }
+        private void btnSetupDefrostEndtemp_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 345, 10d, Range2Str("-20.0~50.0", "℃"), lowerRange: -20, upperRange: 50); }
+        private void btnSetupAirblowAfterDefrost_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 346, 1d, Range2Str("1~360", Res2Str("sec")), lowerRange: 1, upperRange: 360, true, 0, Res2Str("unused"), controller.recent_data[146] == 0); }
+        private void btnSetupCoolingAfterDefrost_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 347, 1d, Range2Str("1~360", Res2Str("sec")), lowerRange: 1, upperRange: 360, true, 0, Res2Str("unused"), controller.recent_data[147] == 0); }
+        private void btnSetupHighTempAfterDefrost_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("minute"), 348, 1d, Range2Str("1~240", Res2Str("minute")), lowerRange: 1, upperRange: 240, true, 0, Res2Str("unused"), controller.recent_data[148] == 0); }
 
-        private void btnSetupRemoteAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 351, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[151] == 0); }
-        private void btnSetupSFAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 352, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[152] == 0); }
-        private void btnSetupRFAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 353, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[153] == 0); }
-        private void btnSetupEFAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 354, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[154] == 0); }
-        private void btnSetupComp1Alarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 355, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[155] == 0); }
-        private void btnSetupLP1Alarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 356, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[156] == 0); }
-        private void btnSetupHP1Alarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 357, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[157] == 0); }
-        private void btnSetupComp2Alarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 358, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[158] == 0); }
-        private void btnSetupLP2Alarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 359, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[159] == 0); }
-        private void btnSetupHP2Alarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 360, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[160] == 0); }
-        private void btnSetupHeatingAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 361, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[161] == 0); }
-        private void btnSetupHumidAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 362, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[162] == 0); }
-        private void btnSetupRAManualAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 363, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[163] == 0); }
-        private void btnSetupWethumiManualAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 364, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[164] == 0); }
-        private void btnSetupHumiManualAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 365, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[165] == 0); }
-        private void btnSetupLampManualAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 366, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[166] == 0); }
-        private void btnSetupDehumiManualAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 367, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[167] == 0); }
-        private void btnSetupFDManualAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 368, 1d, Range2Str("1~250", Res2Str("sec")), minVal: 1, maxVal: 250, true, 0, Res2Str("unused"), controller.recent_data[168] == 0); }
-        private void btnSetupLowTempAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, "℃", 369, 10d, Range2Str("-20.0~80.0", "℃"), minVal: -20, maxVal: 80, true, -201, Res2Str("unused"), controller.recent_data[169] == -201); }
-        private void btnSetupHighTempAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, "℃", 370, 10d, Range2Str("-20.0~80.0", "℃"), minVal: -20, maxVal: 80, true, -201, Res2Str("unused"), controller.recent_data[170] == -201); }
-        private void btnSetuplowHumidAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, "%", 371, 10d, Range2Str("0.0~100.0", "%"), minVal: 0, maxVal: 100, true, 0, Res2Str("unused"), controller.recent_data[171] == 0); }
-        private void btnSetupHighHumidAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, "%", 372, 10d, Range2Str("0.0~100.0", "%"), minVal: 0, maxVal: 100, true, 0, Res2Str("unused"), controller.recent_data[172] == 0); }
-        private void btnSetupLPUnstableAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("count"), 373, 1d, Range2Str("1~10", Res2Str("count")), minVal: 1, maxVal: 10, true, 0, Res2Str("unused"), controller.recent_data[173] == 0); }
+        private void btnSetupRemoteAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 351, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[151] == 0); }
+        private void btnSetupSFAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 352, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[152] == 0); }
+        private void btnSetupRFAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 353, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[153] == 0); }
+        private void btnSetupEFAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 354, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[154] == 0); }
+        private void btnSetupComp1Alarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 355, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[155] == 0); }
+        private void btnSetupLP1Alarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 356, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[156] == 0); }
+        private void btnSetupHP1Alarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 357, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[157] == 0); }
+        private void btnSetupComp2Alarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 358, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[158] == 0); }
+        private void btnSetupLP2Alarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 359, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[159] == 0); }
+        private void btnSetupHP2Alarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 360, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[160] == 0); }
+        private void btnSetupHeatingAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 361, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[161] == 0); }
+        private void btnSetupHumidAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 362, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[162] == 0); }
+        private void btnSetupRAManualAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 363, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[163] == 0); }
+        private void btnSetupWethumiManualAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 364, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[164] == 0); }
+        private void btnSetupHumiManualAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 365, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[165] == 0); }
+        private void btnSetupLampManualAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 366, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[166] == 0); }
+        private void btnSetupDehumiManualAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 367, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[167] == 0); }
+        private void btnSetupFDManualAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 368, 1d, Range2Str("1~250", Res2Str("sec")), lowerRange: 1, upperRange: 250, true, 0, Res2Str("unused"), controller.recent_data[168] == 0); }
+        private void btnSetupLowTempAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, "℃", 369, 10d, Range2Str("-20.0~80.0", "℃"), lowerRange: -20, upperRange: 80, true, -201, Res2Str("unused"), controller.recent_data[169] == -201); }
+        private void btnSetupHighTempAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, "℃", 370, 10d, Range2Str("-20.0~80.0", "℃"), lowerRange: -20, upperRange: 80, true, -201, Res2Str("unused"), controller.recent_data[170] == -201); }
+        private void btnSetuplowHumidAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, "%", 371, 10d, Range2Str("0.0~100.0", "%"), lowerRange: 0, upperRange: 100, true, 0, Res2Str("unused"), controller.recent_data[171] == 0); }
+        private void btnSetupHighHumidAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, "%", 372, 10d, Range2Str("0.0~100.0", "%"), lowerRange: 0, upperRange: 100, true, 0, Res2Str("unused"), controller.recent_data[172] == 0); }
+        private void btnSetupLPUnstableAlarm_Click(object sender, RoutedEventArgs e) { SetupControllerValue_SingleMatchedValue(sender, Res2Str("count"), 373, 1d, Range2Str("1~10", Res2Str("count")), lowerRange: 1, upperRange: 10, true, 0, Res2Str("unused"), controller.recent_data[173] == 0); }
 
         private void btnCPRemote_Click(object sender, RoutedEventArgs e)
         {
@@ -558,18 +558,18 @@ namespace XProtocol.DetailView
             { MessageBox.Show(Res2Str("cant_change_on_running"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error); return; }
             SettingBitValue3(sender, addr, mask, mask, "N.C", "N.O");
         }
-        private void btnSetupTempMin_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 293, 10d, Range2Str("-20.0~80.0", "℃"), minVal: -20, maxVal: 80); }
-        private void btnSetupTempMax_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 294, 10d, Range2Str("-20.0~80.0", "℃"), minVal: -20, maxVal: 80); }
-        private void btnSetupHumiMin_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 295, 10d, Range2Str("-0.0~100.0", "%"), minVal: 0, maxVal: 100); }
-        private void btnSetupHumiMax_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 296, 10d, Range2Str("-0.0~100.0", "%"), minVal: 0, maxVal: 100); }
-        private void btnSetupOATempMin_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 297, 10d, Range2Str("-30.0~60.0", "℃"), minVal: -30, maxVal: 60); }
-        private void btnSetupOATempMax_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 298, 10d, Range2Str("-30.0~60.0", "℃"), minVal: -30, maxVal: 60); }
-        private void btnSetupDefrostTempMin_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 299, 10d, Range2Str("-20.0~50.0", "℃"), minVal: -20, maxVal: 50); }
-        private void btnSetupDefrostTempMax_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 300, 10d, Range2Str("-20.0~50.0", "℃"), minVal: -20, maxVal: 50); }
-        private void btnSetupCo2Min_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "ppm", 301, 1d, Range2Str("0~5000", "ppm"), minVal: 0, maxVal: 5000); }
-        private void btnSetupCo2Max_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "ppm", 302, 1d, Range2Str("0~5000", "ppm"), minVal: 0, maxVal: 5000); }
-        private void btnSetupIllMin_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "lux", 303, 1d, Range2Str("0~10000", "lux"), minVal: 0, maxVal: 10000); }
-        private void btnSetupIllMax_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "lux", 304, 1d, Range2Str("0~10000", "lux"), minVal: 0, maxVal: 10000); }
+        private void btnSetupTempMin_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 293, 10d, Range2Str("-20.0~80.0", "℃"), lowerRange: -20, upperRange: 80); }
+        private void btnSetupTempMax_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 294, 10d, Range2Str("-20.0~80.0", "℃"), lowerRange: -20, upperRange: 80); }
+        private void btnSetupHumiMin_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 295, 10d, Range2Str("-0.0~100.0", "%"), lowerRange: 0, upperRange: 100); }
+        private void btnSetupHumiMax_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 296, 10d, Range2Str("-0.0~100.0", "%"), lowerRange: 0, upperRange: 100); }
+        private void btnSetupOATempMin_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 297, 10d, Range2Str("-30.0~60.0", "℃"), lowerRange: -30, upperRange: 60); }
+        private void btnSetupOATempMax_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 298, 10d, Range2Str("-30.0~60.0", "℃"), lowerRange: -30, upperRange: 60); }
+        private void btnSetupDefrostTempMin_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 299, 10d, Range2Str("-20.0~50.0", "℃"), lowerRange: -20, upperRange: 50); }
+        private void btnSetupDefrostTempMax_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 300, 10d, Range2Str("-20.0~50.0", "℃"), lowerRange: -20, upperRange: 50); }
+        private void btnSetupCo2Min_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "ppm", 301, 1d, Range2Str("0~5000", "ppm"), lowerRange: 0, upperRange: 5000); }
+        private void btnSetupCo2Max_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "ppm", 302, 1d, Range2Str("0~5000", "ppm"), lowerRange: 0, upperRange: 5000); }
+        private void btnSetupIllMin_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "lux", 303, 1d, Range2Str("0~10000", "lux"), lowerRange: 0, upperRange: 10000); }
+        private void btnSetupIllMax_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "lux", 304, 1d, Range2Str("0~10000", "lux"), lowerRange: 0, upperRange: 10000); }
 
         private void btnSetupAI1Type_Click(object sender, RoutedEventArgs e)
         {
@@ -721,16 +721,16 @@ namespace XProtocol.DetailView
             items.Add(13, Res2Str("illumination"));
             SetupControllerListValue(sender, controller.recent_data[76], 276, true, items);
         }
-        private void btnSetupAO1Correction_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 277, 1d, Range2Str("-20~20", "%"), minVal: -20, maxVal: 20); }
-        private void btnSetupAO2Correction_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 278, 1d, Range2Str("-20~20", "%"), minVal: -20, maxVal: 20); }
-        private void btnSetupAO3Correction_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 279, 1d, Range2Str("-20~20", "%"), minVal: -20, maxVal: 20); }
-        private void btnSetupAO4Correction_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 280, 1d, Range2Str("-20~20", "%"), minVal: -20, maxVal: 20); }
-        private void btnSetupTempCal_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 374, 10d, Range2Str("-9.9~9.9", "℃"), minVal: -9.9, maxVal: 9.9); }
-        private void btnSetupHumidCal_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 375, 10d, Range2Str("-9.9~9.9", "%"), minVal: -9.9, maxVal: 9.9); }
-        private void btnSetupCo2Cal_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "ppm", 376, 1d, Range2Str("-99~99", "ppm"), minVal: -99, maxVal: 99); }
-        private void btnSetupIllCal_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "lux", 377, 1d, Range2Str("-99~99", "lux"), minVal: -99, maxVal: 99); }
-        private void btnSetupOATempCal_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 378, 10d, Range2Str("-9.9~9.9", "℃"), minVal: -9.9, maxVal: 9.9); }
-        private void btnSetupDefrostTempCal_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 379, 10d, Range2Str("-9.9~9.9", "℃"), minVal: -9.9, maxVal: 9.9); }
+        private void btnSetupAO1Correction_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 277, 1d, Range2Str("-20~20", "%"), lowerRange: -20, upperRange: 20); }
+        private void btnSetupAO2Correction_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 278, 1d, Range2Str("-20~20", "%"), lowerRange: -20, upperRange: 20); }
+        private void btnSetupAO3Correction_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 279, 1d, Range2Str("-20~20", "%"), lowerRange: -20, upperRange: 20); }
+        private void btnSetupAO4Correction_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 280, 1d, Range2Str("-20~20", "%"), lowerRange: -20, upperRange: 20); }
+        private void btnSetupTempCal_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 374, 10d, Range2Str("-9.9~9.9", "℃"), lowerRange: -9.9, upperRange: 9.9); }
+        private void btnSetupHumidCal_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "%", 375, 10d, Range2Str("-9.9~9.9", "%"), lowerRange: -9.9, upperRange: 9.9); }
+        private void btnSetupCo2Cal_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "ppm", 376, 1d, Range2Str("-99~99", "ppm"), lowerRange: -99, upperRange: 99); }
+        private void btnSetupIllCal_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "lux", 377, 1d, Range2Str("-99~99", "lux"), lowerRange: -99, upperRange: 99); }
+        private void btnSetupOATempCal_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 378, 10d, Range2Str("-9.9~9.9", "℃"), lowerRange: -9.9, upperRange: 9.9); }
+        private void btnSetupDefrostTempCal_Click(object sender, RoutedEventArgs e) { ParameterSetupControllerValue(sender, "℃", 379, 10d, Range2Str("-9.9~9.9", "℃"), lowerRange: -9.9, upperRange: 9.9); }
 
 
         private void btnSchedule_Click(object sender, RoutedEventArgs e)
