@@ -77,7 +77,7 @@ namespace XProtocol.DetailView {
                     MessageBoxImage.Hand
                 );
             } else
-                SetupChangePowerValue(236, controller.recent_data[36], 1);
+                SetupChangePowerValue(236, (ushort)controller.recent_data[36], 1);
         }
 
         private void imgForcedDefrost_MouseUp(object sender, MouseButtonEventArgs e) {
@@ -89,7 +89,7 @@ namespace XProtocol.DetailView {
                     MessageBoxImage.Hand
                 );
             } else
-                SetupChangeDefrostValue(236, controller.recent_data[36], 0x0400, 0x0800);
+                SetupChangeDefrostValue(236, (ushort)controller.recent_data[36], 0x0400, 0x0800);
         }
 
         private void btnSetupTemper_Click(object sender, System.Windows.RoutedEventArgs e) {

@@ -143,6 +143,12 @@ namespace XProtocol.DetailView.Models
             HANBELL
         }
 
+        /// <summary>Forced-defrost bit of register 244, as the sibling SC cooler views write it (0x02).</summary>
+        public enum ENUM_FORCED_DEFROSTING_TYPE : byte
+        {
+            IN = 0x02
+        }
+
         public void Update(byte[] data)
         {
             if (data == null) return;
