@@ -249,7 +249,7 @@ namespace XProtocol.DetailView
             if(controller.recent_data[241]==1)
             addItems.Add(2, Res2Str("hybrid"));
 
-            SetupControllerListValue(sender, controller.recent_data[102], 302, bListIsOne : true, addItems);
+            SetupControllerListValue(sender, controller.recent_data[102], 302, true, addItems);
 
         }
 
@@ -352,7 +352,7 @@ namespace XProtocol.DetailView
             addItems.Add(1, Res2Str("always2"));
             addItems.Add(2, Res2Str("run"));
 
-            SetupControllerListValue(Res2Str("pump_run"), controller.recent_data[114], 314, bListIsOne : true, addItems);
+            SetupControllerListValue(Res2Str("pump_run"), controller.recent_data[114], 314, true, addItems);
         }
 
         /// <summary>
