@@ -1172,7 +1172,7 @@ namespace XProtocol.DetailView
             addItems.Add(1, "A-HB");
             addItems.Add(2, "W-HC");
    
-            SetupControllerListValue(sender, controller.recent_data[241], 441, bListIsOne: true, addItems);
+            SetupControllerListValue(sender, controller.recent_data[241], 441, true, addItems);
         }
 
         private void btnRemote_Mode_Click(object sender, RoutedEventArgs e)
@@ -1181,7 +1181,7 @@ namespace XProtocol.DetailView
             addItems.Add(0, Res2Str("unused"));
             addItems.Add(1, Res2Str("used"));
 
-            SetupControllerListValue(sender, controller.recent_data[242], 442, bListIsOne: true, addItems);
+            SetupControllerListValue(sender, controller.recent_data[242], 442, true, addItems);
 
         }
 
@@ -1279,7 +1279,7 @@ namespace XProtocol.DetailView
             
 
 
-            SetupControllerListValue(sender, controller.recent_data[255], 455, bListIsOne: true, addItems);
+            SetupControllerListValue(sender, controller.recent_data[255], 455, true, addItems);
 
 
         }
