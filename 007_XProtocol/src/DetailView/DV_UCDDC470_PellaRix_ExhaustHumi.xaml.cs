@@ -291,7 +291,7 @@ namespace XProtocol.DetailView
 			{
 				if (ds.Count > 0)
 				{
-					RealtimeGraphItem t = ds[0] as RealtimeGraphItem;
+					RealtimeGraphItem t = ds[0];
 					// Items are appended in time order, so the oldest is always at index 0.
 					// Trimming from the front stops at the first item still inside the window.
 					// With RealtimeGraphWidth = 5 the window is 5 * 60 = 300 seconds, and a point
