@@ -15,8 +15,8 @@ namespace XProtocol.DetailView.Models
     {
         private const int STEP_COUNT = 10;
 
-        public ICommand Command_AO { get; set; }
-        public ICommand Command_AOCal { get; set; }
+        public ICommand[] Command_AO { get; } = new ICommand[4];
+        public ICommand[] Command_AOCal { get; } = new ICommand[4];
         public ICommand Command_AORecord_HumiLowerLimit { get; set; }
         public ICommand Command_AORecord_HumiUpperLimit { get; set; }
         public ICommand Command_AORecord_TempLowerLimit { get; set; }
@@ -70,12 +70,12 @@ namespace XProtocol.DetailView.Models
         public ICommand Command_Param_OutageRecovery { get; set; }
         public ICommand Command_Param_PumpDown { get; set; }
         public ICommand Command_Param_StopDelay { get; set; }
-        public ICommand Command_ScheduleColdHumi { get; set; }
-        public ICommand Command_ScheduleColdRuntime { get; set; }
-        public ICommand Command_ScheduleColdTemp { get; set; }
-        public ICommand Command_ScheduleCuringHumi { get; set; }
-        public ICommand Command_ScheduleCuringRuntime { get; set; }
-        public ICommand Command_ScheduleCuringTemp { get; set; }
+        public ICommand[] Command_ScheduleColdHumi { get; } = new ICommand[10];
+        public ICommand[] Command_ScheduleColdRuntime { get; } = new ICommand[10];
+        public ICommand[] Command_ScheduleColdTemp { get; } = new ICommand[10];
+        public ICommand[] Command_ScheduleCuringHumi { get; } = new ICommand[10];
+        public ICommand[] Command_ScheduleCuringRuntime { get; } = new ICommand[10];
+        public ICommand[] Command_ScheduleCuringTemp { get; } = new ICommand[10];
         public ICommand Command_ScheduleVentilationHumi { get; set; }
         public ICommand Command_ScheduleVentilationRuntime { get; set; }
         public ICommand Command_ScheduleVentilationTemp { get; set; }
