@@ -193,7 +193,7 @@ namespace XProtocol.DetailView
 
 			// Register 0xF8 is changed based on the controller's current value at recent_data[48].
 			// The code returns before this point when there is no controller.
-			SetupChangePowerValue(0xF8, controller.recent_data[48], 2, 1);
+			SetupChangePowerValue(0xF8, (ushort)controller.recent_data[48], 2, 1);
 		}
 
 		private void btnSetupSchedule_Click(object sender, System.Windows.RoutedEventArgs e)

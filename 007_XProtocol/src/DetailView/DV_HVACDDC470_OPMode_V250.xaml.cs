@@ -277,7 +277,7 @@ namespace XProtocol.DetailView
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
             else
-                SetupChangePowerValue(245, controller.recent_data[45], 1); //0x00F5
+                SetupChangePowerValue(245, (ushort)controller.recent_data[45], 1); //0x00F5
 
         }
 
@@ -1077,7 +1077,7 @@ namespace XProtocol.DetailView
                 // Schedule changes are refused while bit 0 of recent_data[44] is set. Byte 0x03
                 // counts as running and 0x02 does not. The dialog has already been confirmed at
                 // this point, so a refusal drops every edit made in it.
-                byte curState = controller.recent_data[44];
+                byte curState = (byte)controller.recent_data[44];
                 bool running = (curState & 0x01) > 0 ? true : false;
                 if (running)
                 {

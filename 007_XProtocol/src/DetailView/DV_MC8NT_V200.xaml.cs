@@ -301,7 +301,7 @@ namespace XProtocol.DetailView
             }
             // The power setting is written to 237 from the current raw value in recent_data[37].
             // That is the only use of a null-controller check among these handlers.
-            SetupChangePowerValue(237, controller.recent_data[37], 1);
+            SetupChangePowerValue(237, (ushort)controller.recent_data[37], 1);
         }
         #endregion
 

@@ -375,7 +375,7 @@ namespace XProtocol.DetailView
 
             // The power toggle writes register 245 and starts from the value the controller last
             // reported at recent_data[45].
-            SetupChangePowerValue(245, controller.recent_data[45], 2, 1);
+            SetupChangePowerValue(245, (ushort)controller.recent_data[45], 2, 1);
         }
         #endregion
 

@@ -133,7 +133,7 @@ namespace XProtocol.DetailView {
 
             // Sends command 0xF4, using byte 0x2c of the last frame as the current value and 1 as
             // the action.
-            SetupChangePowerValue(0xF4, controller.recent_data[0x2c], 1);
+            SetupChangePowerValue(0xF4, (ushort)controller.recent_data[0x2c], 1);
         }
         /// <summary>
         /// Forces a defrost, with the same null-controller guard as the power toggle.
@@ -148,7 +148,7 @@ namespace XProtocol.DetailView {
             }
 
             // Uses the same command 0xF4 and status byte 0x2c as power, but with action 4.
-            SetupChangeDefrostValue(0xF4, controller.recent_data[0x2c], 4);
+            SetupChangeDefrostValue(0xF4, (ushort)controller.recent_data[0x2c], 4);
         }
 
         /// <summary>
