@@ -81,7 +81,7 @@ namespace XProtocol.DetailView
                             bStarted = false;
                             continue;
                         }
-                        ShowControl(tabitem as UIElement, false);
+                        ShowControl(tabitem as FrameworkElement, false);
                     }
 
                     bCheckUserAuth = true;
