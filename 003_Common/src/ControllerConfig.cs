@@ -24,8 +24,7 @@ namespace Common
     {
         OPERATOR,
         NORMAL,
-        ADMIN,
-        UNAUTH_USER
+        ADMIN
     }
 
     public enum DataLogType : byte

@@ -141,6 +141,24 @@ namespace XProtocol.DetailView
                 PrintValueCall(source, value);
         }
 
+        /// <summary>Clears the text: the reset form a view's InitializeUI uses.</summary>
+        protected void UpdateTextBlock(TextBlock source)
+        {
+            UpdateTextBlock(source, "");
+        }
+
+        /// <summary>Shows the power button off: the reset form a view's InitializeUI uses.</summary>
+        protected void SetImagePowerButton(System.Windows.Controls.Image btnImage)
+        {
+            SetImagePowerButton(btnImage, 0, 1);
+        }
+
+        /// <summary>Shows the defrost button off: the reset form a view's InitializeUI uses.</summary>
+        protected void SetImageDefrostButton(System.Windows.Controls.Image btnImage)
+        {
+            SetImageDefrostButton(btnImage, 0, 1);
+        }
+
         protected void SetImagePowerButton(System.Windows.Controls.Image btnImage, byte data, byte mask)
         {
             bool bOn = (data & mask) > 0;
@@ -372,7 +390,7 @@ namespace XProtocol.DetailView
         {
             // The only gate is authority. There is no running check and no null check here, so
             // what happens with a null controller is up to the manager.
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -384,7 +402,7 @@ namespace XProtocol.DetailView
 
         protected void ParameterSetupMultiValue(string itemName, string curValue, string itemUnit, ushort[] arrAddress, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -402,7 +420,7 @@ namespace XProtocol.DetailView
 
         protected void SetupBitControl(string itemName, ushort address, int bit_mask, bool bOn, string onStr, string offStr, bool bUncontrollableOnPower)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -424,7 +442,7 @@ namespace XProtocol.DetailView
 
         protected void SetupDOControl(string itemName, ushort address, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -441,7 +459,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -452,7 +470,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, double valueUnit)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -464,7 +482,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerValue_SingleMatchedValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem,bool bSingleMatchedValue)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -485,7 +503,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerValue_SingleMatchedValue(object sender, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem, bool bSingleMatchedValue)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -519,7 +537,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerValue_SingleMatchedValue(object sender, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -547,7 +565,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerValue_SingleMatchedValueMultiAddr(object sender, string itemUnit, ushort[] arrAddr, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem, bool bSingleMatchedValue)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -576,7 +594,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerValue_SingleMatchedValueMultiAddr(object sender, string itemUnit, ushort[] arrAddr, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -605,7 +623,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerValue_SingleMatchedContinuousValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, int value_count, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem, bool bSingleMatchedValue)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -626,7 +644,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerValue_MultiMatchedValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, ListValueItems values, int nCurValue)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -648,7 +666,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerValue_MultiMatchedValue(object sender, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, ListValueItems values, int nCurValue)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -676,7 +694,7 @@ namespace XProtocol.DetailView
         }
         protected void ChangeControllerListValueSetupForMultiBits(string itemName, int curValue, ushort address, bool bUncontrollableOnPower, ListValueItems values, int mask_bits, int bit_numbers,int bit_offset)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -696,7 +714,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerListValue(string itemName, int curValue, ushort address, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -716,7 +734,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerListValue(object sender, int curValue, ushort address, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -742,7 +760,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerListValue2(object sender, int curValue, ushort address,int curValue2, ushort address2, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -769,7 +787,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerListValue2(string itemName, int curValue, ushort address, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -782,7 +800,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerListValue2(object sender, int curValue, ushort address, bool bUncontrollableOnPower, ListValueItems values)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -801,7 +819,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerAdditionalInfoListValue(object sender, int curValue, bool bUncontrollableOnPower, ListValueItems values, string key)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -828,7 +846,7 @@ namespace XProtocol.DetailView
 
         protected void SetupControllerValue_Eng(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -896,7 +914,7 @@ namespace XProtocol.DetailView
 
         public void SetupChangeAdditionalInfo(string itemName, string curValue, string unit, string key, double multiply, string readme, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -907,7 +925,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupChangeAdditionalInfo_SingleMatchedValue(object sender, string itemUnit, string key, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -939,7 +957,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupContinuousValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, int value_count)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -951,7 +969,7 @@ namespace XProtocol.DetailView
 
         protected void ParameterSetupControllerValue(Controller controller, string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -966,7 +984,7 @@ namespace XProtocol.DetailView
         }
         protected void ParameterSetupControllerValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -982,7 +1000,7 @@ namespace XProtocol.DetailView
 
         protected void ParameterSetupControllerValue3(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -995,7 +1013,7 @@ namespace XProtocol.DetailView
 
         protected void ParameterSetupControllerValue2(string itemName, string curValue, string itemUnit, ushort address, ushort address2, double multiply, string comment, double lowerRange, double upperRange)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1011,7 +1029,7 @@ namespace XProtocol.DetailView
 
         protected void ParameterSetupContinuousValue(string itemName, string curValue, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, int value_count)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1103,7 +1121,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupChangeForcedPowerControl(ushort address, ushort value, byte mask)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1145,7 +1163,7 @@ namespace XProtocol.DetailView
 
         protected bool SetupChangePowerValue(ushort address, ushort value, ushort mask)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -1190,7 +1208,7 @@ namespace XProtocol.DetailView
         //HVAC_Duct_V3에서는 상태를 알아야 하기 때문에!
         protected bool SetupChangePowerValueForDual(ushort address1, ushort address2, ushort value1, ushort value2, ushort mask1, ushort mask2)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -1236,7 +1254,7 @@ namespace XProtocol.DetailView
         // 118본 Start/Stop 명령으로 ON, OFF가 바뀔 경우 사용
         protected void SetupChangePowerValue(ushort address, ushort value, ushort mask, ushort realmask)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1274,7 +1292,7 @@ namespace XProtocol.DetailView
 
         protected void SetupChangePowerValue(ushort current_state_value, ushort mask, ushort control_addr, ushort control_mask, ushort control_addr_value)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1310,7 +1328,7 @@ namespace XProtocol.DetailView
         }
         protected bool SetupChangePowerValue(ushort address, ushort value, ushort mask, ushort added_bits_on, string added_bits_on_check_message, string added_bits_on_message)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -1366,7 +1384,7 @@ namespace XProtocol.DetailView
         // 0xff 마스크에서 OFF시 제로 값을 쓰는 경우에...
         protected void SetupChangePowerValueZero4Off(ushort address, ushort value, byte mask)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1405,7 +1423,7 @@ namespace XProtocol.DetailView
         // OFF할 때 0xff00 상태를 유지한 채로 OFF해주는 경우
          protected void SetupChangePowerValueForCAContainer(ushort address, ushort value, byte mask, ushort remain_bit)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1450,7 +1468,7 @@ namespace XProtocol.DetailView
 
         protected void SetupChangeDefrostValue(ushort address, ushort value, byte mask)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1492,7 +1510,7 @@ namespace XProtocol.DetailView
         // 전체 숫자를 기준으로 처리함
         protected void SetupChangeDefrostValue(ushort address, ushort value, ushort mask)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1531,7 +1549,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupChangeDefrostValue(ushort address, ushort value, ushort mask, ushort realmask)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1569,7 +1587,7 @@ namespace XProtocol.DetailView
 
         protected void SettingParameterBitValue(string itemName, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1621,7 +1639,7 @@ namespace XProtocol.DetailView
 
         protected void SettingParameterBitValue(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1680,7 +1698,7 @@ namespace XProtocol.DetailView
 
         protected void SettingBitValueListView(string itemName, ushort address, string[] displayString, ushort[] sendvalue, int selectindex) 
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1699,7 +1717,7 @@ namespace XProtocol.DetailView
 
         protected void SettingBitValue(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1754,7 +1772,7 @@ namespace XProtocol.DetailView
         }
         protected void SettingBitValue(string itemName, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1794,7 +1812,7 @@ namespace XProtocol.DetailView
         }
         protected void SettingBitValue2(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1848,7 +1866,7 @@ namespace XProtocol.DetailView
 
         protected void SettingBitValueESS(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1906,7 +1924,7 @@ namespace XProtocol.DetailView
 
         protected void SettingBitValue3(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1961,7 +1979,7 @@ namespace XProtocol.DetailView
         }
         protected void SettingBitValue4(object sender, ushort address, ushort bit, ushort mask_bit, string on_value, string off_value, int unitnum)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -2089,7 +2107,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerTwoBytesTimeValue(string itemName, byte hour, byte min, ushort address)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -2100,7 +2118,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerTwoBytesTimeValue24(string itemName, byte hour, byte min, ushort address)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -2111,7 +2129,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerTwoAddressTimeValue24(string itemName, int hour, int min, ushort houraddress, ushort minaddress)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -2122,7 +2140,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerTwoBytesTimeValue24Hour(string itemName, byte hour, byte min, ushort address)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -2133,7 +2151,7 @@ namespace XProtocol.DetailView
         }
         protected void SetupControllerTwoBytesTimeValue25(string itemName, byte hour, byte min, ushort address)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
             }

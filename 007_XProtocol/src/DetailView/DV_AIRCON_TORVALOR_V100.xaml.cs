@@ -1321,7 +1321,7 @@ namespace XProtocol.DetailView
         {
             // Unauthorised users are refused here, before the sender is inspected. The other setup
             // paths leave that check to the shared helpers.
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -1362,7 +1362,7 @@ namespace XProtocol.DetailView
 
         private void btnNightSetupStopTime_Click(object sender, RoutedEventArgs e)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;

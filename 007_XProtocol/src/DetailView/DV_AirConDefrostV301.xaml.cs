@@ -1477,7 +1477,7 @@ namespace XProtocol.DetailView {
                 System.Windows.MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
                 return;
             }
-            if (OwnerAuthority == Common.UserAuthority.UNAUTH_USER) {
+            if (OwnerAuthority == Common.UserAuthority.NORMAL) {
                 System.Windows.MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
                 return;
             }

@@ -264,7 +264,7 @@ namespace XProtocol.DetailView
         private void SetupControllerListValue(string itemName, ushort address, SetupWindows.ListValueItems values, int defaultvalue)
         {
             // Viewers only get a message. The write itself is left to XProtocolManager.
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

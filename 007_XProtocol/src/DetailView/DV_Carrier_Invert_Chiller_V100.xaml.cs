@@ -236,7 +236,7 @@ namespace XProtocol.DetailView
         protected bool SetupChangePowerValue(ushort address, ushort value, ushort mask)
         {
             // Users at LV0 can view values but cannot send any change.
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -272,7 +272,7 @@ namespace XProtocol.DetailView
         }
         protected bool SetupChangeDefrostValue(ushort address, ushort value, ushort mask)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;

@@ -191,7 +191,7 @@ namespace XProtocol.DetailView {
 
         bool SetupChangePowerValue(ushort address, ushort value, ushort mask) {
             // Users with UserManager authority cannot switch power.
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER) {
+            if (OwnerAuthority == UserAuthority.NORMAL) {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }

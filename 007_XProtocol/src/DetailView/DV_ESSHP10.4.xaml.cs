@@ -333,7 +333,7 @@ namespace XProtocol.DetailView
 
             // Watch-only users are refused before any dialog is shown; the controller check comes
             // first so that message takes precedence.
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

@@ -195,7 +195,7 @@ namespace XProtocol.DetailView
 
 			// Done only once per view, since bCheckUserAuth is set afterwards. For a guest every
 			// tab but the first is hidden, so only the Setup tab stays visible.
-			if(bCheckUserAuth != true && OwnerAuthority == UserAuthority.UNAUTH_USER)
+			if(bCheckUserAuth != true && OwnerAuthority == UserAuthority.NORMAL)
 			{
 				bool neglect = true;
 				foreach(TabItem item in tabControl.Items)

@@ -83,7 +83,7 @@ namespace XProtocol.DetailView
             // For monitoring-only users, every tab except the first is hidden. The first item seen
             // is skipped by flipping bUse to false, and every later item is hidden.
             if (bCheckUserAuth == false
-                && base.OwnerAuthority == Common.UserAuthority.UNAUTH_USER)
+                && base.OwnerAuthority == Common.UserAuthority.NORMAL)
             {
                 bool bUse = true;
                 foreach (TabItem tabItem in tabControl.Items)

@@ -69,7 +69,7 @@ namespace XProtocol.DetailView
             // authority check is repeated on every update for everyone else.
             if (bCheckUserAuth == false)
             {
-                if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+                if (OwnerAuthority == UserAuthority.NORMAL)
                 {                    
                     // Skips the first tab, so view-only users keep the status tab and lose every
                     // settings tab.

@@ -428,7 +428,7 @@ namespace XProtocol.DetailView
             byte bit = (byte)CsvConverter.ControlStatusDefine.STATUS_RUN;
 
             //읽기 전용 계정
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

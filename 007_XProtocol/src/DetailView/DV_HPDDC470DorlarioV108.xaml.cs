@@ -590,7 +590,7 @@ namespace XProtocol.DetailView
             byte set_bit = 1; // RUN
 
             // 권한 체크
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;

@@ -612,7 +612,7 @@ namespace XProtocol.DetailView
 
             // Users with limited admin rights can see the button but are refused here, before any
             // confirmation is shown.
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

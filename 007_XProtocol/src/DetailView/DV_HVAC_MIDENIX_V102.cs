@@ -1166,7 +1166,7 @@ namespace XProtocol.DetailView
         {
             // Remote-control users cannot change values. The check comes first, so they are
             // refused before any other lookup.
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;

@@ -419,7 +419,7 @@ namespace XProtocol.DetailView
             ushort value = (ushort)controller.recent_data[31];
             byte bitValue = 0x0001; // Console Power Index는 Bit 0에 있다.
             // Inspection users can see the state but never change it.
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER) MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
+            if (OwnerAuthority == UserAuthority.NORMAL) MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
             else
             {
                 bool bValue = (value & bitValue) > 0 ? true : false;

@@ -1328,7 +1328,7 @@ namespace XProtocol.ProcessProtocol
             }
             // The NO_USE check runs before the prompt, so a user without authority never sees a
             // confirmation and nothing is written.
-            if (GetUserAuth() == UserAuthority.UNAUTH_USER)
+            if (GetUserAuth() == UserAuthority.NORMAL)
             {
                 System.Windows.MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"),
                     System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
@@ -1378,7 +1378,7 @@ namespace XProtocol.ProcessProtocol
                     System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
                 return;
             }
-            if (GetUserAuth() == UserAuthority.UNAUTH_USER)
+            if (GetUserAuth() == UserAuthority.NORMAL)
             {
                 System.Windows.MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"),
                     System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);

@@ -249,7 +249,7 @@ namespace XProtocol.SetupWindows.AIRCONCOTRAN_V100
         /// </summary>
         protected void SettingParameterBitValue(String itemName, UInt16 address, UInt16 bit, UInt16 mask_bit, String on_value, String off_value)
         {
-            if (OwnerAuthority == UserAuthority.UNAUTH_USER)
+            if (OwnerAuthority == UserAuthority.NORMAL)
             {
                 MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
