@@ -785,7 +785,7 @@ namespace XProtocol
         /// controller id, address and value. itemName, unit, multiply and set_type reach only the
         /// onSetValueForControllerHandler2 path. With neither set, the call returns false.
         /// </summary>
-        public bool SetValueForController(Controller controller, ushort address, double value, string itemName, string itemUnit, double multiply, byte set_type)
+        public bool SetValueForController(Controller controller, ushort address, double value, string itemName, string itemUnit = "", double multiply = 1.0, byte set_type = 0x00)
         {
             if (onSetValueForControllerHandler != null)
                 return onSetValueForControllerHandler(controller.ConverterID, controller.ID, address, value);

@@ -37,6 +37,18 @@ namespace Microsoft.Research.DynamicDataDisplay
             get { return dataSource; }
         }
 
+        /// <summary>Puts this line into the plotter (reachable without the extensions' namespace).</summary>
+        public void AddToPlotter(ChartPlotter plotter)
+        {
+            IPlotterElementExtensions.AddToPlotter(this, plotter);
+        }
+
+        /// <summary>Takes this line out of the plotter it is in.</summary>
+        public void RemoveFromPlotter()
+        {
+            IPlotterElementExtensions.RemoveFromPlotter(this);
+        }
+
         public void OnPlotterAttached(ChartPlotter plotter)
         {
             Plotter = plotter;

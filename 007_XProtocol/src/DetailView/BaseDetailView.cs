@@ -418,7 +418,7 @@ namespace XProtocol.DetailView
             }
         }
 
-        protected void SetupBitControl(string itemName, ushort address, int bit_mask, bool bOn, string onStr, string offStr, bool bUncontrollableOnPower)
+        protected void SetupBitControl(string itemName, ushort address, int bit_mask, bool bOn, string onStr, string offStr, bool bUncontrollableOnPower = false)
         {
             if (OwnerAuthority == UserAuthority.NORMAL)
             {
@@ -500,6 +500,10 @@ namespace XProtocol.DetailView
                     XProtocolManager.Instance().ChangeControllerSetup_SingleMatchedValue(controller, itemName, curValue, itemUnit, address, multiply, comment, lowerRange, upperRange, singleMatchedValue, singleMatchedValueItem,bSingleMatchedValue);
 
             }
+        }
+        protected void SetupControllerValue_SingleMatchedValue(object sender, string targetValue, ushort addr, double mutiply, string rngStr, double regLowerLimit, double regUpperLimit, double matchValue, string matchedStr, bool equalResult)
+        {
+            SetupControllerValue_SingleMatchedValue(sender, targetValue, addr, mutiply, rngStr, regLowerLimit, regUpperLimit, false, matchValue, matchedStr, equalResult);
         }
         protected void SetupControllerValue_SingleMatchedValue(object sender, string itemUnit, ushort address, double multiply, string comment, double lowerRange, double upperRange, bool bUncontrollableOnPower, double singleMatchedValue, string singleMatchedValueItem, bool bSingleMatchedValue)
         {
@@ -1161,7 +1165,7 @@ namespace XProtocol.DetailView
             }
         }
 
-        protected bool SetupChangePowerValue(ushort address, ushort value, ushort mask)
+        protected bool SetupChangePowerValue(ushort address, ushort value, ushort mask = 1)
         {
             if (OwnerAuthority == UserAuthority.NORMAL)
             {

@@ -104,12 +104,12 @@ namespace XProtocol.DetailView
 			// mutiply 10 stores tenths of a degree. For example, 25.5℃ is written as 255, and
 			// -30.0℃ as -300.
 			SetupControllerValue(sender
-				, targetValue: "℃"
-				, addr: 200
-				, mutiply: 10
-				, rngStr: Range2Str("-30.0~150.0", "℃")
-				, regLowerLimit: -30
-				, regUpperLimit: 150);
+				, itemUnit: "℃"
+				, address: 200
+				, multiply: 10
+				, comment: Range2Str("-30.0~150.0", "℃")
+				, lowerRange: -30
+				, upperRange: 150);
 		}
 
 		private void btnSetupCoolingDeviation_Click(object sender, RoutedEventArgs e)
@@ -117,23 +117,23 @@ namespace XProtocol.DetailView
 			// Deviations must be at least 0.1℃ (raw 1), so zero cannot be written. The maximum is
 			// 9.9℃ (raw 99).
 			SetupControllerValue(sender
-				, targetValue: "℃"
-				, addr: 201
-				, mutiply: 10
-				, rngStr: Range2Str("0.1~9.9", "℃")
-				, regLowerLimit: 0.1
-				, regUpperLimit: 9.9);
+				, itemUnit: "℃"
+				, address: 201
+				, multiply: 10
+				, comment: Range2Str("0.1~9.9", "℃")
+				, lowerRange: 0.1
+				, upperRange: 9.9);
 		}
 
 		private void btnSetupHeatingDeviation_Click(object sender, RoutedEventArgs e)
 		{
 			SetupControllerValue(sender
-				, targetValue: "℃"
-				, addr: 202
-				, mutiply: 10
-				, rngStr: Range2Str("0.1~9.9", "℃")
-				, regLowerLimit: 0.1
-				, regUpperLimit: 9.9);
+				, itemUnit: "℃"
+				, address: 202
+				, multiply: 10
+				, comment: Range2Str("0.1~9.9", "℃")
+				, lowerRange: 0.1
+				, upperRange: 9.9);
 		}
 
 		private void btnParam_AirblowOut_Click(object sender, RoutedEventArgs e)
@@ -141,12 +141,12 @@ namespace XProtocol.DetailView
 			// The output percentage is written unscaled. 1~100 maps directly to raw 1~100, and 0
 			// is not allowed.
 			SetupControllerValue(sender
-				, targetValue: "%"
-				, addr: 203
-				, mutiply: 1
-				, rngStr: Range2Str("1~100", "%")
-				, regLowerLimit: 1
-				, regUpperLimit: 100);
+				, itemUnit: "%"
+				, address: 203
+				, multiply: 1
+				, comment: Range2Str("1~100", "%")
+				, lowerRange: 1
+				, upperRange: 100);
 		}
 
 		/// <summary>
@@ -297,12 +297,12 @@ namespace XProtocol.DetailView
 			var unit = "%";
 
 			ParameterSetupControllerValue(sender
-				, targetValue: unit
-				, addr: 212
-				, mutiply: 1
-				, rngStr: Range2Str(string.Format("{0}~{1}", lownerLimit, upperLimit), unit)
-				, regLowerLimit: lownerLimit
-				, regUpperLimit: upperLimit);
+				, itemUnit: unit
+				, address: 212
+				, multiply: 1
+				, comment: Range2Str(string.Format("{0}~{1}", lownerLimit, upperLimit), unit)
+				, lowerRange: lownerLimit
+				, upperRange: upperLimit);
 		}
 
 		private void btnParam_AirblowingPropLowerLimit_Click(object sender, RoutedEventArgs e)
@@ -315,12 +315,12 @@ namespace XProtocol.DetailView
 			var unit = "%";
 
 			ParameterSetupControllerValue(sender
-				, targetValue: unit
-				, addr: 213
-				, mutiply: 1
-				, rngStr: Range2Str(string.Format("{0}~{1}", lownerLimit, upperLimit), unit)
-				, regLowerLimit: lownerLimit
-				, regUpperLimit: upperLimit);
+				, itemUnit: unit
+				, address: 213
+				, multiply: 1
+				, comment: Range2Str(string.Format("{0}~{1}", lownerLimit, upperLimit), unit)
+				, lowerRange: lownerLimit
+				, upperRange: upperLimit);
 		}
 
 		private void btnParam_UseCooling1_Click(object sender, RoutedEventArgs e)
@@ -392,12 +392,12 @@ namespace XProtocol.DetailView
 			// The compressor stop temperature is in tenths of a degree. -20.0~80.0℃ is stored as
 			// -200~800.
 			ParameterSetupControllerValue(sender
-				, targetValue: "℃"
-				, addr: 221
-				, mutiply: 10
-				, rngStr: Range2Str("-20.0~80.0", "℃")
-				, regLowerLimit: -20
-				, regUpperLimit: 80);
+				, itemUnit: "℃"
+				, address: 221
+				, multiply: 10
+				, comment: Range2Str("-20.0~80.0", "℃")
+				, lowerRange: -20
+				, upperRange: 80);
 		}
 
 		private void btnParam_CompStopDev_Click(object sender, RoutedEventArgs e)
@@ -405,12 +405,12 @@ namespace XProtocol.DetailView
 			// The stop deviation is also in tenths. The smallest step is 0.1℃ (raw 1), and the
 			// maximum is 20.0℃ (raw 200).
 			ParameterSetupControllerValue(sender
-				, targetValue: "℃"
-				, addr: 222
-				, mutiply: 10
-				, rngStr: Range2Str("0.1~20.0", "℃")
-				, regLowerLimit: 0.1
-				, regUpperLimit: 20);
+				, itemUnit: "℃"
+				, address: 222
+				, multiply: 10
+				, comment: Range2Str("0.1~20.0", "℃")
+				, lowerRange: 0.1
+				, upperRange: 20);
 		}
 
 		private void btnParam_LPUnstable_Click(object sender, RoutedEventArgs e)
@@ -645,23 +645,23 @@ namespace XProtocol.DetailView
 		{
 			// The calibration offset can be negative. -20.0~20.0℃ is stored as -200~200.
 			ParameterSetupControllerValue(sender
-				, targetValue: "℃"
-				, addr: 239
-				, mutiply: 10
-				, rngStr: Range2Str("-20.0~20.0", "℃")
-				, regLowerLimit: -20
-				, regUpperLimit: 20);
+				, itemUnit: "℃"
+				, address: 239
+				, multiply: 10
+				, comment: Range2Str("-20.0~20.0", "℃")
+				, lowerRange: -20
+				, upperRange: 20);
 		}
 
 		private void btnSensorSetting_OATempCal_Click(object sender, RoutedEventArgs e)
 		{
 			ParameterSetupControllerValue(sender
-				, targetValue: "℃"
-				, addr: 240
-				, mutiply: 10
-				, rngStr: Range2Str("-20.0~20.0", "℃")
-				, regLowerLimit: -20
-				, regUpperLimit: 20);
+				, itemUnit: "℃"
+				, address: 240
+				, multiply: 10
+				, comment: Range2Str("-20.0~20.0", "℃")
+				, lowerRange: -20
+				, upperRange: 20);
 		}
 		#endregion
 	}

@@ -122,10 +122,10 @@ namespace XProtocol.DetailView
 
             double multipleValue = 10;
             string unit = "℃";
-            // Unlike the delay settings, this passes isOptional false, so the "unused" text is
-            // supplied but the value 0 is not offered as a choice.
+            // Unlike the delay settings, this passes false, so it may be changed while the tower runs;
+            // the value 0 still shows as "unused".
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("0.1~9.9", unit), 0.1, 9.9,
-                isOptional: false, optionalValue: 0, optionalMatchedStr: Res2Str("unused"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[2] == 0));
+                false, 0, Res2Str("unused"), (controller.recent_data[2] == 0));
         }
 
         private void btnSetupPowerCutReturn_Click(object sender, RoutedEventArgs e)
@@ -137,7 +137,7 @@ namespace XProtocol.DetailView
             // A stored 0 means the feature is unused, and 1 to 250 is seconds. The equality check
             // tells the dialog whether the current value is that 0.
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("1~250", unit), 1, 250,
-                isOptional: true, optionalValue: 0, optionalMatchedStr: Res2Str("unused"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[3] == 0));    // [0 = unused, 1~250 = 초]
+                true, 0, Res2Str("unused"), (controller.recent_data[3] == 0));    // [0 = unused, 1~250 = 초]
         }
 
         private void btnSetupStopDelay_Click(object sender, RoutedEventArgs e)
@@ -147,7 +147,7 @@ namespace XProtocol.DetailView
             double multipleValue = 1;
             string unit = Res2Str("sec");
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("1~250", unit), 1, 250,
-                isOptional: true, optionalValue: 0, optionalMatchedStr: Res2Str("unused"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[4] == 0));
+                true, 0, Res2Str("unused"), (controller.recent_data[4] == 0));
         }
 
         private void btnSetupAirBlowDelay_Click(object sender, RoutedEventArgs e)
@@ -157,7 +157,7 @@ namespace XProtocol.DetailView
             double multipleValue = 1;
             string unit = Res2Str("sec");
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("1~250", unit), 1, 250,
-                isOptional: true, optionalValue: 0, optionalMatchedStr: Res2Str("unused"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[5] == 0));
+                true, 0, Res2Str("unused"), (controller.recent_data[5] == 0));
         }
 
         private void btnSetupControlSensor_Click(object sender, RoutedEventArgs e)
@@ -168,7 +168,7 @@ namespace XProtocol.DetailView
             listValueItems.Add(1, Res2Str("outlet_temper_sensor"));
 
             // The stored byte selects the entry: 0 is the inlet sensor and 1 is the outlet sensor.
-            SetupControllerListValue(Res2Str("control_sensor"), controller.recent_data[7], (ushort)parameter, optional: true, listValueItems);
+            SetupControllerListValue(Res2Str("control_sensor"), controller.recent_data[7], (ushort)parameter, true, listValueItems);
         }
 
         private void btnSetupControlPemp_Click(object sender, RoutedEventArgs e)
@@ -179,7 +179,7 @@ namespace XProtocol.DetailView
             listValueItems.Add(1, Res2Str("cold_water"));
 
             // 0 picks brine and 1 picks cold water as the controlled pump.
-            SetupControllerListValue(Res2Str("control_pump"), controller.recent_data[8], (ushort)parameter, optional: true, listValueItems);
+            SetupControllerListValue(Res2Str("control_pump"), controller.recent_data[8], (ushort)parameter, true, listValueItems);
         }
 
         private void btnSetupHeatStep_Click(object sender, RoutedEventArgs e)
@@ -189,7 +189,7 @@ namespace XProtocol.DetailView
             listValueItems.Add(0, Res2Str("step1"));
             listValueItems.Add(1, Res2Str("step2"));
 
-            SetupControllerListValue(sender, controller.recent_data[9], (ushort)parameter, optional: true, listValueItems);
+            SetupControllerListValue(sender, controller.recent_data[9], (ushort)parameter, true, listValueItems);
         }
 
         private void btnSetupBMPWarnSensing_Click(object sender, RoutedEventArgs e)
@@ -201,7 +201,7 @@ namespace XProtocol.DetailView
             // The alarm sensing times from parameter 212 to 219 all share this form: 1 to 250
             // seconds, with 0 shown as "unused".
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("1~250", unit), 1, 250,
-                isOptional: true, optionalValue: 0, optionalMatchedStr: Res2Str("unused"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[12] == 0));
+                true, 0, Res2Str("unused"), (controller.recent_data[12] == 0));
         }
 
         private void btnSetupBSPWarnSensing_Click(object sender, RoutedEventArgs e)
@@ -211,7 +211,7 @@ namespace XProtocol.DetailView
             double multipleValue = 1;
             string unit = Res2Str("sec");
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("1~250", unit), 1, 250,
-                isOptional: true, optionalValue: 0, optionalMatchedStr: Res2Str("unused"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[13] == 0));
+                true, 0, Res2Str("unused"), (controller.recent_data[13] == 0));
         }
 
         private void btnSetupCMPWarnSensing_Click(object sender, RoutedEventArgs e)
@@ -221,7 +221,7 @@ namespace XProtocol.DetailView
             double multipleValue = 1;
             string unit = Res2Str("sec");
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("1~250", unit), 1, 250,
-                isOptional: true, optionalValue: 0, optionalMatchedStr: Res2Str("unused"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[14] == 0));
+                true, 0, Res2Str("unused"), (controller.recent_data[14] == 0));
         }
 
         private void btnSetupCSPWarnSensing_Click(object sender, RoutedEventArgs e)
@@ -231,7 +231,7 @@ namespace XProtocol.DetailView
             double multipleValue = 1;
             string unit = Res2Str("sec");
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("1~250", unit), 1, 250,
-                isOptional: true, optionalValue: 0, optionalMatchedStr: Res2Str("unused"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[15] == 0));
+                true, 0, Res2Str("unused"), (controller.recent_data[15] == 0));
         }
 
         private void btnSetupAirBlowWarnSensing_Click(object sender, RoutedEventArgs e)
@@ -241,7 +241,7 @@ namespace XProtocol.DetailView
             double multipleValue = 1;
             string unit = Res2Str("sec");
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("1~250", unit), 1, 250,
-                isOptional: true, optionalValue: 0, optionalMatchedStr: Res2Str("unused"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[16] == 0));
+                true, 0, Res2Str("unused"), (controller.recent_data[16] == 0));
         }
 
         private void btnSetupHeaterOverWarnSensing_Click(object sender, RoutedEventArgs e)
@@ -251,7 +251,7 @@ namespace XProtocol.DetailView
             double multipleValue = 1;
             string unit = Res2Str("sec");
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("1~250", unit), 1, 250,
-                isOptional: true, optionalValue: 0, optionalMatchedStr: Res2Str("unused"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[17] == 0));
+                true, 0, Res2Str("unused"), (controller.recent_data[17] == 0));
         }
 
         private void btnSetupWatercourseWarnSensing_Click(object sender, RoutedEventArgs e)
@@ -261,7 +261,7 @@ namespace XProtocol.DetailView
             double multipleValue = 1;
             string unit = Res2Str("sec");
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("1~250", unit), 1, 250,
-                isOptional: true, optionalValue: 0, optionalMatchedStr: Res2Str("unused"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[18] == 0));
+                true, 0, Res2Str("unused"), (controller.recent_data[18] == 0));
         }
 
         private void btnSetupRemoteStopSensing_Click(object sender, RoutedEventArgs e)
@@ -271,7 +271,7 @@ namespace XProtocol.DetailView
             double multipleValue = 1;
             string unit = Res2Str("sec");
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("1~250", unit), 1, 250,
-                isOptional: true, optionalValue: 0, optionalMatchedStr: Res2Str("unused"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[19] == 0));
+                true, 0, Res2Str("unused"), (controller.recent_data[19] == 0));
         }
 
         private void btnSetupInSensorUse_Click(object sender, RoutedEventArgs e)
@@ -286,7 +286,7 @@ namespace XProtocol.DetailView
                 ListValueItems listValueItems1 = new ListValueItems();
                 listValueItems1.Add(1, Res2Str("used"));
 
-                SetupControllerListValue(sender, controller.recent_data[20], (ushort)parameter, optional: true, listValueItems1);
+                SetupControllerListValue(sender, controller.recent_data[20], (ushort)parameter, true, listValueItems1);
             }
             else
             {
@@ -294,7 +294,7 @@ namespace XProtocol.DetailView
                 listValueItems2.Add(0, Res2Str("unused"));
                 listValueItems2.Add(1, Res2Str("used"));
 
-                SetupControllerListValue(sender, controller.recent_data[20], (ushort)parameter, optional: true, listValueItems2);
+                SetupControllerListValue(sender, controller.recent_data[20], (ushort)parameter, true, listValueItems2);
             }
         }
 
@@ -308,7 +308,7 @@ namespace XProtocol.DetailView
                 ListValueItems listValueItems1 = new ListValueItems();
                 listValueItems1.Add(1, Res2Str("used"));
 
-                SetupControllerListValue(sender, controller.recent_data[21], (ushort)parameter, optional: true, listValueItems1);
+                SetupControllerListValue(sender, controller.recent_data[21], (ushort)parameter, true, listValueItems1);
             }
             else
             {
@@ -316,7 +316,7 @@ namespace XProtocol.DetailView
                 listValueItems2.Add(0, Res2Str("unused"));
                 listValueItems2.Add(1, Res2Str("used"));
 
-                SetupControllerListValue(sender, controller.recent_data[21], (ushort)parameter, optional: true, listValueItems2);
+                SetupControllerListValue(sender, controller.recent_data[21], (ushort)parameter, true, listValueItems2);
             }
         }
 
@@ -366,7 +366,7 @@ namespace XProtocol.DetailView
             list.Add(1, Res2Str("used"));
 
             // 0 turns freeze protection off and 1 turns it on.
-            SetupControllerListValue(sender, controller.recent_data[33], (ushort)parameter, optional: true, list);
+            SetupControllerListValue(sender, controller.recent_data[33], (ushort)parameter, true, list);
         }
 
         private void btnSetupFreezeProofTemp_Click(object sender, RoutedEventArgs e)
@@ -387,7 +387,7 @@ namespace XProtocol.DetailView
             // Here the stored 0 is shown as "simultaneous" rather than "unused". 0.1 to 9.9 ℃ is
             // the deviation range.
             SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)parameter, multipleValue, Range2Str("0.1~9.9", unit), 0.1, 9.9,
-                isOptional: true, optionalValue: 0, optionalMatchedStr: Res2Str("simultaneous"), isCheckTheValueEqualityWithOptionalValue: (controller.recent_data[35] == 0));
+                true, 0, Res2Str("simultaneous"), (controller.recent_data[35] == 0));
         }
 
         private void btnPower_Click(object sender, RoutedEventArgs e)

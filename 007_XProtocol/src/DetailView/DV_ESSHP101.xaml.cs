@@ -86,7 +86,7 @@ namespace XProtocol.DetailView
             return ds;
         }
 
-        private void UpdateState(Border bd, bool bValue)
+        private void UpdateState(Border bd, bool bValue = false)
         {
             // Readings may arrive on a worker thread. BeginInvoke queues the style change without
             // blocking the caller, so updates from other threads apply later and in queue order.

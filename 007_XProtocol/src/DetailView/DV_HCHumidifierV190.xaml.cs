@@ -480,7 +480,7 @@ namespace XProtocol.DetailView
             }
 
             // Sends a power change based on the cached ON_OFF_SETTING value, with bit mask 0x01.
-            this.SetupChangePowerValue((ushort)VarAddress.MEM_ADDR_ON_OFF_SETTING, this.controller.recent_data[(int)VarAddress.MEM_ADDR_ON_OFF_SETTING - COMM_FIXED_RECENT_DATA_POS], 0x01);
+            this.SetupChangePowerValue((ushort)VarAddress.MEM_ADDR_ON_OFF_SETTING, (ushort)this.controller.recent_data[(int)VarAddress.MEM_ADDR_ON_OFF_SETTING - COMM_FIXED_RECENT_DATA_POS], 0x01);
         }
 
         //=============================================================

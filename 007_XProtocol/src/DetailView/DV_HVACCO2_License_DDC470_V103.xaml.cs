@@ -72,6 +72,6 @@ namespace XProtocol.DetailView
         /// <summary>
         /// Shared key that maps each chart point to its X coordinate for every series.
         /// </summary>
-        private static Func<RealtimeGraphItem, double> xk = item => item.X;
+        private static Func<RealtimeGraphItem, double> xk = item => item.Date.ToOADate();
     }
 }

@@ -221,7 +221,7 @@ namespace XProtocol.DetailView
                     MessageBoxButton.OK, MessageBoxImage.Error);
             }
             else
-                SetupChangePowerValue(245, controller.recent_data[45]);
+                SetupChangePowerValue(245, (ushort)controller.recent_data[45]);
         }
 
         #region 설정변경 관련 메서드들

@@ -307,7 +307,7 @@ namespace XProtocol.DetailView
                 case 2:
                     {
                         // Number
-                        UInt16 setValue = CalAddress.mGetConverterAddrToUInt16(this.recentPacket, (ushort)addr, 0);
+                        UInt16 setValue = CalAddress.mGetConverterAddrToUInt16(this.recentPacket, (ushort)addr, (ushort)0);
                         string comment = string.Format("{0}:0~9999", Res2Str("range"));
                         SetupControllerValue(Res2Str("rom_no"), string.Format("{0}", setValue), "", (ushort)addr, 1, comment, 0, 9999);
                     }
@@ -351,7 +351,7 @@ namespace XProtocol.DetailView
                 case 4:
                     {
                         // EQ SETTING
-                        UInt16 setValue = CalAddress.mGetConverterAddrToUInt16(this.recentPacket, 4, 0);
+                        UInt16 setValue = CalAddress.mGetConverterAddrToUInt16(this.recentPacket, (ushort)4, (ushort)0);
                         if (type.Equals("B"))
                         {
                             // For B types, ExtractBits is called with a mask of 1 to read a single
@@ -466,7 +466,7 @@ namespace XProtocol.DetailView
                 case 6:
                     {
                         // Setting
-                        UInt16 setValue = CalAddress.mGetConverterAddrToUInt16(this.recentPacket, (ushort)addr, 0);
+                        UInt16 setValue = CalAddress.mGetConverterAddrToUInt16(this.recentPacket, (ushort)addr, (ushort)0);
                         if (type.Equals("B"))
                         {
                             ushort rtn = Util_SCSEWONSCREW100001.ExtractBits(setValue, 1, setupLoc);
@@ -565,7 +565,7 @@ namespace XProtocol.DetailView
                 case 7:
                     {
                         // Delay
-                        UInt16 setValue = CalAddress.mGetConverterAddrToUInt16(this.recentPacket, (ushort)addr, 0);
+                        UInt16 setValue = CalAddress.mGetConverterAddrToUInt16(this.recentPacket, (ushort)addr, (ushort)0);
                         if (type.Equals("B"))
                         {
                             switch (setupLoc)
@@ -615,7 +615,7 @@ namespace XProtocol.DetailView
                     {
                         // Pressures are signed register values in thousandths of an MPa. multiply
                         // 1000 maps the dialog's -0.09..0.85 to -90..850.
-                        Int16 setValue = CalAddress.mGetConverterAddrToInt16(this.recentPacket, (ushort)addr, 0);
+                        Int16 setValue = CalAddress.mGetConverterAddrToInt16(this.recentPacket, (ushort)addr, (ushort)0);
                         string[] settingTitle = { Res2Str("load_up_pressure"), Res2Str("load_down_pressure"), Res2Str("load_up_pressure2"),
                                                 Res2Str("pressure_reduction_pressure"), Res2Str("stopping_pressure_setting")};
 
@@ -627,7 +627,7 @@ namespace XProtocol.DetailView
                     break;
                 case 13: // low pressure abnormal detection time
                     {
-                        Int16 setValue = CalAddress.mGetConverterAddrToInt16(this.recentPacket, (ushort)addr, 0);
+                        Int16 setValue = CalAddress.mGetConverterAddrToInt16(this.recentPacket, (ushort)addr, (ushort)0);
                         string comment = string.Format("{0}:3~300", Res2Str("range"));
                         SetupControllerValue(Res2Str("low_pressure_abnormal_cancellation_time"), string.Format("{0}", setValue), Res2Str("sec"), (ushort)addr, 1, comment, 3, 300);
                     }
@@ -637,7 +637,7 @@ namespace XProtocol.DetailView
                 case 16: // Load UP 2
                 case 17:
                     {
-                        Int16 setValue = CalAddress.mGetConverterAddrToInt16(this.recentPacket, (ushort)addr, 0);
+                        Int16 setValue = CalAddress.mGetConverterAddrToInt16(this.recentPacket, (ushort)addr, (ushort)0);
                         string[] settingTitle = { Res2Str("load_up_temper"), Res2Str("load_down_temper"), Res2Str("reduction_temper"),
                                                 Res2Str("stop_temper")};
 
@@ -651,7 +651,7 @@ namespace XProtocol.DetailView
                 case 19: // Load Down Detection Time
                     {
                         string[] settingTitle = { Res2Str("load_up_detection_time"), Res2Str("load_down_detection_time") };
-                        Int16 setValue = CalAddress.mGetConverterAddrToInt16(this.recentPacket, (ushort)addr, 0);
+                        Int16 setValue = CalAddress.mGetConverterAddrToInt16(this.recentPacket, (ushort)addr, (ushort)0);
                         string comment = string.Format("{0}:0~300", Res2Str("range"));
                         SetupControllerValue(string.Format("{0}", settingTitle[addr - 18]), string.Format("{0}", setValue), Res2Str("sec"), (ushort)addr, 1, comment, 0, 300);
                     }

@@ -220,7 +220,7 @@ namespace XProtocol.DetailView
 
             // The run state is read from recent_data[18] and written back on channel 218, so the
             // channel number is the data index plus 200, like every setup button here.
-            SetupChangePowerValue(channel: 218, sv_value: (ushort)controller.recent_data[18], value_on: 1);
+            SetupChangePowerValue(218, (ushort)controller.recent_data[18], 1);
         }
         private void btnDefrost_Click(object sender, RoutedEventArgs e)
         {
@@ -233,7 +233,7 @@ namespace XProtocol.DetailView
             // Manual defrost shares channel 218 and the current value at recent_data[18] with the
             // run button, so both actions build their write from the same last received value; the
             // defrost method is always Heater.
-            SetupChangeDefrostValue(channel: 218, (ushort)controller.recent_data[18], (byte)BaseUserControl.eDefrostMethod.Heater);
+            SetupChangeDefrostValue(218, (ushort)controller.recent_data[18], (byte)BaseUserControl.eDefrostMethod.Heater);
         }
         #endregion
 
