@@ -47,7 +47,7 @@ namespace XProtocol.DetailView
             realtimePlotter.AddLineGraph(CreateRealtimeGraphDataSource(rtgraph_col6), rt_colors[5], 2, "감시2 습도");
             realtimePlotter.AddLineGraph(CreateRealtimeGraphDataSource(rtgraph_col7), rt_colors[6], 2, Res2Str("discharge_temper"));
             realtimePlotter.AddLineGraph(CreateRealtimeGraphDataSource(rtgraph_col8), rt_colors[7], 2, "차압1");
-            realtimePlotter.AddLineGraph(CreateRealtimeGraphDataSource(rtgraph_col8), rt_colors[8], 2, Res2Str("dp2"));
+            realtimePlotter.AddLineGraph(CreateRealtimeGraphDataSource(rtgraph_col9), rt_colors[8], 2, Res2Str("dp2"));
 
             realtimePlotter.NewLegend.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
 
