@@ -1,25 +1,51 @@
+using System;
 using System.Collections.Generic;
 using System.Windows;
+using System.Windows.Threading;
 using Common;
+using Util;
+using Util.Update;
+using XControls;
+using XProtocol;
 
 namespace HVACMonitor
 {
     /// <summary>
-    /// Reads the converter and controller setup (DeviceInfo.xml beside the program), gives each
-    /// controller a polling request for its tag range and starts every converter.
+    /// The program's main window: reads the converter and controller setup (DeviceInfo.xml beside
+    /// the program), polls each controller with its protocol handler's frames, lists each
+    /// controller's status item and opens its detail view on a double click.
     /// </summary>
     public partial class MainWindow : Window
     {
         private readonly Dictionary<ushort, ConverterBase> converters = new Dictionary<ushort, ConverterBase>();
+        private readonly Dictionary<Controller, ControllerItem> items = new Dictionary<Controller, ControllerItem>();
+        private readonly XProtocolManager manager = XProtocolManager.Instance();
+        private DateTime lastSummaryTime = DateTime.Now;
 
         public MainWindow()
         {
             InitializeComponent();
+            manager.Owner = this;
+
+            manager.onSetValueForControllerHandler += SetValue;
+            manager.onSetValueForControllerNonMovePollingPointerHandler += SetValue;
+            manager.onSetCommandForControllerHandler += SetCommand;
+            manager.onSetCommandForControllerNonMovePollingPointerHandler += SetCommand;
+            manager.onInsertControllingDataHandler += (converter_id, controller_id, tagAddress, comment) =>
+                Logging.PrintLog(string.Format("Controlling {0}-{1} [{2}]: {3}", converter_id, controller_id, tagAddress, comment));
+            manager.onSetupChangeAdditionalInfoHandler += (controller, key) =>
+            {
+                new DeviceInfo().SaveALLDeviceInfo(converters);
+                return true;
+            };
 
             DeviceInfo deviceInfo = new DeviceInfo();
             deviceInfo.RestoreConverterBaseEvent += converter =>
             {
                 converters[converter.ID] = converter;
+                converter.CheckControllerRecvData = CheckRecvData;
+                converter.OnRecvControllerData += Converter_OnRecvControllerData;
+                converter.OnNoReplyController += Converter_OnNoReplyController;
                 return converter;
             };
             deviceInfo.RestoreControllerEvent += (converter_id, controller_id, name, protocolKey, remark, start_tag_address, end_tag_address, bSMSSend) =>
@@ -30,14 +56,24 @@ namespace HVACMonitor
                     Name = name,
                     ProtocolKey = protocolKey,
                     Remark = remark,
+                    ConverterID = converter_id,
                     StartTagAddress = start_tag_address,
                     EndTagAddress = end_tag_address,
                     IsSMSSend = bSMSSend
                 };
                 ConverterBase converter = converters[converter_id];
                 converter.AddController(controller);
-                converter.AddPollingData(ConverterBase.MakeReadHoldingRegisters(controller_id, start_tag_address, (ushort)(end_tag_address - start_tag_address + 1)));
-                ControllerList.Items.Add(string.Format("{0} / {1} ({2})", converter.Name, name, protocolKey));
+
+                int count = manager.GetPollingDataCount(protocolKey);
+                for (int i = 0; i < count; i++)
+                    converter.AddPollingData(manager.GetPollingData(protocolKey, controller_id, i));
+                // A handler that builds no polling frames reads the controller's tag range in one reply.
+                if (count <= 0)
+                    converter.AddPollingData(ConverterBase.MakeReadHoldingRegisters(controller_id, start_tag_address, (ushort)(end_tag_address - start_tag_address + 1)));
+
+                ControllerItem item = manager.GetControllerItem(controller);
+                items[controller] = item;
+                ControllerList.Items.Add(item);
                 return controller;
             };
             deviceInfo.RestoreDeviceInfo();
@@ -50,6 +86,90 @@ namespace HVACMonitor
                 foreach (ConverterBase converter in converters.Values)
                     converter.Stop();
             };
+
+            CheckUpdate();
+        }
+
+        private bool CheckRecvData(Controller controller, byte[] packet, int length)
+        {
+            if (manager.GetPollingDataCount(controller.ProtocolKey) > 0)
+                return manager.CheckControllerRecvData(controller, packet, length);
+
+            controller.ClearDataBuffer();
+            controller.BufferingData(packet, 0, length - 2);
+            return true;
+        }
+
+        private void Converter_OnRecvControllerData(object sender, RecvControllerDataEventArgs e)
+        {
+            Controller controller = e.mController;
+            // The reply completed the controller's data when the converter emptied its buffer.
+            if (controller.DataBufferingCount != 0 || controller.byte_recent_data == null)
+                return;
+
+            byte[] data = controller.byte_recent_data;
+            Dictionary<int, string> warnings = new Dictionary<int, string>();
+            if (manager.CheckControllerIsWarning(controller, data) && manager.CheckWarningData(controller, data, warnings) > 0)
+                foreach (string warning in warnings.Values)
+                    Logging.PrintLog(string.Format("Warning {0}: {1}", controller.Name, warning));
+
+            manager.TrendDataLogging(controller);
+            if ((DateTime.Now - lastSummaryTime).TotalSeconds >= manager.DataSavingCycle)
+            {
+                lastSummaryTime = DateTime.Now;
+                foreach (Controller each in items.Keys)
+                    LogTrendSummary(manager.SummaryTrendData(each));
+            }
+
+            Dispatcher.BeginInvoke(new Action(() => manager.UpdateUIForControllerItem(items[controller], controller, data)));
+        }
+
+        private void Converter_OnNoReplyController(object sender, NoReplyControllerEventArgs e)
+        {
+            Dispatcher.BeginInvoke(new Action(() => manager.NoReplyForControllerItem(items[e.mController], e.mController)));
+        }
+
+        private static void LogTrendSummary(TrendLogItems summary)
+        {
+            if (summary == null)
+                return;
+            foreach (TrendLogItem trend in summary._trends)
+                Logging.PrintLog(string.Format("Trend {0} [{1}]: max {2} avg {3} min {4}", summary._controller.Name, trend._tagAddress, trend._max, trend._avg, trend._min));
+        }
+
+        private bool SetValue(ushort converter_id, byte controller_id, ushort address, double value)
+        {
+            ushort register = value >= 0 ? Convert.ToUInt16(value) : unchecked((ushort)Convert.ToInt16(value));
+            return SetCommand(converter_id, controller_id, ConverterBase.MakeWriteSingleRegister(controller_id, address, register), 8);
+        }
+
+        private bool SetCommand(ushort converter_id, byte controller_id, byte[] packet, int packet_length)
+        {
+            if (!converters.TryGetValue(converter_id, out ConverterBase converter))
+                return false;
+            byte[] command = new byte[packet_length];
+            Array.Copy(packet, command, packet_length);
+            converter.SendCommand(command);
+            return true;
+        }
+
+        private void ControllerList_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            ControllerItem item = ControllerList.SelectedItem as ControllerItem;
+            foreach (KeyValuePair<Controller, ControllerItem> pair in items)
+                if (pair.Value == item)
+                    new Window { Owner = this, Title = pair.Key.Name, Content = manager.GetDetailView(pair.Key) }.Show();
+        }
+
+        private void CheckUpdate()
+        {
+            string address = (string)Application.Current.FindResource("UpdateAddress");
+            if (string.IsNullOrEmpty(address))
+                return;
+            UpdateChecker checker = UpdateChecker.Create("App", "HVACMonitor", (string)Application.Current.FindResource("Version"), (int)Application.Current.FindResource("VersionCode"));
+            checker.OnMessage += Logging.PrintLog;
+            if (checker.Check(address))
+                checker.Update();
         }
     }
 }
