@@ -1,0 +1,16 @@
+using XLanguage;
+
+namespace XProtocol
+{
+    /// <summary>
+    /// New file (not in the first commit). A time in seconds with the language's unit text
+    /// appended (Res2Str("sec"), as the views' setup dialogs name the unit).
+    /// </summary>
+    public class GetSecondStringConverter : UnitStringConverter
+    {
+        protected override string Unit
+        {
+            get { return XLang.Instance.Res2Str("sec"); }
+        }
+    }
+}
