@@ -7,13 +7,15 @@ using Util;
 using Util.Update;
 using XControls;
 using XProtocol;
+using XProtocol.Schedule;
 
 namespace HVACMonitor
 {
     /// <summary>
     /// The program's main window: reads the converter and controller setup (DeviceInfo.xml beside
     /// the program), polls each controller with its protocol handler's frames, lists each
-    /// controller's status item and opens its detail view on a double click.
+    /// controller's status item and its floor-plan panel, opens its detail view on a double click and
+    /// runs the controllers' schedules.
     /// </summary>
     public partial class MainWindow : Window
     {
@@ -21,11 +23,14 @@ namespace HVACMonitor
         private readonly Dictionary<Controller, ControllerItem> items = new Dictionary<Controller, ControllerItem>();
         private readonly XProtocolManager manager = XProtocolManager.Instance();
         private DateTime lastSummaryTime = DateTime.Now;
+        private readonly Dictionary<Controller, ControllerSchedule> schedules = new Dictionary<Controller, ControllerSchedule>();
+        private bool useSchedule = false;
 
         public MainWindow()
         {
             InitializeComponent();
             manager.Owner = this;
+            JoinSchedule();
 
             manager.onSetValueForControllerHandler += SetValue;
             manager.onSetValueForControllerNonMovePollingPointerHandler += SetValue;
@@ -121,7 +126,13 @@ namespace HVACMonitor
                     LogTrendSummary(manager.SummaryTrendData(each));
             }
 
-            Dispatcher.BeginInvoke(new Action(() => manager.UpdateUIForControllerItem(items[controller], controller, data)));
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                manager.UpdateUIForControllerItem(items[controller], controller, data);
+                XProtocol.FPContainer.FloorPlanPanel panel = FloorPlan.FindPanelOnPlate(controller.ConverterID, controller.ID);
+                if (panel != null)
+                    manager.UpdateFloorPlanPanel(panel, controller, data);
+            }));
         }
 
         private void Converter_OnNoReplyController(object sender, NoReplyControllerEventArgs e)
@@ -155,10 +166,81 @@ namespace HVACMonitor
 
         private void ControllerList_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            ControllerItem item = ControllerList.SelectedItem as ControllerItem;
+            Controller controller = SelectedController();
+            if (controller != null)
+                ShowDetailView(controller);
+        }
+
+        private Controller SelectedController()
+        {
             foreach (KeyValuePair<Controller, ControllerItem> pair in items)
-                if (pair.Value == item)
-                    new Window { Owner = this, Title = pair.Key.Name, Content = manager.GetDetailView(pair.Key) }.Show();
+                if (pair.Value == ControllerList.SelectedItem)
+                    return pair.Key;
+            return null;
+        }
+
+        private void ShowDetailView(Controller controller)
+        {
+            new Window { Owner = this, Title = controller.Name, Content = manager.GetDetailView(controller) }.Show();
+        }
+
+        private void AddToFloorPlan_Click(object sender, RoutedEventArgs e)
+        {
+            Controller controller = SelectedController();
+            if (controller == null)
+                return;
+            try
+            {
+                // The panel key is the controller's protocol key; the panel goes on the floor plan shown.
+                FloorPlan.AddPanel(controller.ConverterID, controller.ID, controller.Name, controller.ProtocolKey, 10, 10);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void FloorPlan_OnDoubleClickPanel(object sender, EventArgs e)
+        {
+            XProtocol.FPContainer.FloorPlanPanel panel = (XProtocol.FPContainer.FloorPlanPanel)sender;
+            foreach (Controller controller in items.Keys)
+                if (controller.ConverterID == panel.ConverterID && controller.ID == panel.ControllerID)
+                    ShowDetailView(controller);
+        }
+
+        /// <summary>
+        /// The schedules are kept per controller while the program runs (the day dialog holds four
+        /// steps); every minute each one starts or stops its controller through its handler.
+        /// </summary>
+        private void JoinSchedule()
+        {
+            Schedule.GetControllerSchedule = controller =>
+                controller != null && schedules.TryGetValue(controller, out ControllerSchedule schedule) ? schedule : null;
+            Schedule.AddControllerSchedule = controller => schedules[controller] = new ControllerSchedule(4, controller);
+            Schedule.ToggleUsingSchedule = bUse => useSchedule = bUse;
+            Schedule.ToggleUsingControllerSchedule = (controller, bUse) =>
+            {
+                if (controller != null)
+                    (Schedule.GetControllerSchedule(controller) ?? Schedule.AddControllerSchedule(controller)).Enable = bUse;
+            };
+            Schedule.OnChangeSetting += json => Logging.PrintLog("Schedule changed: " + json.ToString(Newtonsoft.Json.Formatting.None));
+
+            DispatcherTimer timer = new DispatcherTimer { Interval = TimeSpan.FromMinutes(1) };
+            timer.Tick += (sender, e) =>
+            {
+                if (!useSchedule)
+                    return;
+                foreach (ControllerSchedule schedule in schedules.Values)
+                    schedule.Check((controller, bRun) => manager.RunControl(controller, bRun));
+            };
+            timer.Start();
+        }
+
+        private void ControllerList_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            Controller controller = SelectedController();
+            if (controller != null)
+                Schedule.Init(controller);
         }
 
         private void CheckUpdate()
