@@ -461,7 +461,7 @@ namespace XProtocol.ProcessProtocol
         {
             // All six fans are shown at first. UpdateUIForControllerItem then hides the fans
             // beyond the count at 249.
-            ControllerItem _item = new BFU3StepControllerItem(controller.ConverterID, controller.ID, controller.Name, "BFU1", "", "BFU2", "", "BFU3", "", "BFU4", "", 6, "BFU5", "", "BFU6", "", false, false, false)
+            ControllerItem _item = new ControllerItemSizeUp(controller.ConverterID, controller.ID, controller.Name, "BFU1", "", "BFU2", "", "BFU3", "", "BFU4", "", 6, "BFU5", "", "BFU6", "", false, false, false)
             {
                 IsShowValue1 = true,
                 IsShowValue2 = true,
@@ -476,13 +476,13 @@ namespace XProtocol.ProcessProtocol
 
         public void NoReplyForControllerItem(ControllerItem item, Controller controller)
         {
-            (item as BFU3StepControllerItem)?.InitDataForNoReply();
+            (item as ControllerItemSizeUp)?.InitDataForNoReply();
         }
 
         public void UpdateUIForControllerItem(ControllerItem item, Controller controller, byte[] packet)
         {
             byte[] buf = new byte[2];
-            BFU3StepControllerItem _item = item as BFU3StepControllerItem;
+            ControllerItemSizeUp _item = item as ControllerItemSizeUp;
             if (_item == null)
                 return;
 

@@ -677,7 +677,7 @@ namespace XProtocol.ProcessProtocol
 		public ControllerItem GetControllerItem(Common.Controller controller)
 		{
 			// like a 'Temperature', 'Humidity', 'CO2', 'PM1.0'. 'PM2.5', 'PM10', 'VOC',
-			ControllerItem item = new BFU3StepControllerItem
+			ControllerItem item = new ControllerItemSizeUp
 				(controller.ConverterID, controller.ID, controller.Name,
 				string.Format("{0} / {1}", Res2Str("temper"), Res2Str("humi")), "℃ / %",
 				"CO₂", "ppm",
@@ -699,14 +699,14 @@ namespace XProtocol.ProcessProtocol
 
 		public void NoReplyForControllerItem(ControllerItem item, Controller controller)
 		{
-			var item_eco = item as BFU3StepControllerItem;
+			var item_eco = item as ControllerItemSizeUp;
 			if (item_eco != null)
 				item_eco.InitDataForNoReply();
 		}
 
 		public void UpdateUIForControllerItem(ControllerItem item, Controller controller, byte[] packet)
 		{
-			var item_eco = item as BFU3StepControllerItem;
+			var item_eco = item as ControllerItemSizeUp;
 			if (item_eco == null)
 				return;
 

@@ -622,11 +622,11 @@ namespace XProtocol.ProcessProtocol
     #region controlleritem
     public XControls.ControllerItem GetControllerItem(Controller controller)
     {
-      XControls.ECPANControllerItem controllerItem = null;
+      XControls.LGControllerItem controllerItem = null;
 
       // Each group repeats the labels FAN1 to FAN6. Which group a cell belongs to comes from its
       // position in the argument list, not from its label.
-      controllerItem = new XControls.ECPANControllerItem(controller.ConverterID, controller.ID, controller.Name,
+      controllerItem = new XControls.LGControllerItem(controller.ConverterID, controller.ID, controller.Name,
                                                   "FAN1", "",
                                                   "FAN2", "",
                                                   "FAN3", "",
@@ -688,7 +688,7 @@ namespace XProtocol.ProcessProtocol
 
     public void NoReplyForControllerItem(ControllerItem item, Controller controller)
     {
-      ECPANControllerItem ecpanItem = item as ECPANControllerItem;
+      LGControllerItem ecpanItem = item as LGControllerItem;
       if (ecpanItem == null)
       {
         return;
@@ -707,7 +707,7 @@ namespace XProtocol.ProcessProtocol
     {
       byte[] data = new byte[2];
 
-      ECPANControllerItem ecpanItem = item as ECPANControllerItem;
+      LGControllerItem ecpanItem = item as LGControllerItem;
       if (ecpanItem == null)
       {
         return;

@@ -1197,7 +1197,7 @@ namespace XProtocol.ProcessProtocol
         /// </summary>
         public XControls.ControllerItem GetControllerItem(Controller controller)
         {
-            XControls.ControllerItem item = new BFU3StepControllerItem(controller.ConverterID, controller.ID, controller.Name,
+            XControls.ControllerItem item = new ControllerItemSizeUp(controller.ConverterID, controller.ID, controller.Name,
                                                                          Res2Str("phase_voltage_v1"), "V", Res2Str("line_voltage"), "V", Res2Str("current"), "A",
                                                                          Res2Str("electric_power"), "W", 5,
                                                                          Res2Str("electrical_energy"), "Wh", "", "", false, false, false)
@@ -1209,7 +1209,7 @@ namespace XProtocol.ProcessProtocol
         public void NoReplyForControllerItem(ControllerItem item, Controller controller)
         {
             // Items of any other type are left untouched.
-            BFU3StepControllerItem bfuItem = item as BFU3StepControllerItem;
+            ControllerItemSizeUp bfuItem = item as ControllerItemSizeUp;
             if (bfuItem != null)
                 ((ControllerItem)bfuItem).InitDataForNoReply();
         }
@@ -1221,7 +1221,7 @@ namespace XProtocol.ProcessProtocol
         /// </summary>
         public void UpdateUIForControllerItem(XControls.ControllerItem item, Controller controller, byte[] packet)
         {
-            BFU3StepControllerItem newItem = item as BFU3StepControllerItem;
+            ControllerItemSizeUp newItem = item as ControllerItemSizeUp;
             if (newItem == null) return;
             byte[] buf = new byte[4];
             short sv;
@@ -1286,7 +1286,7 @@ namespace XProtocol.ProcessProtocol
             // This is the same reversed 32-bit value as in TrendDataLogging. It is shown in units
             // of 10 Wh, so 100000 becomes 1000000Wh. lv*10 is computed in 32-bit integer math.
             Int32 lv = BitConverter.ToInt32(buf, 0);
-            ((BFU3StepControllerItem)newItem).Value5Current = string.Format("{0}Wh", lv*10);
+            ((ControllerItemSizeUp)newItem).Value5Current = string.Format("{0}Wh", lv*10);
 
             ((ControllerItem)newItem).IsRunning = true;
             // Warning state comes from a flag another component may store under "MadeWarning";

@@ -796,11 +796,11 @@ namespace XProtocol.ProcessProtocol
 
             // The tile starts at 0℃ for every sensor, and the values are filled in later by
             // UpdateUIForControllerItem.
-            return new MC8PTControllerItem2(controller.ConverterID, controller.ID, controller.Name, addList["S1"], "0℃", addList["S2"], "0℃", addList["S3"], "0℃", addList["S4"], "0℃", 4, addList["S5"], "0℃", addList["S6"], "0℃", addList["S7"], "0℃", addList["S8"], "0℃", false, false, false);
+            return new MC8PTControllerItem(controller.ConverterID, controller.ID, controller.Name, addList["S1"], "0℃", addList["S2"], "0℃", addList["S3"], "0℃", addList["S4"], "0℃", 4, addList["S5"], "0℃", addList["S6"], "0℃", addList["S7"], "0℃", addList["S8"], "0℃", false, false, false);
         }
 
         public void NoReplyForControllerItem(ControllerItem item, Controller controller) {
-            var view = item as MC8PTControllerItem2;
+            var view = item as MC8PTControllerItem;
             // Only tiles of this type are reset. Any other item is ignored.
             if (view != null) view.InitDataForNoReply();
         }
@@ -810,7 +810,7 @@ namespace XProtocol.ProcessProtocol
         /// mask, with bit n for sensor n+1.
         /// </summary>
         public void UpdateUIForControllerItem(ControllerItem item1, Controller controller, byte[] packet) {
-            var item = item1 as MC8PTControllerItem2;
+            var item = item1 as MC8PTControllerItem;
             if (item == null) return;
 
             byte[] tmp = new byte[2];

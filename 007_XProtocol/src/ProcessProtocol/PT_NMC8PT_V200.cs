@@ -1107,14 +1107,14 @@ namespace XProtocol.ProcessProtocol
 
 
             Dictionary<String, String> tmpDevices = (Dictionary<String, String>)(controller.additional_List["MC8PT"]);
-            return new MC8PTControllerItem2(controller.ConverterID, controller.ID, controller.Name,tmpDevices["S1"],"0℃",tmpDevices["S2"], "0℃", tmpDevices["S3"], "0℃", tmpDevices["S4"], "0℃", 4, tmpDevices["S5"], "0℃", tmpDevices["S6"], "0℃", tmpDevices["S7"], "0℃", tmpDevices["S8"], "0℃",false, false, false);
+            return new MC8PTControllerItem(controller.ConverterID, controller.ID, controller.Name,tmpDevices["S1"],"0℃",tmpDevices["S2"], "0℃", tmpDevices["S3"], "0℃", tmpDevices["S4"], "0℃", 4, tmpDevices["S5"], "0℃", tmpDevices["S6"], "0℃", tmpDevices["S7"], "0℃", tmpDevices["S8"], "0℃",false, false, false);
         }
 
 
         public void NoReplyForControllerItem(ControllerItem item, Controller controller)
         {
             // A tile of another type is ignored instead of causing an exception.
-            MC8PTControllerItem2 controllerItem = item as MC8PTControllerItem2;
+            MC8PTControllerItem controllerItem = item as MC8PTControllerItem;
             if (controllerItem != null)
             {
                 controllerItem.InitDataForNoReply();
@@ -1129,7 +1129,7 @@ namespace XProtocol.ProcessProtocol
         /// </summary>
         public void UpdateUIForControllerItem(ControllerItem item1, Controller controller, Byte[] packet)
         {
-            MC8PTControllerItem2 item = item1 as MC8PTControllerItem2;
+            MC8PTControllerItem item = item1 as MC8PTControllerItem;
 
             if (item == null)
                 return;

@@ -925,7 +925,7 @@ namespace XProtocol.ProcessProtocol
         {
             // The "-0" texts are placeholders until the first reply. The value flags set here are
             // recalculated on each update.
-            ControllerItem item = new MarfControllerItem(controller.ConverterID,
+            ControllerItem item = new ControllerItemSizeUp(controller.ConverterID,
               controller.ID,
               controller.Name,
               Res2Str("temper"), "-0℃",
@@ -948,13 +948,13 @@ namespace XProtocol.ProcessProtocol
 
         public void NoReplyForControllerItem(ControllerItem item, Controller controller)
         {
-            MarfControllerItem mitem = item as MarfControllerItem;
+            ControllerItemSizeUp mitem = item as ControllerItemSizeUp;
             mitem?.InitDataForNoReply();
         }
 
         public void UpdateUIForControllerItem(ControllerItem item, Controller controller, byte[] packet)
         {
-            MarfControllerItem mitem = item as MarfControllerItem;
+            ControllerItemSizeUp mitem = item as ControllerItemSizeUp;
 
             if (mitem == null)
                 return;
