@@ -75,6 +75,11 @@ namespace XProtocol.DetailView
 
         private void Init()
         {
+            // The controls are fields created in code: placed into the XAML's panels, then given
+            // their handlers, once per view.
+            PlaceControls();
+            ConnectEvents();
+
             // Palette for the ten realtime series, indexed 0 to 9 in the same order as the
             // AddLineGraph calls below. Adding a series means growing this array too, or the
             // indexing throws.
