@@ -443,10 +443,11 @@ namespace XProtocol.DetailView
         /// Wires every setup button's Click and the two clickable images' MouseUp to their
         /// handlers. Image has no Click event, so forced defrost and power use MouseUp instead. A
         /// control added to the fields without a line here stays visible but does nothing when
-        /// pressed.
+        /// pressed. PlaceControls first places the fields in the view.
         /// </summary>
         private void InitializeComponent()
         {
+            PlaceControls();
             imgForcedDefrost.MouseUp += imgForcedDefrost_MouseUp;
             imgPower.MouseUp += imgPower_MouseUp;
             btnSetupTemper.Click += btnSetupTemper_Click;
