@@ -402,10 +402,11 @@ namespace XProtocol.DetailView
         /// <summary>
         /// Attaches every button and image handler. The constructor calls it once. A second call
         /// would subscribe each handler again, so a single click would run its handler twice.
-        /// Layout is not built here; the controls only get their events.
+        /// PlaceControls first places the controls in the view.
         /// </summary>
         private void InitializeComponent()
         {
+            PlaceControls();
             imgForcedDefrost.MouseUp += imgForcedDefrost_MouseUp;
             imgPower.MouseUp += imgPower_MouseUp;
 
