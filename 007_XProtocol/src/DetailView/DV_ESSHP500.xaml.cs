@@ -624,7 +624,7 @@ namespace XProtocol.DetailView
         {
             string sRange = Range2Str("1~250", Res2Str("sec"));
             string sName = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("output_stop_delay"));
-            ParameterSetupControllerValue(sName, model.OP_Cooling_Output, Res2Str("sec"),
+            ParameterSetupControllerValue(sName, model.OP_Cooling_Output_Stop, Res2Str("sec"),
             (ushort)405, 1.0, sRange, 1.0, 250.0);
         }
 
@@ -694,7 +694,7 @@ namespace XProtocol.DetailView
         private void btnOPCoolingLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string sName = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("lps_dev"));
-            ParameterSetupControllerValue(sName, model.OP_Cooling_HPC_Dev, "bar"
+            ParameterSetupControllerValue(sName, model.OP_Cooling_LPS_Dev, "bar"
             , (ushort)412, 10.0, "1.0~30.0bar", 1.0, 30.0);
         }
 
@@ -710,7 +710,7 @@ namespace XProtocol.DetailView
         {
             string sRange = Range2Str("1~250", Res2Str("sec"));
             string sName = string.Format("{0} {1}", Res2Str("heating_run"), Res2Str("output_stop_delay"));
-            ParameterSetupControllerValue(sName, model.OP_Heating_Output, Res2Str("sec"),
+            ParameterSetupControllerValue(sName, model.OP_Heating_Output_Stop, Res2Str("sec"),
             (ushort)394, 1.0, sRange, 1.0, 250.0);
         }
 
@@ -777,7 +777,7 @@ namespace XProtocol.DetailView
         private void btnOPHeatingLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string sName = string.Format("{0} {1}", Res2Str("heating_run"), Res2Str("lps_dev"));
-            ParameterSetupControllerValue(sName, model.OP_Heating_HPC_Dev, "bar"
+            ParameterSetupControllerValue(sName, model.OP_Heating_LPS_Dev, "bar"
             , (ushort)401, 10.0, "1.0~30.0bar", 1.0, 30.0);
         }
         private void btnOPCHOutputStartDelay_Click(object sender, RoutedEventArgs e)
@@ -792,7 +792,7 @@ namespace XProtocol.DetailView
         {
             string sRange = Range2Str("1~250", Res2Str("sec"));
             string sName = string.Format("{0} {1}", Res2Str("cooling_heating"), Res2Str("output_stop_delay"));
-            ParameterSetupControllerValue(sName, model.OP_Hybrid_Output, Res2Str("sec"),
+            ParameterSetupControllerValue(sName, model.OP_Hybrid_Output_Stop, Res2Str("sec"),
             (ushort)416, 1.0, sRange, 1.0, 250.0);
         }
 
@@ -859,7 +859,7 @@ namespace XProtocol.DetailView
         private void btnOPCHLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string sName = string.Format("{0} {1}", Res2Str("cooling_heating"), Res2Str("lps_dev"));
-            ParameterSetupControllerValue(sName, model.OP_Hybrid_HPC_Dev, "bar"
+            ParameterSetupControllerValue(sName, model.OP_Hybrid_LPS_Dev, "bar"
             , (ushort)423, 10.0, "1.0~30.0bar", 1.0, 30.0);
         }
 
@@ -875,7 +875,7 @@ namespace XProtocol.DetailView
         {
             string sRange = Range2Str("1~250", Res2Str("sec"));
             string sName = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("output_stop_delay"));
-            ParameterSetupControllerValue(sName, model.OP_Defrost_Output, Res2Str("sec"),
+            ParameterSetupControllerValue(sName, model.OP_Defrost_Output_Stop, Res2Str("sec"),
             (ushort)427, 1.0, sRange, 1.0, 250.0);
         }
 
@@ -942,7 +942,7 @@ namespace XProtocol.DetailView
         private void btnOPDefrostLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string sName = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("lps_dev"));
-            ParameterSetupControllerValue(sName, model.OP_Defrost_HPC_Dev, "bar"
+            ParameterSetupControllerValue(sName, model.OP_Defrost_LPS_Dev, "bar"
             , (ushort)434, 10.0, "1.0~30.0bar", 1.0, 30.0);
         }
 

@@ -4,10 +4,12 @@ namespace XProtocol.DetailView.Models
 {
     /// <summary>
     /// Detail-view model for the ESS heat pump V5.0.0 (base of the V5.0.3 model): the current values
-    /// the view hands to its setup dialogs, read at the registers and scales that setup writes
-    /// (tenths where it divides by 10); the twenty graph readings (213-220, 229-235, 238-240,
-    /// 254-255, tenths) and the fifteen sensor use flags (bits of 334 and 435), at the addresses
-    /// and in the order the handler's trend logging reads them.
+    /// the view hands to its setup dialogs or shows on its setup buttons (output stop delays, LPS
+    /// deviations, sensor calibrations 335-349, analog outputs 326-333 and 441-444), read at the
+    /// registers and scales that setup writes (tenths where it divides by 10); the twenty graph
+    /// readings (213-220, 229-235, 238-240, 254-255, tenths) and the fifteen sensor use flags
+    /// (bits of 334 and 435), at the addresses and in the order the handler's trend logging reads
+    /// them.
     /// </summary>
     public class DV_ESSHP500Model : DetailViewModelBase
     {
@@ -88,6 +90,41 @@ namespace XProtocol.DetailView.Models
         public string AS_Freeze { get; set; } = string.Empty;
         public string DC_OACompIn { get; set; } = string.Empty;
         public string DC_HPFinish { get; set; } = string.Empty;
+        public string OP_Heating_Output_Stop { get; set; } = string.Empty;
+        public string OP_Heating_LPS_Dev { get; set; } = string.Empty;
+        public string OP_Cooling_Output_Stop { get; set; } = string.Empty;
+        public string OP_Cooling_LPS_Dev { get; set; } = string.Empty;
+        public string OP_Hybrid_Output_Stop { get; set; } = string.Empty;
+        public string OP_Hybrid_LPS_Dev { get; set; } = string.Empty;
+        public string OP_Defrost_Output_Stop { get; set; } = string.Empty;
+        public string OP_Defrost_LPS_Dev { get; set; } = string.Empty;
+        public string AO_Fan_LP { get; set; } = string.Empty;
+        public string AO_Fan_LPDev { get; set; } = string.Empty;
+        public string AO_Fan_LPPropMin { get; set; } = string.Empty;
+        public string AO_Fan_LPPropMax { get; set; } = string.Empty;
+        public string AO_ColdWater_Temp { get; set; } = string.Empty;
+        public string AO_ColdWater_TempDev { get; set; } = string.Empty;
+        public string AO_HotWater_Temp { get; set; } = string.Empty;
+        public string AO_HotWater_TempDev { get; set; } = string.Empty;
+        public string AO_HotWater_PropMin { get; set; } = string.Empty;
+        public string AO_HotWater_PropMax { get; set; } = string.Empty;
+        public string AO_ColdWater_PropMin { get; set; } = string.Empty;
+        public string AO_ColdWater_PropMax { get; set; } = string.Empty;
+        public string CAL_OA { get; set; } = string.Empty;
+        public string CAL_Coil1In { get; set; } = string.Empty;
+        public string CAL_Coil1Out { get; set; } = string.Empty;
+        public string CAL_Comp1In { get; set; } = string.Empty;
+        public string CAL_Comp1Out { get; set; } = string.Empty;
+        public string CAL_PHE1Out { get; set; } = string.Empty;
+        public string CAL_Water1In { get; set; } = string.Empty;
+        public string CAL_Water1Out { get; set; } = string.Empty;
+        public string CAL_Comp2In { get; set; } = string.Empty;
+        public string CAL_Comp2Out { get; set; } = string.Empty;
+        public string CAL_Coil2In { get; set; } = string.Empty;
+        public string CAL_Coil2Out { get; set; } = string.Empty;
+        public string CAL_PHE2Out { get; set; } = string.Empty;
+        public string CAL_Water2In { get; set; } = string.Empty;
+        public string CAL_Water2Out { get; set; } = string.Empty;
         public double D_OATemp { get; set; }
         public double D_Coil1InTemp { get; set; }
         public double D_Coil1OutTemp { get; set; }
@@ -206,6 +243,41 @@ namespace XProtocol.DetailView.Models
             AS_Freeze = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 438) * 0.1, "℃");
             DC_OACompIn = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 439) * 0.1, "℃");
             DC_HPFinish = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 440) * 0.1, "bar");
+            OP_Heating_Output_Stop = string.Format("{0}{1}", mGetConverterAddrToInt16(data, 394), Res2Str("sec"));
+            OP_Heating_LPS_Dev = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 401) * 0.1, "bar");
+            OP_Cooling_Output_Stop = string.Format("{0}{1}", mGetConverterAddrToInt16(data, 405), Res2Str("sec"));
+            OP_Cooling_LPS_Dev = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 412) * 0.1, "bar");
+            OP_Hybrid_Output_Stop = string.Format("{0}{1}", mGetConverterAddrToInt16(data, 416), Res2Str("sec"));
+            OP_Hybrid_LPS_Dev = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 423) * 0.1, "bar");
+            OP_Defrost_Output_Stop = string.Format("{0}{1}", mGetConverterAddrToInt16(data, 427), Res2Str("sec"));
+            OP_Defrost_LPS_Dev = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 434) * 0.1, "bar");
+            AO_Fan_LP = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 326) * 0.1, "bar");
+            AO_Fan_LPDev = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 327) * 0.1, "bar");
+            AO_Fan_LPPropMin = string.Format("{0}{1}", mGetConverterAddrToInt16(data, 328), "%");
+            AO_Fan_LPPropMax = string.Format("{0}{1}", mGetConverterAddrToInt16(data, 329), "%");
+            AO_ColdWater_Temp = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 330) * 0.1, "℃");
+            AO_ColdWater_TempDev = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 331) * 0.1, "℃");
+            AO_HotWater_Temp = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 332) * 0.1, "℃");
+            AO_HotWater_TempDev = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 333) * 0.1, "℃");
+            AO_HotWater_PropMin = string.Format("{0}{1}", mGetConverterAddrToInt16(data, 441), "%");
+            AO_HotWater_PropMax = string.Format("{0}{1}", mGetConverterAddrToInt16(data, 442), "%");
+            AO_ColdWater_PropMin = string.Format("{0}{1}", mGetConverterAddrToInt16(data, 443), "%");
+            AO_ColdWater_PropMax = string.Format("{0}{1}", mGetConverterAddrToInt16(data, 444), "%");
+            CAL_OA = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 335) * 0.1, "℃");
+            CAL_Coil1In = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 336) * 0.1, "℃");
+            CAL_Coil1Out = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 337) * 0.1, "℃");
+            CAL_Comp1In = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 338) * 0.1, "℃");
+            CAL_Comp1Out = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 339) * 0.1, "℃");
+            CAL_PHE1Out = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 340) * 0.1, "℃");
+            CAL_Water1In = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 341) * 0.1, "℃");
+            CAL_Water1Out = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 342) * 0.1, "℃");
+            CAL_Comp2In = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 343) * 0.1, "℃");
+            CAL_Comp2Out = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 344) * 0.1, "℃");
+            CAL_Coil2In = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 345) * 0.1, "℃");
+            CAL_Coil2Out = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 346) * 0.1, "℃");
+            CAL_PHE2Out = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 347) * 0.1, "℃");
+            CAL_Water2In = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 348) * 0.1, "℃");
+            CAL_Water2Out = string.Format("{0:F1}{1}", mGetConverterAddrToInt16(data, 349) * 0.1, "℃");
 
             D_OATemp = mGetConverterAddrToInt16(data, 213) * 0.1;
             D_Coil1InTemp = mGetConverterAddrToInt16(data, 214) * 0.1;
@@ -328,6 +400,41 @@ namespace XProtocol.DetailView.Models
             AS_Freeze = string.Empty;
             DC_OACompIn = string.Empty;
             DC_HPFinish = string.Empty;
+            OP_Heating_Output_Stop = string.Empty;
+            OP_Heating_LPS_Dev = string.Empty;
+            OP_Cooling_Output_Stop = string.Empty;
+            OP_Cooling_LPS_Dev = string.Empty;
+            OP_Hybrid_Output_Stop = string.Empty;
+            OP_Hybrid_LPS_Dev = string.Empty;
+            OP_Defrost_Output_Stop = string.Empty;
+            OP_Defrost_LPS_Dev = string.Empty;
+            AO_Fan_LP = string.Empty;
+            AO_Fan_LPDev = string.Empty;
+            AO_Fan_LPPropMin = string.Empty;
+            AO_Fan_LPPropMax = string.Empty;
+            AO_ColdWater_Temp = string.Empty;
+            AO_ColdWater_TempDev = string.Empty;
+            AO_HotWater_Temp = string.Empty;
+            AO_HotWater_TempDev = string.Empty;
+            AO_HotWater_PropMin = string.Empty;
+            AO_HotWater_PropMax = string.Empty;
+            AO_ColdWater_PropMin = string.Empty;
+            AO_ColdWater_PropMax = string.Empty;
+            CAL_OA = string.Empty;
+            CAL_Coil1In = string.Empty;
+            CAL_Coil1Out = string.Empty;
+            CAL_Comp1In = string.Empty;
+            CAL_Comp1Out = string.Empty;
+            CAL_PHE1Out = string.Empty;
+            CAL_Water1In = string.Empty;
+            CAL_Water1Out = string.Empty;
+            CAL_Comp2In = string.Empty;
+            CAL_Comp2Out = string.Empty;
+            CAL_Coil2In = string.Empty;
+            CAL_Coil2Out = string.Empty;
+            CAL_PHE2Out = string.Empty;
+            CAL_Water2In = string.Empty;
+            CAL_Water2Out = string.Empty;
             D_OATemp = 0;
             D_Coil1InTemp = 0;
             D_Coil1OutTemp = 0;
