@@ -620,7 +620,7 @@ namespace XProtocol.DetailView
             string range = Range2Str("1~250", Res2Str("sec"));
             string title = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("output_stop_delay"));
             ParameterSetupControllerValue(
-                            title, model.OP_Cooling_Output,
+                            title, model.OP_Cooling_Output_Stop,
                             Res2Str("sec"), (ushort)405,
                             1, range, 1, 250);
         }
@@ -710,7 +710,7 @@ namespace XProtocol.DetailView
         {
             string title = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("lps_dev"));
             ParameterSetupControllerValue(
-                            title, model.OP_Cooling_HPC_Dev,
+                            title, model.OP_Cooling_LPS_Dev,
                             "bar", (ushort)412,
                             10, "0.1~30.0bar", 0.1, 30);
         }
@@ -930,7 +930,7 @@ namespace XProtocol.DetailView
             string range = Range2Str("1~250", Res2Str("sec"));
             string title = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("output_stop_delay"));
             ParameterSetupControllerValue(
-                            title, model.OP_Defrost_Output,
+                            title, model.OP_Defrost_OutputStop,
                             Res2Str("sec"), (ushort)427,
                             1, range, 1, 250);
         }
@@ -1015,7 +1015,7 @@ namespace XProtocol.DetailView
         {
             string title = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("lps_dev"));
             ParameterSetupControllerValue(
-                            title, model.OP_Defrost_HPC_Dev,
+                            title, model.OP_Defrost_LPS_Dev,
                             "bar", (ushort)434,
                             10, "0.1~30.0bar", 0.1, 30);
         }
