@@ -543,7 +543,7 @@ namespace XProtocol.DetailView
             string range = Range2Str("1~250", Res2Str("sec"));
             
             string setupname = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("output_stop_delay"));
-            ParameterSetupControllerValue(setupname, model.OP_Cooling_Output, Res2Str("sec"), (ushort)405
+            ParameterSetupControllerValue(setupname, model.OP_Cooling_Output_Stop, Res2Str("sec"), (ushort)405
                 , 1, range, 1, 250);
         }
         private void btnOPCoolingCompDelay_Click(object sender, RoutedEventArgs e)
@@ -624,7 +624,7 @@ namespace XProtocol.DetailView
             string range = "0.1~30.0bar";
             
             string setupname = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("lps_dev"));
-            ParameterSetupControllerValue(setupname, model.OP_Cooling_HPC_Dev, "bar", (ushort)412
+            ParameterSetupControllerValue(setupname, model.OP_Cooling_LPS_Dev, "bar", (ushort)412
                 , 10, range, 0.1, 30);
         }
         #endregion
@@ -881,7 +881,7 @@ namespace XProtocol.DetailView
             string range = "0.1~30.0bar";
             
             string setupname = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("lps_dev"));
-            ParameterSetupControllerValue(setupname, model.OP_Defrost_HPC_Dev, "bar", (ushort)434
+            ParameterSetupControllerValue(setupname, model.OP_Defrost_LPS_Dev, "bar", (ushort)434
                 , 10, range, 0.1, 30);
         }
         private void btnSetupDefrost_Run_Condition2_Click(object sender, RoutedEventArgs e)
