@@ -108,13 +108,19 @@ namespace HVACMonitor
         private void Converter_OnRecvControllerData(object sender, RecvControllerDataEventArgs e)
         {
             Controller controller = e.mController;
+            // Only a read reply (function 3 or 4) carries data; the echo of a write goes no further.
+            if (e.mPacket[1] != (byte)Controller.ModbusDefine.FunctionCode.ReadHoldingRegisters
+                && e.mPacket[1] != (byte)Controller.ModbusDefine.FunctionCode.ReadInputRegisters)
+                return;
             // The reply completed the controller's data when the converter emptied its buffer.
             if (controller.DataBufferingCount != 0 || controller.byte_recent_data == null)
                 return;
 
             byte[] data = controller.byte_recent_data;
+            controller.IsRunning = manager.CheckControllerIsRunning(controller, data);
+            controller.IsWarning = manager.CheckControllerIsWarning(controller, data);
             Dictionary<int, string> warnings = new Dictionary<int, string>();
-            if (manager.CheckControllerIsWarning(controller, data) && manager.CheckWarningData(controller, data, warnings) > 0)
+            if (controller.IsWarning && manager.CheckWarningData(controller, data, warnings) > 0)
                 foreach (string warning in warnings.Values)
                     Logging.PrintLog(string.Format("Warning {0}: {1}", controller.Name, warning));
 
@@ -128,6 +134,7 @@ namespace HVACMonitor
 
             Dispatcher.BeginInvoke(new Action(() =>
             {
+                UpdateDetailViews(controller, data);
                 manager.UpdateUIForControllerItem(items[controller], controller, data);
                 XProtocol.FPContainer.FloorPlanPanel panel = FloorPlan.FindPanelOnPlate(controller.ConverterID, controller.ID);
                 if (panel != null)
@@ -137,7 +144,16 @@ namespace HVACMonitor
 
         private void Converter_OnNoReplyController(object sender, NoReplyControllerEventArgs e)
         {
-            Dispatcher.BeginInvoke(new Action(() => manager.NoReplyForControllerItem(items[e.mController], e.mController)));
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                manager.NoReplyForControllerItem(items[e.mController], e.mController);
+                // The handler clears the item's values only; the converter has already marked the
+                // controller not connected.
+                items[e.mController].IsConnected = false;
+                foreach (KeyValuePair<XProtocol.DetailView.BaseDetailView, Controller> pair in detailViews)
+                    if (pair.Value == e.mController)
+                        pair.Key.InitializeUI();
+            }));
         }
 
         private static void LogTrendSummary(TrendLogItems summary)
@@ -181,7 +197,13 @@ namespace HVACMonitor
 
         private void ShowDetailView(Controller controller)
         {
-            new Window { Owner = this, Title = controller.Name, Content = manager.GetDetailView(controller) }.Show();
+            XProtocol.DetailView.BaseDetailView view = manager.GetDetailView(controller);
+            Window window = new Window { Owner = this, Title = controller.Name, Content = view };
+            detailViews[view] = controller;
+            window.Closed += (sender, e) => detailViews.Remove(view);
+            window.Show();
+            if (controller.IsConnected && controller.byte_recent_data.Length > 0)
+                UpdateDetailViews(controller, controller.byte_recent_data);
         }
 
         private void AddToFloorPlan_Click(object sender, RoutedEventArgs e)
@@ -252,6 +274,29 @@ namespace HVACMonitor
             checker.OnMessage += Logging.PrintLog;
             if (checker.Check(address))
                 checker.Update();
+        }
+
+        /// <summary>
+        /// The open detail views, each with its controller, until its window closes (used on the
+        /// UI thread only).
+        /// </summary>
+        private readonly Dictionary<XProtocol.DetailView.BaseDetailView, Controller> detailViews = new Dictionary<XProtocol.DetailView.BaseDetailView, Controller>();
+
+        private void UpdateDetailViews(Controller controller, byte[] data)
+        {
+            foreach (KeyValuePair<XProtocol.DetailView.BaseDetailView, Controller> pair in detailViews)
+            {
+                if (pair.Value != controller)
+                    continue;
+                try
+                {
+                    pair.Key.UpdateUI(data);
+                }
+                catch (Exception ex)
+                {
+                    Logging.PrintLog(string.Format("Detail view {0}: {1}", controller.Name, ex.Message));
+                }
+            }
         }
     }
 }
