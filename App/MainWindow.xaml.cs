@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows;
 using System.Windows.Threading;
 using Common;
+using OfficeOpenXml;
 using Util;
 using Util.Update;
 using XControls;
 using XProtocol;
+using XProtocol.ProcessProtocol;
 using XProtocol.Schedule;
 
 namespace HVACMonitor
@@ -125,11 +128,15 @@ namespace HVACMonitor
                     Logging.PrintLog(string.Format("Warning {0}: {1}", controller.Name, warning));
 
             manager.TrendDataLogging(controller);
-            if ((DateTime.Now - lastSummaryTime).TotalSeconds >= manager.DataSavingCycle)
+            if ((DateTime.Now - lastSummaryTime).TotalMinutes >= manager.DataSavingCycle)
             {
                 lastSummaryTime = DateTime.Now;
                 foreach (Controller each in items.Keys)
-                    LogTrendSummary(manager.SummaryTrendData(each));
+                {
+                    TrendLogItems summary = manager.SummaryTrendData(each);
+                    LogTrendSummary(summary);
+                    FileDailyLog(summary);
+                }
             }
 
             Dispatcher.BeginInvoke(new Action(() =>
@@ -295,6 +302,159 @@ namespace HVACMonitor
                 catch (Exception ex)
                 {
                     Logging.PrintLog(string.Format("Detail view {0}: {1}", controller.Name, ex.Message));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each controller's log for the daily report, kept while the program runs: for each trend
+        /// address, one record per DailyReportSavingPeriod minutes of dailyLogDate. Locked, as
+        /// the converters file into it and the report menu reads it.
+        /// </summary>
+        private readonly Dictionary<Controller, Dictionary<ushort, LogValue[]>> dailyLogs = new Dictionary<Controller, Dictionary<ushort, LogValue[]>>();
+        private DateTime dailyLogDate = DateTime.Today;
+
+        /// <summary>
+        /// Files a summary's trends in its controller's log at the record of this time of day; a
+        /// new day starts new logs.
+        /// </summary>
+        private void FileDailyLog(TrendLogItems summary)
+        {
+            if (summary == null)
+                return;
+            DateTime now = DateTime.Now;
+            int record = (now.Hour * 60 + now.Minute) / manager.DailyReportSavingPeriod;
+            lock (dailyLogs)
+            {
+                if (now.Date != dailyLogDate)
+                {
+                    dailyLogs.Clear();
+                    dailyLogDate = now.Date;
+                }
+                if (!dailyLogs.TryGetValue(summary._controller, out Dictionary<ushort, LogValue[]> log))
+                    dailyLogs[summary._controller] = log = new Dictionary<ushort, LogValue[]>();
+                foreach (TrendLogItem trend in summary._trends)
+                {
+                    if (!log.TryGetValue(trend._tagAddress, out LogValue[] values))
+                        log[trend._tagAddress] = values = new LogValue[BaseProcessProtocolData.DAILY_REPORT_TOTAL_RECORD_COUNT];
+                    values[record] = new LogValue { guide = trend._guide, avg = trend._avg, bSet = true };
+                }
+            }
+        }
+
+        /// <summary>
+        /// The controller's log (called under the dailyLogs lock); a controller with no records
+        /// yet gets an empty one, which the handlers draw as blank records.
+        /// </summary>
+        private Dictionary<ushort, LogValue[]> DailyLog(Controller controller)
+        {
+            return dailyLogs.TryGetValue(controller, out Dictionary<ushort, LogValue[]> log) ? log : new Dictionary<ushort, LogValue[]>();
+        }
+
+        private string RecordTime(int record)
+        {
+            return TimeSpan.FromMinutes(record * manager.DailyReportSavingPeriod).ToString(@"hh\:mm");
+        }
+
+        /// <summary>
+        /// One worksheet: the handlers write each controller's block in rows 4 to 6 (name, labels,
+        /// setting/measure) and its records from row 7 down, from column datum on; App writes
+        /// what they do not: the date in row 1 and each record's time in column 1.
+        /// </summary>
+        private void ExportDailyReport_Click(object sender, RoutedEventArgs e)
+        {
+            Microsoft.Win32.SaveFileDialog dialog = new Microsoft.Win32.SaveFileDialog { Filter = "Excel (*.xlsx)|*.xlsx", FileName = "DailyReport_" + dailyLogDate.ToString("yyyyMMdd") + ".xlsx" };
+            if (dialog.ShowDialog(this) != true)
+                return;
+            try
+            {
+                using (ExcelPackage package = new ExcelPackage())
+                {
+                    ExcelWorksheet ws = package.Workbook.Worksheets.Add("Daily report");
+                    lock (dailyLogs)
+                    {
+                        ws.Cells[1, 1].Value = dailyLogDate.ToString("yyyy-MM-dd");
+                        ws.Cells[6, 1].Value = "Time";
+                        for (int i = 0; i < BaseProcessProtocolData.DAILY_REPORT_TOTAL_RECORD_COUNT; i++)
+                            ws.Cells[7 + i, 1].Value = RecordTime(i);
+                        int datum = 2;
+                        foreach (Controller controller in items.Keys)
+                            if (!manager.ExcelPrintData(controller, ws, ref datum, DailyLog(controller)))
+                                Logging.PrintLog("Daily report: no block for " + controller.Name);
+                    }
+                    package.SaveAs(new FileInfo(dialog.FileName));
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Prints the day on DAILY_REPORT_PAGE_COUNT pages (PageNo 1 to 5, as PrintLogData takes
+        /// it) on the printer chosen in the print dialog.
+        /// </summary>
+        private void PrintDailyReport_Click(object sender, RoutedEventArgs e)
+        {
+            System.Windows.Controls.PrintDialog dialog = new System.Windows.Controls.PrintDialog();
+            if (dialog.ShowDialog() != true)
+                return;
+            using (System.Drawing.Printing.PrintDocument document = new System.Drawing.Printing.PrintDocument { DocumentName = "Daily report " + dailyLogDate.ToString("yyyy-MM-dd") })
+            {
+                document.PrinterSettings.PrinterName = dialog.PrintQueue.FullName;
+                int pageNo = 0;
+                document.PrintPage += (s, args) =>
+                {
+                    pageNo++;
+                    PrintDailyReportPage(args.Graphics, pageNo);
+                    args.HasMorePages = pageNo < BaseProcessProtocolData.DAILY_REPORT_PAGE_COUNT;
+                };
+                try
+                {
+                    document.Print();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The handlers draw each controller from y 70: its name (30 high), labels and
+        /// setting/measure (20 each), then the page's records (20 each) from y 140. App draws what
+        /// they do not: the date above, and the record times in the left column at x 50; the
+        /// controllers follow from x 100, each GetPrintPageWidth wide.
+        /// </summary>
+        private void PrintDailyReportPage(System.Drawing.Graphics g, int pageNo)
+        {
+            const int left = 50, top = 70, recordTop = 140, width = 50;
+            int height = XProtocolManager.PRINT_ROW_HEIGHT;
+            int first = (pageNo - 1) * BaseProcessProtocolData.DAILY_REPORT_RECORD_COUNT_PER_PAGE;
+            int count = pageNo == BaseProcessProtocolData.DAILY_REPORT_PAGE_COUNT ? BaseProcessProtocolData.DAILY_REPORT_RECORD_COUNT_PER_FINALPAGE : BaseProcessProtocolData.DAILY_REPORT_RECORD_COUNT_PER_PAGE;
+            using (System.Drawing.Font font = new System.Drawing.Font("Arial", 8))
+            using (System.Drawing.StringFormat center = new System.Drawing.StringFormat { Alignment = System.Drawing.StringAlignment.Center, LineAlignment = System.Drawing.StringAlignment.Center })
+            {
+                g.DrawString(string.Format("Daily report {0:yyyy-MM-dd}  {1}/{2}", dailyLogDate, pageNo, BaseProcessProtocolData.DAILY_REPORT_PAGE_COUNT), font, System.Drawing.Brushes.Black, left, top - 30);
+                System.Drawing.Rectangle cell = new System.Drawing.Rectangle(left, top, width, recordTop - top);
+                g.DrawRectangle(System.Drawing.Pens.Black, cell);
+                g.DrawString("Time", font, System.Drawing.Brushes.Black, cell, center);
+                for (int i = 0; i < count; i++)
+                {
+                    cell = new System.Drawing.Rectangle(left, recordTop + i * height, width, height);
+                    g.DrawRectangle(System.Drawing.Pens.Black, cell);
+                    g.DrawString(RecordTime(first + i), font, System.Drawing.Brushes.Black, cell, center);
+                }
+            }
+
+            int leftOffset = left + width;
+            lock (dailyLogs)
+            {
+                foreach (Controller controller in items.Keys)
+                {
+                    manager.PrintLogData(g, controller, DailyLog(controller), leftOffset, pageNo);
+                    leftOffset += manager.GetPrintPageWidth(controller.ProtocolKey);
                 }
             }
         }
