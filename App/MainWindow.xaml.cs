@@ -82,6 +82,7 @@ namespace HVACMonitor
                 return controller;
             };
             deviceInfo.RestoreDeviceInfo();
+            RestoreSchedules();
 
             foreach (ConverterBase converter in converters.Values)
                 converter.Start();
@@ -209,38 +210,121 @@ namespace HVACMonitor
         }
 
         /// <summary>
-        /// The schedules are kept per controller while the program runs (the day dialog holds four
-        /// steps); every minute each one starts or stops its controller through its handler.
+        /// The schedules are kept per controller (the day dialog holds four steps) and saved on each
+        /// change; every minute each one starts or stops its controller through its handler, and
+        /// when the month changes each one's reservation becomes its plan.
         /// </summary>
         private void JoinSchedule()
         {
             Schedule.GetControllerSchedule = controller =>
                 controller != null && schedules.TryGetValue(controller, out ControllerSchedule schedule) ? schedule : null;
             Schedule.AddControllerSchedule = controller => schedules[controller] = new ControllerSchedule(4, controller);
-            Schedule.ToggleUsingSchedule = bUse => useSchedule = bUse;
+            Schedule.ToggleUsingSchedule = bUse =>
+            {
+                useSchedule = bUse;
+                SaveSchedules();
+            };
             Schedule.ToggleUsingControllerSchedule = (controller, bUse) =>
             {
                 if (controller != null)
                     (Schedule.GetControllerSchedule(controller) ?? Schedule.AddControllerSchedule(controller)).Enable = bUse;
+                SaveSchedules();
             };
-            Schedule.OnChangeSetting += json => Logging.PrintLog("Schedule changed: " + json.ToString(Newtonsoft.Json.Formatting.None));
+            Schedule.OnChangeSetting += json =>
+            {
+                Logging.PrintLog("Schedule changed: " + json.ToString(Newtonsoft.Json.Formatting.None));
+                SaveSchedules();
+            };
 
             DispatcherTimer timer = new DispatcherTimer { Interval = TimeSpan.FromMinutes(1) };
             timer.Tick += (sender, e) =>
             {
-                if (!useSchedule)
-                    return;
-                foreach (ControllerSchedule schedule in schedules.Values)
-                    schedule.Check((controller, bRun) => manager.RunControl(controller, bRun));
+                if (DateTime.Now.ToString("yyyy-MM") != scheduleMonth)
+                {
+                    scheduleMonth = DateTime.Now.ToString("yyyy-MM");
+                    foreach (ControllerSchedule schedule in schedules.Values)
+                        schedule.SetMainFromReservation();
+                }
+                if (useSchedule)
+                    foreach (ControllerSchedule schedule in schedules.Values)
+                        schedule.Check((controller, bRun) => manager.RunControl(controller, bRun));
+                // Check ends forced starts and stops as their steps pass: those are kept too.
+                SaveSchedules();
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// The schedules file beside the program: whether schedules are in use, the month their
+        /// plans are for, and each controller's schedule as ControllerSchedule.ToJObject writes it.
+        /// </summary>
+        private static readonly string scheduleFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(MainWindow).Assembly.Location), "Schedule.json");
+        private string scheduleMonth = DateTime.Now.ToString("yyyy-MM");
+        private string savedSchedules = null;
+
+        private void SaveSchedules()
+        {
+            Newtonsoft.Json.Linq.JArray list = new Newtonsoft.Json.Linq.JArray();
+            foreach (ControllerSchedule schedule in schedules.Values)
+                list.Add(schedule.ToJObject());
+            string text = new Newtonsoft.Json.Linq.JObject { { "use", useSchedule }, { "month", scheduleMonth }, { "schedules", list } }.ToString();
+            if (text != savedSchedules)
+                System.IO.File.WriteAllText(scheduleFile, savedSchedules = text);
+        }
+
+        /// <summary>
+        /// Runs after the controllers are read from DeviceInfo.xml: they fill the schedule's own
+        /// list (choosing one there loads its calendar), and the saved schedules are given back to
+        /// them by converter id and controller id. A month that passed while the program was off
+        /// is caught up by the next minute's check.
+        /// </summary>
+        private void RestoreSchedules()
+        {
+            System.Windows.Controls.ListBox list = ScheduleList();
+            list.DisplayMemberPath = "Name";
+            foreach (Controller controller in items.Keys)
+                list.Items.Add(controller);
+
+            if (!System.IO.File.Exists(scheduleFile))
+                return;
+            Newtonsoft.Json.Linq.JObject saved = Newtonsoft.Json.Linq.JObject.Parse(System.IO.File.ReadAllText(scheduleFile));
+            useSchedule = (bool)saved["use"];
+            Schedule.UseSchedule(useSchedule);
+            scheduleMonth = (string)saved["month"];
+            foreach (Newtonsoft.Json.Linq.JObject each in (Newtonsoft.Json.Linq.JArray)saved["schedules"])
+                foreach (Controller controller in items.Keys)
+                    if (controller.ConverterID == (ushort)each["converter"] && controller.ID == (byte)each["controller"])
+                        schedules[controller] = new ControllerSchedule(4, controller)
+                        {
+                            Enable = (bool)each["enable"],
+                            Main = Monthly.JObjectToMonthly((Newtonsoft.Json.Linq.JArray)each["main"]),
+                            Reserved = Monthly.JObjectToMonthly((Newtonsoft.Json.Linq.JArray)each["reserved"]),
+                            // The day dialog sets the controller's forced flags with the schedule's.
+                            ForceStart = controller.ScheduleForcedON = (bool)each["forcestart"],
+                            ForceStop = controller.ScheduleForcedOFF = (bool)each["forcestop"]
+                        };
+        }
+
+        /// <summary>
+        /// The schedule's own controller list (the ListBox its XAML leaves unnamed).
+        /// </summary>
+        private System.Windows.Controls.ListBox ScheduleList()
+        {
+            foreach (object child in ((System.Windows.Controls.Grid)Schedule.Content).Children)
+                if (child is System.Windows.Controls.ListBox list)
+                    return list;
+            return null;
         }
 
         private void ControllerList_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
             Controller controller = SelectedController();
             if (controller != null)
+            {
                 Schedule.Init(controller);
+                // Selected in the schedule's own list too, which loads its calendar of this month.
+                ScheduleList().SelectedItem = controller;
+            }
         }
 
         private void CheckUpdate()

@@ -182,8 +182,9 @@ namespace XProtocol.Schedule
             selected_col = int.Parse(strs[1]);
             this.Model.SelectedDay(selected_row, selected_col);
             var day = this.Model.GetDay(selected_row, selected_col);
-            // Cells with no date of the shown month give no positive day and open no dialog.
-            if (day <= 0) return; 
+            // Cells with no date of the shown month give no positive day and open no dialog, and
+            // with no controller chosen there is no schedule to edit.
+            if (day <= 0 || RelatedController == null) return; 
             // 설정 가능
             ControllerSchedule controllerSchedule = GetControllerSchedule(RelatedController);
             if (controllerSchedule == null)
