@@ -377,16 +377,8 @@ namespace HVACMonitor
         {
             foreach (KeyValuePair<XProtocol.DetailView.BaseDetailView, Controller> pair in detailViews)
             {
-                if (pair.Value != controller)
-                    continue;
-                try
-                {
+                if (pair.Value == controller)
                     pair.Key.UpdateUI(data);
-                }
-                catch (Exception ex)
-                {
-                    Logging.PrintLog(string.Format("Detail view {0}: {1}", controller.Name, ex.Message));
-                }
             }
         }
 

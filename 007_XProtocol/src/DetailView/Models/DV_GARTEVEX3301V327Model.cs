@@ -15,12 +15,17 @@ namespace XProtocol.DetailView.Models
         /// </summary>
         public bool NotUsingLP { get; set; }
 
+        /// <summary>The LP alarm time (register 213) in minutes, as the LP setting shows it.</summary>
+        public string SettingLP { get; set; }
+
         public new void Update(byte[] data)
         {
             if (data == null) return;
             if (data.Length == 0) return;
 
-            NotUsingLP = CalAddress.mGetConverterAddrToInt16(data, 213) <= 0;
+            short lp = CalAddress.mGetConverterAddrToInt16(data, 213);
+            NotUsingLP = lp <= 0;
+            SettingLP = string.Format("{0}{1}", lp, Res2Str("minute"));
 
             base.Update(data);
         }
@@ -28,6 +33,7 @@ namespace XProtocol.DetailView.Models
         public new void Init()
         {
             NotUsingLP = false;
+            SettingLP = string.Empty;
 
             base.Init();
         }
