@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using static XProtocol.DetailView.DetailViewLayout;
 
 namespace XProtocol.DetailView
 {
@@ -18,7 +19,7 @@ namespace XProtocol.DetailView
             AddState(bdHeating, "Heating");
             AddState(bdHumid, "Humidify");
             AddState(bdDehumid, "Dehumidify");
-            AddLED(pnlHeader, imgNightMode, "Night Mode");
+            pnlHeader.Children.Add(LedItem("Night Mode", imgNightMode));
             imgNightMode.Source = XControls.StaticResources.GreenLED;
             txtHaronStop.Text = "HALON STOP";
             txtRemoteStop.Text = "REMOTE STOP";
@@ -49,170 +50,170 @@ namespace XProtocol.DetailView
             AddCurValue(new RowDefinition(), "Monitoring 2", txtMonitoring2);
             AddCurValue(new RowDefinition(), "Monitoring 3", txtMonitoring3);
 
-            AddSetup(pnlSetup, btnSetupTemper, "Set Temperature", txtSetupTemper);
-            AddSetup(pnlSetup, btnSetupHumid, "Set Humidity", txtSetupHumid);
-            AddSetup(pnlSetup, btnSetupCO2, "Set CO₂", txtSetupCO2);
-            AddSetup(pnlSetup, btnSetupLamp, "Lamp", txtSetupLamp);
+            pnlSetup.Children.Add(SetupButton("Set Temperature", btnSetupTemper, txtSetupTemper));
+            pnlSetup.Children.Add(SetupButton("Set Humidity", btnSetupHumid, txtSetupHumid));
+            pnlSetup.Children.Add(SetupButton("Set CO₂", btnSetupCO2, txtSetupCO2));
+            pnlSetup.Children.Add(SetupButton("Lamp", btnSetupLamp, txtSetupLamp));
             btnSchedule.Content = "Schedule";
             btnSchedule.Margin = new Thickness(2);
             pnlSetup.Children.Add(btnSchedule);
 
-            AddSetup(pnlNight, btnNightSetupUse, "Use", txtNightSetupUse);
-            AddSetup(pnlNight, btnNightSetupTemper, "Temperature", txtNightSetupTemper);
-            AddSetup(pnlNight, btnNightSetupHumid, "Humidity", txtNightSetupHumid);
-            AddSetup(pnlNight, btnNightSetupStartTime, "Start Time", txtNightSetupStartTime);
-            AddSetup(pnlNight, btnNightSetupStopTime, "Stop Time", txtNightSetupStopTime);
+            pnlNight.Children.Add(SetupButton("Use", btnNightSetupUse, txtNightSetupUse));
+            pnlNight.Children.Add(SetupButton("Temperature", btnNightSetupTemper, txtNightSetupTemper));
+            pnlNight.Children.Add(SetupButton("Humidity", btnNightSetupHumid, txtNightSetupHumid));
+            pnlNight.Children.Add(SetupButton("Start Time", btnNightSetupStartTime, txtNightSetupStartTime));
+            pnlNight.Children.Add(SetupButton("Stop Time", btnNightSetupStopTime, txtNightSetupStopTime));
 
-            AddSetup(pnlFan, btnFanPropSetupMode, "Mode", txtFanPropSetupMode);
-            AddSetup(pnlFan, btnFanPropSetupRunMin, "Minimum", txtFanPropSetupRunMin);
-            AddSetup(pnlFan, btnFanPropSetupRunMax, "Maximum", txtFanPropSetupRunMax);
-            AddSetup(pnlFan, btnFanPropSetupRunNightMin, "Night Minimum", txtFanPropSetupRunNightMin);
-            AddSetup(pnlFan, btnFanPropSetupRunNightMax, "Night Maximum", txtFanPropSetupRunNightMax);
+            pnlFan.Children.Add(SetupButton("Mode", btnFanPropSetupMode, txtFanPropSetupMode));
+            pnlFan.Children.Add(SetupButton("Minimum", btnFanPropSetupRunMin, txtFanPropSetupRunMin));
+            pnlFan.Children.Add(SetupButton("Maximum", btnFanPropSetupRunMax, txtFanPropSetupRunMax));
+            pnlFan.Children.Add(SetupButton("Night Minimum", btnFanPropSetupRunNightMin, txtFanPropSetupRunNightMin));
+            pnlFan.Children.Add(SetupButton("Night Maximum", btnFanPropSetupRunNightMax, txtFanPropSetupRunNightMax));
 
-            AddSetup(pnlDeviation, btnSetupCoolingDeviation, "Cooling", txtSetupCoolingDeviation);
-            AddSetup(pnlDeviation, btnSetupHeatingDeviation, "Heating", txtSetupHeatingDeviation);
-            AddSetup(pnlDeviation, btnSetupHumidifyDeviation, "Humidify", txtSetupHumidifyDeviation);
-            AddSetup(pnlDeviation, btnSetupDehumidifyDeviation, "Dehumidify", txtSetupDehumidifyDeviation);
-            AddSetup(pnlDeviation, btnSetupCO2Deviation, "CO₂", txtSetupCO2Deviation);
+            pnlDeviation.Children.Add(SetupButton("Cooling", btnSetupCoolingDeviation, txtSetupCoolingDeviation));
+            pnlDeviation.Children.Add(SetupButton("Heating", btnSetupHeatingDeviation, txtSetupHeatingDeviation));
+            pnlDeviation.Children.Add(SetupButton("Humidify", btnSetupHumidifyDeviation, txtSetupHumidifyDeviation));
+            pnlDeviation.Children.Add(SetupButton("Dehumidify", btnSetupDehumidifyDeviation, txtSetupDehumidifyDeviation));
+            pnlDeviation.Children.Add(SetupButton("CO₂", btnSetupCO2Deviation, txtSetupCO2Deviation));
 
-            AddSetup(pnlDamper, btnSetupOADamper, "OA Damper", txtSetupOADamper);
-            AddSetup(pnlDamper, btnSetupEADamper, "EA Damper", txtSetupEADamper);
-            AddSetup(pnlDamper, btnSetupRADamper, "RA Damper", txtSetupRADamper);
-            AddSetup(pnlDamper, btnSetupSADamper, "SA Damper", txtSetupSADamper);
+            pnlDamper.Children.Add(SetupButton("OA Damper", btnSetupOADamper, txtSetupOADamper));
+            pnlDamper.Children.Add(SetupButton("EA Damper", btnSetupEADamper, txtSetupEADamper));
+            pnlDamper.Children.Add(SetupButton("RA Damper", btnSetupRADamper, txtSetupRADamper));
+            pnlDamper.Children.Add(SetupButton("SA Damper", btnSetupSADamper, txtSetupSADamper));
 
-            AddSetup(pnlDefrost, btnDefrostSetupMode, "Mode", txtDefrostSetupMode);
-            AddSetup(pnlDefrost, btnDefrostSetupOperation, "Operation", txtDefrostSetupOperation);
-            AddSetup(pnlDefrost, btnDefrostSetupCycle, "Cycle", txtDefrostSetupCycle);
-            AddSetup(pnlDefrost, btnDefrostSetupTime, "Time", txtDefrostSetupTime);
-            AddSetup(pnlDefrost, btnDefrostSetupAirBlowDelay, "Air Blower Delay", txtDefrostSetupAirBlowDelay);
-            AddSetup(pnlDefrost, btnDefrostSetupCoolingDelay, "Cooling Delay", txtDefrostSetupCoolingDelay);
-            AddSetup(pnlDefrost, btnDefrostSetupAlarmDelay, "Alarm Delay", txtDefrostSetupAlarmDelay);
-            AddSetup(pnlDefrost, btnDefrostSetupDefrostStartTemper, "Start Temperature", txtDefrostSetupDefrostStart);
+            pnlDefrost.Children.Add(SetupButton("Mode", btnDefrostSetupMode, txtDefrostSetupMode));
+            pnlDefrost.Children.Add(SetupButton("Operation", btnDefrostSetupOperation, txtDefrostSetupOperation));
+            pnlDefrost.Children.Add(SetupButton("Cycle", btnDefrostSetupCycle, txtDefrostSetupCycle));
+            pnlDefrost.Children.Add(SetupButton("Time", btnDefrostSetupTime, txtDefrostSetupTime));
+            pnlDefrost.Children.Add(SetupButton("Air Blower Delay", btnDefrostSetupAirBlowDelay, txtDefrostSetupAirBlowDelay));
+            pnlDefrost.Children.Add(SetupButton("Cooling Delay", btnDefrostSetupCoolingDelay, txtDefrostSetupCoolingDelay));
+            pnlDefrost.Children.Add(SetupButton("Alarm Delay", btnDefrostSetupAlarmDelay, txtDefrostSetupAlarmDelay));
+            pnlDefrost.Children.Add(SetupButton("Start Temperature", btnDefrostSetupDefrostStartTemper, txtDefrostSetupDefrostStart));
 
-            AddSetup(pnlDelay, btnSetupPowerReturn, "Outage Recovery", txtSetupPowerReturn);
-            AddSetup(pnlDelay, btnSetupStopDelay, "Stop Delay", txtSetupStopDelay);
-            AddSetup(pnlDelay, btnSetupCoolingDelay, "Cooling Delay", txtSetupCoolingDelay);
-            AddSetup(pnlDelay, btnSetupHeatingDelay, "Heating Delay", txtSetupHeatingDelay);
-            AddSetup(pnlDelay, btnSetupHumidDelay, "Humidify Delay", txtSetupHumidDelay);
-            AddSetup(pnlDelay, btnSetupPumpDown, "Pump Down", txtSetupPumpDown);
-            AddSetup(pnlDelay, btnSetupDeHumidStopTemp, "Dehumidify Stop Temp.", txtSetupDeHumidStopTemp);
+            pnlDelay.Children.Add(SetupButton("Outage Recovery", btnSetupPowerReturn, txtSetupPowerReturn));
+            pnlDelay.Children.Add(SetupButton("Stop Delay", btnSetupStopDelay, txtSetupStopDelay));
+            pnlDelay.Children.Add(SetupButton("Cooling Delay", btnSetupCoolingDelay, txtSetupCoolingDelay));
+            pnlDelay.Children.Add(SetupButton("Heating Delay", btnSetupHeatingDelay, txtSetupHeatingDelay));
+            pnlDelay.Children.Add(SetupButton("Humidify Delay", btnSetupHumidDelay, txtSetupHumidDelay));
+            pnlDelay.Children.Add(SetupButton("Pump Down", btnSetupPumpDown, txtSetupPumpDown));
+            pnlDelay.Children.Add(SetupButton("Dehumidify Stop Temp.", btnSetupDeHumidStopTemp, txtSetupDeHumidStopTemp));
 
-            AddSetup(pnlControl, btnSetupCoolingStep, "Cooling Step", txtSetupCoolingStep);
-            AddSetup(pnlControl, btnSetupHeatingStep, "Heating Step", txtSetupHeatingStep);
-            AddSetup(pnlControl, btnSetupHumidStep, "Humidify Step", txtSetupHumidStep);
-            AddSetup(pnlControl, btnSetupCoolingAlternation, "Cooling Alternation", txtSetupCoolingAlternation);
-            AddSetup(pnlControl, btnSetupHeatingAlternation, "Heating Alternation", txtSetupHeatingAlternation);
-            AddSetup(pnlControl, btnSetupHumidAlternation, "Humidify Alternation", txtSetupHumidAlternation);
-            AddSetup(pnlControl, btnSetupDehumidAlternation, "Dehumidify Alternation", txtSetupDehumidAlternation);
-            AddSetup(pnlControl, btnSetupCoolingHumid, "Humidify In Cooling", txtSetupCoolingHumid);
-            AddSetup(pnlControl, btnSetupDO18Output, "DO18 Output", txtSetupDO18Output);
-            AddSetup(pnlControl, btnSetupAirBlowOPMode, "Air Blower Mode", txtSetupAirBlowOPMode);
+            pnlControl.Children.Add(SetupButton("Cooling Step", btnSetupCoolingStep, txtSetupCoolingStep));
+            pnlControl.Children.Add(SetupButton("Heating Step", btnSetupHeatingStep, txtSetupHeatingStep));
+            pnlControl.Children.Add(SetupButton("Humidify Step", btnSetupHumidStep, txtSetupHumidStep));
+            pnlControl.Children.Add(SetupButton("Cooling Alternation", btnSetupCoolingAlternation, txtSetupCoolingAlternation));
+            pnlControl.Children.Add(SetupButton("Heating Alternation", btnSetupHeatingAlternation, txtSetupHeatingAlternation));
+            pnlControl.Children.Add(SetupButton("Humidify Alternation", btnSetupHumidAlternation, txtSetupHumidAlternation));
+            pnlControl.Children.Add(SetupButton("Dehumidify Alternation", btnSetupDehumidAlternation, txtSetupDehumidAlternation));
+            pnlControl.Children.Add(SetupButton("Humidify In Cooling", btnSetupCoolingHumid, txtSetupCoolingHumid));
+            pnlControl.Children.Add(SetupButton("DO18 Output", btnSetupDO18Output, txtSetupDO18Output));
+            pnlControl.Children.Add(SetupButton("Air Blower Mode", btnSetupAirBlowOPMode, txtSetupAirBlowOPMode));
 
-            AddSetup(pnlAlarm, btnSetupSFAlarm, "Supply Fan", txtSetupSFAlarm);
-            AddSetup(pnlAlarm, btnSetupRFAlarm, "Return Fan", txtSetupRFAlarm);
-            AddSetup(pnlAlarm, btnSetupCompAlarm, "Compressor 1", txtSetupCompAlarm);
-            AddSetup(pnlAlarm, btnSetupComp2Alarm, "Compressor 2", txtSetupComp2Alarm);
-            AddSetup(pnlAlarm, btnSetupComp3Alarm, "Compressor 3", txtSetupComp3Alarm);
-            AddSetup(pnlAlarm, btnSetupLampAlarm, "Lamp", txtSetupLampAlarm);
-            AddSetup(pnlAlarm, btnSetupHeatingAlarm, "Heating", txtSetupHeatingAlarm);
-            AddSetup(pnlAlarm, btnSetupHumidAlarm, "Humidify", txtSetupHumidAlarm);
-            AddSetup(pnlAlarm, btnSetupLeakAlarm, "Water Leak", txtSetupLeakAlarm);
-            AddSetup(pnlAlarm, btnSetupDPAlarm, "Differential Pressure", txtSetupDPAlarm);
-            AddSetup(pnlAlarm, btnSetupHalonAlarm, "Halon", txtSetupHalonAlarm);
-            AddSetup(pnlAlarm, btnSetupRemoteAlarm, "Remote", txtSetupRemoteAlarm);
-            AddSetup(pnlAlarm, btnSetupLowTempAlarm, "Low Temperature", txtSetupLowTempAlarm);
-            AddSetup(pnlAlarm, btnSetupHighTempAlarm, "High Temperature", txtSetupHighTempAlarm);
-            AddSetup(pnlAlarm, btnSetuplowHumidAlarm, "Low Humidity", txtSetuplowHumidAlarm);
-            AddSetup(pnlAlarm, btnSetupHighHumidAlarm, "High Humidity", txtSetupHighHumidAlarm);
+            pnlAlarm.Children.Add(SetupButton("Supply Fan", btnSetupSFAlarm, txtSetupSFAlarm));
+            pnlAlarm.Children.Add(SetupButton("Return Fan", btnSetupRFAlarm, txtSetupRFAlarm));
+            pnlAlarm.Children.Add(SetupButton("Compressor 1", btnSetupCompAlarm, txtSetupCompAlarm));
+            pnlAlarm.Children.Add(SetupButton("Compressor 2", btnSetupComp2Alarm, txtSetupComp2Alarm));
+            pnlAlarm.Children.Add(SetupButton("Compressor 3", btnSetupComp3Alarm, txtSetupComp3Alarm));
+            pnlAlarm.Children.Add(SetupButton("Lamp", btnSetupLampAlarm, txtSetupLampAlarm));
+            pnlAlarm.Children.Add(SetupButton("Heating", btnSetupHeatingAlarm, txtSetupHeatingAlarm));
+            pnlAlarm.Children.Add(SetupButton("Humidify", btnSetupHumidAlarm, txtSetupHumidAlarm));
+            pnlAlarm.Children.Add(SetupButton("Water Leak", btnSetupLeakAlarm, txtSetupLeakAlarm));
+            pnlAlarm.Children.Add(SetupButton("Differential Pressure", btnSetupDPAlarm, txtSetupDPAlarm));
+            pnlAlarm.Children.Add(SetupButton("Halon", btnSetupHalonAlarm, txtSetupHalonAlarm));
+            pnlAlarm.Children.Add(SetupButton("Remote", btnSetupRemoteAlarm, txtSetupRemoteAlarm));
+            pnlAlarm.Children.Add(SetupButton("Low Temperature", btnSetupLowTempAlarm, txtSetupLowTempAlarm));
+            pnlAlarm.Children.Add(SetupButton("High Temperature", btnSetupHighTempAlarm, txtSetupHighTempAlarm));
+            pnlAlarm.Children.Add(SetupButton("Low Humidity", btnSetuplowHumidAlarm, txtSetuplowHumidAlarm));
+            pnlAlarm.Children.Add(SetupButton("High Humidity", btnSetupHighHumidAlarm, txtSetupHighHumidAlarm));
 
-            AddSetup(pnlRecord, btnSetupRecordTempUpperLimit, "Temp. Upper Limit", txtSetupRecordTempUpperLimit);
-            AddSetup(pnlRecord, btnSetupRecordTempLowerLimit, "Temp. Lower Limit", txtSetupRecordTempLowerLimit);
-            AddSetup(pnlRecord, btnSetupRecordHumidUpperLimit, "Humidity Upper Limit", txtSetupRecordHumidUpperLimit);
-            AddSetup(pnlRecord, btnSetupRecordHumidLowerLimit, "Humidity Lower Limit", txtSetupRecordHumidLowerLimit);
+            pnlRecord.Children.Add(SetupButton("Temp. Upper Limit", btnSetupRecordTempUpperLimit, txtSetupRecordTempUpperLimit));
+            pnlRecord.Children.Add(SetupButton("Temp. Lower Limit", btnSetupRecordTempLowerLimit, txtSetupRecordTempLowerLimit));
+            pnlRecord.Children.Add(SetupButton("Humidity Upper Limit", btnSetupRecordHumidUpperLimit, txtSetupRecordHumidUpperLimit));
+            pnlRecord.Children.Add(SetupButton("Humidity Lower Limit", btnSetupRecordHumidLowerLimit, txtSetupRecordHumidLowerLimit));
 
-            AddSetup(pnlCorrection, btnSetupTempCorrection, "Temperature", txtSetupTempCorrection);
-            AddSetup(pnlCorrection, btnSetupHumidCorrection, "Humidity", txtSetupHumidCorrection);
-            AddSetup(pnlCorrection, btnSetupOutdoorTempCorrection, "Outdoor Temp.", txtSetupOutdoorTempCorrection);
-            AddSetup(pnlCorrection, btnSetupOutdoorHumidCorrection, "Outdoor Humidity", txtSetupOutdoorHumidCorrection);
-            AddSetup(pnlCorrection, btnSetupExhaustTempCorrection, "Exhaust Temp.", txtSetupExhaustTempCorrection);
-            AddSetup(pnlCorrection, btnSetupExhaustHumidCorrection, "Exhaust Humidity", txtSetupExhaustHumidCorrection);
-            AddSetup(pnlCorrection, btnSetupMixTempCorrection, "Mixed Temp.", txtSetupMixTempCorrection);
-            AddSetup(pnlCorrection, btnSetupMixHumidCorrection, "Mixed Humidity", txtSetupMixHumidCorrection);
-            AddSetup(pnlCorrection, btnSetupCO2Correction, "CO₂", txtSetupCO2Correction);
-            AddSetup(pnlCorrection, btnSetupDefrostTemperCorrection, "Defrost Temp.", txtSetupDefrostTemperCorrection);
-            AddSetup(pnlCorrection, btnSetupMonitoring1Correction, "Monitoring 1", txtSetupMonitoring1Correction);
-            AddSetup(pnlCorrection, btnSetupMonitoring2Correction, "Monitoring 2", txtSetupMonitoring2Correction);
-            AddSetup(pnlCorrection, btnSetupMonitoring3Correction, "Monitoring 3", txtSetupMonitoring3Correction);
+            pnlCorrection.Children.Add(SetupButton("Temperature", btnSetupTempCorrection, txtSetupTempCorrection));
+            pnlCorrection.Children.Add(SetupButton("Humidity", btnSetupHumidCorrection, txtSetupHumidCorrection));
+            pnlCorrection.Children.Add(SetupButton("Outdoor Temp.", btnSetupOutdoorTempCorrection, txtSetupOutdoorTempCorrection));
+            pnlCorrection.Children.Add(SetupButton("Outdoor Humidity", btnSetupOutdoorHumidCorrection, txtSetupOutdoorHumidCorrection));
+            pnlCorrection.Children.Add(SetupButton("Exhaust Temp.", btnSetupExhaustTempCorrection, txtSetupExhaustTempCorrection));
+            pnlCorrection.Children.Add(SetupButton("Exhaust Humidity", btnSetupExhaustHumidCorrection, txtSetupExhaustHumidCorrection));
+            pnlCorrection.Children.Add(SetupButton("Mixed Temp.", btnSetupMixTempCorrection, txtSetupMixTempCorrection));
+            pnlCorrection.Children.Add(SetupButton("Mixed Humidity", btnSetupMixHumidCorrection, txtSetupMixHumidCorrection));
+            pnlCorrection.Children.Add(SetupButton("CO₂", btnSetupCO2Correction, txtSetupCO2Correction));
+            pnlCorrection.Children.Add(SetupButton("Defrost Temp.", btnSetupDefrostTemperCorrection, txtSetupDefrostTemperCorrection));
+            pnlCorrection.Children.Add(SetupButton("Monitoring 1", btnSetupMonitoring1Correction, txtSetupMonitoring1Correction));
+            pnlCorrection.Children.Add(SetupButton("Monitoring 2", btnSetupMonitoring2Correction, txtSetupMonitoring2Correction));
+            pnlCorrection.Children.Add(SetupButton("Monitoring 3", btnSetupMonitoring3Correction, txtSetupMonitoring3Correction));
 
-            AddSetup(pnlSensor, btnSetupOutdoorSensor, "Outdoor Sensor", txtSetupOutdoorSensor);
-            AddSetup(pnlSensor, btnSetupExhaustSensor, "Exhaust Sensor", txtSetupExhaustSensor);
-            AddSetup(pnlSensor, btnSetupMixSensor, "Mixed Sensor", txtSetupMixSensor);
-            AddSetup(pnlSensor, btnSetupAI4Sensor, "Defrost Sensor", txtSetupAI4Sensor);
-            AddSetup(pnlSensor, btnSetupMonitoring1Sensor, "Monitoring 1", txtSetupMonitoring1Sensor);
-            AddSetup(pnlSensor, btnSetupMonitoring2Sensor, "Monitoring 2", txtSetupMonitoring2Sensor);
-            AddSetup(pnlSensor, btnSetupMonitoring3Sensor, "Monitoring 3", txtSetupMonitoring3Sensor);
+            pnlSensor.Children.Add(SetupButton("Outdoor Sensor", btnSetupOutdoorSensor, txtSetupOutdoorSensor));
+            pnlSensor.Children.Add(SetupButton("Exhaust Sensor", btnSetupExhaustSensor, txtSetupExhaustSensor));
+            pnlSensor.Children.Add(SetupButton("Mixed Sensor", btnSetupMixSensor, txtSetupMixSensor));
+            pnlSensor.Children.Add(SetupButton("Defrost Sensor", btnSetupAI4Sensor, txtSetupAI4Sensor));
+            pnlSensor.Children.Add(SetupButton("Monitoring 1", btnSetupMonitoring1Sensor, txtSetupMonitoring1Sensor));
+            pnlSensor.Children.Add(SetupButton("Monitoring 2", btnSetupMonitoring2Sensor, txtSetupMonitoring2Sensor));
+            pnlSensor.Children.Add(SetupButton("Monitoring 3", btnSetupMonitoring3Sensor, txtSetupMonitoring3Sensor));
 
-            AddSetup(pnlAO, btnSetupAO1Output, "AO1 Output", txtSetupAO1Output);
-            AddSetup(pnlAO, btnSetupAO2Output, "AO2 Output", txtSetupAO2Output);
-            AddSetup(pnlAO, btnSetupAO3Output, "AO3 Output", txtSetupAO3Output);
-            AddSetup(pnlAO, btnSetupAO4Output, "AO4 Output", txtSetupAO4Output);
-            AddSetup(pnlAO, btnSetupAO1Correction, "AO1 Calibration", txtSetupAO1Correction);
-            AddSetup(pnlAO, btnSetupAO2Correction, "AO2 Calibration", txtSetupAO2Correction);
-            AddSetup(pnlAO, btnSetupAO3Correction, "AO3 Calibration", txtSetupAO3Correction);
-            AddSetup(pnlAO, btnSetupAO4Correction, "AO4 Calibration", txtSetupAO4Correction);
-            AddSetup(pnlAO, btnSetupCO2PropMin, "CO₂ Proportion Min.", txtSetupCO2PropMin);
-            AddSetup(pnlAO, btnSetupCO2PropMax, "CO₂ Proportion Max.", txtSetupCO2PropMax);
-            AddSetup(pnlAO, btnAIRangeSetupCO2LowerLimit, "CO₂ Input Lower Limit", txtAIRangeSetupCO2LowerLimit);
-            AddSetup(pnlAO, btnAIRangeSetupCO2UpperLimit, "CO₂ Input Upper Limit", txtAIRangeSetupCO2UpperLimit);
+            pnlAO.Children.Add(SetupButton("AO1 Output", btnSetupAO1Output, txtSetupAO1Output));
+            pnlAO.Children.Add(SetupButton("AO2 Output", btnSetupAO2Output, txtSetupAO2Output));
+            pnlAO.Children.Add(SetupButton("AO3 Output", btnSetupAO3Output, txtSetupAO3Output));
+            pnlAO.Children.Add(SetupButton("AO4 Output", btnSetupAO4Output, txtSetupAO4Output));
+            pnlAO.Children.Add(SetupButton("AO1 Calibration", btnSetupAO1Correction, txtSetupAO1Correction));
+            pnlAO.Children.Add(SetupButton("AO2 Calibration", btnSetupAO2Correction, txtSetupAO2Correction));
+            pnlAO.Children.Add(SetupButton("AO3 Calibration", btnSetupAO3Correction, txtSetupAO3Correction));
+            pnlAO.Children.Add(SetupButton("AO4 Calibration", btnSetupAO4Correction, txtSetupAO4Correction));
+            pnlAO.Children.Add(SetupButton("CO₂ Proportion Min.", btnSetupCO2PropMin, txtSetupCO2PropMin));
+            pnlAO.Children.Add(SetupButton("CO₂ Proportion Max.", btnSetupCO2PropMax, txtSetupCO2PropMax));
+            pnlAO.Children.Add(SetupButton("CO₂ Input Lower Limit", btnAIRangeSetupCO2LowerLimit, txtAIRangeSetupCO2LowerLimit));
+            pnlAO.Children.Add(SetupButton("CO₂ Input Upper Limit", btnAIRangeSetupCO2UpperLimit, txtAIRangeSetupCO2UpperLimit));
 
-            AddLED(pnlOutputs, imgOutputSupplyFan, "Supply Fan");
-            AddLED(pnlOutputs, imgOutputReturnFan, "Return Fan");
-            AddLED(pnlOutputs, imgOutputSol1, "Solenoid 1");
-            AddLED(pnlOutputs, imgOutputComp1, "Compressor 1");
-            AddLED(pnlOutputs, imgOutputSol2, "Solenoid 2");
-            AddLED(pnlOutputs, imgOutputComp2, "Compressor 2");
-            AddLED(pnlOutputs, imgOutputSol3, "Solenoid 3");
-            AddLED(pnlOutputs, imgOutputComp3, "Compressor 3");
-            AddLED(pnlOutputs, imgOutputLamp, "Lamp");
-            AddLED(pnlOutputs, imgOutputDefrost, "Defrost");
-            AddLED(pnlOutputs, imgOutputRH1, "Heater 1");
-            AddLED(pnlOutputs, imgOutputRH2, "Heater 2");
-            AddLED(pnlOutputs, imgOutputRH3, "Heater 3");
-            AddLED(pnlOutputs, imgOutputRH4, "Heater 4");
-            AddLED(pnlOutputs, imgOutputCO2Fan, "CO₂ Fan");
-            AddLED(pnlOutputs, imgOutputHH1, "Humidifier 1");
-            AddLED(pnlOutputs, imgOutputHH2, "Humidifier 2");
-            AddLED(pnlOutputs, imgOutputWaterLeak, "Water Leak");
-            AddLED(pnlOutputs, imgOutputWaterSupply, "Water Supply");
+            pnlOutputs.Children.Add(LedItem("Supply Fan", imgOutputSupplyFan));
+            pnlOutputs.Children.Add(LedItem("Return Fan", imgOutputReturnFan));
+            pnlOutputs.Children.Add(LedItem("Solenoid 1", imgOutputSol1));
+            pnlOutputs.Children.Add(LedItem("Compressor 1", imgOutputComp1));
+            pnlOutputs.Children.Add(LedItem("Solenoid 2", imgOutputSol2));
+            pnlOutputs.Children.Add(LedItem("Compressor 2", imgOutputComp2));
+            pnlOutputs.Children.Add(LedItem("Solenoid 3", imgOutputSol3));
+            pnlOutputs.Children.Add(LedItem("Compressor 3", imgOutputComp3));
+            pnlOutputs.Children.Add(LedItem("Lamp", imgOutputLamp));
+            pnlOutputs.Children.Add(LedItem("Defrost", imgOutputDefrost));
+            pnlOutputs.Children.Add(LedItem("Heater 1", imgOutputRH1));
+            pnlOutputs.Children.Add(LedItem("Heater 2", imgOutputRH2));
+            pnlOutputs.Children.Add(LedItem("Heater 3", imgOutputRH3));
+            pnlOutputs.Children.Add(LedItem("Heater 4", imgOutputRH4));
+            pnlOutputs.Children.Add(LedItem("CO₂ Fan", imgOutputCO2Fan));
+            pnlOutputs.Children.Add(LedItem("Humidifier 1", imgOutputHH1));
+            pnlOutputs.Children.Add(LedItem("Humidifier 2", imgOutputHH2));
+            pnlOutputs.Children.Add(LedItem("Water Leak", imgOutputWaterLeak));
+            pnlOutputs.Children.Add(LedItem("Water Supply", imgOutputWaterSupply));
             AddValue(pnlOutputs, "Variable Output", txtVariable);
 
-            AddLED(pnlWarnings, imgWarnSupplyFan, "Supply Fan");
-            AddLED(pnlWarnings, imgWarnReturnFan, "Return Fan");
-            AddLED(pnlWarnings, imgWarnCO2Sensor, "CO₂ Sensor");
-            AddLED(pnlWarnings, imgWarnTemperSensor, "Temperature Sensor");
-            AddLED(pnlWarnings, imgWarnHumiSensor, "Humidity Sensor");
-            AddLED(pnlWarnings, imgWarnComp1, "Compressor 1");
-            AddLED(pnlWarnings, imgWarnComp2, "Compressor 2");
-            AddLED(pnlWarnings, imgWarnComp3, "Compressor 3");
-            AddLED(pnlWarnings, imgWarnLamp, "Lamp");
-            AddLED(pnlWarnings, imgWarnHeating, "Heating");
-            AddLED(pnlWarnings, imgWarnHumidify, "Humidify");
-            AddLED(pnlWarnings, imgWarnWaterLeak, "Water Leak");
-            AddLED(pnlWarnings, imgWarnWaterLevelSensor, "Water Level Sensor");
-            AddLED(pnlWarnings, imgWarnLowWaterLevel, "Low Water Level");
-            AddLED(pnlWarnings, imgWarnLowTemper, "Low Temperature");
-            AddLED(pnlWarnings, imgWarnHighTemper, "High Temperature");
-            AddLED(pnlWarnings, imgWarnLowHumi, "Low Humidity");
-            AddLED(pnlWarnings, imgWarnHighHumi, "High Humidity");
-            AddLED(pnlWarnings, imgWarnWaterSupply, "Water Supply");
-            AddLED(pnlWarnings, imgWarnDifferentailPressure, "Differential Pressure");
-            AddLED(pnlWarnings, imgWarnOutdoorTemperSensor, "Outdoor Temp. Sensor");
-            AddLED(pnlWarnings, imgWarnOutdoorHumiSensor, "Outdoor Humidity Sensor");
-            AddLED(pnlWarnings, imgWarnExhaustTemperSensor, "Exhaust Temp. Sensor");
-            AddLED(pnlWarnings, imgWarnExhaustHumiSensor, "Exhaust Humidity Sensor");
-            AddLED(pnlWarnings, imgWarnMixedTemperSensor, "Mixed Temp. Sensor");
-            AddLED(pnlWarnings, imgWarnMixedHumiSensor, "Mixed Humidity Sensor");
-            AddLED(pnlWarnings, imgWarnDefrostTemperSensor, "Defrost Temp. Sensor");
+            pnlWarnings.Children.Add(LedItem("Supply Fan", imgWarnSupplyFan));
+            pnlWarnings.Children.Add(LedItem("Return Fan", imgWarnReturnFan));
+            pnlWarnings.Children.Add(LedItem("CO₂ Sensor", imgWarnCO2Sensor));
+            pnlWarnings.Children.Add(LedItem("Temperature Sensor", imgWarnTemperSensor));
+            pnlWarnings.Children.Add(LedItem("Humidity Sensor", imgWarnHumiSensor));
+            pnlWarnings.Children.Add(LedItem("Compressor 1", imgWarnComp1));
+            pnlWarnings.Children.Add(LedItem("Compressor 2", imgWarnComp2));
+            pnlWarnings.Children.Add(LedItem("Compressor 3", imgWarnComp3));
+            pnlWarnings.Children.Add(LedItem("Lamp", imgWarnLamp));
+            pnlWarnings.Children.Add(LedItem("Heating", imgWarnHeating));
+            pnlWarnings.Children.Add(LedItem("Humidify", imgWarnHumidify));
+            pnlWarnings.Children.Add(LedItem("Water Leak", imgWarnWaterLeak));
+            pnlWarnings.Children.Add(LedItem("Water Level Sensor", imgWarnWaterLevelSensor));
+            pnlWarnings.Children.Add(LedItem("Low Water Level", imgWarnLowWaterLevel));
+            pnlWarnings.Children.Add(LedItem("Low Temperature", imgWarnLowTemper));
+            pnlWarnings.Children.Add(LedItem("High Temperature", imgWarnHighTemper));
+            pnlWarnings.Children.Add(LedItem("Low Humidity", imgWarnLowHumi));
+            pnlWarnings.Children.Add(LedItem("High Humidity", imgWarnHighHumi));
+            pnlWarnings.Children.Add(LedItem("Water Supply", imgWarnWaterSupply));
+            pnlWarnings.Children.Add(LedItem("Differential Pressure", imgWarnDifferentailPressure));
+            pnlWarnings.Children.Add(LedItem("Outdoor Temp. Sensor", imgWarnOutdoorTemperSensor));
+            pnlWarnings.Children.Add(LedItem("Outdoor Humidity Sensor", imgWarnOutdoorHumiSensor));
+            pnlWarnings.Children.Add(LedItem("Exhaust Temp. Sensor", imgWarnExhaustTemperSensor));
+            pnlWarnings.Children.Add(LedItem("Exhaust Humidity Sensor", imgWarnExhaustHumiSensor));
+            pnlWarnings.Children.Add(LedItem("Mixed Temp. Sensor", imgWarnMixedTemperSensor));
+            pnlWarnings.Children.Add(LedItem("Mixed Humidity Sensor", imgWarnMixedHumiSensor));
+            pnlWarnings.Children.Add(LedItem("Defrost Temp. Sensor", imgWarnDefrostTemperSensor));
 
             AddValue(pnlStatus, "AO1", txtAO1);
             AddValue(pnlStatus, "AO2", txtAO2);
@@ -247,30 +248,6 @@ namespace XProtocol.DetailView
             AddValue(pnlAccum, "Heater 2", txtHeating2AccumTime);
             AddValue(pnlAccum, "Heater 3", txtHeating3AccumTime);
             AddValue(pnlAccum, "Heater 4", txtHeating4AccumTime);
-        }
-
-        /// <summary>
-        /// Makes the button's content the StackPanel of a title and the value TextBlock that
-        /// UpdateUI writes, and adds the button to the panel.
-        /// </summary>
-        private void AddSetup(Panel panel, Button btn, string title, TextBlock value)
-        {
-            StackPanel content = new StackPanel();
-            content.Children.Add(new TextBlock() { Text = title });
-            value.FontWeight = FontWeights.Bold;
-            content.Children.Add(value);
-            btn.Content = content;
-            btn.Margin = new Thickness(2);
-            panel.Children.Add(btn);
-        }
-
-        private void AddLED(Panel panel, Image img, string title)
-        {
-            StackPanel row = new StackPanel() { Orientation = Orientation.Horizontal };
-            img.Width = img.Height = 16;
-            row.Children.Add(img);
-            row.Children.Add(new TextBlock() { Text = title, Margin = new Thickness(4, 0, 4, 0) });
-            panel.Children.Add(row);
         }
 
         private void AddValue(Panel panel, string title, TextBlock value)

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using static XProtocol.DetailView.DetailViewLayout;
 
 namespace XProtocol.DetailView
 {
@@ -258,98 +259,6 @@ namespace XProtocol.DetailView
                 ValueText("Heater 4", txtHeating4AccumTime)));
 
             Content = new ScrollViewer { VerticalScrollBarVisibility = ScrollBarVisibility.Auto, Content = root };
-        }
-
-        /// <summary>
-        /// The look of the HVAC state boxes: SetHVACState switches them between the HVACStateON and
-        /// HVACStateOFF styles Init reads from Resources.
-        /// </summary>
-        private static Style StateStyle(Brush background)
-        {
-            Style style = new Style(typeof(Border));
-            style.Setters.Add(new Setter(Border.BackgroundProperty, background));
-            return style;
-        }
-
-        private static Border StateBorder(string title, Border bd)
-        {
-            bd.Margin = new Thickness(2);
-            bd.Padding = new Thickness(6, 2, 6, 2);
-            bd.Child = new TextBlock { Text = title };
-            return bd;
-        }
-
-        private static Image SizedImage(Image img, double size)
-        {
-            img.Width = size;
-            img.Height = size;
-            img.Margin = new Thickness(2);
-            return img;
-        }
-
-        /// <summary>
-        /// The button carries what BaseDetailView's sender-taking helpers read: a StackPanel whose
-        /// first TextBlock is the title and whose last is the value that UpdateUI writes.
-        /// </summary>
-        private static Button SetupButton(string title, Button btn, TextBlock txt)
-        {
-            StackPanel content = new StackPanel();
-            content.Children.Add(new TextBlock { Text = title });
-            if (txt != null)
-            {
-                txt.FontWeight = FontWeights.Bold;
-                content.Children.Add(txt);
-            }
-            btn.Content = content;
-            btn.Margin = new Thickness(2);
-            return btn;
-        }
-
-        private static Button ClickButton(string title, RoutedEventHandler handler)
-        {
-            Button btn = new Button { Content = title, Margin = new Thickness(2) };
-            btn.Click += handler;
-            return btn;
-        }
-
-        private static StackPanel LedItem(string title, Image img)
-        {
-            StackPanel item = new StackPanel { Orientation = Orientation.Horizontal, Margin = new Thickness(4, 0, 4, 0) };
-            item.Children.Add(SizedImage(img, 16));
-            item.Children.Add(new TextBlock { Text = title, VerticalAlignment = VerticalAlignment.Center });
-            return item;
-        }
-
-        private static StackPanel ValueText(string title, TextBlock txt)
-        {
-            StackPanel item = new StackPanel { Orientation = Orientation.Horizontal, Margin = new Thickness(4, 2, 12, 2) };
-            item.Children.Add(new TextBlock { Text = title + " : " });
-            txt.FontWeight = FontWeights.Bold;
-            item.Children.Add(txt);
-            return item;
-        }
-
-        private static WrapPanel ItemsRow(params UIElement[] items)
-        {
-            WrapPanel panel = new WrapPanel { Margin = new Thickness(2) };
-            foreach (UIElement item in items)
-                panel.Children.Add(item);
-            return panel;
-        }
-
-        private static GroupBox GroupOf(string header, params UIElement[] items)
-        {
-            return new GroupBox { Header = header, Margin = new Thickness(2), Content = ItemsRow(items) };
-        }
-
-        private static void AddValuesRow(Grid grid, RowDefinition row, params UIElement[] items)
-        {
-            row.Height = new GridLength(45);
-            grid.RowDefinitions.Add(row);
-            WrapPanel panel = ItemsRow(items);
-            panel.VerticalAlignment = VerticalAlignment.Center;
-            Grid.SetRow(panel, grid.RowDefinitions.Count - 1);
-            grid.Children.Add(panel);
         }
     }
 }
