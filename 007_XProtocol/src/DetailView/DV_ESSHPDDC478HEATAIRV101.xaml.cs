@@ -560,7 +560,7 @@ namespace XProtocol.DetailView
         {
             string range = Range2Str("1~250", Res2Str("sec"));
             string title = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("output_stop_delay"));
-            ParameterSetupControllerValue(title, model.OP_Cooling_Output, Res2Str("sec"), 405, 1, range, 1, 250);
+            ParameterSetupControllerValue(title, model.OP_Cooling_Output_Stop, Res2Str("sec"), 405, 1, range, 1, 250);
         }
 
         private void btnOPCoolingCompDelay_Click(object sender, RoutedEventArgs e)
@@ -622,9 +622,7 @@ namespace XProtocol.DetailView
         private void btnOPCoolingLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string title = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("lps_dev"));
-            // This passes the HPC deviation value from the model as the current value shown in the
-            // dialog, while writing to the LPS deviation address 412.
-            ParameterSetupControllerValue(title, model.OP_Cooling_HPC_Dev, "bar", 412, 10, "0.1~30.0bar", 0.1, 30);
+            ParameterSetupControllerValue(title, model.OP_Cooling_LPS_Dev, "bar", 412, 10, "0.1~30.0bar", 0.1, 30);
         }
 
         private void btnOPHeatingOutputStartDelay_Click(object sender, RoutedEventArgs e)
@@ -822,9 +820,7 @@ namespace XProtocol.DetailView
         private void btnOPDefrostLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string title = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("lps_dev"));
-            // This passes the HPC deviation value from the model as the current value shown in the
-            // dialog, while writing to address 434.
-            ParameterSetupControllerValue(title, model.OP_Defrost_HPC_Dev, "bar", 434, 10, "0.1~30.0bar", 0.1, 30);
+            ParameterSetupControllerValue(title, model.OP_Defrost_LPS_Dev, "bar", 434, 10, "0.1~30.0bar", 0.1, 30);
         }
 
         /// <summary>
