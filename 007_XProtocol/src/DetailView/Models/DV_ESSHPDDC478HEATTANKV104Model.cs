@@ -11,10 +11,10 @@ namespace XProtocol.DetailView.Models
     /// 471/472), the values the V110 view shows on its setup buttons (list settings as their raw
     /// value, the heating and cooling/heating run groups 391-401 and 413-423, the stop delays and
     /// LPS deviations of the cooling and defrost groups, calibrations 335-345, analog outputs
-    /// 326-333, fan control 443-450, heat source 456-459 and the rest of its settings), the
-    /// sensor use bits of 334 (AI1-AI8) and 435 (MC8NT1-MC8NT3) as the used/unused text, and the
-    /// five schedule steps (start 461, 463, ... 469 and end 462, 464, ... 470, hour in the high
-    /// byte and minute in the low byte).
+    /// 326-333, fan control 443-450, heat source 456-459, pump run 314 as its raw list value and
+    /// the rest of its settings), the sensor use bits of 334 (AI1-AI8) and 435 (MC8NT1-MC8NT3) as
+    /// the used/unused text, and the five schedule steps (start 461, 463, ... 469 and end 462,
+    /// 464, ... 470, hour in the high byte and minute in the low byte).
     /// The defrost output stop delay (427) is OP_Defrost_OutputStop, because the heat air model
     /// derived from this one has its own OP_Defrost_Output_Stop.
     /// </summary>
@@ -101,6 +101,7 @@ namespace XProtocol.DetailView.Models
             new SettingItem(448, 10, false, 0, null),
             new SettingItem(449, 1, false, 0, null),
             new SettingItem(450, 1, false, 0, null),
+            new SettingItem(314, 1, false, 0, null),
         };
 
         private const int STEP_COUNT = 5;
@@ -194,6 +195,7 @@ namespace XProtocol.DetailView.Models
         public string FAN_ColdWater_HPDev { get { return _extraValues[76]; } }
         public string FAN_ColdWater_Min { get { return _extraValues[77]; } }
         public string FAN_ColdWater_Max { get { return _extraValues[78]; } }
+        public string Param_PumpRun { get { return _extraValues[79]; } }
         public string USE_AI1 { get { return _aiUse[0]; } }
         public string USE_AI2 { get { return _aiUse[1]; } }
         public string USE_AI3 { get { return _aiUse[2]; } }
