@@ -6,8 +6,10 @@ namespace XProtocol.DetailView.Models
     /// Model of the Caltafen FCU V100 view (nothing defined it). The values are read through the
     /// controller's handler (PT_FCU_CALTAFEN_V100), whose buffer holds the coils, the discrete
     /// inputs, 10 holding and 10 input registers. The view's coil map is 0 run/stop, 1 lock,
-    /// 2 swing; it writes the operating mode to holding register 1 and the fan speed to holding
-    /// register 2; the handler shows input register 1 as the measured temperature.
+    /// 2 swing; it writes the set temperature to holding register 0 (whole degrees), the
+    /// operating mode to holding register 1 and the fan speed to holding register 2; the handler
+    /// shows input register 1 as the measured temperature. SetOPMode and SetWindSpeed are the
+    /// texts of the view's mode and fan speed lists for those codes.
     /// </summary>
     public class DV_FCUCaltafen_V100Model : DetailViewModelBase
     {
@@ -17,6 +19,9 @@ namespace XProtocol.DetailView.Models
         public double NumericTemp { get; set; }
         public int SetNumericOPMode { get; set; }
         public int SetNumericWindSpeed { get; set; }
+        public int SetNumericTemp { get; set; }
+        public string SetOPMode { get; set; }
+        public string SetWindSpeed { get; set; }
 
         public void Update(byte[] data)
         {
@@ -29,6 +34,25 @@ namespace XProtocol.DetailView.Models
             NumericTemp = PT_FCU_CALTAFEN_V100.GetInputData(data, 1);
             SetNumericOPMode = PT_FCU_CALTAFEN_V100.GetHoldingData(data, 1);
             SetNumericWindSpeed = PT_FCU_CALTAFEN_V100.GetHoldingData(data, 2);
+            SetNumericTemp = PT_FCU_CALTAFEN_V100.GetHoldingData(data, 0);
+
+            switch (SetNumericOPMode)
+            {
+                case 0: SetOPMode = Res2Str("cooling"); break;
+                case 1: SetOPMode = Res2Str("heating"); break;
+                case 2: SetOPMode = Res2Str("air_blow"); break;
+                default: SetOPMode = string.Empty; break;
+            }
+
+            switch (SetNumericWindSpeed)
+            {
+                case 0: SetWindSpeed = Res2Str("stop"); break;
+                case 1: SetWindSpeed = Res2Str("low"); break;
+                case 2: SetWindSpeed = Res2Str("mid"); break;
+                case 3: SetWindSpeed = Res2Str("high"); break;
+                case 4: SetWindSpeed = Res2Str("auto"); break;
+                default: SetWindSpeed = string.Empty; break;
+            }
 
             OnPropertyChanged("");
         }
@@ -41,6 +65,9 @@ namespace XProtocol.DetailView.Models
             NumericTemp = 0;
             SetNumericOPMode = 0;
             SetNumericWindSpeed = 0;
+            SetNumericTemp = 0;
+            SetOPMode = string.Empty;
+            SetWindSpeed = string.Empty;
 
             OnPropertyChanged("");
         }
