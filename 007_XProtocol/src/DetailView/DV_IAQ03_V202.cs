@@ -270,7 +270,7 @@ namespace XProtocol.DetailView
         private void btnSensorCalVOC_S_Click(object sender, RoutedEventArgs e)
         {
             string range = string.Format("{0}:0.01 ~ 3.00{1}", Res2Str("range"), Res2Str("x_"));
-            SetupControllerValue(Res2Str("voc_cal") + "-S", model.SensorCal_PM100_S, Res2Str("x_"), 253, 100, range, 0.01, 3);
+            SetupControllerValue(Res2Str("voc_cal") + "-S", model.SensorCal_VOC_S, Res2Str("x_"), 253, 100, range, 0.01, 3);
         }
         private void btnAlarmSettingPM10Max_Click(object sender, RoutedEventArgs e)
         {
