@@ -1263,15 +1263,15 @@ namespace XProtocol.DetailView
 			else
 				strtmp = string.Format("{0}{1}", u16, Res2Str("sec"));
 			UpdateTextBlock(txtSetupWarnCondensorFan4, strtmp);
-			// Word 412
-			u16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 412);
+			// Word 407
+			u16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 407);
 			if (u16 == (UInt16)0)
 				strtmp = Res2Str("unused");
 			else
 				strtmp = string.Format("{0}{1}", u16, Res2Str("sec"));
 			UpdateTextBlock(txtSetupWarnReverse, strtmp);
-			// Word 413
-			u16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 413);
+			// Word 412
+			u16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 412);
 			if (u16 == (UInt16)0)
 				strtmp = Res2Str("unused");
 			else
@@ -2018,6 +2018,13 @@ namespace XProtocol.DetailView
 			u16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 522);
 			strtmp = string.Format("{0}{1}", u16, Res2Str("sec"));
 			UpdateTextBlock(txtSetupUNITdelay, strtmp);
+			// WORD 523
+			u16 = Util.CalAddress.mGetConverterAddrToUInt16IgnoreHighBit(data, 523);
+			if (u16 == (UInt16)0)
+				strtmp = "기본";
+			else if (u16 == (UInt16)1)
+				strtmp = "엔지니어";
+			UpdateTextBlock(txtSetupdatamode, strtmp);
 
 			// WORD 524
 			u16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 524);

@@ -538,6 +538,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtUNIT4, "");
             UpdateTextBlock(txtSetupUNITshift, "");
             UpdateTextBlock(txtSetupUNITdelay, "");
+            UpdateTextBlock(txtSetupdatamode, "");
             UpdateTextBlock(txtSetupErrorcount, "");
             UpdateTextBlock(txtSensorDisplay, "");
             UpdateTextBlock(txtAlarmsensing, "");
