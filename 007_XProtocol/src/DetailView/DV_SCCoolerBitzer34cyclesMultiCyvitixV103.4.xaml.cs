@@ -169,9 +169,7 @@ namespace XProtocol.DetailView
 				// The 100% run value has a fixed ceiling of 15.0 bar. Its floor is one raw step
 				// above recent_data[125].
 				string range = Range2Str(string.Format("{0:F1}~15.0", (controller.recent_data[125] + 1) * 0.1), "bar");
-				// This handler reads txtSetup100Stop, not a 100% run box. Whatever that box holds
-				// is the starting value offered.
-				SetupControllerValue(Res2Str("one_hundred_percent_run"), txtSetup100Stop.Text, "bar", 326, 10, range, (controller.recent_data[125] + 1) * 0.1, 15);
+				SetupControllerValue(Res2Str("one_hundred_percent_run"), txtSetup100Run.Text, "bar", 326, 10, range, (controller.recent_data[125] + 1) * 0.1, 15);
 			}
 		}
 
