@@ -496,7 +496,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupSensorHumi_Click(object sender, RoutedEventArgs e)
         {
-            ParameterSetupControllerValue(sender, "℃", 287, 10, Range2Str("-9.9~9.9", "℃"), -9.9, 9.9);
+            ParameterSetupControllerValue(sender, "%", 287, 10, Range2Str("-9.9~9.9", "%"), -9.9, 9.9);
         }
 
         private void btnSetupCPRemoteStop_Click(object sender, RoutedEventArgs e)

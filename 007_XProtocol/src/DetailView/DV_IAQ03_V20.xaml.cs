@@ -235,25 +235,24 @@ namespace XProtocol.DetailView
         private void btnAlarmSettingPM10Max_Click(object sender, RoutedEventArgs e)
         {
             string sRange = String.Format("{0}:0 ~ 1000㎍/㎥", Res2Str("range"));
-            // The last argument is true when byte 56 of the latest data is zero. Bytes 56 to 59 go
-            // with the PM10, PM25, PM100 and VOC alarm buttons in that order, so keep them paired
-            // if the buttons change.
-            SetupControllerValue_SingleMatchedValue(sender, "㎍/㎥", (ushort)254, 1, sRange, 0, 1000, false, 0, Res2Str("unused"), controller.recent_data[56] == 0);
+            // The last argument is true when register 254 (recent_data[54]) is zero. Registers 254
+            // to 257 go with the PM10, PM25, PM100 and VOC alarm buttons in that order.
+            SetupControllerValue_SingleMatchedValue(sender, "㎍/㎥", (ushort)254, 1, sRange, 0, 1000, false, 0, Res2Str("unused"), controller.recent_data[54] == 0);
         }
         private void btnAlarmSettingPM25Max_Click(object sender, RoutedEventArgs e)
         {
             string sRange = String.Format("{0}:0 ~ 1000㎍/㎥", Res2Str("range"));
-            SetupControllerValue_SingleMatchedValue(sender, "㎍/㎥", (ushort)255, 1, sRange, 0, 1000, false, 0, Res2Str("unused"), controller.recent_data[57] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, "㎍/㎥", (ushort)255, 1, sRange, 0, 1000, false, 0, Res2Str("unused"), controller.recent_data[55] == 0);
         }
         private void btnAlarmSettingPM100Max_Click(object sender, RoutedEventArgs e)
         {
             string sRange = String.Format("{0}:0 ~ 1000㎍/㎥", Res2Str("range"));
-            SetupControllerValue_SingleMatchedValue(sender, "㎍/㎥", (ushort)256, 1, sRange, 0, 1000, false, 0, Res2Str("unused"), controller.recent_data[58] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, "㎍/㎥", (ushort)256, 1, sRange, 0, 1000, false, 0, Res2Str("unused"), controller.recent_data[56] == 0);
         }
         private void btnAlarmSettingVOCMax_Click(object sender, RoutedEventArgs e)
         {
             string sRange = String.Format("{0}:0 ~ 1000ppb", Res2Str("range"));
-            SetupControllerValue_SingleMatchedValue(sender, "ppb", (ushort)257, 1, sRange, 0, 1000, false, 0, Res2Str("unused"), controller.recent_data[59] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, "ppb", (ushort)257, 1, sRange, 0, 1000, false, 0, Res2Str("unused"), controller.recent_data[57] == 0);
         }
 
         private void btnSetupAO1Type_Click(object sender, RoutedEventArgs e)
@@ -265,9 +264,9 @@ namespace XProtocol.DetailView
             comboItems1.Add(3, "PM10");
             comboItems1.Add(4, "VOC");
 
-            // Byte 48 of the latest data supplies the current selection. The list keys 0 to 4 are
+            // Register 259 (recent_data[59]) supplies the current selection. The list keys 0 to 4 are
             // the values offered for this setting, with 0 meaning unused.
-            SetupControllerListValue(sender, controller.recent_data[48], (ushort)259, false, comboItems1);
+            SetupControllerListValue(sender, controller.recent_data[59], (ushort)259, false, comboItems1);
         }
 
         private void btnAnalogAO1Min_Click(object sender, RoutedEventArgs e)

@@ -307,9 +307,7 @@ namespace XProtocol.DetailView
         private void btnSensorCalVOC_S_Click(object sender, RoutedEventArgs e)
         {
             string rangeMsg = string.Format("{0}:0.01 ~ 3.00{1}", Res2Str("range"), Res2Str("x_"));
-            // The current value shown here is read from SensorCal_PM100_S, while the write goes to
-            // address 253.
-            SetupControllerValue(Res2Str("voc_cal") + "-S", model.SensorCal_PM100_S, Res2Str("x_"), 253, 100, rangeMsg, 0.01, 3.0);
+            SetupControllerValue(Res2Str("voc_cal") + "-S", model.SensorCal_VOC_S, Res2Str("x_"), 253, 100, rangeMsg, 0.01, 3.0);
         }
 
         private void btnAlarmSettingPM10Max_Click(object sender, RoutedEventArgs e)

@@ -1091,15 +1091,15 @@ namespace XProtocol.DetailView
             else
                 strDisplay = string.Format("{0}{1}", tUint16, this.Res2Str("sec"));
             this.UpdateTextBlock(this.txtSetupWarnCondensorFan4, strDisplay);
-            //address 412
-            tUint16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 412);
+            //address 407
+            tUint16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 407);
             if (tUint16 == 0)
                 strDisplay = this.Res2Str("unused");
             else
                 strDisplay = string.Format("{0}{1}", tUint16, this.Res2Str("sec"));
             this.UpdateTextBlock(this.txtSetupWarnReverse, strDisplay);
-            //address 413
-            tUint16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 413);
+            //address 412
+            tUint16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 412);
             if (tUint16 == 0)
                 strDisplay = this.Res2Str("unused");
             else
