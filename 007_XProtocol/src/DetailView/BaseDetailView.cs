@@ -516,11 +516,11 @@ namespace XProtocol.DetailView
                 if (controller == null) return;
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
-                // The button content must be a StackPanel of at least two TextBlocks. The first is
-                // the title and the last is the current value, and any other layout leaves
-                // silently.
+                // The button content must be a panel (StackPanel, DockPanel or Grid) of at least two
+                // TextBlocks. The first is the title and the last is the current value, and any
+                // other layout leaves silently.
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
                 var content = sp_content.Children[sp_content.Children.Count - 1] as TextBlock;
@@ -550,7 +550,7 @@ namespace XProtocol.DetailView
                 if (controller == null) return;
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -578,7 +578,7 @@ namespace XProtocol.DetailView
                 if (controller == null) return;
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -607,7 +607,7 @@ namespace XProtocol.DetailView
                 if (controller == null) return;
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -679,7 +679,7 @@ namespace XProtocol.DetailView
                 if(controller == null) return;
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -746,7 +746,7 @@ namespace XProtocol.DetailView
             {
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -772,7 +772,7 @@ namespace XProtocol.DetailView
             {
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -812,7 +812,7 @@ namespace XProtocol.DetailView
             {
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -831,7 +831,7 @@ namespace XProtocol.DetailView
             {
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -938,7 +938,7 @@ namespace XProtocol.DetailView
                 if (controller == null) return;
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -1051,7 +1051,7 @@ namespace XProtocol.DetailView
         {
             Button btn_sender = sender as Button;
             if (btn_sender == null) return;
-            StackPanel sp_content = btn_sender.Content as StackPanel;
+            Panel sp_content = btn_sender.Content as Panel;
             if (sp_content == null) return;
             if (sp_content.Children.Count < 2) return;
             var title = sp_content.Children[0] as TextBlock;
@@ -1063,7 +1063,7 @@ namespace XProtocol.DetailView
         {
             Button btn_sender = sender as Button;
             if (btn_sender == null) return;
-            StackPanel sp_content = btn_sender.Content as StackPanel;
+            Panel sp_content = btn_sender.Content as Panel;
             if (sp_content == null) return;
             if (sp_content.Children.Count < 2) return;
             var title = sp_content.Children[0] as TextBlock;
@@ -1076,7 +1076,7 @@ namespace XProtocol.DetailView
         {
             Button btn_sender = sender as Button;
             if (btn_sender == null) return;
-            StackPanel sp_content = btn_sender.Content as StackPanel;
+            Panel sp_content = btn_sender.Content as Panel;
             if (sp_content == null) return;
             if (sp_content.Children.Count < 2) return;
             var title = sp_content.Children[0] as TextBlock;
@@ -1088,7 +1088,7 @@ namespace XProtocol.DetailView
         {
             Button btn_sender = sender as Button;
             if (btn_sender == null) return;
-            StackPanel sp_content = btn_sender.Content as StackPanel;
+            Panel sp_content = btn_sender.Content as Panel;
             if (sp_content == null) return;
             if (sp_content.Children.Count < 2) return;
             var title = sp_content.Children[0] as TextBlock;
@@ -1101,7 +1101,7 @@ namespace XProtocol.DetailView
         {
             Button btn_sender = sender as Button;
             if (btn_sender == null) return;
-            StackPanel sp_content = btn_sender.Content as StackPanel;
+            Panel sp_content = btn_sender.Content as Panel;
             if (sp_content == null) return;
             if (sp_content.Children.Count < 2) return;
             var title = sp_content.Children[0] as TextBlock;
@@ -1115,7 +1115,7 @@ namespace XProtocol.DetailView
         {
             Button btn_sender = sender as Button;
             if (btn_sender == null) return;
-            StackPanel sp_content = btn_sender.Content as StackPanel;
+            Panel sp_content = btn_sender.Content as Panel;
             if (sp_content == null) return;
             if (sp_content.Children.Count < 2) return;
             var title = sp_content.Children[0] as TextBlock;
@@ -1667,7 +1667,7 @@ namespace XProtocol.DetailView
 
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -1739,7 +1739,7 @@ namespace XProtocol.DetailView
 
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -1833,7 +1833,7 @@ namespace XProtocol.DetailView
 
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -1887,7 +1887,7 @@ namespace XProtocol.DetailView
 
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -1945,7 +1945,7 @@ namespace XProtocol.DetailView
 
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
@@ -2000,7 +2000,7 @@ namespace XProtocol.DetailView
 
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
-                StackPanel sp_content = btn_sender.Content as StackPanel;
+                Panel sp_content = btn_sender.Content as Panel;
                 if (sp_content == null) return;
                 if (sp_content.Children.Count < 2) return;
                 var title = sp_content.Children[0] as TextBlock;
