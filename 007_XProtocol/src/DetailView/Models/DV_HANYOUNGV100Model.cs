@@ -16,12 +16,14 @@ namespace XProtocol.DetailView.Models
         {
             // register 301 is image index 0
             TrendSettingTemp = BitConverter.ToInt16(new byte[] { data[4], data[3] }, 0) * 0.1;
+            OnPropertyChanged("TrendSettingTemp");
         }
 
         public void Init()
         {
             TrendCurrentTemp = 0;
             TrendSettingTemp = 0;
+            OnPropertyChanged("TrendSettingTemp");
         }
     }
 }
