@@ -372,14 +372,14 @@ namespace XProtocol.DetailView
         private void btnSetupHeater_Delay_Click(object sender, RoutedEventArgs e)
         {
             string ulimit = Range2Str("1~600", Res2Str("sec"));
-            SetupControllerValue_SingleMatchedValue("히터지연", model.Param_OutageRecovery, Res2Str("sec"), 258, 1, ulimit, 1, 600, true, 0, Res2Str("unused")
+            SetupControllerValue_SingleMatchedValue("히터지연", controller.recent_data[58] + Res2Str("sec"), Res2Str("sec"), 258, 1, ulimit, 1, 600, true, 0, Res2Str("unused")
                 , controller.recent_data[58] == 0);
         }
 
         private void btnSetupHeater_StepByStep_Delay_Click(object sender, RoutedEventArgs e)
         {
             string ulimit = Range2Str("1~600", Res2Str("sec"));
-            SetupControllerValue_SingleMatchedValue("스텝간지연", model.Param_OutageRecovery, Res2Str("sec"), 259, 1, ulimit, 1, 600, true, 0, Res2Str("unused")
+            SetupControllerValue_SingleMatchedValue("스텝간지연", controller.recent_data[59] + Res2Str("sec"), Res2Str("sec"), 259, 1, ulimit, 1, 600, true, 0, Res2Str("unused")
                 , controller.recent_data[59] == 0);
         }
 
@@ -389,14 +389,14 @@ namespace XProtocol.DetailView
             // For temperature alarms the "unused" marker is -1 rather than 0. Values are in tenths
             // of a degree because the scale is 10.
             SetupControllerValue_SingleMatchedValue("스팀탱크 고온경보", model.Sensor_SteamTank_HighTemp_Warn, Res2Str("℃"), 280, 10, ulimit, 1, 170, true, -1, Res2Str("unused"),
-                 controller.recent_data[80] == 0);
+                 controller.recent_data[80] == -1);
         }
 
         private void btnSetupSensor_SteamTank_LowTemp_Warn_Click(object sender, RoutedEventArgs e)
         {
             string ulimit = Range2Str("0~170.0", Res2Str("℃"));
-            SetupControllerValue_SingleMatchedValue("스팀탱크 저온경보", model.Sensor_SteamTank_HighTemp_Warn, Res2Str("℃"), 281, 10, ulimit, 1, 170, true, -1, Res2Str("unused")
-                , controller.recent_data[81] == 0);
+            SetupControllerValue_SingleMatchedValue("스팀탱크 저온경보", string.Format("{0:F1}℃", controller.recent_data[81] * 0.1), Res2Str("℃"), 281, 10, ulimit, 1, 170, true, -1, Res2Str("unused")
+                , controller.recent_data[81] == -1);
         }
 
         private void btnSetupSensor_Air_HighPressure_Warn_Click(object sender, RoutedEventArgs e)
@@ -405,28 +405,28 @@ namespace XProtocol.DetailView
             // Pressure alarms use -11 as their "unused" marker. This lies just outside the -1 to
             // 50 bar range, because 0 and -1 are valid pressures there.
             SetupControllerValue_SingleMatchedValue("에어 고압경보", model.Sensor_Air_HighPressure_Warn, Res2Str("bar"), 284, 10, ulimit, -1, 50, true, -11, Res2Str("unused")
-                , controller.recent_data[84] == 0);
+                , controller.recent_data[84] == -11);
         }
 
         private void btnSetupSensor_Air_LowPressure_Warn_Click(object sender, RoutedEventArgs e)
         {
             string ulimit = Range2Str("-1.0~50.0", Res2Str("bar"));
             SetupControllerValue_SingleMatchedValue("에어 저압경보", model.Sensor_Air_LowPressure_Warn, Res2Str("bar"), 285, 10, ulimit, -1, 50, true, -11, Res2Str("unused")
-                , controller.recent_data[85] == 0);
+                , controller.recent_data[85] == -11);
         }
 
         private void btnSetupSensor_Tank_HighPressure_Warn_Click(object sender, RoutedEventArgs e)
         {
             string ulimit = Range2Str("-1.0~50.0", Res2Str("bar"));
             SetupControllerValue_SingleMatchedValue("탱크 고압경보", model.Sensor_Tank_HighPressure_Warn, Res2Str("bar"), 282, 10, ulimit, -1, 50, true, -11, Res2Str("unused")
-                , controller.recent_data[82] == 0);
+                , controller.recent_data[82] == -11);
         }
 
         private void btnSetupSensor_Tank_LowPressure_Warn_Click(object sender, RoutedEventArgs e)
         {
             string ulimit = Range2Str("-1.0~50.0", Res2Str("bar"));
-            SetupControllerValue_SingleMatchedValue("탱크 저압경보", model.Sensor_Air_LowPressure_Warn, Res2Str("bar"), 283, 10, ulimit, -1, 50, true, -11, Res2Str("unused")
-                , controller.recent_data[83] == 0);
+            SetupControllerValue_SingleMatchedValue("탱크 저압경보", string.Format("{0:F1}bar", controller.recent_data[83] * 0.1), Res2Str("bar"), 283, 10, ulimit, -1, 50, true, -11, Res2Str("unused")
+                , controller.recent_data[83] == -11);
         }
 
         private void btnSetupSensor_SteamTank_TempDev_Click(object sender, RoutedEventArgs e)

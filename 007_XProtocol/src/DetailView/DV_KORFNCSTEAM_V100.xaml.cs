@@ -314,7 +314,7 @@ namespace XProtocol.DetailView
         private void btnSetupHeater_Delay_Click(object sender, RoutedEventArgs e)
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
-            SetupControllerValue_SingleMatchedValue("히터지연", model.Param_OutageRecovery, Res2Str("sec"),
+            SetupControllerValue_SingleMatchedValue("히터지연", controller.recent_data[58] + Res2Str("sec"), Res2Str("sec"),
                 (ushort)258, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[58] == 0);
         }
 
@@ -324,7 +324,7 @@ namespace XProtocol.DetailView
         private void btnSetupHeater_StepByStep_Delay_Click(object sender, RoutedEventArgs e)
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
-            SetupControllerValue_SingleMatchedValue("스텝간지연", model.Param_OutageRecovery, Res2Str("sec"),
+            SetupControllerValue_SingleMatchedValue("스텝간지연", controller.recent_data[59] + Res2Str("sec"), Res2Str("sec"),
                 (ushort)259, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[59] == 0);
         }
 
@@ -335,10 +335,9 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("0~170.0", Res2Str("℃"));
             // Scale 10 means tenths of a degree: 170.0 ℃ is sent as 1700. The matched value here
-            // is -1 instead of 0, so the "unused" label is tied to that value. The last argument
-            // still tests whether slot 80 equals 0.
+            // is -1 instead of 0, so the "unused" label is tied to that value.
             SetupControllerValue_SingleMatchedValue("스팀탱크 고온경보", model.Sensor_SteamTank_HighTemp_Warn, Res2Str("℃"),
-                (ushort)280, 10, _Range, 1, 170, true, -1, Res2Str("unused"), controller.recent_data[80] == 0);
+                (ushort)280, 10, _Range, 1, 170, true, -1, Res2Str("unused"), controller.recent_data[80] == -1);
         }
 
         /// <summary>
@@ -347,8 +346,8 @@ namespace XProtocol.DetailView
         private void btnSetupSensor_SteamTank_LowTemp_Warn_Click(object sender, RoutedEventArgs e)
         {
             string _Range = Range2Str("0~170.0", Res2Str("℃"));
-            SetupControllerValue_SingleMatchedValue("스팀탱크 저온경보", model.Sensor_SteamTank_HighTemp_Warn, Res2Str("℃"),
-                (ushort)281, 10, _Range, 1, 170, true, -1, Res2Str("unused"), controller.recent_data[81] == 0);
+            SetupControllerValue_SingleMatchedValue("스팀탱크 저온경보", string.Format("{0:F1}℃", controller.recent_data[81] * 0.1), Res2Str("℃"),
+                (ushort)281, 10, _Range, 1, 170, true, -1, Res2Str("unused"), controller.recent_data[81] == -1);
         }
 
         /// <summary>
@@ -360,7 +359,7 @@ namespace XProtocol.DetailView
             // Pressure alarm limits pass -11 as the matched value for the "unused" label, while
             // the range starts at -1.0 bar.
             SetupControllerValue_SingleMatchedValue("에어 고압경보", model.Sensor_Air_HighPressure_Warn, Res2Str("bar"),
-                (ushort)284, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller.recent_data[84] == 0);
+                (ushort)284, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller.recent_data[84] == -11);
         }
 
         /// <summary>
@@ -370,7 +369,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("-1.0~50.0", Res2Str("bar"));
             SetupControllerValue_SingleMatchedValue("에어 저압경보", model.Sensor_Air_LowPressure_Warn, Res2Str("bar"),
-                (ushort)285, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller.recent_data[85] == 0);
+                (ushort)285, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller.recent_data[85] == -11);
         }
 
         /// <summary>
@@ -382,7 +381,7 @@ namespace XProtocol.DetailView
             // The tank high-pressure limit sits at 282, before the air limits at 284 and 285, so
             // addresses do not follow the button order.
             SetupControllerValue_SingleMatchedValue("탱크 고압경보", model.Sensor_Tank_HighPressure_Warn, Res2Str("bar"),
-                (ushort)282, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller.recent_data[82] == 0);
+                (ushort)282, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller.recent_data[82] == -11);
         }
 
         /// <summary>
@@ -391,8 +390,8 @@ namespace XProtocol.DetailView
         private void btnSetupSensor_Tank_LowPressure_Warn_Click(object sender, RoutedEventArgs e)
         {
             string _Range = Range2Str("-1.0~50.0", Res2Str("bar"));
-            SetupControllerValue_SingleMatchedValue("탱크 저압경보", model.Sensor_Air_LowPressure_Warn, Res2Str("bar"),
-                (ushort)283, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller.recent_data[83] == 0);
+            SetupControllerValue_SingleMatchedValue("탱크 저압경보", string.Format("{0:F1}bar", controller.recent_data[83] * 0.1), Res2Str("bar"),
+                (ushort)283, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller.recent_data[83] == -11);
 
         }
 
