@@ -343,7 +343,7 @@ namespace XProtocol.DetailView
             XProtocolManager.Instance().ChangeControllerSetup(
                 this.controller,
                 Res2Str("fan_max"),
-                model.SettingFanMin,
+                controller.recent_data[0x1E] + "%",
                 "%",
                 230,
                 1,

@@ -284,7 +284,7 @@ namespace XProtocol.DetailView
             string unit = "%";
             ushort address = 230;
 
-            XProtocolManager.Instance().ChangeControllerSetup(controller, Res2Str("fan_max"), model.SettingFanMin, unit, address, 1, range, min, 100);
+            XProtocolManager.Instance().ChangeControllerSetup(controller, Res2Str("fan_max"), controller.recent_data[30] + unit, unit, address, 1, range, min, 100);
         }
 
         private void btnSetupFanDeviation_Click(object sender, RoutedEventArgs e)

@@ -256,7 +256,7 @@ namespace XProtocol.DetailView
             // of 20 gives 21~100.
             int fanMin = controller.recent_data[31] + 1;
             string range = Range2Str($"{fanMin}~100", "%");
-            XProtocolManager.Instance().ChangeControllerSetup(controller, Res2Str("fan_max"), model.SettingFanMin, "%", 230, 1, range, fanMin, 100);
+            XProtocolManager.Instance().ChangeControllerSetup(controller, Res2Str("fan_max"), controller.recent_data[30] + "%", "%", 230, 1, range, fanMin, 100);
         }
 
         private void btnSetupFanDeviation_Click(object sender, RoutedEventArgs e)

@@ -285,7 +285,7 @@ namespace XProtocol.DetailView
             XProtocolManager.Instance().ChangeControllerSetup(
                 this.controller,
                 Res2Str("fan_max"),
-                this.model.SettingFanMin,
+                controller.recent_data[30] + "%",
                 "%",
                 0xe6,
                 1,

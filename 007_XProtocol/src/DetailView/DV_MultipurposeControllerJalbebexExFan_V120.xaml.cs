@@ -234,7 +234,7 @@ namespace XProtocol.DetailView
             int magicNumber = (int)controller.recent_data[31] + 1;
             string strRange = Range2Str(String.Format("{0}~100", magicNumber), "%");
             XProtocolManager.Instance().ChangeControllerSetup(controller, Res2Str("fan_max"),
-                model.SettingFanMin, "%", 0xE6, 1, strRange, magicNumber, 100);
+                controller.recent_data[30] + "%", "%", 0xE6, 1, strRange, magicNumber, 100);
         }
 
         private void btnSetupFanDeviation_Click(object sender, RoutedEventArgs e)

@@ -225,7 +225,7 @@ namespace XProtocol.DetailView
             // the guide reads 21~100.
             int minVal = controller.recent_data[31] + 1;
             string guide = Range2Str(string.Format("{0}~100", minVal), "%");
-            XProtocolManager.Instance().ChangeControllerSetup(controller, Res2Str("fan_max"), model.SettingFanMin, "%", (ushort)RegisterAddress.VALUE_FAN_MAX, 1, guide, minVal, 100);
+            XProtocolManager.Instance().ChangeControllerSetup(controller, Res2Str("fan_max"), controller.recent_data[30] + "%", "%", (ushort)RegisterAddress.VALUE_FAN_MAX, 1, guide, minVal, 100);
         }
         private void btnSetupFanDeviation_Click(object sender, System.Windows.RoutedEventArgs e)
         {
