@@ -285,12 +285,11 @@ namespace XProtocol.DetailView
         {
             var min = 0.0;
             // Delay settings are whole seconds from 0 to 200 and are sent with a multiplier of 1.
-            // The pressure unit argument is passed along but is not used in this range text.
             var max = 200.0;
 
             var range_str = Range2Str($"{min}~{max}", Res2Str("sec"));
 
-            SetupControllerValue(sender, model.Setting_PressureUnit, 29, 1, range_str, min, max);
+            SetupControllerValue(sender, Res2Str("sec"), 29, 1, range_str, min, max);
         }
 
         private void btnSetting_LPAlarmOffDelay_Click(object sender, RoutedEventArgs e)
@@ -300,7 +299,7 @@ namespace XProtocol.DetailView
 
             var range_str = Range2Str($"{min}~{max}", Res2Str("sec"));
 
-            SetupControllerValue(sender, model.Setting_PressureUnit, 30, 1, range_str, min, max);
+            SetupControllerValue(sender, Res2Str("sec"), 30, 1, range_str, min, max);
         }
 
         private void btnSetting_HPAlarmPressure_Click(object sender, RoutedEventArgs e)
@@ -330,7 +329,7 @@ namespace XProtocol.DetailView
 
             var range_str = Range2Str($"{min}~{max}", Res2Str("sec"));
 
-            SetupControllerValue(sender, model.Setting_PressureUnit, 33, 1, range_str, min, max);
+            SetupControllerValue(sender, Res2Str("sec"), 33, 1, range_str, min, max);
         }
 
         private void btnSetting_OP_LP_DP_Click(object sender, RoutedEventArgs e)
@@ -350,7 +349,7 @@ namespace XProtocol.DetailView
 
             var range_str = Range2Str($"{min}~{max}", Res2Str("sec"));
 
-            SetupControllerValue(sender, model.Setting_PressureUnit, 37, 1, range_str, min, max);
+            SetupControllerValue(sender, Res2Str("sec"), 37, 1, range_str, min, max);
         }
 
         private void btnSetting_HPFan1StartPressure_Click(object sender, RoutedEventArgs e)

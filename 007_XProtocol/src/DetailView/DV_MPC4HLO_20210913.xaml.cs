@@ -266,8 +266,7 @@ namespace XProtocol.DetailView
         }
 
         /// <summary>
-        /// Delays are whole seconds from 0 to 200 with a divisor of 1. The pressure unit is passed
-        /// as the unit argument, but the range text shows seconds.
+        /// Delays are whole seconds from 0 to 200 with a divisor of 1.
         /// </summary>
         private void btnSetting_LPAlarmDelay_Click(object sender, RoutedEventArgs e)
         {
@@ -275,7 +274,7 @@ namespace XProtocol.DetailView
             double maxValue = 200;
             string range = Range2Str(string.Format("{0}~{1}", minValue, maxValue), Res2Str("sec"));
 
-            SetupControllerValue(sender, this.model.Setting_PressureUnit, (ushort)(29), 1, range, minValue, maxValue);
+            SetupControllerValue(sender, Res2Str("sec"), (ushort)(29), 1, range, minValue, maxValue);
         }
 
         private void btnSetting_LPAlarmOffDelay_Click(object sender, RoutedEventArgs e)
@@ -284,7 +283,7 @@ namespace XProtocol.DetailView
             double maxValue = 200;
             string range = Range2Str(string.Format("{0}~{1}", minValue, maxValue), Res2Str("sec"));
 
-            SetupControllerValue(sender, this.model.Setting_PressureUnit, (ushort)(30), 1, range, minValue, maxValue);
+            SetupControllerValue(sender, Res2Str("sec"), (ushort)(30), 1, range, minValue, maxValue);
         }
 
         private void btnSetting_HPAlarmPressure_Click(object sender, RoutedEventArgs e)
@@ -311,7 +310,7 @@ namespace XProtocol.DetailView
             double maxValue = 200;
             string range = Range2Str(string.Format("{0}~{1}", minValue, maxValue), Res2Str("sec"));
 
-            SetupControllerValue(sender, this.model.Setting_PressureUnit, (ushort)(33), 1, range, minValue, maxValue);
+            SetupControllerValue(sender, Res2Str("sec"), (ushort)(33), 1, range, minValue, maxValue);
         }
 
         private void btnSetting_OP_LP_DP_Click(object sender, RoutedEventArgs e)
@@ -329,7 +328,7 @@ namespace XProtocol.DetailView
             double maxValue = 200;
             string range = Range2Str(string.Format("{0}~{1}", minValue, maxValue), Res2Str("sec"));
 
-            SetupControllerValue(sender, this.model.Setting_PressureUnit, (ushort)(37), 1, range, minValue, maxValue);
+            SetupControllerValue(sender, Res2Str("sec"), (ushort)(37), 1, range, minValue, maxValue);
         }
 
         private void btnSetting_HPFan1StartPressure_Click(object sender, RoutedEventArgs e)
