@@ -258,13 +258,13 @@ namespace XProtocol.DetailView {
                 strRange = Range2Str(string.Format("{0:F1}~15.0", (model.Setting_100_Stop + 0.1)), "bar");
                 SetupControllerValue(
                     Res2Str("one_hundred_percent_run"),
-                    string.Format("{0:F1}bar", model.Setting_100_Stop), "bar",
+                    string.Format("{0:F1}bar", model.Setting_100_Run), "bar",
                     0x106, 10d, strRange, model.Setting_100_Stop + 0.1, 15d);
             } else if (model.ControlType == DV_SCCoolerBitzer1cyclesPremiumTempPressLockV100Model.CONTROL_TYPE.TEMPERATURE) {
                 strRange = Range2Str(string.Format("{0:F1}~100.0", (model.Setting_100_Stop + 0.1)), "℃");
                 SetupControllerValue(
                     Res2Str("one_hundred_percent_run"),
-                    string.Format("{0:F1}bar", model.Setting_100_Stop), "℃",
+                    string.Format("{0:F1}bar", model.Setting_100_Run), "℃",
                     0x106, 10d, strRange, (model.Setting_100_Stop + 0.1), 100d);
             }
         }
