@@ -636,7 +636,7 @@ namespace XProtocol.DetailView
 
 		private void btnSetupWarnMP_Click(object sender, RoutedEventArgs e)
 		{
-			SetupControllerValue_SingleMatchedValue(Res2Str("mp"), model.AlarmSetting_MPSet, "bar", (ushort)394, 10.0, Range2Str("0.1~10.0", "bar"), 0.1, 10.0, true, 0.0f, Res2Str("unused"), controller.recent_data[(int)DataFrameConstant.SHORT_DATA_FRAME.PARAM_SETTING_DP_ALARM] == 0);
+			SetupControllerValue_SingleMatchedValue(Res2Str("mp"), model.AlarmSetting_MPSet, "bar", (ushort)394, 10.0, Range2Str("0.1~10.0", "bar"), 0.1, 10.0, true, 0.0f, Res2Str("unused"), controller.recent_data[194] == 0);
 		}
 
 		private void btnSetupWarnMPDelay_Click(object sender, RoutedEventArgs e)
