@@ -180,7 +180,7 @@ namespace XProtocol.DetailView
 		private void btnSetupTemp2_Click(object sender, RoutedEventArgs e)
 		{
 			var comments = string.Format("{0}:-40.0 ~ 160.0℃", Res2Str("range"));
-			SetupControllerValue(Res2Str("set_temp2"), model.SettingTemp1, "℃", (ushort)0xe5, 10, comments, -40, 160);
+			SetupControllerValue(Res2Str("set_temp2"), model.SettingTemp2, "℃", (ushort)0xe5, 10, comments, -40, 160);
 		}
 
 		private void btnSetupOutageRecovery_Click(object sender, RoutedEventArgs e)
@@ -206,7 +206,7 @@ namespace XProtocol.DetailView
 		private void btnSetupAlarmDetectTime_Click(object sender, RoutedEventArgs e)
 		{
 			var comments = string.Format("{0}: 1~250{1}", Res2Str("range"), Res2Str("sec"));
-			SetupControllerValue_SingleMatchedValue(Res2Str("alarm_detect_time"), model.ParamOutput2Delay, Res2Str("sec"), (ushort)0xeb, 1, comments, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[35] == 0x00);
+			SetupControllerValue_SingleMatchedValue(Res2Str("alarm_detect_time"), model.ParamAlarmDetectTime, Res2Str("sec"), (ushort)0xeb, 1, comments, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[35] == 0x00);
 		}
 
 		private void btnSetupAlarmReaction_Click(object sender, RoutedEventArgs e)
@@ -230,7 +230,7 @@ namespace XProtocol.DetailView
 		private void btnSetupCoolingDev2_Click(object sender, RoutedEventArgs e)
 		{
 			var comments = string.Format("{0}:0.1 ~ 9.9℃", Res2Str("range"));
-			SetupControllerValue(Res2Str("cooling_dev2"), model.SettingCoolingDev1, "℃", (ushort)0xf0, 10, comments, 0.1, 9.9);
+			SetupControllerValue(Res2Str("cooling_dev2"), model.SettingCoolingDev2, "℃", (ushort)0xf0, 10, comments, 0.1, 9.9);
 		}
 
 		private void btnSetupHeatingDev1_Click(object sender, RoutedEventArgs e)

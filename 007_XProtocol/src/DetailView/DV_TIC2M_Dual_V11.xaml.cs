@@ -208,7 +208,7 @@ namespace XProtocol.DetailView
         private void btnSetupTemp2_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0}:-40.0 ~ 160.0℃", Res2Str("range"));
-            this.SetupControllerValue(Res2Str("set_temp2"), this.model.SettingTemp1, "℃", 229, 10, strRange, -40, 160.0);
+            this.SetupControllerValue(Res2Str("set_temp2"), this.model.SettingTemp2, "℃", 229, 10, strRange, -40, 160.0);
         }
 
         private void btnSetupOutageRecovery_Click(object sender, RoutedEventArgs e)
@@ -240,7 +240,7 @@ namespace XProtocol.DetailView
         private void btnSetupAlarmDetectTime_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0}: 1~250{1}", Res2Str("range"), Res2Str("sec"));
-            this.SetupControllerValue_SingleMatchedValue(Res2Str("alarm_detect_time"), this.model.ParamOutput2Delay, Res2Str("sec"),
+            this.SetupControllerValue_SingleMatchedValue(Res2Str("alarm_detect_time"), this.model.ParamAlarmDetectTime, Res2Str("sec"),
                  235, 1, strRange, 1, 250,
                  true, 0, Res2Str("unused"), controller.recent_data[35] == 0);
         }
@@ -265,7 +265,7 @@ namespace XProtocol.DetailView
         private void btnSetupCoolingDev2_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0}:0.1 ~ 9.9℃", Res2Str("range"));
-            this.SetupControllerValue(Res2Str("cooling_dev2"), this.model.SettingCoolingDev1, "℃", 240, 10, strRange, 0.1, 9.9);
+            this.SetupControllerValue(Res2Str("cooling_dev2"), this.model.SettingCoolingDev2, "℃", 240, 10, strRange, 0.1, 9.9);
         }
 
         private void btnSetupHeatingDev1_Click(object sender, RoutedEventArgs e)
