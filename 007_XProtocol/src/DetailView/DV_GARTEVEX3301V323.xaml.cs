@@ -114,7 +114,7 @@ namespace XProtocol.DetailView
         {
             // The last argument tells the dialog the stored byte is 0, the value shown with the
             // "unused" label.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 202, 1, 
+            SetupControllerValue_SingleMatchedValue(sender, Res2Str("hours"), 202, 1, 
                 Range2Str("1~24", Res2Str("hours")), 1, 24, false, 0, Res2Str("unused"), (controller.recent_data[2] == 0));
         }
 

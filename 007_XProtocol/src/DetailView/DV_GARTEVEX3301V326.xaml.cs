@@ -108,7 +108,7 @@ namespace XProtocol.DetailView
         private void btnSetupDefrostCycle_Click(object sender, RoutedEventArgs e)
         {
             // The flag is true when the stored byte is 0, the value shown as "unused".
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 202, 1, 
+            SetupControllerValue_SingleMatchedValue(sender, Res2Str("hours"), 202, 1, 
                 Range2Str("1~24", Res2Str("hours")), 1, 24, false, 0, Res2Str("unused"), (controller.recent_data[2] == 0));
         }
 
