@@ -488,7 +488,7 @@ namespace XProtocol.DetailView
             items.Add(0, "STH-CR5N");
             items.Add(1, "AI");
 
-            SetupControllerListValue("DO18", controller.recent_data[173], 373, true, items);
+            SetupControllerListValue(Res2Str("control_sensor"), controller.recent_data[173], 373, true, items);
         }
 
         /// <summary>

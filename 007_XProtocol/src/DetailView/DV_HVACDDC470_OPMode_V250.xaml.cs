@@ -618,7 +618,7 @@ namespace XProtocol.DetailView
             ListValueItems items = new ListValueItems();
             items.Add(0, "STH-CR5N");
             items.Add(1, "AI");
-            SetupControllerListValue("DO18",
+            SetupControllerListValue(Res2Str("control_sensor"),
                 controller.recent_data[174], 374, true, items);
         }
 
