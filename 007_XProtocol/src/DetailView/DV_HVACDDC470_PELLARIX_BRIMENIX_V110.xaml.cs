@@ -555,7 +555,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupWatchTemperCal_Click(object sender, RoutedEventArgs e)
         {
-            ParameterSetupControllerValue(sender, "%", 362, 10, Range2Str("-20.0~20.0", "%"), -20D, 20D);
+            ParameterSetupControllerValue(sender, "℃", 362, 10, Range2Str("-20.0~20.0", "℃"), -20D, 20D);
         }
 
         /// <summary>
@@ -578,7 +578,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupSensor1Humid_Click(object sender, RoutedEventArgs e)
         {
-            ParameterSetupControllerValue(sender, "℃", 359, 10, Range2Str("-20.0~20.0", "℃"), -20D, 20D);
+            ParameterSetupControllerValue(sender, "%", 359, 10, Range2Str("-20.0~20.0", "%"), -20D, 20D);
         }
 
         private void btnSetupSensor2Humid_Click(object sender, RoutedEventArgs e)
