@@ -447,7 +447,7 @@ namespace XProtocol.DetailView
         {
             // The last argument is true when the current raw value is 0, the value this dialog
             // shows as "unused". recent_data[2] is the same register read from bytes 7–8.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 202, 1, Range2Str("0~9.9", "℃"), 0, 9.9, true, 0, Res2Str("unused"), controller.recent_data[2] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 202, 10, Range2Str("0~9.9", "℃"), 0, 9.9, true, 0, Res2Str("unused"), controller.recent_data[2] == 0);
         }
 
         private void btnSetupPowerCutReturn_Click(object sender, RoutedEventArgs e)
