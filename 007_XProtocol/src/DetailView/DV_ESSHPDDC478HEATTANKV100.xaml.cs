@@ -487,7 +487,7 @@ namespace XProtocol.DetailView
         {
             string strRange = Range2Str("1~250", Res2Str("sec"));
             string strName = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("output_stop_delay"));
-            ParameterSetupControllerValue(strName, model.OP_Cooling_Output, Res2Str("sec"), 405, 1, strRange, 1, 250);
+            ParameterSetupControllerValue(strName, model.OP_Cooling_Output_Stop, Res2Str("sec"), 405, 1, strRange, 1, 250);
         }
 
         private void btnOPCoolingCompDelay_Click(object sender, RoutedEventArgs e)
@@ -545,7 +545,7 @@ namespace XProtocol.DetailView
         private void btnOPCoolingLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string strName = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("lps_dev"));
-            ParameterSetupControllerValue(strName, model.OP_Cooling_HPC_Dev, "bar", 412, 10, "0.1~30.0bar", 0.1, 30);
+            ParameterSetupControllerValue(strName, model.OP_Cooling_LPS_Dev, "bar", 412, 10, "0.1~30.0bar", 0.1, 30);
         }
         #endregion
 
@@ -685,7 +685,7 @@ namespace XProtocol.DetailView
         {
             string strRange = Range2Str("1~250", Res2Str("sec"));
             string strName = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("output_stop_delay"));
-            ParameterSetupControllerValue(strName, model.OP_Defrost_Output, Res2Str("sec"), 427, 1, strRange, 1, 250);
+            ParameterSetupControllerValue(strName, model.OP_Defrost_OutputStop, Res2Str("sec"), 427, 1, strRange, 1, 250);
         }
         private void btnOPDefrostCompDelay_Click(object sender, RoutedEventArgs e)
         {
@@ -741,7 +741,7 @@ namespace XProtocol.DetailView
         private void btnOPDefrostLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string strName = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("lps_dev"));
-            ParameterSetupControllerValue(strName, model.OP_Defrost_HPC_Dev, "bar", 434, 10, "0.1~30.0bar", 0.1, 30);
+            ParameterSetupControllerValue(strName, model.OP_Defrost_LPS_Dev, "bar", 434, 10, "0.1~30.0bar", 0.1, 30);
         }
         #endregion
 

@@ -556,7 +556,7 @@ namespace XProtocol.DetailView
         {
             string range = Range2Str("1~250", Res2Str("sec"));
             string title = string.Format("{0} {1}", (string)Res2Str("cooling_run"), (string)Res2Str("output_stop_delay"));
-            ParameterSetupControllerValue(title, model.OP_Cooling_Output, Res2Str("sec"),
+            ParameterSetupControllerValue(title, model.OP_Cooling_Output_Stop, Res2Str("sec"),
                                          405, 1, range, 1, 250);
 
           
@@ -634,14 +634,10 @@ namespace XProtocol.DetailView
             410, 10, "-1.0~50.0bar", -1.0, 50.0, true, -11, Res2Str("unused"), controller.recent_data[210] == -11);
         }
 
-        /// <summary>
-        /// The register is 412, but the current text shown is model.OP_Cooling_HPC_Dev, the same
-        /// text the HPC deviation button shows.
-        /// </summary>
         private void btnOPCoolingLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string title = string.Format("{0} {1}", (string)Res2Str("cooling_run"), (string)Res2Str("lps_dev"));
-            ParameterSetupControllerValue(title, model.OP_Cooling_HPC_Dev, "bar",
+            ParameterSetupControllerValue(title, model.OP_Cooling_LPS_Dev, "bar",
                                          412, 10, "0.1~30.0bar", 0.1, 30.0);
         }
 
@@ -834,7 +830,7 @@ namespace XProtocol.DetailView
         {
             string range = Range2Str("1~250", Res2Str("sec"));
             string title = string.Format("{0} {1}", (string)Res2Str("defrosting"), (string)Res2Str("output_stop_delay"));
-            ParameterSetupControllerValue(title, model.OP_Defrost_Output, Res2Str("sec"),
+            ParameterSetupControllerValue(title, model.OP_Defrost_OutputStop, Res2Str("sec"),
                                          427, 1, range, 1, (double)250);
 
 
@@ -904,14 +900,10 @@ namespace XProtocol.DetailView
             432, 10, "-1.0~50.0bar", -1.0, 50.0, true, -11, Res2Str("unused"), controller.recent_data[232] == -11);
         }
 
-        /// <summary>
-        /// As with cooling, the LPS deviation dialog shows model.OP_Defrost_HPC_Dev as its current
-        /// text.
-        /// </summary>
         private void btnOPDefrostLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string title = string.Format("{0} {1}", (string)Res2Str("defrosting"), (string)Res2Str("lps_dev"));
-            ParameterSetupControllerValue(title, model.OP_Defrost_HPC_Dev, "bar",
+            ParameterSetupControllerValue(title, model.OP_Defrost_LPS_Dev, "bar",
                                          434, 10, "0.1~30.0bar", 0.1, 30.0);
         }
 
