@@ -674,7 +674,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupWatchTemperCal_Click(object sender, RoutedEventArgs e)
         {
-            ParameterSetupControllerValue(sender, "%", 371, 10, Range2Str("-20.0~20.0", "%"), -20, 20);
+            ParameterSetupControllerValue(sender, "℃", 371, 10, Range2Str("-20.0~20.0", "℃"), -20, 20);
         }
 
         private void btnSetupWatchHumiCal_Click(object sender, RoutedEventArgs e)
