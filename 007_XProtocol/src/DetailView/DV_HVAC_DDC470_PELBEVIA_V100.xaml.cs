@@ -803,7 +803,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupHeatingStep, strValue);
 
             converter[0] = data[140];
-            converter[1] = data[133];
+            converter[1] = data[139];
             usValue = BitConverter.ToUInt16(converter, 0);
             // Humidify step codes: 0 is unused, 1 and 2 are steps, 3 is direct proportional and 4
             // is inverse proportional. This matches btnSetupHumidStep_Click.
