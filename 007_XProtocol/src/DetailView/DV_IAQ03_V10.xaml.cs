@@ -223,7 +223,7 @@ namespace XProtocol.DetailView
         {
             string strRange = String.Format("{0}:0.01 ~ 3.00{1}", Res2Str("range"), Res2Str("x_"));
 
-            SetupControllerValue(Res2Str("pm25_cal") + "-S", model.SensorCal_PM100_S, Res2Str("x_"), (ushort)0xF4, 100, strRange, 0.01, 3);
+            SetupControllerValue(Res2Str("pm100_cal") + "-S", model.SensorCal_PM100_S, Res2Str("x_"), (ushort)0xF4, 100, strRange, 0.01, 3);
         }
 
         private void btnAlarmSettingPM10Max_Click(object sender, RoutedEventArgs e)
