@@ -597,8 +597,8 @@ namespace XProtocol.SetupWindows
         /// Reads the text shown in a clicked cell. Each cell must be a Border whose child is a
         /// StackPanel holding at least two TextBlocks. If any level of that shape differs, the
         /// result is an empty string rather than an exception, so listeners get "" for a cell that
-        /// does not match. Only the first TextBlock's text is returned. The second is required to
-        /// exist, but its text is not read.
+        /// does not match. The second TextBlock's text, the set value, is returned; the first holds
+        /// the item's name.
         /// </summary>
         private string GetCurValue(object sender)
         {
@@ -624,7 +624,7 @@ namespace XProtocol.SetupWindows
             if (name == null || setvalue == null)
                 return "";
 
-            return name.Text;
+            return setvalue.Text;
         }
 
     }
