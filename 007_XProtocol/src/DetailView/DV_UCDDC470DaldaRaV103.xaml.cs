@@ -734,9 +734,9 @@ namespace XProtocol.DetailView
             // 가습 편차
             ushort addr = 0x13d;
             ParameterSetupControllerValue(sender,
-                                          "℃", addr,
+                                          "%", addr,
                                           10.0f,
-                                          Range2Str("0.5~20.0", "℃"),
+                                          Range2Str("0.5~20.0", "%"),
                                           0.5, 20);
         }
 
@@ -745,9 +745,9 @@ namespace XProtocol.DetailView
             // 제습 편차
             ushort addr = 0x13e;
             ParameterSetupControllerValue(sender,
-                                          "℃", addr,
+                                          "%", addr,
                                           10.0f,
-                                          Range2Str("0.5~20.0", "℃"),
+                                          Range2Str("0.5~20.0", "%"),
                                           0.5, 20);
         }
 
@@ -1164,9 +1164,9 @@ namespace XProtocol.DetailView
             // Stored in tenths. "Unused" is written as -0.1, so the register holds -1, just below
             // the 0.0 minimum, and that -1 is the value tested to show "unused".
             SetupControllerValue_SingleMatchedValue(sender,
-                                                    "℃", addr,
+                                                    "%", addr,
                                                     10.0f,
-                                                    Range2Str("0.0~99.9", "℃"),
+                                                    Range2Str("0.0~99.9", "%"),
                                                     0.0, 99,
                                                     true,
                                                     -0.1, Res2Str("unused"), controller.recent_data[addr - 200] == -1);
@@ -1177,9 +1177,9 @@ namespace XProtocol.DetailView
             // 고습 알람 설정값
             ushort addr = 0x15e;
             SetupControllerValue_SingleMatchedValue(sender,
-                                                    "℃", addr,
+                                                    "%", addr,
                                                     10.0f,
-                                                    Range2Str("0.0~99.9", "℃"),
+                                                    Range2Str("0.0~99.9", "%"),
                                                     0.0, 99,
                                                     true,
                                                     -0.1, Res2Str("unused"), controller.recent_data[addr - 200] == -1);
