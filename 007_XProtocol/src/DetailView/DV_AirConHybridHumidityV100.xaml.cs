@@ -717,7 +717,7 @@ namespace XProtocol.DetailView
         private void btnSetupHBT_Click(object sender, RoutedEventArgs e)
         {
             string rangeDesc = Range2Str("1~255", Res2Str("sec"));
-            ParameterSetupControllerValue(sender, txtSetupHBT.Text, Res2Str("sec"), 264, 1, rangeDesc, 1, 255);
+            ParameterSetupControllerValue(sender, Res2Str("sec"), 264, 1, rangeDesc, 1, 255);
         }
         #endregion
         
