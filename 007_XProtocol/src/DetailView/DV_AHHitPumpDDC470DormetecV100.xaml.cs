@@ -1263,7 +1263,7 @@ namespace XProtocol.DetailView
     //CF1 - 3 Set
         private void btnCFCF1Set_Click(object sender, RoutedEventArgs e)
         {
-            UInt16 targetAddress = 292;
+            UInt16 targetAddress = 291;
             var items = new SetupWindows.ListValueItems();
             items.Add(0, Res2Str("unused"));
             items.Add(1, Res2Str("used"));
