@@ -460,7 +460,7 @@ namespace XProtocol.DetailView
 
         private void btnIS08_Click(object sender, RoutedEventArgs e)
         {
-            this.SetupControllerValue_SingleMatchedValue("급탕 대류 순환 펌프 EOCR 감지시간", model.IS_HotSpring_HotSpring, Res2Str("sec"), 286, 1, Range2Str("1~600", Res2Str("sec")), 1, 600, true, 0, Res2Str("unused"), controller.recent_data[186] == 0);
+            this.SetupControllerValue_SingleMatchedValue("급탕 대류 순환 펌프 EOCR 감지시간", controller.recent_data[186] + Res2Str("sec"), Res2Str("sec"), 286, 1, Range2Str("1~600", Res2Str("sec")), 1, 600, true, 0, Res2Str("unused"), controller.recent_data[186] == 0);
         }
 
         private void btnIS09_Click(object sender, RoutedEventArgs e)
@@ -470,7 +470,7 @@ namespace XProtocol.DetailView
 
         private void btnIS10_Click(object sender, RoutedEventArgs e)
         {
-            this.SetupControllerValue_SingleMatchedValue("FCU 냉방 순환 펌프 EOCR 감지시간", model.IS_FCU_Cool_RunStop, Res2Str("sec"), 288, 1, Range2Str("1~600", Res2Str("sec")), 1, 600, true, 0, Res2Str("unused"), controller.recent_data[188] == 0);
+            this.SetupControllerValue_SingleMatchedValue("FCU 냉방 순환 펌프 EOCR 감지시간", controller.recent_data[188] + Res2Str("sec"), Res2Str("sec"), 288, 1, Range2Str("1~600", Res2Str("sec")), 1, 600, true, 0, Res2Str("unused"), controller.recent_data[188] == 0);
         }
 
         private void btnIS11_Click(object sender, RoutedEventArgs e)

@@ -474,9 +474,7 @@ namespace XProtocol.DetailView
 
         private void btnIS08_Click(object sender, RoutedEventArgs e)
         {
-            // The model property passed here is the same one btnIS07 passes, while the address is
-            // 286 and the check is on recent_data[186].
-            this.SetupControllerValue_SingleMatchedValue("급탕 대류 순환 펌프 EOCR 감지시간", this.model.IS_HotSpring_HotSpring, this.Res2Str("sec"), 286,
+            this.SetupControllerValue_SingleMatchedValue("급탕 대류 순환 펌프 EOCR 감지시간", this.controller.recent_data[186] + this.Res2Str("sec"), this.Res2Str("sec"), 286,
                                                         1.0, Range2Str("1~600", this.Res2Str("sec")), 1.0, 600.0, true, 0.0, this.Res2Str("unused"), this.controller.recent_data[186] == 0x00);
         }
 
@@ -488,9 +486,7 @@ namespace XProtocol.DetailView
 
         private void btnIS10_Click(object sender, RoutedEventArgs e)
         {
-            // The model property passed here is the same one btnIS09 passes, while the address is
-            // 288 and the check is on recent_data[188].
-            this.SetupControllerValue_SingleMatchedValue("FCU 냉방 순환 펌프 EOCR 감지시간", this.model.IS_FCU_Cool_RunStop, this.Res2Str("sec"), 288,
+            this.SetupControllerValue_SingleMatchedValue("FCU 냉방 순환 펌프 EOCR 감지시간", this.controller.recent_data[188] + this.Res2Str("sec"), this.Res2Str("sec"), 288,
                                                         1.0, Range2Str("1~600", this.Res2Str("sec")), 1.0, 600.0, true, 0.0, this.Res2Str("unused"), this.controller.recent_data[188] == 0x00);
         }
 

@@ -456,7 +456,7 @@ namespace XProtocol.DetailView
             string valueRange = Range2Str("1~250", Res2Str("sec"));
             string name = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("output_stop_delay"));
 
-            ParameterSetupControllerValue(name, this.model.OP_Cooling_Output, Res2Str("sec"), 0x0195, 1, valueRange, 1, 250);
+            ParameterSetupControllerValue(name, controller.recent_data[0xCD] + Res2Str("sec"), Res2Str("sec"), 0x0195, 1, valueRange, 1, 250);
         }
 
         private void btnOPCoolingCompDelay_Click(object sender, RoutedEventArgs e)
@@ -525,7 +525,7 @@ namespace XProtocol.DetailView
         private void btnOPCoolingLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string name = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("lps_dev"));
-            ParameterSetupControllerValue(name, this.model.OP_Cooling_HPC_Dev, "bar", 0x19C, 10, "1.0~30.0bar", 1, 30);
+            ParameterSetupControllerValue(name, string.Format("{0:F1}bar", controller.recent_data[0xD4] * 0.1), "bar", 0x19C, 10, "1.0~30.0bar", 1, 30);
         }
 
         // 3. 난방 운전 설정
@@ -679,7 +679,7 @@ namespace XProtocol.DetailView
             string valueRange = Range2Str("1~250", Res2Str("sec"));
             string name = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("output_stop_delay"));
 
-            ParameterSetupControllerValue(name, this.model.OP_Defrost_Output, Res2Str("sec"), 0x1AB, 1, valueRange, 1, 250);
+            ParameterSetupControllerValue(name, controller.recent_data[0xE3] + Res2Str("sec"), Res2Str("sec"), 0x1AB, 1, valueRange, 1, 250);
         }
 
         private void btnOPDefrostCompDelay_Click(object sender, RoutedEventArgs e)
@@ -744,7 +744,7 @@ namespace XProtocol.DetailView
         private void btnOPDefrostLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string name = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("lps_dev"));
-            ParameterSetupControllerValue(name, this.model.OP_Defrost_HPC_Dev, "bar", 0x1B2, 10, "1.0~30.0bar", 1, 30);
+            ParameterSetupControllerValue(name, string.Format("{0:F1}bar", controller.recent_data[0xEA] * 0.1), "bar", 0x1B2, 10, "1.0~30.0bar", 1, 30);
         }
         #endregion
 

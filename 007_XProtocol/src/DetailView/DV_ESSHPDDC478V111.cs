@@ -398,7 +398,7 @@ namespace XProtocol.DetailView
         {
             string strLimit = Range2Str("1~250", Res2Str("sec"));
             string strName = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("output_stop_delay"));
-            ParameterSetupControllerValue(strName, model.OP_Cooling_Output, Res2Str("sec"), 405, 1, strLimit, 1, 250);
+            ParameterSetupControllerValue(strName, controller.recent_data[205] + Res2Str("sec"), Res2Str("sec"), 405, 1, strLimit, 1, 250);
         }
 
         private void btnOPCoolingCompDelay_Click(object sender, RoutedEventArgs e)
@@ -465,7 +465,7 @@ namespace XProtocol.DetailView
         private void btnOPCoolingLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string strName = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("lps_dev"));
-            ParameterSetupControllerValue(strName, model.OP_Cooling_HPC_Dev, "bar", 412, 10, "1.0~30.0bar", 1, 30);
+            ParameterSetupControllerValue(strName, string.Format("{0:F1}bar", controller.recent_data[212] * 0.1), "bar", 412, 10, "1.0~30.0bar", 1, 30);
         }
 
         private void btnOPHeatingOutputStartDelay_Click(object sender, RoutedEventArgs e)
@@ -614,7 +614,7 @@ namespace XProtocol.DetailView
         {
             string strLimit = Range2Str("1~250", Res2Str("sec"));
             string strName = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("output_stop_delay"));
-            ParameterSetupControllerValue(strName, model.OP_Defrost_Output, Res2Str("sec"), 427, 1, strLimit, 1, 250);
+            ParameterSetupControllerValue(strName, controller.recent_data[227] + Res2Str("sec"), Res2Str("sec"), 427, 1, strLimit, 1, 250);
         }
 
         private void btnOPDefrostCompDelay_Click(object sender, RoutedEventArgs e)
@@ -677,7 +677,7 @@ namespace XProtocol.DetailView
         private void btnOPDefrostLPSDev_Click(object sender, RoutedEventArgs e)
         {
             string strName = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("lps_dev"));
-            ParameterSetupControllerValue(strName, model.OP_Defrost_HPC_Dev, "bar", 434, 10, "1.0~30.0bar", 1, 30);
+            ParameterSetupControllerValue(strName, string.Format("{0:F1}bar", controller.recent_data[234] * 0.1), "bar", 434, 10, "1.0~30.0bar", 1, 30);
         }
 
         /// <summary>
