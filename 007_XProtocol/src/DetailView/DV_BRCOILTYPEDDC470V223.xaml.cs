@@ -205,10 +205,6 @@ namespace XProtocol.DetailView
             string strRange = string.Format("{0}:{1:F1}~{2:F1}{3}", this.Res2Str("range"), min, max, strUnit);
             ParameterSetupControllerValue(sender, strUnit, addr, 10, strRange, min, max);
         }
-        /// <summary>
-        /// No button in the XAML points to this handler, so nothing on this screen reaches address
-        /// 373.
-        /// </summary>
         private void btnParamDO7_Click(object sender, RoutedEventArgs e)
         {
             ushort addr = 373;

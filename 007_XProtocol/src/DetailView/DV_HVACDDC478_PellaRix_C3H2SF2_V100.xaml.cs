@@ -550,8 +550,8 @@ namespace XProtocol.DetailView
         }
 
         /// <summary>
-        /// No button in the XAML is wired to this handler or to the high-water one below. They
-        /// still fill addresses 0x132 and 0x133 in the alarm sequence.
+        /// This handler and the high-water one below fill addresses 0x132 and 0x133 in the alarm
+        /// sequence.
         /// </summary>
         private void btnSetupLowWaterAlarm_Click(object sender, RoutedEventArgs e)
         {
