@@ -302,17 +302,16 @@ namespace HVACMonitor
         }
 
         /// <summary>
-        /// Runs after the controllers are read from DeviceInfo.xml: they fill the schedule's own
-        /// list (choosing one there loads its calendar), and the saved schedules are given back to
-        /// them by converter id and controller id. A month that passed while the program was off
-        /// is caught up by the next minute's check.
+        /// Runs after the controllers are read from DeviceInfo.xml: they are the schedule model's
+        /// Controllers, which its own list shows (choosing one there loads its calendar), none of
+        /// them current yet, and the saved schedules are given back to them by converter id and
+        /// controller id. A month that passed while the program was off is caught up by the next
+        /// minute's check.
         /// </summary>
         private void RestoreSchedules()
         {
-            System.Windows.Controls.ListBox list = ScheduleList();
-            list.DisplayMemberPath = "Name";
-            foreach (Controller controller in items.Keys)
-                list.Items.Add(controller);
+            Schedule.Model.Controllers = new System.Windows.Data.ListCollectionView(new List<Controller>(items.Keys));
+            Schedule.Model.Controllers.MoveCurrentToPosition(-1);
 
             if (!System.IO.File.Exists(scheduleFile))
                 return;
@@ -334,25 +333,14 @@ namespace HVACMonitor
                         };
         }
 
-        /// <summary>
-        /// The schedule's own controller list (the ListBox its XAML leaves unnamed).
-        /// </summary>
-        private System.Windows.Controls.ListBox ScheduleList()
-        {
-            foreach (object child in ((System.Windows.Controls.Grid)Schedule.Content).Children)
-                if (child is System.Windows.Controls.ListBox list)
-                    return list;
-            return null;
-        }
-
         private void ControllerList_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
             Controller controller = SelectedController();
             if (controller != null)
             {
                 Schedule.Init(controller);
-                // Selected in the schedule's own list too, which loads its calendar of this month.
-                ScheduleList().SelectedItem = controller;
+                // Made current in the schedule's own list too, which loads its calendar of this month.
+                Schedule.Model.Controllers.MoveCurrentTo(controller);
             }
         }
 
