@@ -27,6 +27,7 @@ namespace XProtocol.DetailView.Models
             dSetTemp = TempUnit ? Reg(data, 2) : Reg(data, 2) * 0.1;
             OutpuDelayMin = Reg(data, 5).ToString();
             OutpuDelaySec = Reg(data, 6).ToString();
+            OnPropertyChanged("");
         }
 
         public void Init()
@@ -35,6 +36,7 @@ namespace XProtocol.DetailView.Models
             dSetTemp = 0;
             OutpuDelayMin = string.Empty;
             OutpuDelaySec = string.Empty;
+            OnPropertyChanged("");
         }
     }
 }

@@ -29,6 +29,7 @@ namespace XProtocol.DetailView.Models
             IsAutoDual = auto && dual;
             IsAutoStandard = auto && !dual;
             IsManualStandard = !auto;
+            OnPropertyChanged("");
         }
 
         public void Init()
@@ -40,6 +41,7 @@ namespace XProtocol.DetailView.Models
             IsAutoStandard = false;
             IsManualStandard = false;
             Select_Cooler = 0;
+            OnPropertyChanged("");
         }
     }
 }
