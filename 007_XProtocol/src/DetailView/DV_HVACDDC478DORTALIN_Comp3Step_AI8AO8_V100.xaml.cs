@@ -58,7 +58,7 @@ namespace XProtocol.DetailView
 
 			#region 기본 제어
 
-			// Each SetCommand_* index below must match the CommandParameter on the matching button
+			// Each SetCommand_* index below must match the Command_* index the matching button binds
 			// in the XAML. Reordering one side without the other sends an edit to the wrong
 			// register.
 			model.SetCommand_Run(

@@ -5,9 +5,15 @@ namespace XProtocol.DetailView.Models
 {
     /// <summary>
     /// Model of DV_HVACDDC478DORTALIN_Comp3Step_AI8AO8_V100: the members the view and its XAML
-    /// bindings use (SettingValue_n, ParameterValue_n, DI_n, DO_n, ...). No file says which register
-    /// each name reads, so Update decodes none of them and they keep their defaults. The view hands
-    /// each button action to SetCommand_*(index, ...); the commands are kept here.
+    /// bindings use (SettingValue_n, ParameterValue_n, DI_n, DO_n, ...). Update fills each button
+    /// value from the register its handler in the view writes, in the form that handler's dialog
+    /// offers (the number scaled by the handler's factor, the list item's text, or "unused"), the
+    /// run and reservation-run state from register 248, and the schedule members from the
+    /// registers the view's SetSchedule writes. No file says which register DI_n, DO_n, the
+    /// *_percent values, Second*, Comp*Use, COMP*_RUNTIME, Direction, WarningMinute, H_HEA_MID,
+    /// S_MIN_MID, ANALOG_USE, System_Halon, System_Remote or Setting_Restart/Reset/Save reads, so
+    /// they keep their defaults. The view hands each button action to SetCommand_*(index, ...);
+    /// the commands are kept here and bound as Command_*.
     /// </summary>
     public class DV_HVACDDC478DORTALIN_Comp3Step_AI8AO8_V100Model : DetailViewModelBase
     {
@@ -240,13 +246,183 @@ namespace XProtocol.DetailView.Models
             _cmd_analogsetting[index] = new MVVMBase.Command.AppCommand(execute, canExecute);
         }
 
+        // What the buttons bind (Command_Setting[0] and so on); Update's refresh hands them to the bindings.
+        public System.Windows.Input.ICommand Command_Run => _cmd_run;
+        public System.Windows.Input.ICommand Command_ReservationRun => _cmd_reservationrun;
+        public System.Windows.Input.ICommand Command_Schedule => _cmd_schedule;
+        public System.Windows.Input.ICommand[] Command_Setting => _cmd_setting;
+        public System.Windows.Input.ICommand[] Command_DamperSetting => _cmd_dampersetting;
+        public System.Windows.Input.ICommand[] Command_Parameter => _cmd_parameter;
+        public System.Windows.Input.ICommand[] Command_OS => _cmd_os;
+        public System.Windows.Input.ICommand[] Command_AlarmSetting => _cmd_alarmsetting;
+        public System.Windows.Input.ICommand[] Command_Record => _cmd_record;
+        public System.Windows.Input.ICommand[] Command_SensorUse => _cmd_sensoruse;
+        public System.Windows.Input.ICommand[] Command_SensorCal => _cmd_sensorcal;
+        public System.Windows.Input.ICommand[] Command_AnalogSetting => _cmd_analogsetting;
+
         public void Update(byte[] data)
         {
             if (data == null) return;
             if (data.Length == 0) return;
 
+            short value;
+
+            // Run state is bit 0 of 248 (the handler's CheckControllerIsRunning); reservation run is
+            // bit 0x200 of the same register, the bit the view's ReservationRun sets.
+            ushort status = CalAddress.mGetConverterAddrToUInt16(data, 248);
+            System_Run = (status & 0x01) > 0;
+            System_ReservationRun = (status & 0x200) > 0 ? Res2Str("reservation_run") : string.Empty;
+
+            // Basic settings (Command_Setting 0 to 5): 263 to 268, factor 10.
+            SettingValue_0 = Text(CalAddress.mGetConverterAddrToInt16(data, 263), 1, false);
+            SettingValue_1 = Text(CalAddress.mGetConverterAddrToInt16(data, 264), 1, false);
+            SettingValue_2 = Text(CalAddress.mGetConverterAddrToInt16(data, 265), 1, false);
+            SettingValue_3 = Text(CalAddress.mGetConverterAddrToInt16(data, 266), 1, false);
+            SettingValue_4 = Text(CalAddress.mGetConverterAddrToInt16(data, 267), 1, false);
+            SettingValue_5 = Text(CalAddress.mGetConverterAddrToInt16(data, 268), 1, false);
+
+            // Dampers and fans (Command_DamperSetting 0 to 6), whole percent: OA 349, EA 351, RA 350,
+            // SA 352, supply fan 378, return fan 389, mix fan 388.
+            SettingValue_11 = Text(CalAddress.mGetConverterAddrToInt16(data, 349), 0, false);
+            SettingValue_13 = Text(CalAddress.mGetConverterAddrToInt16(data, 351), 0, false);
+            SettingValue_12 = Text(CalAddress.mGetConverterAddrToInt16(data, 350), 0, false);
+            SettingValue_14 = Text(CalAddress.mGetConverterAddrToInt16(data, 352), 0, false);
+            SettingValue_30 = Text(CalAddress.mGetConverterAddrToInt16(data, 378), 0, false);
+            SettingValue_31 = Text(CalAddress.mGetConverterAddrToInt16(data, 389), 0, false);
+            SettingValue_32 = Text(CalAddress.mGetConverterAddrToInt16(data, 388), 0, false);
+
+            // Parameters (Command_Parameter 0 to 10): seconds with 0 as unused, except the dehumidify
+            // stop temperature (262, factor 10, 0 unused); RF use 392 is a list; the reservation hour
+            // and minute (367, 368) are plain numbers.
+            ParameterValue_52 = Text(CalAddress.mGetConverterAddrToInt16(data, 252), 0, true);
+            ParameterValue_53 = Text(CalAddress.mGetConverterAddrToInt16(data, 253), 0, true);
+            ParameterValue_54 = Text(CalAddress.mGetConverterAddrToInt16(data, 254), 0, true);
+            ParameterValue_55 = Text(CalAddress.mGetConverterAddrToInt16(data, 255), 0, true);
+            ParameterValue_56 = Text(CalAddress.mGetConverterAddrToInt16(data, 256), 0, true);
+            ParameterValue_57 = Text(CalAddress.mGetConverterAddrToInt16(data, 257), 0, true);
+            ParameterValue_62 = Text(CalAddress.mGetConverterAddrToInt16(data, 262), 1, true);
+            ParameterValue_179 = Text(CalAddress.mGetConverterAddrToInt16(data, 379), 0, true);
+            ParameterValue_192 = ListText(CalAddress.mGetConverterAddrToInt16(data, 392), "unused", "used");
+            ParameterValue_367 = Text(CalAddress.mGetConverterAddrToInt16(data, 367), 0, false);
+            ParameterValue_368 = Text(CalAddress.mGetConverterAddrToInt16(data, 368), 0, false);
+
+            // Output forms (Command_OS 0 to 12), each the item of its handler's list.
+            SettingValue_69 = ListText(CalAddress.mGetConverterAddrToInt16(data, 269), "unused", "used");
+            SettingValue_190 = ListText(CalAddress.mGetConverterAddrToInt16(data, 390), "unused", "used");
+            SettingValue_191 = ListText(CalAddress.mGetConverterAddrToInt16(data, 391), "unused", "used");
+            SettingValue_193 = ListText(CalAddress.mGetConverterAddrToInt16(data, 393), "step", "direct_prop", "inverse_prop");
+            SettingValue_71 = ListText(CalAddress.mGetConverterAddrToInt16(data, 271), "unused", "step1_3", "step2_3", "direct_prop", "inverse_prop");
+            SettingValue_72 = ListText(CalAddress.mGetConverterAddrToInt16(data, 272), "unused", "step1_3", "step2_3", "direct_prop", "inverse_prop");
+            SettingValue_143 = ListText(CalAddress.mGetConverterAddrToInt16(data, 343), "seq_shift", "integral_shift");
+            SettingValue_144 = ListText(CalAddress.mGetConverterAddrToInt16(data, 344), "seq_shift", "integral_shift");
+            SettingValue_145 = ListText(CalAddress.mGetConverterAddrToInt16(data, 345), "seq_shift", "integral_shift");
+            SettingValue_70 = ListText(CalAddress.mGetConverterAddrToInt16(data, 270), "unused", "cooling_defrost", "heating_defrost");
+            SettingValue_73 = ListText(CalAddress.mGetConverterAddrToInt16(data, 273), "unused", "used");
+            SettingValue_141 = ListText(CalAddress.mGetConverterAddrToInt16(data, 341), "wl", "dehumi", "damper");
+            SettingValue_177 = ListText(CalAddress.mGetConverterAddrToInt16(data, 377), "ra_sensor", "sa_sensor");
+
+            // Alarm delays (Command_AlarmSetting 0 to 9): seconds, 0 unused; comp3 is 309.
+            SettingValue_98 = Text(CalAddress.mGetConverterAddrToInt16(data, 298), 0, true);
+            SettingValue_99 = Text(CalAddress.mGetConverterAddrToInt16(data, 299), 0, true);
+            SettingValue_100 = Text(CalAddress.mGetConverterAddrToInt16(data, 300), 0, true);
+            SettingValue_101 = Text(CalAddress.mGetConverterAddrToInt16(data, 301), 0, true);
+            SettingValue_109 = Text(CalAddress.mGetConverterAddrToInt16(data, 309), 0, true);
+            SettingValue_102 = Text(CalAddress.mGetConverterAddrToInt16(data, 302), 0, true);
+            SettingValue_103 = Text(CalAddress.mGetConverterAddrToInt16(data, 303), 0, true);
+            SettingValue_104 = Text(CalAddress.mGetConverterAddrToInt16(data, 304), 0, true);
+            SettingValue_105 = Text(CalAddress.mGetConverterAddrToInt16(data, 305), 0, true);
+            SettingValue_108 = Text(CalAddress.mGetConverterAddrToInt16(data, 308), 0, true);
+
+            // Temperature alarms (Command_AlarmSetting 10, 11): low 259, high 258, factor 10, -201
+            // unused. Humidity alarms (12, 13): low 261, high 260, factor 10, -1 unused.
+            value = CalAddress.mGetConverterAddrToInt16(data, 259);
+            SettingValue_59 = value == -201 ? Res2Str("unused") : Text(value, 1, false);
+            value = CalAddress.mGetConverterAddrToInt16(data, 258);
+            SettingValue_58 = value == -201 ? Res2Str("unused") : Text(value, 1, false);
+            value = CalAddress.mGetConverterAddrToInt16(data, 261);
+            SettingValue_61 = value == -1 ? Res2Str("unused") : Text(value, 1, false);
+            value = CalAddress.mGetConverterAddrToInt16(data, 260);
+            SettingValue_60 = value == -1 ? Res2Str("unused") : Text(value, 1, false);
+
+            // Logging ranges (Command_Record 0 to 3), factor 10.
+            ParameterValue_338 = Text(CalAddress.mGetConverterAddrToInt16(data, 338), 1, false);
+            ParameterValue_337 = Text(CalAddress.mGetConverterAddrToInt16(data, 337), 1, false);
+            ParameterValue_340 = Text(CalAddress.mGetConverterAddrToInt16(data, 340), 1, false);
+            ParameterValue_339 = Text(CalAddress.mGetConverterAddrToInt16(data, 339), 1, false);
+
+            // Sensor use (Command_SensorUse 0, 1): RA 357, SA 358.
+            SettingValue_157 = ListText(CalAddress.mGetConverterAddrToInt16(data, 357), "unused", "used");
+            SettingValue_158 = ListText(CalAddress.mGetConverterAddrToInt16(data, 358), "unused", "used");
+
+            // Sensor offsets (Command_SensorCal 0 to 3), signed, factor 10.
+            ParameterValue_316 = Text(CalAddress.mGetConverterAddrToInt16(data, 316), 1, false);
+            ParameterValue_317 = Text(CalAddress.mGetConverterAddrToInt16(data, 317), 1, false);
+            ParameterValue_360 = Text(CalAddress.mGetConverterAddrToInt16(data, 360), 1, false);
+            ParameterValue_361 = Text(CalAddress.mGetConverterAddrToInt16(data, 361), 1, false);
+
+            // AO targets (Command_AnalogSetting 0 to 7): 329 to 332 and 380 to 383, the list of the
+            // view's AnalogSetting.
+            SettingValue_129 = AOText(CalAddress.mGetConverterAddrToInt16(data, 329));
+            SettingValue_130 = AOText(CalAddress.mGetConverterAddrToInt16(data, 330));
+            SettingValue_131 = AOText(CalAddress.mGetConverterAddrToInt16(data, 331));
+            SettingValue_132 = AOText(CalAddress.mGetConverterAddrToInt16(data, 332));
+            SettingValue_180 = AOText(CalAddress.mGetConverterAddrToInt16(data, 380));
+            SettingValue_181 = AOText(CalAddress.mGetConverterAddrToInt16(data, 381));
+            SettingValue_182 = AOText(CalAddress.mGetConverterAddrToInt16(data, 382));
+            SettingValue_183 = AOText(CalAddress.mGetConverterAddrToInt16(data, 383));
+
+            // AO calibration (Command_AnalogSetting 8 to 15): 333 to 336 and 384 to 387, whole
+            // percent.
+            ParameterValue_333 = Text(CalAddress.mGetConverterAddrToInt16(data, 333), 0, false);
+            ParameterValue_334 = Text(CalAddress.mGetConverterAddrToInt16(data, 334), 0, false);
+            ParameterValue_335 = Text(CalAddress.mGetConverterAddrToInt16(data, 335), 0, false);
+            ParameterValue_336 = Text(CalAddress.mGetConverterAddrToInt16(data, 336), 0, false);
+            ParameterValue_384 = Text(CalAddress.mGetConverterAddrToInt16(data, 384), 0, false);
+            ParameterValue_385 = Text(CalAddress.mGetConverterAddrToInt16(data, 385), 0, false);
+            ParameterValue_386 = Text(CalAddress.mGetConverterAddrToInt16(data, 386), 0, false);
+            ParameterValue_387 = Text(CalAddress.mGetConverterAddrToInt16(data, 387), 0, false);
+
+            // Schedule, the registers the view's SetSchedule writes: master switch 366, start hours
+            // 275 to 281, stop hours 282 to 288 and day flags 289 to 295, each Sunday to Saturday.
+            UseSchedule = CalAddress.mGetConverterAddrToInt16(data, 366) > 0;
+            StartTime_Sunday = CalAddress.mGetConverterAddrToInt16(data, 275);
+            StartTime_Monday = CalAddress.mGetConverterAddrToInt16(data, 276);
+            StartTime_Tuesday = CalAddress.mGetConverterAddrToInt16(data, 277);
+            StartTime_Wednesday = CalAddress.mGetConverterAddrToInt16(data, 278);
+            StartTime_Thursday = CalAddress.mGetConverterAddrToInt16(data, 279);
+            StartTime_Friday = CalAddress.mGetConverterAddrToInt16(data, 280);
+            StartTime_Saturday = CalAddress.mGetConverterAddrToInt16(data, 281);
+            StopTime_Sunday = CalAddress.mGetConverterAddrToInt16(data, 282);
+            StopTime_Monday = CalAddress.mGetConverterAddrToInt16(data, 283);
+            StopTime_Tuesday = CalAddress.mGetConverterAddrToInt16(data, 284);
+            StopTime_Wednesday = CalAddress.mGetConverterAddrToInt16(data, 285);
+            StopTime_Thursday = CalAddress.mGetConverterAddrToInt16(data, 286);
+            StopTime_Friday = CalAddress.mGetConverterAddrToInt16(data, 287);
+            StopTime_Saturday = CalAddress.mGetConverterAddrToInt16(data, 288);
+            UseSchedule_Sunday = CalAddress.mGetConverterAddrToInt16(data, 289) > 0;
+            UseSchedule_Monday = CalAddress.mGetConverterAddrToInt16(data, 290) > 0;
+            UseSchedule_Tuesday = CalAddress.mGetConverterAddrToInt16(data, 291) > 0;
+            UseSchedule_Wednesday = CalAddress.mGetConverterAddrToInt16(data, 292) > 0;
+            UseSchedule_Thursday = CalAddress.mGetConverterAddrToInt16(data, 293) > 0;
+            UseSchedule_Friday = CalAddress.mGetConverterAddrToInt16(data, 294) > 0;
+            UseSchedule_Saturday = CalAddress.mGetConverterAddrToInt16(data, 295) > 0;
 
             OnPropertyChanged("");
+        }
+
+        /// <summary>the text of list item value (keys are the language keys of items 0, 1, ...); a value
+        /// outside the list is shown as its number.</summary>
+        private string ListText(short value, params string[] keys)
+        {
+            if (value >= 0 && value < keys.Length) return Res2Str(keys[value]);
+            return string.Format("{0}", value);
+        }
+
+        /// <summary>the item of the view's AnalogSetting list that an AO target register holds.</summary>
+        private string AOText(short value)
+        {
+            return ListText(value, "cooling_prop", "heating_prop", "humi_prop", "temper_prop", "humidity_prop",
+                "oa_damper", "ea_damper", "ra_damper", "sa_damper", "mix_damper", "sa_fan", "ra_fan");
         }
 
         /// <summary>value scaled down by 10^decimals; 0 gives "unused" where the view treats it so.</summary>
