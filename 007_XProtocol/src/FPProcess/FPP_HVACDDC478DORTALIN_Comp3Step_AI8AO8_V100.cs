@@ -128,8 +128,10 @@ namespace XProtocol.FPPProcess
             panel.SetOutputName(14, addmode); // additional 
 
             foreach (ProtocolOutputItem t in tso.OutputList) {
-                // Bit values above 0x80 are matched against packet[pos], the high byte; the rest,
-                // including 0x80 itself, are matched against packet[pos + 1].
+                // Each output reads the word at its own address. Bit values above 0x80 are matched
+                // against packet[pos], the high byte; the rest, including 0x80 itself, against
+                // packet[pos + 1].
+                pos = Util.CalAddress.mGetConverterAddressPos((int)t.Address);
                 if (t.Bit > 0x80)
                     isOn = (packet[pos] & t.Bit) > 0;
                 else
