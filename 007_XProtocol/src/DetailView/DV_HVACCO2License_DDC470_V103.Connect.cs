@@ -24,14 +24,7 @@ namespace XProtocol.DetailView
                 txtHaronStop, txtRemoteStop, txtOutageRecovery));
 
             realtimePlotter.Height = 250;
-            realtimePlotter.HorizontalAxis = dateAxis;
-            plotterHeader1.Content = "Realtime";
-            plotterUnit1.Content = "℃ / % / ppm";
-            plotterXAxisTitle1.Content = "Time";
-            realtimePlotter.Children.Add(plotterHeader1);
-            realtimePlotter.Children.Add(plotterUnit1);
-            realtimePlotter.Children.Add(plotterXAxisTitle1);
-            root.Children.Add(realtimePlotter);
+            root.Children.Add(Plotter(realtimePlotter, dateAxis, plotterHeader1, "Realtime", plotterUnit1, "℃ / % / ppm", plotterXAxisTitle1));
 
             // The rows ShowTHCurrentInCurValuesPanel opens (45) and closes (0) for the optional sensors.
             Grid current = new Grid();

@@ -30,14 +30,7 @@ namespace XProtocol.DetailView
             pnlHeader.Children.Add(imgForcedDefrost);
             pnlHeader.Children.Add(imgPower);
 
-            realtimePlotter.HorizontalAxis = dateAxis;
-            plotterHeader1.Content = "Temperature / Humidity / CO₂";
-            plotterUnit1.Content = "℃ / % / ppm";
-            plotterXAxisTitle1.Content = "Time";
-            realtimePlotter.Children.Add(plotterHeader1);
-            realtimePlotter.Children.Add(plotterUnit1);
-            realtimePlotter.Children.Add(plotterXAxisTitle1);
-            ccChart.Content = realtimePlotter;
+            ccChart.Content = Plotter(realtimePlotter, dateAxis, plotterHeader1, "Temperature / Humidity / CO₂", plotterUnit1, "℃ / % / ppm", plotterXAxisTitle1);
 
             AddCurValue(new RowDefinition(), "Temperature", curTemper);
             AddCurValue(new RowDefinition(), "Humidity", curHumid);

@@ -43,14 +43,7 @@ namespace XProtocol.DetailView
             root.Children.Add(bdAni);
 
             realtimePlotter.Height = 250;
-            realtimePlotter.HorizontalAxis = dateAxis;
-            plotterHeader1.Content = "Realtime";
-            plotterUnit1.Content = "℃ / % / K / A";
-            plotterXAxisTitle1.Content = "Time";
-            realtimePlotter.Children.Add(plotterHeader1);
-            realtimePlotter.Children.Add(plotterUnit1);
-            realtimePlotter.Children.Add(plotterXAxisTitle1);
-            root.Children.Add(realtimePlotter);
+            root.Children.Add(Plotter(realtimePlotter, dateAxis, plotterHeader1, "Realtime", plotterUnit1, "℃ / % / K / A", plotterXAxisTitle1));
 
             // The rows ValuesVisibilityControlValuesPanel opens (45) and closes (0): humidity and current.
             Grid current = new Grid();

@@ -1,6 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using Microsoft.Research.DynamicDataDisplay;
+using Microsoft.Research.DynamicDataDisplay.Charts;
 
 namespace XProtocol.DetailView
 {
@@ -10,6 +12,22 @@ namespace XProtocol.DetailView
     /// </summary>
     internal static class DetailViewLayout
     {
+        /// <summary>
+        /// The realtime chart the views' code creates: the date axis, and the header, unit and time
+        /// titles put on the plot.
+        /// </summary>
+        internal static ChartPlotter Plotter(ChartPlotter plotter, HorizontalDateTimeAxis axis, Header header, string title, VerticalAxisTitle unit, string unitText, HorizontalAxisTitle time)
+        {
+            plotter.HorizontalAxis = axis;
+            header.Content = title;
+            unit.Content = unitText;
+            time.Content = "Time";
+            plotter.Children.Add(header);
+            plotter.Children.Add(unit);
+            plotter.Children.Add(time);
+            return plotter;
+        }
+
         /// <summary>
         /// The look of the HVAC state boxes: SetHVACState switches them between the HVACStateON and
         /// HVACStateOFF styles Init reads from Resources.
