@@ -137,7 +137,7 @@ namespace Facilities
             switch (prop)
             {
                 case "Cooling":
-                    if (bRun == false)
+                    if (bRun == true)
                     {
                         IsCooling = Visibility.Visible;
                     }
@@ -147,7 +147,7 @@ namespace Facilities
                     }
                     break;
                 case "Heating":
-                    if (bRun == false)
+                    if (bRun == true)
                     {
                         IsHeating = Visibility.Visible;
                     }
@@ -157,7 +157,7 @@ namespace Facilities
                     }
                     break;
                 case "Humi":
-                    if (bRun == false)
+                    if (bRun == true)
                     {
                         IsHumi = Visibility.Visible;
                     }
