@@ -52,7 +52,7 @@ namespace Facilities
         /// <summary>
         /// Starts or stops every unit and the pipe groups tied to them. Groups 1, 2, 13 and 14
         /// follow their compressor or pump. The alternate condenser and pipe groups 4, 6, 8 and 10
-        /// are included but their counterparts (5, 7, 9, 11) are not, so "All" always selects the
+        /// are included and their counterparts (5, 7, 9, 11) are only stopped, so "All" always selects the
         /// first route of each pair and the main condenser.
         /// </summary>
         public override void Run(bool bRun)
@@ -68,17 +68,17 @@ namespace Facilities
             // main condenser.
             Ani_Cond(bRun);
 
-            // Each later call in a pair hides its counterpart route: group 4 hides 5, 6 hides 7,
-            // and so on. Because of that, the order here decides which routes end up visible.
+            // Starting a first route hides its counterpart: group 4 hides 5, 6 hides 7, and so
+            // on. The counterpart routes are only ever stopped here, so the first routes stay visible.
             Ani_PipeGroup3(bRun);
             Ani_PipeGroup4(bRun);
-            Ani_PipeGroup5(bRun);
+            Ani_PipeGroup5(false);
             Ani_PipeGroup6(bRun);
-            Ani_PipeGroup7(bRun);
+            Ani_PipeGroup7(false);
             Ani_PipeGroup8(bRun);
-            Ani_PipeGroup9(bRun);
+            Ani_PipeGroup9(false);
             Ani_PipeGroup10(bRun);
-            Ani_PipeGroup11(bRun);
+            Ani_PipeGroup11(false);
             Ani_PipeGroup12(bRun);
         }
 
