@@ -323,7 +323,7 @@ namespace Util
                 return false;
             if (offset >= buffer_size)
                 return false;
-            if (read_size > data_size)
+            if (offset + read_size > data_size)
                 return false;
 
             int length_front_read = 0;
@@ -340,7 +340,12 @@ namespace Util
                 else
                 {
                     index = front + offset;
-                    length_front_read = GetLengthFrontToReadable();
+                    length_front_read = GetLengthFrontToReadable() - offset;
+                    if (length_front_read <= 0)
+                    {
+                        index -= this.buffer_size;
+                        length_front_read = read_size;
+                    }
                     if (length_front_read >= read_size)
                         Buffer.BlockCopy(buffer, index, data, 0, read_size);
                     else
