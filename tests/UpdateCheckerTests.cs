@@ -35,6 +35,7 @@ namespace Tests
                     case "/update.xml":
                         return "<update><servers><server addr=\"http://127.0.0.1\" port=\"" + Port + "\" util=\"test_updater.bin\" /></servers>"
                              + "<product><monitor><hvac path=\"$host/hvac\" history=\"test_history.xml\" /></monitor></product></update>";
+                    case "/broken.xml": return "<update><servers>";
                     case "/hello.html": return "Hello";
                     case "/test_updater.bin": return "updater";
                     case "/hvac/test_history.xml": return "<history code=\"1.2.0\" number=\"12\" />";
@@ -79,6 +80,8 @@ namespace Tests
 
                 using (UpdateServer server = new UpdateServer())
                 {
+                    // A list that is not well-formed XML is a failed check, not an exception.
+                    Assert.False(checker.Check(string.Format("http://127.0.0.1:{0}/broken.xml", server.Port)));
                     Assert.True(checker.Check(string.Format("http://127.0.0.1:{0}/update.xml", server.Port)));
                 }
                 Assert.Equal("1.2.0", checker.LastVersion);

@@ -84,7 +84,15 @@ namespace Util.Update
 
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
-                doc.LoadXml(result);
+                try
+                {
+                    doc.LoadXml(result);
+                }
+                catch (XmlException ex)
+                {
+                    MessageGen(string.Format("Update information parsing has been failed: {0}", ex.Message));
+                    return false;
+                }
 
                 MessageGen("호스트 정보 추출 시작");
                 XmlNode root = doc.DocumentElement;
@@ -254,7 +262,15 @@ namespace Util.Update
 
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            doc.Load(fullname);
+            try
+            {
+                doc.Load(fullname);
+            }
+            catch (XmlException ex)
+            {
+                MessageGen(string.Format("Update history parsing has been failed: {0}", ex.Message));
+                return false;
+            }
 
             XmlNode root = doc.DocumentElement;
             if (root != null)
