@@ -64,5 +64,28 @@ namespace Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void ASerialConverterKeepsItsParity()
+        {
+            string file = string.Format(@"{0}\{1}", Path.GetDirectoryName(typeof(DeviceInfo).Assembly.Location), "DeviceInfo.xml");
+            try
+            {
+                Converter serial = new Converter(3, 4, 9600, 2, false, false, "line C", "r");
+                new DeviceInfo().SaveALLDeviceInfo(new Dictionary<ushort, ConverterBase> { { 3, serial } });
+
+                DeviceInfo info = new DeviceInfo();
+                Converter restored = null;
+                info.RestoreConverterBaseEvent += c => { restored = (Converter)c; return c; };
+                info.RestoreDeviceInfo();
+
+                Assert.Equal(4, restored.COMPort);
+                Assert.Equal(2, restored.SelectedParity);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

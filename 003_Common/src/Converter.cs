@@ -591,8 +591,8 @@ namespace Common
         }
 
         /// <summary>
-        /// Writes port settings as attributes; SelectedParity is not written, so an XML round trip
-        /// leaves parity unchanged.
+        /// Writes port settings as attributes, including SelectedParity, so an XML round trip
+        /// keeps parity.
         /// </summary>
         protected override bool XMLSaveConverterAction(XmlDocument xdoc, XmlNode nodeConverter)
         {
@@ -620,6 +620,10 @@ namespace Common
                 attr.Value = string.Format("{0}", EnableRTS);
                 nodeConverter.Attributes.Append(attr);
 
+                attr = xdoc.CreateAttribute("SelectedParity");
+                attr.Value = string.Format("{0}", SelectedParity);
+                nodeConverter.Attributes.Append(attr);
+
                 attr = xdoc.CreateAttribute("name");
                 attr.Value = string.Format("{0}", Name);
                 nodeConverter.Attributes.Append(attr);
@@ -639,7 +643,7 @@ namespace Common
         }
 
         /// <summary>
-        /// A missing attribute throws NullReferenceException and returns false; the fields set
+        /// A missing attribute other than SelectedParity throws NullReferenceException and returns false; the fields set
         /// before it keep their new values.
         /// </summary>
         protected override bool XMLRestoreConverterAction(XmlNode nodeConverter)
@@ -657,6 +661,10 @@ namespace Common
 
                 Name = nodeConverter.Attributes["name"].Value;
                 Remark = nodeConverter.Attributes["remark"].Value;
+
+                XmlAttribute attrParity = nodeConverter.Attributes["SelectedParity"];
+                if (attrParity != null)
+                    SelectedParity = int.Parse(attrParity.Value);
                 bResult = true;
             }
             catch (System.Exception e)
