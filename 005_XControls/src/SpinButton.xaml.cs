@@ -128,25 +128,25 @@ namespace XControls
 
         private void IncreaseValue()
         {
-            var tempValue = Value + Step;
+            var tempValue = (long)Value + Step;
 
             // A step that would pass Max is refused whole, not clamped: Value 9, Step 2, Max 10
             // leaves 9.
             if (tempValue > Max)
                 return;
 
-            Value = tempValue;
+            Value = (int)tempValue;
         }
 
         private void DecreaseValue()
         {
-            var tempValue = Value - Step;
+            var tempValue = (long)Value - Step;
 
             // Same rule at the bottom: a step below Min is refused, not clamped.
             if (tempValue < Min)
                 return;
 
-            Value = tempValue;
+            Value = (int)tempValue;
         }
 
         #region Plus Navigation
@@ -154,8 +154,8 @@ namespace XControls
         private void PlusTimerCallback(Object state)
         {
             // After five seconds held, every 100 ms tick multiplies Step by ten, so Step 1 becomes
-            // 10, then 100, and so on until release.
-            if ((DateTime.Now - clickStart).TotalSeconds >= 5)
+            // 10, then 100, and so on until release or until a larger Step would not fit in an int.
+            if ((DateTime.Now - clickStart).TotalSeconds >= 5 && Step <= int.MaxValue / 10 && Step >= int.MinValue / 10)
                 Step *= 10;
 
             IncreaseValue();
@@ -195,7 +195,7 @@ namespace XControls
 
         private void MinusTimerCallback(Object state)
         {
-            if ((DateTime.Now - clickStart).TotalSeconds >= 5)
+            if ((DateTime.Now - clickStart).TotalSeconds >= 5 && Step <= int.MaxValue / 10 && Step >= int.MinValue / 10)
                 Step *= 10;
 
             DecreaseValue();
