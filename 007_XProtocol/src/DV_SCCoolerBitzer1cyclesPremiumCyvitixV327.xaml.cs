@@ -361,7 +361,7 @@ namespace XProtocol
                 UpdateTextBlock(txtStopDelayRemainTime, strVal);
 
                 //Power return remain time
-                usVal = BS.mGetConverterAddrToUInt16(data, 240);
+                usVal = BS.mGetConverterAddrToUInt16(data, 241);
                 strVal = string.Format("{0}{1}", usVal, Res2Str("sec"));
                 UpdateTextBlock(txtPowerReturnRemainTime, strVal);
 
@@ -3102,7 +3102,7 @@ namespace XProtocol
                     true,
                     -1,
                     Res2Str("unused"),
-                    controller.recent_data[197] == 0);
+                    controller.recent_data[197] == -1);
             }
 
             private void btnSetupWarnOilHighTemperDev_Click(object sender, RoutedEventArgs e)
