@@ -2039,11 +2039,16 @@ namespace XProtocol.DetailView
         }
 
         /// <summary>
-        /// No authority check and no null-controller check here, unlike the other toggles. Only
+        /// No null-controller check here, unlike the other toggles. Only
         /// mask bits change across all 16 bits.
         /// </summary>
         protected void SetupChangeFreezingprevention(ushort address, ushort value, ushort mask)
         {
+            if (OwnerAuthority == UserAuthority.NORMAL)
+            {
+                MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
             bool bOn = (value & mask) > 0;
           
             MessageBoxResult result;
@@ -2074,6 +2079,11 @@ namespace XProtocol.DetailView
 
         protected void SettingBitOn(string itemName, ushort address, ushort bit, string msg)// SettingBitON이 아니라 조건이 있는 경우에 처리함
         {
+            if (OwnerAuthority == UserAuthority.NORMAL)
+            {
+                MessageBox.Show(Res2Str("cant_set_value_unauth_user"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
             if (controller == null)
             {
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
