@@ -67,10 +67,12 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             tFlickerHaronStop = new DispatcherTimer();
             tFlickerHaronStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerHaronStop.Tick += new EventHandler(tFlickerHaronStop_Tick);
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
 
             // Index 0 is the temperature line color and index 1 the humidity line color, in the
             // same order as the graphs added below.
@@ -286,81 +288,103 @@ namespace XProtocol.DetailView
             v_str = v_double.ToString() + "A";
             UpdateTextBlock(txtSetupAmperCorrection, v_str);
 
-            converted_address = CalAddress.mGetConverterAddressPos(262 + nOffset) + 1; // Setup.nHalonTime
-            if (data[converted_address] == 0)
+            converted_address = CalAddress.mGetConverterAddressPos(262 + nOffset); // Setup.nHalonTime
+            CalAddress.mSet2ByteData(data, buffer, converted_address);
+            v2 = BitConverter.ToUInt16(buffer, 0);
+            if (v2 == 0)
                 v_str = Res2Str("unused");
             else
-                v_str = data[converted_address].ToString() + Res2Str("sec");
+                v_str = v2.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHalonTime, v_str);
 
-            converted_address = CalAddress.mGetConverterAddressPos(263 + nOffset) + 1; // Setup.nAirblowTime
-            if (data[converted_address] == 0)
+            converted_address = CalAddress.mGetConverterAddressPos(263 + nOffset); // Setup.nAirblowTime
+            CalAddress.mSet2ByteData(data, buffer, converted_address);
+            v2 = BitConverter.ToUInt16(buffer, 0);
+            if (v2 == 0)
                 v_str = Res2Str("unused");
             else
-                v_str = data[converted_address].ToString() + Res2Str("sec");
+                v_str = v2.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupAirblowTime, v_str);
 
-            converted_address = CalAddress.mGetConverterAddressPos(264 + nOffset) + 1; // Setup.nComp1Time
-            if (data[converted_address] == 0)
+            converted_address = CalAddress.mGetConverterAddressPos(264 + nOffset); // Setup.nComp1Time
+            CalAddress.mSet2ByteData(data, buffer, converted_address);
+            v2 = BitConverter.ToUInt16(buffer, 0);
+            if (v2 == 0)
                 v_str = Res2Str("unused");
             else
-                v_str = data[converted_address].ToString() + Res2Str("sec");
+                v_str = v2.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupComp1Time, v_str);
 
-            converted_address = CalAddress.mGetConverterAddressPos(265 + nOffset) + 1; // Setup.nLP1Time
-            if (data[converted_address] == 0)
+            converted_address = CalAddress.mGetConverterAddressPos(265 + nOffset); // Setup.nLP1Time
+            CalAddress.mSet2ByteData(data, buffer, converted_address);
+            v2 = BitConverter.ToUInt16(buffer, 0);
+            if (v2 == 0)
                 v_str = Res2Str("unused");
             else
-                v_str = data[converted_address].ToString() + Res2Str("sec");
+                v_str = v2.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupLP1Time, v_str);
 
-            converted_address = CalAddress.mGetConverterAddressPos(266 + nOffset) + 1; // Setup.nHP1Time
-            if (data[converted_address] == 0)
+            converted_address = CalAddress.mGetConverterAddressPos(266 + nOffset); // Setup.nHP1Time
+            CalAddress.mSet2ByteData(data, buffer, converted_address);
+            v2 = BitConverter.ToUInt16(buffer, 0);
+            if (v2 == 0)
                 v_str = Res2Str("unused");
             else
-                v_str = data[converted_address].ToString() + Res2Str("sec");
+                v_str = v2.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHP1Time, v_str);
 
-            converted_address = CalAddress.mGetConverterAddressPos(267 + nOffset) + 1; // Setup.nComp2Time
-            if (data[converted_address] == 0)
+            converted_address = CalAddress.mGetConverterAddressPos(267 + nOffset); // Setup.nComp2Time
+            CalAddress.mSet2ByteData(data, buffer, converted_address);
+            v2 = BitConverter.ToUInt16(buffer, 0);
+            if (v2 == 0)
                 v_str = Res2Str("unused");
             else
-                v_str = data[converted_address].ToString() + Res2Str("sec");
+                v_str = v2.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupComp2Time, v_str);
 
-            converted_address = CalAddress.mGetConverterAddressPos(268 + nOffset) + 1; // Setup.nLP2Time
-            if (data[converted_address] == 0)
+            converted_address = CalAddress.mGetConverterAddressPos(268 + nOffset); // Setup.nLP2Time
+            CalAddress.mSet2ByteData(data, buffer, converted_address);
+            v2 = BitConverter.ToUInt16(buffer, 0);
+            if (v2 == 0)
                 v_str = Res2Str("unused");
             else
-                v_str = data[converted_address].ToString() + Res2Str("sec");
+                v_str = v2.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupLP2Time, v_str);
 
-            converted_address = CalAddress.mGetConverterAddressPos(269 + nOffset) + 1; // Setup.nHP2Time
-            if (data[converted_address] == 0)
+            converted_address = CalAddress.mGetConverterAddressPos(269 + nOffset); // Setup.nHP2Time
+            CalAddress.mSet2ByteData(data, buffer, converted_address);
+            v2 = BitConverter.ToUInt16(buffer, 0);
+            if (v2 == 0)
                 v_str = Res2Str("unused");
             else
-                v_str = data[converted_address].ToString() + Res2Str("sec");
+                v_str = v2.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHP2Time, v_str);
 
-            converted_address = CalAddress.mGetConverterAddressPos(270 + nOffset) + 1; // Setup.nHeaterTime
-            if (data[converted_address] == 0)
+            converted_address = CalAddress.mGetConverterAddressPos(270 + nOffset); // Setup.nHeaterTime
+            CalAddress.mSet2ByteData(data, buffer, converted_address);
+            v2 = BitConverter.ToUInt16(buffer, 0);
+            if (v2 == 0)
                 v_str = Res2Str("unused");
             else
-                v_str = data[converted_address].ToString() + Res2Str("sec");
+                v_str = v2.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHeaterTime, v_str);
 
-            converted_address = CalAddress.mGetConverterAddressPos(271 + nOffset) + 1; // Setup.nWaterLeak
-            if (data[converted_address] == 0)
+            converted_address = CalAddress.mGetConverterAddressPos(271 + nOffset); // Setup.nWaterLeak
+            CalAddress.mSet2ByteData(data, buffer, converted_address);
+            v2 = BitConverter.ToUInt16(buffer, 0);
+            if (v2 == 0)
                 v_str = Res2Str("unused");
             else
-                v_str = data[converted_address].ToString() + Res2Str("sec");
+                v_str = v2.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupWaterLeak, v_str);
 
-            converted_address = CalAddress.mGetConverterAddressPos(272 + nOffset) + 1; // Setup.nRemote
-            if (data[converted_address] == 0)
+            converted_address = CalAddress.mGetConverterAddressPos(272 + nOffset); // Setup.nRemote
+            CalAddress.mSet2ByteData(data, buffer, converted_address);
+            v2 = BitConverter.ToUInt16(buffer, 0);
+            if (v2 == 0)
                 v_str = Res2Str("unused");
             else
-                v_str = data[converted_address].ToString() + Res2Str("sec");
+                v_str = v2.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupRemoteTime, v_str);
             
             converted_address = CalAddress.mGetConverterAddressPos(276 + nOffset) + 1; // Setup.nVoltage
@@ -541,7 +565,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupAo3, v_str);
 
             converted_address = CalAddress.mGetConverterAddressPos(290 + nOffset) + 1; // Setup.nAO4
-            CalAddress.mSet2ByteData(data, buffer, converted_address);
+            CalAddress.mSet2ByteData(data, buffer, converted_address - 1);
             v2 = BitConverter.ToUInt16(buffer, 0);
             if (v2 == 0)
                 v_str = Res2Str("cooling_prop");
@@ -682,7 +706,7 @@ namespace XProtocol.DetailView
 
             UpdateTextBlock(txtSetupHumidSwitching, v_str);
 
-            converted_address = CalAddress.mGetConverterAddressPos(307 + nOffset) + 1; // Setup.nHumidDelay
+            converted_address = CalAddress.mGetConverterAddressPos(307 + nOffset); // Setup.nHumidDelay
             CalAddress.mSet2ByteData(data, buffer, converted_address);
             v2 = BitConverter.ToUInt16(buffer, 0);
             if (v2 == 0)
@@ -795,6 +819,8 @@ namespace XProtocol.DetailView
             else
                 UpdateAnimation(ani, "Stream", false);
 
+            converted_address = CalAddress.mGetConverterAddressPos(207 + nOffset) + 1;
+
             
 
             if ((data[converted_address] & 1) > 0)
@@ -864,7 +890,7 @@ namespace XProtocol.DetailView
             }
 
             if ((data[converted_address] & 32) > 0 || (data[converted_address] & 64) > 0 || (data[converted_address] & 128) > 0 ||
-                (data[converted_address+2] & 1) > 0 || (data[converted_address+2] & 2) > 0)
+                (data[converted_address-1] & 1) > 0 || (data[converted_address-1] & 2) > 0)
                 UpdateAnimation(ani, "Heater", true);
             else
                 UpdateAnimation(ani, "Heater", false);
@@ -1088,7 +1114,7 @@ namespace XProtocol.DetailView
                 return;
             }
 
-            SetupChangePowerValue(255, (ushort)controller.recent_data[55], 1);
+            SetupChangePowerValue(244, (ushort)controller.recent_data[44], 1);
         }
 
         private void btnSetupTemper_Click(object sender, RoutedEventArgs e)
@@ -1341,8 +1367,7 @@ namespace XProtocol.DetailView
         private void btnSetupHalonTime_Click(object sender, RoutedEventArgs e)
         {
             string strRange = String.Format("{0}:1~600{1}", Res2Str("range"), Res2Str("sec"));
-            // The alarm-time handlers allow 0–600 while the single byte read in UpdateUI holds at
-            // most 255.
+            // The alarm-time handlers allow 0–600, so UpdateUI reads each alarm time as a full word.
             SetupControllerValue_SingleMatchedValue(Res2Str("alarm_time_halon"), txtSetupHalonTime.Text, Res2Str("sec"), 262, 1, strRange, 0, 600, true, 0, Res2Str("unused"), controller.recent_data[62] == 0 ? true : false);
         }
 
