@@ -95,10 +95,12 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += tFlickerRemoteStop_Tick;
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             tFlickerHaronStop = new DispatcherTimer();
             tFlickerHaronStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerHaronStop.Tick += tFlickerHaronStop_Tick;
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
 
             rt_colors = new Color[2];
             rt_colors[0] = Color.FromRgb(0xFF, 0xA1, 0x00);//주황
@@ -303,59 +305,81 @@ namespace XProtocol.DetailView
             st = f.ToString() + "A";
             UpdateTextBlock(txtSetupAmperCorrection, st);
 
-            offset = CalAddress.mGetConverterAddressPos(262 + nOffset) + 1;
-            if (data[offset] == 0) st = Res2Str("unused");
-            else st = data[offset].ToString() + Res2Str("sec");
+            offset = CalAddress.mGetConverterAddressPos(262 + nOffset);
+            CalAddress.mSet2ByteData(data, temp, offset);
+            u16 = BitConverter.ToUInt16(temp, 0);
+            if (u16 == 0) st = Res2Str("unused");
+            else st = u16.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHalonTime, st);
 
-            offset = CalAddress.mGetConverterAddressPos(263 + nOffset) + 1;
-            if (data[offset] == 0) st = Res2Str("unused");
-            else st = data[offset].ToString() + Res2Str("sec");
+            offset = CalAddress.mGetConverterAddressPos(263 + nOffset);
+            CalAddress.mSet2ByteData(data, temp, offset);
+            u16 = BitConverter.ToUInt16(temp, 0);
+            if (u16 == 0) st = Res2Str("unused");
+            else st = u16.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupAirblowTime, st);
 
-            offset = CalAddress.mGetConverterAddressPos(264 + nOffset) + 1;
-            if (data[offset] == 0) st = Res2Str("unused");
-            else st = data[offset].ToString() + Res2Str("sec");
+            offset = CalAddress.mGetConverterAddressPos(264 + nOffset);
+            CalAddress.mSet2ByteData(data, temp, offset);
+            u16 = BitConverter.ToUInt16(temp, 0);
+            if (u16 == 0) st = Res2Str("unused");
+            else st = u16.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupComp1Time, st);
 
-            offset = CalAddress.mGetConverterAddressPos(265 + nOffset) + 1;
-            if (data[offset] == 0) st = Res2Str("unused");
-            else st = data[offset].ToString() + Res2Str("sec");
+            offset = CalAddress.mGetConverterAddressPos(265 + nOffset);
+            CalAddress.mSet2ByteData(data, temp, offset);
+            u16 = BitConverter.ToUInt16(temp, 0);
+            if (u16 == 0) st = Res2Str("unused");
+            else st = u16.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupLP1Time, st);
 
-            offset = CalAddress.mGetConverterAddressPos(266 + nOffset) + 1;
-            if (data[offset] == 0) st = Res2Str("unused");
-            else st = data[offset].ToString() + Res2Str("sec");
+            offset = CalAddress.mGetConverterAddressPos(266 + nOffset);
+            CalAddress.mSet2ByteData(data, temp, offset);
+            u16 = BitConverter.ToUInt16(temp, 0);
+            if (u16 == 0) st = Res2Str("unused");
+            else st = u16.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHP1Time, st);
 
-            offset = CalAddress.mGetConverterAddressPos(267 + nOffset) + 1;
-            if (data[offset] == 0) st = Res2Str("unused");
-            else st = data[offset].ToString() + Res2Str("sec");
+            offset = CalAddress.mGetConverterAddressPos(267 + nOffset);
+            CalAddress.mSet2ByteData(data, temp, offset);
+            u16 = BitConverter.ToUInt16(temp, 0);
+            if (u16 == 0) st = Res2Str("unused");
+            else st = u16.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupComp2Time, st);
 
-            offset = CalAddress.mGetConverterAddressPos(268 + nOffset) + 1;
-            if (data[offset] == 0) st = Res2Str("unused");
-            else st = data[offset].ToString() + Res2Str("sec");
+            offset = CalAddress.mGetConverterAddressPos(268 + nOffset);
+            CalAddress.mSet2ByteData(data, temp, offset);
+            u16 = BitConverter.ToUInt16(temp, 0);
+            if (u16 == 0) st = Res2Str("unused");
+            else st = u16.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupLP2Time, st);
 
-            offset = CalAddress.mGetConverterAddressPos(269 + nOffset) + 1;
-            if (data[offset] == 0) st = Res2Str("unused");
-            else st = data[offset].ToString() + Res2Str("sec");
+            offset = CalAddress.mGetConverterAddressPos(269 + nOffset);
+            CalAddress.mSet2ByteData(data, temp, offset);
+            u16 = BitConverter.ToUInt16(temp, 0);
+            if (u16 == 0) st = Res2Str("unused");
+            else st = u16.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHP2Time, st);
 
-            offset = CalAddress.mGetConverterAddressPos(270 + nOffset) + 1;
-            if (data[offset] == 0) st = Res2Str("unused");
-            else st = data[offset].ToString() + Res2Str("sec");
+            offset = CalAddress.mGetConverterAddressPos(270 + nOffset);
+            CalAddress.mSet2ByteData(data, temp, offset);
+            u16 = BitConverter.ToUInt16(temp, 0);
+            if (u16 == 0) st = Res2Str("unused");
+            else st = u16.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHeaterTime, st);
 
-            offset = CalAddress.mGetConverterAddressPos(271 + nOffset) + 1;
-            if (data[offset] == 0) st = Res2Str("unused");
-            else st = data[offset].ToString() + Res2Str("sec");
+            offset = CalAddress.mGetConverterAddressPos(271 + nOffset);
+            CalAddress.mSet2ByteData(data, temp, offset);
+            u16 = BitConverter.ToUInt16(temp, 0);
+            if (u16 == 0) st = Res2Str("unused");
+            else st = u16.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupWaterLeak, st);
 
-            offset = CalAddress.mGetConverterAddressPos(272 + nOffset) + 1;
-            if (data[offset] == 0) st = Res2Str("unused");
-            else st = data[offset].ToString() + Res2Str("sec");
+            offset = CalAddress.mGetConverterAddressPos(272 + nOffset);
+            CalAddress.mSet2ByteData(data, temp, offset);
+            u16 = BitConverter.ToUInt16(temp, 0);
+            if (u16 == 0) st = Res2Str("unused");
+            else st = u16.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupRemoteTime, st);
 
             // Voltage is stored as an index: 0 is 220V, 1 is 380V, 2 is 400V and 3 is 440V. The
@@ -485,7 +509,7 @@ namespace XProtocol.DetailView
             else if (data[offset] == 5) st = Res2Str("humidity_prop");
             UpdateTextBlock(txtSetupAo3, st);
             offset = CalAddress.mGetConverterAddressPos(290 + nOffset) + 1;
-            CalAddress.mSet2ByteData(data, temp, offset);
+            CalAddress.mSet2ByteData(data, temp, offset - 1);
             u16 = BitConverter.ToUInt16(temp, 0);
             if (u16 == 0) st = Res2Str("cooling_prop");
             else if (data[offset] == 1) st = Res2Str("heating_prop");
@@ -611,9 +635,9 @@ namespace XProtocol.DetailView
             else if (data[offset] == 1) st = Res2Str("integral_shift");
             UpdateTextBlock(txtSetupHumidSwitching, st);
 
-            // The humidify delay is read as a full word starting at the low byte position, unlike
+            // The humidify delay is read as a full word, unlike
             // the other single-byte delays.
-            offset = CalAddress.mGetConverterAddressPos(307 + nOffset) + 1;
+            offset = CalAddress.mGetConverterAddressPos(307 + nOffset);
             CalAddress.mSet2ByteData(data, temp, offset); 
             u16 = BitConverter.ToUInt16(temp, 0);
             if (u16 == 0) st = Res2Str("unused");
@@ -1268,8 +1292,8 @@ namespace XProtocol.DetailView
         private void btnSetupHalonTime_Click(object sender, RoutedEventArgs e)
         {
             string sRange = string.Format("{0}:1~600{1}", Res2Str("range"), Res2Str("sec"));
-            // The alarm times take up to 600 seconds through the dialog, although UpdateUI shows
-            // only the low byte of each register.
+            // The alarm times take up to 600 seconds through the dialog, so UpdateUI reads each
+            // alarm time register as a full word.
             SetupControllerValue_SingleMatchedValue(Res2Str("alarm_time_halon"), txtSetupHalonTime.Text, Res2Str("sec"), 262, 1, sRange, 0, 600.0, true, 0, Res2Str("unused"), controller.recent_data[62] == 0);
         }
 
