@@ -53,10 +53,12 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new System.Windows.Threading.DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += tFlickerRemoteStop_Tick;
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             tFlickerHaronStop = new System.Windows.Threading.DispatcherTimer();
             tFlickerHaronStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerHaronStop.Tick += tFlickerHaronStop_Tick;
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
             
             rt_colors = new System.Windows.Media.Color[2];
             rt_colors[0] = System.Windows.Media.Color.FromRgb(255,161,0);
@@ -473,7 +475,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupAo2, sTmp);
 
             add = Util.CalAddress.mGetConverterAddressPos(237 + nOffset) + 1;
-            Util.CalAddress.mSet2ByteData(data, signed, add);
+            Util.CalAddress.mSet2ByteData(data, signed, add - 1);
             ui16tmp = BitConverter.ToUInt16(signed, 0);
             if (ui16tmp == 0)
                 sTmp = Res2Str("cooling_prop");
