@@ -78,10 +78,12 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             tFlickerHaronStop = new DispatcherTimer();
             tFlickerHaronStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerHaronStop.Tick += new EventHandler(tFlickerHaronStop_Tick);
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
 
             // 실시간 그래프 표시 초기화.
             rt_colors = new Color[2];
@@ -304,69 +306,91 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupAmperCorrection, msg);
 
             // 할론시간
-            nAddress = CalAddress.mGetConverterAddressPos(262 + nOffset) + 1;
-            if (data[nAddress] == 0) msg = Res2Str("unused");
-            else msg = data[nAddress].ToString() + Res2Str("sec");
+            nAddress = CalAddress.mGetConverterAddressPos(262 + nOffset);
+            CalAddress.mSet2ByteData(data, tempBytes, nAddress);
+            usData = BitConverter.ToUInt16(tempBytes, 0);
+            if (usData == 0) msg = Res2Str("unused");
+            else msg = usData.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHalonTime, msg);
 
             // 에어블럭시간
-            nAddress = CalAddress.mGetConverterAddressPos(263 + nOffset) + 1;
-            if (data[nAddress] == 0) msg = Res2Str("unused");
-            else msg = data[nAddress].ToString() + Res2Str("sec");
+            nAddress = CalAddress.mGetConverterAddressPos(263 + nOffset);
+            CalAddress.mSet2ByteData(data, tempBytes, nAddress);
+            usData = BitConverter.ToUInt16(tempBytes, 0);
+            if (usData == 0) msg = Res2Str("unused");
+            else msg = usData.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupAirblowTime, msg);
 
             // 1압축기
-            nAddress = CalAddress.mGetConverterAddressPos(264 + nOffset) + 1;
-            if (data[nAddress] == 0) msg = Res2Str("unused");
-            else msg = data[nAddress].ToString() + Res2Str("sec");
+            nAddress = CalAddress.mGetConverterAddressPos(264 + nOffset);
+            CalAddress.mSet2ByteData(data, tempBytes, nAddress);
+            usData = BitConverter.ToUInt16(tempBytes, 0);
+            if (usData == 0) msg = Res2Str("unused");
+            else msg = usData.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupComp1Time, msg);
 
             // L.P.1
-            nAddress = CalAddress.mGetConverterAddressPos(265 + nOffset) + 1;
-            if (data[nAddress] == 0) msg = Res2Str("unused");
-            else msg = data[nAddress].ToString() + Res2Str("sec");
+            nAddress = CalAddress.mGetConverterAddressPos(265 + nOffset);
+            CalAddress.mSet2ByteData(data, tempBytes, nAddress);
+            usData = BitConverter.ToUInt16(tempBytes, 0);
+            if (usData == 0) msg = Res2Str("unused");
+            else msg = usData.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupLP1Time, msg);
 
             // H.P.1
-            nAddress = CalAddress.mGetConverterAddressPos(266 + nOffset) + 1;
-            if (data[nAddress] == 0) msg = Res2Str("unused");
-            else msg = data[nAddress].ToString() + Res2Str("sec");
+            nAddress = CalAddress.mGetConverterAddressPos(266 + nOffset);
+            CalAddress.mSet2ByteData(data, tempBytes, nAddress);
+            usData = BitConverter.ToUInt16(tempBytes, 0);
+            if (usData == 0) msg = Res2Str("unused");
+            else msg = usData.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHP1Time, msg);
 
             // 2압축기
-            nAddress = CalAddress.mGetConverterAddressPos(267 + nOffset) + 1;
-            if (data[nAddress] == 0) msg = Res2Str("unused");
-            else msg = data[nAddress].ToString() + Res2Str("sec");
+            nAddress = CalAddress.mGetConverterAddressPos(267 + nOffset);
+            CalAddress.mSet2ByteData(data, tempBytes, nAddress);
+            usData = BitConverter.ToUInt16(tempBytes, 0);
+            if (usData == 0) msg = Res2Str("unused");
+            else msg = usData.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupComp2Time, msg);
 
             // L.P.2
-            nAddress = CalAddress.mGetConverterAddressPos(268 + nOffset) + 1;
-            if (data[nAddress] == 0) msg = Res2Str("unused");
-            else msg = data[nAddress].ToString() + Res2Str("sec");
+            nAddress = CalAddress.mGetConverterAddressPos(268 + nOffset);
+            CalAddress.mSet2ByteData(data, tempBytes, nAddress);
+            usData = BitConverter.ToUInt16(tempBytes, 0);
+            if (usData == 0) msg = Res2Str("unused");
+            else msg = usData.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupLP2Time, msg);
 
             // H.P.2
-            nAddress = CalAddress.mGetConverterAddressPos(269 + nOffset) + 1;
-            if (data[nAddress] == 0) msg = Res2Str("unused");
-            else msg = data[nAddress].ToString() + Res2Str("sec");
+            nAddress = CalAddress.mGetConverterAddressPos(269 + nOffset);
+            CalAddress.mSet2ByteData(data, tempBytes, nAddress);
+            usData = BitConverter.ToUInt16(tempBytes, 0);
+            if (usData == 0) msg = Res2Str("unused");
+            else msg = usData.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHP2Time, msg);
 
             // 히터
-            nAddress = CalAddress.mGetConverterAddressPos(270 + nOffset) + 1;
-            if (data[nAddress] == 0) msg = Res2Str("unused");
-            else msg = data[nAddress].ToString() + Res2Str("sec");
+            nAddress = CalAddress.mGetConverterAddressPos(270 + nOffset);
+            CalAddress.mSet2ByteData(data, tempBytes, nAddress);
+            usData = BitConverter.ToUInt16(tempBytes, 0);
+            if (usData == 0) msg = Res2Str("unused");
+            else msg = usData.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHeaterTime, msg);
 
             // 누수시간
-            nAddress = CalAddress.mGetConverterAddressPos(271 + nOffset) + 1;
-            if (data[nAddress] == 0) msg = Res2Str("unused");
-            else msg = data[nAddress].ToString() + Res2Str("sec");
+            nAddress = CalAddress.mGetConverterAddressPos(271 + nOffset);
+            CalAddress.mSet2ByteData(data, tempBytes, nAddress);
+            usData = BitConverter.ToUInt16(tempBytes, 0);
+            if (usData == 0) msg = Res2Str("unused");
+            else msg = usData.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupWaterLeak, msg);
 
             // 원격신호시간
-            nAddress = CalAddress.mGetConverterAddressPos(272 + nOffset) + 1;
-            if (data[nAddress] == 0) msg = Res2Str("unused");
-            else msg = data[nAddress].ToString() + Res2Str("sec");
+            nAddress = CalAddress.mGetConverterAddressPos(272 + nOffset);
+            CalAddress.mSet2ByteData(data, tempBytes, nAddress);
+            usData = BitConverter.ToUInt16(tempBytes, 0);
+            if (usData == 0) msg = Res2Str("unused");
+            else msg = usData.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupRemoteTime, msg);
 
             // 입력전원설정
@@ -521,7 +545,7 @@ namespace XProtocol.DetailView
             nAddress = CalAddress.mGetConverterAddressPos(290 + nOffset) + 1;
             CalAddress.mSet2ByteData(data, tempBytes, nAddress);
             usData = BitConverter.ToUInt16(tempBytes, 0);
-            if (usData == 0) msg = Res2Str("cooling_prop");
+            if (data[nAddress] == 0) msg = Res2Str("cooling_prop");
             else if (data[nAddress] == 1) msg = Res2Str("heating_prop");
             else if (data[nAddress] == 2) msg = Res2Str("humi_prop");
             else if (data[nAddress] == 3) msg = Res2Str("air_blow_prop");
@@ -661,9 +685,8 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupHumidSwitching, msg);
 
             // 가습지연
-            nAddress = CalAddress.mGetConverterAddressPos(307 + nOffset) + 1;
-            // Unlike the other delays, this one is read as a full 16-bit register that starts at
-            // the low-byte position.
+            nAddress = CalAddress.mGetConverterAddressPos(307 + nOffset);
+            // Unlike the other delays, this one is read as a full 16-bit register.
             CalAddress.mSet2ByteData(data, tempBytes, nAddress);
             usData = BitConverter.ToUInt16(tempBytes, 0);
             if (usData == 0) msg = Res2Str("unused");
