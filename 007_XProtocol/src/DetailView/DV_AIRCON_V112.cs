@@ -91,10 +91,12 @@ namespace XProtocol.DetailView
             // period.
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             tFlickerHaronStop = new DispatcherTimer();
             tFlickerHaronStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerHaronStop.Tick += new EventHandler(tFlickerHaronStop_Tick);
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
 
             rt_colors = new Color[2];
             rt_colors[0] = Color.FromRgb(255, 161, 0);
@@ -327,91 +329,113 @@ namespace XProtocol.DetailView
 
             //===============================================================================================================
             //===============================================================================================================
-            i = Util.CalAddress.mGetConverterAddressPos(262 + nOffset) + 1;
-            if (data[i] == 0)
+            i = Util.CalAddress.mGetConverterAddressPos(262 + nOffset);
+            Util.CalAddress.mSet2ByteData(data, buff, i);
+            time = BitConverter.ToUInt16(buff, 0);
+            if (time == 0)
                 txtValue = Res2Str("unused");
             else
-                txtValue = data[i].ToString() + Res2Str("sec");
+                txtValue = time.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHalonTime, txtValue);
 
             //===============================================================================================================
-            i = Util.CalAddress.mGetConverterAddressPos(263 + nOffset) + 1;
-            if (data[i] == 0)
+            i = Util.CalAddress.mGetConverterAddressPos(263 + nOffset);
+            Util.CalAddress.mSet2ByteData(data, buff, i);
+            time = BitConverter.ToUInt16(buff, 0);
+            if (time == 0)
                 txtValue = Res2Str("unused");
             else
-                txtValue = data[i].ToString() + Res2Str("sec");
+                txtValue = time.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupAirblowTime, txtValue);
 
             //===============================================================================================================
-            i = Util.CalAddress.mGetConverterAddressPos(264 + nOffset) + 1;
-            if (data[i] == 0)
+            i = Util.CalAddress.mGetConverterAddressPos(264 + nOffset);
+            Util.CalAddress.mSet2ByteData(data, buff, i);
+            time = BitConverter.ToUInt16(buff, 0);
+            if (time == 0)
                 txtValue = Res2Str("unused");
             else
-                txtValue = data[i].ToString() + Res2Str("sec");
+                txtValue = time.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupComp1Time, txtValue);
 
             //===============================================================================================================
-            i = Util.CalAddress.mGetConverterAddressPos(265 + nOffset) + 1;
-            if (data[i] == 0)
+            i = Util.CalAddress.mGetConverterAddressPos(265 + nOffset);
+            Util.CalAddress.mSet2ByteData(data, buff, i);
+            time = BitConverter.ToUInt16(buff, 0);
+            if (time == 0)
                 txtValue = Res2Str("unused");
             else
-                txtValue = data[i].ToString() + Res2Str("sec");
+                txtValue = time.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupLP1Time, txtValue);
 
             //===============================================================================================================
-            i = Util.CalAddress.mGetConverterAddressPos(266 + nOffset) + 1;
-            if (data[i] == 0)
+            i = Util.CalAddress.mGetConverterAddressPos(266 + nOffset);
+            Util.CalAddress.mSet2ByteData(data, buff, i);
+            time = BitConverter.ToUInt16(buff, 0);
+            if (time == 0)
                 txtValue = Res2Str("unused");
             else
-                txtValue = data[i].ToString() + Res2Str("sec");
+                txtValue = time.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHP1Time, txtValue);
 
             //===============================================================================================================
-            i = Util.CalAddress.mGetConverterAddressPos(267 + nOffset) + 1;
-            if (data[i] == 0)
+            i = Util.CalAddress.mGetConverterAddressPos(267 + nOffset);
+            Util.CalAddress.mSet2ByteData(data, buff, i);
+            time = BitConverter.ToUInt16(buff, 0);
+            if (time == 0)
                 txtValue = Res2Str("unused");
             else
-                txtValue = data[i].ToString() + Res2Str("sec");
+                txtValue = time.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupComp2Time, txtValue);
 
             //===============================================================================================================
-            i = Util.CalAddress.mGetConverterAddressPos(268 + nOffset) + 1;
-            if (data[i] == 0)
+            i = Util.CalAddress.mGetConverterAddressPos(268 + nOffset);
+            Util.CalAddress.mSet2ByteData(data, buff, i);
+            time = BitConverter.ToUInt16(buff, 0);
+            if (time == 0)
                 txtValue = Res2Str("unused");
             else
-                txtValue = data[i].ToString() + Res2Str("sec");
+                txtValue = time.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupLP2Time, txtValue);
 
             //===============================================================================================================
-            i = Util.CalAddress.mGetConverterAddressPos(269 + nOffset) + 1;
-            if (data[i] == 0)
+            i = Util.CalAddress.mGetConverterAddressPos(269 + nOffset);
+            Util.CalAddress.mSet2ByteData(data, buff, i);
+            time = BitConverter.ToUInt16(buff, 0);
+            if (time == 0)
                 txtValue = Res2Str("unused");
             else
-                txtValue = data[i].ToString() + Res2Str("sec");
+                txtValue = time.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHP2Time, txtValue);
 
             //===============================================================================================================
-            i = Util.CalAddress.mGetConverterAddressPos(270 + nOffset) + 1;
-            if (data[i] == 0)
+            i = Util.CalAddress.mGetConverterAddressPos(270 + nOffset);
+            Util.CalAddress.mSet2ByteData(data, buff, i);
+            time = BitConverter.ToUInt16(buff, 0);
+            if (time == 0)
                 txtValue = Res2Str("unused");
             else
-                txtValue = data[i].ToString() + Res2Str("sec");
+                txtValue = time.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHeaterTime, txtValue);
 
             //===============================================================================================================
-            i = Util.CalAddress.mGetConverterAddressPos(271 + nOffset) + 1;
-            if (data[i] == 0)
+            i = Util.CalAddress.mGetConverterAddressPos(271 + nOffset);
+            Util.CalAddress.mSet2ByteData(data, buff, i);
+            time = BitConverter.ToUInt16(buff, 0);
+            if (time == 0)
                 txtValue = Res2Str("unused");
             else
-                txtValue = data[i].ToString() + Res2Str("sec");
+                txtValue = time.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupWaterLeak, txtValue);
 
             //===============================================================================================================
-            i = Util.CalAddress.mGetConverterAddressPos(272 + nOffset) + 1;
-            if (data[i] == 0)
+            i = Util.CalAddress.mGetConverterAddressPos(272 + nOffset);
+            Util.CalAddress.mSet2ByteData(data, buff, i);
+            time = BitConverter.ToUInt16(buff, 0);
+            if (time == 0)
                 txtValue = Res2Str("unused");
             else
-                txtValue = data[i].ToString() + Res2Str("sec");
+                txtValue = time.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupRemoteTime, txtValue);
 
 
@@ -603,7 +627,7 @@ namespace XProtocol.DetailView
 
             //===============================================================================================================
             i = Util.CalAddress.mGetConverterAddressPos(290 + nOffset) + 1;
-            Util.CalAddress.mSet2ByteData(data, buff, i);
+            Util.CalAddress.mSet2ByteData(data, buff, i - 1);
             time = BitConverter.ToUInt16(buff, 0);
             if (time == 0)
                 txtValue = Res2Str("cooling_prop");
@@ -769,7 +793,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupHumidSwitching, txtValue);
 
             //===============================================================================================================
-            i = Util.CalAddress.mGetConverterAddressPos(307 + nOffset) + 1;
+            i = Util.CalAddress.mGetConverterAddressPos(307 + nOffset);
             Util.CalAddress.mSet2ByteData(data, buff, i);
             time = BitConverter.ToUInt16(buff, 0);
             if (time == 0)
