@@ -671,14 +671,14 @@ namespace XProtocol.DetailView {
 		private void btnLowTempAlarm_Click(object sender, RoutedEventArgs e) {
             string rangestr = string.Format("{0} : -1000.0~999.9{1}", Res2Str("range"), "℃");
             // For the temperature alarms, 0 is a valid reading, so -10000 marks "unused" instead.
-            // The "unused" check reads recent_data[107] against 0 while the matched value passed
-            // is -10000.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 307, 10, rangestr, -1000, 999.9, true, -10000, Res2Str("unused"), controller.recent_data[107] == 0);
+            // The "unused" check reads recent_data[107] against the same -10000 that is passed as
+            // the matched value.
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 307, 10, rangestr, -1000, 999.9, true, -10000, Res2Str("unused"), (short)controller.recent_data[107] == -10000);
         }
 
 		private void btnHighTempAlarm_Click(object sender, RoutedEventArgs e) {
             string rangestr = string.Format("{0} : -1000.0~999.9{1}", Res2Str("range"), "℃");
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 308, 10, rangestr, -1000, 999.9, true, -10000, Res2Str("unused"), controller.recent_data[108] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 308, 10, rangestr, -1000, 999.9, true, -10000, Res2Str("unused"), (short)controller.recent_data[108] == -10000);
         }
 
 		private void btnTempalarmreturndev_Click(object sender, RoutedEventArgs e) {
