@@ -30,7 +30,7 @@ namespace XProtocol.DetailView
         bool bHaronStop = false;
         bool bRemoteStop = false;
         /// <summary>
-        /// Runs for the life of the view, whether or not either stop flag is set.
+        /// Runs while the view is loaded, whether or not either stop flag is set.
         /// </summary>
         System.Windows.Threading.DispatcherTimer stopFlickerTimer = null;
 
@@ -97,6 +97,8 @@ namespace XProtocol.DetailView
             // 1 s and off for 1 s, a 2 s blink period.
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
@@ -819,7 +821,7 @@ namespace XProtocol.DetailView
             else
                 UpdateTextBlock(txtISTSetupRemoteStop, string.Format("{0}{1}", ushortCurValue, Res2Str("sec")));
 
-            // -401 is the "unused" marker, one tenth below the -40.0℃ minimum, matching the -40.1
+            // -401 is the "unused" marker, one tenth below the -40.0℃ minimum, matching the -401
             // sentinel the alarm click handlers write back.
             shortCurValue = CalAddress.mGetConverterAddrToInt16(data, 290);
             if (shortCurValue == -401)
@@ -1590,32 +1592,32 @@ namespace XProtocol.DetailView
         private void btnAlarmSetupLowTemp_Click(object sender, RoutedEventArgs e)
         {
             string strRange = Range2Str("-40.0~80.0", "℃");
-            // The matched value -40.1 is written as -401 in tenths, the same marker UpdateUI
+            // The matched value -401 is written as is, in tenths, the same marker UpdateUI
             // treats as "unused". The last argument compares against that raw value.
             SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtAlarmSetupLowTemp.Text, "℃", 290, 10,
-                 strRange, -40, 80, true, -40.1, Res2Str("unused"), controller.recent_data[90] == -401);
+                 strRange, -40, 80, true, -401, Res2Str("unused"), controller.recent_data[90] == -401);
         }
 
         private void btnAlarmSetupHighTemp_Click(object sender, RoutedEventArgs e)
         {
             string strRange = Range2Str("-40.0~80.0", "℃");
             SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtAlarmSetupHighTemp.Text, "℃", 291, 10,
-                 strRange, -40, 80, true, -40.1, Res2Str("unused"), controller.recent_data[91] == -401);
+                 strRange, -40, 80, true, -401, Res2Str("unused"), controller.recent_data[91] == -401);
         }
 
         private void btnAlarmSetupLowHumi_Click(object sender, RoutedEventArgs e)
         {
             string strRange = Range2Str("0.0~100.0", "%");
-            // -0.1% becomes -1 in tenths, the humidity alarm "unused" marker.
+            // -1 (-0.1% in tenths) is written as is, the humidity alarm "unused" marker.
             SetupControllerValue_SingleMatchedValue(Res2Str("low_humi_alarm"), txtAlarmSetupLowHumi.Text, "%", 292, 10,
-                 strRange, 0, 100, true, -0.1, Res2Str("unused"), controller.recent_data[92] == -1);
+                 strRange, 0, 100, true, -1, Res2Str("unused"), controller.recent_data[92] == -1);
         }
 
         private void btnAlarmSetupHighHumi_Click(object sender, RoutedEventArgs e)
         {
             string strRange = Range2Str("0.0~100.0", "%");
             SetupControllerValue_SingleMatchedValue(Res2Str("high_humi_alarm"), txtAlarmSetupHighHumi.Text, "%", 293, 10,
-                 strRange, 0, 100, true, -0.1, Res2Str("unused"), controller.recent_data[93] == -1);
+                 strRange, 0, 100, true, -1, Res2Str("unused"), controller.recent_data[93] == -1);
         }
 
         
@@ -1764,7 +1766,7 @@ namespace XProtocol.DetailView
                 data[i] = lengthHex[1]; data[i + 1] = lengthHex[0];
                 i += 2;
 
-                data[i] = 100; i++;     // byte count
+                data[i] = 14; i++;     // byte count
 
                 // hour
                 length = (ushort)dt.Hour;
