@@ -63,11 +63,13 @@ namespace XProtocol.DetailView
             hvacOffStyle = Resources[@"HVACStateOFF"] as Style;
 
             // The 1-second tick drives the blinking of the HALON and REMOTE STOP labels. The timer
-            // starts on construction and nothing shown ever stops it.
+            // starts on construction and runs while the view is loaded.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new System.TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         //=================================================
@@ -774,7 +776,7 @@ namespace XProtocol.DetailView
             // Alarm Low Temp
             sValue = Util.CalAddress.mGetConverterAddrToInt16(data, 290);
             // -401, that is -40.1℃, is below the -40.0 setting floor and marks the alarm as
-            // disabled. The setup dialog writes -40.1 for "unused".
+            // disabled. The setup dialog writes -401 for "unused".
             if (sValue == -401) UpdateTextBlock(txtAlarmSetupLowTemp, Res2Str("unused"));
             else UpdateTextBlock(txtAlarmSetupLowTemp, string.Format("{0:F1}℃", sValue * 0.1));
 
@@ -794,7 +796,7 @@ namespace XProtocol.DetailView
 
             // Alarm Low Humi
             sValue = Util.CalAddress.mGetConverterAddrToInt16(data, 292);
-            // For humidity, -1 (that is -0.1%) means disabled, matching the -0.1 written by the
+            // For humidity, -1 (that is -0.1%) means disabled, matching the -1 written by the
             // setup dialog.
             if (sValue == -1) UpdateTextBlock(txtAlarmSetupLowHumi, Res2Str("unused"));
             else UpdateTextBlock(txtAlarmSetupLowHumi, string.Format("{0:F1}%", sValue * 0.1));
@@ -1492,9 +1494,9 @@ namespace XProtocol.DetailView
         private void btnParamSetupHotGasDefost_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("0.1~100.0", "℃");
-            // The unused value is 0.1, but "unused" is recognised when the stored value is 0, and
+            // The unused value is 0, "unused" is recognised when the stored value is 0, and
             // UpdateUI shows 0 as unused.
-            SetupControllerValue_SingleMatchedValue("핫가스 설정온도", txtParamSetupHotGasDefost.Text, "℃", 0x018B, 10, range, 0.1, 100, true, 0.1, Res2Str("unused"), controller.recent_data[195] == 0);
+            SetupControllerValue_SingleMatchedValue("핫가스 설정온도", txtParamSetupHotGasDefost.Text, "℃", 0x018B, 10, range, 0.1, 100, true, 0, Res2Str("unused"), controller.recent_data[195] == 0);
         }
 
         // Defrost Detect Time
@@ -1511,30 +1513,30 @@ namespace XProtocol.DetailView
         private void btnAlarmSetupLowTemp_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("-40.0~80.0", "℃");
-            // -40.1 is written to mean "unused". It sits just below the valid range, so it cannot
-            // collide with a real setting.
-            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtAlarmSetupLowTemp.Text, "℃", 0x0122, 10, range, -40, 80, true, -40.1, Res2Str("unused"), controller.recent_data[90]==-401);
+            // -401 (-40.1℃) is written to mean "unused". It sits just below the valid range, so
+            // it cannot collide with a real setting.
+            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtAlarmSetupLowTemp.Text, "℃", 0x0122, 10, range, -40, 80, true, -401, Res2Str("unused"), controller.recent_data[90]==-401);
         }
 
         // Alarm High Temperature
         private void btnAlarmSetupHighTemp_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("-40.0~80.0", "℃");
-            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtAlarmSetupHighTemp.Text, "℃", 0x0123, 10, range, -40, 80, true, -40.1, Res2Str("unused"), controller.recent_data[91]==-401);
+            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtAlarmSetupHighTemp.Text, "℃", 0x0123, 10, range, -40, 80, true, -401, Res2Str("unused"), controller.recent_data[91]==-401);
         }
 
         // Alarm Low Humidity
         private void btnAlarmSetupLowHumi_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("0.0~100.0", "%");
-            SetupControllerValue_SingleMatchedValue(Res2Str("low_humi_alarm"), txtAlarmSetupLowHumi.Text, "%", 0x0124, 10, range, 0, 100, true, -0.1, Res2Str("unused"), controller.recent_data[92]==-1);
+            SetupControllerValue_SingleMatchedValue(Res2Str("low_humi_alarm"), txtAlarmSetupLowHumi.Text, "%", 0x0124, 10, range, 0, 100, true, -1, Res2Str("unused"), controller.recent_data[92]==-1);
         }
 
         // Alarm High Humidity
         private void btnAlarmSetupHighHumi_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("0.0~100.0", "%");
-            SetupControllerValue_SingleMatchedValue(Res2Str("high_humi_alarm"), txtAlarmSetupHighHumi.Text, "%", 0x0125, 10, range, 0, 100, true, -0.1, Res2Str("unused"), controller.recent_data[93]==-1);
+            SetupControllerValue_SingleMatchedValue(Res2Str("high_humi_alarm"), txtAlarmSetupHighHumi.Text, "%", 0x0125, 10, range, 0, 100, true, -1, Res2Str("unused"), controller.recent_data[93]==-1);
         }
 
         // Sensor Setup
@@ -1664,9 +1666,9 @@ namespace XProtocol.DetailView
                 value = 0x0007;
                 bytes = BitConverter.GetBytes(value);
                 f[pos] = bytes[1]; f[pos + 1] = bytes[0]; pos += 2;
-                // The byte count is 0x64 (100). It does not equal the 14 data bytes in this frame,
-                // so whatever relies on this byte gets the literal value, not a computed length.
-                f[pos] = 0x64; pos++;
+                // The byte count is 0x0E (14). It equals the 14 data bytes in this frame,
+                // 7 registers × 2 bytes.
+                f[pos] = 0x0E; pos++;
                 value = (ushort)dt.Hour;
                 bytes = BitConverter.GetBytes(value);
                 f[pos] = bytes[1]; f[pos + 1] = bytes[0]; pos += 2;
