@@ -56,9 +56,11 @@ namespace XProtocol.DetailView
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
-            // The timer is started now and runs for the life of the view; with both flags false
+            // The timer is started now and runs while the view is loaded; with both flags false
             // each tick just keeps the labels hidden.
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         void stopFlickerTimer_Tick(object sender, EventArgs e)
@@ -738,8 +740,8 @@ namespace XProtocol.DetailView
 
             // 경고 온도
             value = Util.CalAddress.mGetConverterAddrToInt16(data, 290);
-            // -401 is the "unused" marker and is what the dialog writes for -40.1 at a scale of
-            // 10, one step below the -40.0 lower limit.
+            // -401 is the "unused" marker and is what the dialog writes as is for unused, one
+            // step below the -40.0 lower limit.
             if (value == -401) UpdateTextBlock(txtAlarmSetupLowTemp, Res2Str("unused"));
             else UpdateTextBlock(txtAlarmSetupLowTemp, string.Format("{0:F1}℃", (double)value * 0.1));
             // 경고 고온
@@ -748,7 +750,7 @@ namespace XProtocol.DetailView
             else UpdateTextBlock(txtAlarmSetupHighTemp, string.Format("{0:F1}℃", (double)value * 0.1));
             // 경고 습도
             value = Util.CalAddress.mGetConverterAddrToInt16(data, 292);
-            // -1 is the humidity "unused" marker, written for -0.1 at a scale of 10, one step
+            // -1 is the humidity "unused" marker, written as is for unused, one step
             // below 0.0.
             if (value == -1) UpdateTextBlock(txtAlarmSetupLowHumi, Res2Str("unused"));
             else UpdateTextBlock(txtAlarmSetupLowHumi, string.Format("{0:F1}%", (double)value * 0.1));
@@ -758,16 +760,16 @@ namespace XProtocol.DetailView
             else UpdateTextBlock(txtAlarmSetupHighHumi, string.Format("{0:F1}%", (double)value * 0.1));
 
             // 누적 운전 시간
-            // Comp1(59)
+            // Fan1(59)
             svalue = Util.CalAddress.mGetConverterAddrToUInt16(data, 294);
-            UpdateTextBlock(txtComp1AccumTime, string.Format("{0}{1}", svalue, Res2Str("hours")));
-            // Comp2(60)
+            UpdateTextBlock(txtFan1AccumTime, string.Format("{0}{1}", svalue, Res2Str("hours")));
+            // Fan2(60)
             svalue = Util.CalAddress.mGetConverterAddrToUInt16(data, 295);
-            UpdateTextBlock(txtComp2AccumTime, string.Format("{0}{1}", svalue, Res2Str("hours")));
-            // Comp1 제상(61)
+            UpdateTextBlock(txtFan2AccumTime, string.Format("{0}{1}", svalue, Res2Str("hours")));
+            // Comp1(61)
             svalue = Util.CalAddress.mGetConverterAddrToUInt16(data, 296);
             UpdateTextBlock(txtComp1AccumTime, string.Format("{0}{1}", svalue, Res2Str("hours")));
-            // Comp2 제상(62)
+            // Comp2(62)
             svalue = Util.CalAddress.mGetConverterAddrToUInt16(data, 297);
             UpdateTextBlock(txtComp2AccumTime, string.Format("{0}{1}", svalue, Res2Str("hours")));
             // Heating1(63)
@@ -1413,27 +1415,27 @@ namespace XProtocol.DetailView
         private void btnAlarmSetupLowTemp_Click(object sender, RoutedEventArgs e)
         {
             string sRange = Range2Str("-40.0~80.0", "℃");
-            // -40.1 at a scale of 10 is the -401 marker that UpdateUI shows as unused.
-            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtAlarmSetupLowTemp.Text, "℃", 290, 10, sRange, -40, 80, true, -40.1, Res2Str("unused"), controller.recent_data[90] == -401);
+            // -401 is written as is, the marker that UpdateUI shows as unused.
+            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtAlarmSetupLowTemp.Text, "℃", 290, 10, sRange, -40, 80, true, -401, Res2Str("unused"), controller.recent_data[90] == -401);
         }
 
         private void btnAlarmSetupHighTemp_Click(object sender, RoutedEventArgs e)
         {
             string sRange = Range2Str("-40.0~80.0", "℃");
-            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtAlarmSetupHighTemp.Text, "℃", 291, 10, sRange, -40, 80, true, -40.1, Res2Str("unused"), controller.recent_data[91] == -401);
+            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtAlarmSetupHighTemp.Text, "℃", 291, 10, sRange, -40, 80, true, -401, Res2Str("unused"), controller.recent_data[91] == -401);
         }
 
         private void btnAlarmSetupLowHumi_Click(object sender, RoutedEventArgs e)
         {
             string sRange = Range2Str("0.0~100.0", "%");
-            // -0.1 at a scale of 10 is the -1 marker that UpdateUI shows as unused.
-            SetupControllerValue_SingleMatchedValue(Res2Str("low_humi_alarm"), txtAlarmSetupLowHumi.Text, "%", 292, 10, sRange, 0, 100, true, -0.1, Res2Str("unused"), controller.recent_data[92] == -1);
+            // -1 is written as is, the marker that UpdateUI shows as unused.
+            SetupControllerValue_SingleMatchedValue(Res2Str("low_humi_alarm"), txtAlarmSetupLowHumi.Text, "%", 292, 10, sRange, 0, 100, true, -1, Res2Str("unused"), controller.recent_data[92] == -1);
         }
 
         private void btnAlarmSetupHighHumi_Click(object sender, RoutedEventArgs e)
         {
             string sRange = Range2Str("0.0~100.0", "%");
-            SetupControllerValue_SingleMatchedValue(Res2Str("high_humi_alarm"), txtAlarmSetupHighHumi.Text, "%", 293, 10, sRange, 0, 100, true, -0.1, Res2Str("unused"), controller.recent_data[93] == -1);
+            SetupControllerValue_SingleMatchedValue(Res2Str("high_humi_alarm"), txtAlarmSetupHighHumi.Text, "%", 293, 10, sRange, 0, 100, true, -1, Res2Str("unused"), controller.recent_data[93] == -1);
         }
 
         private void btnSensorSetupAI1_Click(object sender, RoutedEventArgs e)
