@@ -47,6 +47,8 @@ namespace XProtocol.DetailView
             timer.Interval = new TimeSpan(0, 0, 1);
             timer.Tick += timer_Tick;
             timer.Start();
+            this.Loaded += (s, e) => timer.Start();
+            this.Unloaded += (s, e) => timer.Stop();
         }
 
         void timer_Tick(object sender, EventArgs e)
