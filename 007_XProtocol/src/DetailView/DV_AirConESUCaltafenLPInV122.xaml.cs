@@ -68,10 +68,12 @@ namespace XProtocol.DetailView
             // A one-second interval gives a two-second flash cycle.
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             tFlickerHaronStop = new DispatcherTimer();
             tFlickerHaronStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerHaronStop.Tick += new EventHandler(tFlickerHaronStop_Tick);
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
 
             // If either key were missing, the cast would yield null and the state borders would
             // lose their style when switched.
@@ -193,7 +195,7 @@ namespace XProtocol.DetailView
                 valStr = string.Format("{0}{1}", value, Res2Str("sec"));
             UpdateTextBlock(txtSetupPumpDown, valStr);
 
-            value = CalAddress.mGetConverterAddrToSByteIgnoreHighBit(data, 211);
+            value = CalAddress.mGetConverterAddrToInt16(data, 211);
             valStr = string.Format("{0:F1}℃", value * 0.1);
             UpdateTextBlock(txtSetupDehumidLowTemper, valStr);
 
