@@ -73,10 +73,12 @@ namespace XProtocol.DetailView
             // Each stop label blinks once per second by toggling visibility on each tick.
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             tFlickerHaronStop = new DispatcherTimer();
             tFlickerHaronStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerHaronStop.Tick += new EventHandler(tFlickerHaronStop_Tick);
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
 
             // real-time graph
             rt_colors = new System.Windows.Media.Color[2];
@@ -354,7 +356,7 @@ namespace XProtocol.DetailView
             // Codes 0 to 3 select the supply voltage. Any other code leaves strtmp holding the
             // previous field's text.
             if (data[nStartIndex] == 0)
-                strtmp = "210V";
+                strtmp = "220V";
             else if (data[nStartIndex] == 1)
                 strtmp = "380V";
             else if (data[nStartIndex] == 2)
@@ -1379,7 +1381,7 @@ namespace XProtocol.DetailView
             SetupControllerValue_SingleMatchedValue(this.Res2Str("alarm_time_wl"), this.txtSetupWaterLeak.Text
                                                     , this.Res2Str("sec")
                                                     , 223, 1, rangeToolTip, 1, 250
-                                                    , true, -20.1, this.Res2Str("unused")
+                                                    , true, 0, this.Res2Str("unused")
                                                     , controller.recent_data[23] == 0);
         }
 
@@ -1428,7 +1430,6 @@ namespace XProtocol.DetailView
         private void btnSetupVoltage_Click(object sender, RoutedEventArgs e)
         {
             ListValueItems listValue = new ListValueItems();
-            // This list shows 220V for code 0, while UpdateUI shows 210V for the same code.
             listValue.Add(0, "220V");
             listValue.Add(1, "380V");
             listValue.Add(2, "400V");
