@@ -306,13 +306,12 @@ namespace XProtocol.DetailView
 			SetLEDForWarning(data[80], 32, imgWarnComp3);
 			SetLEDForWarning(data[80], 64, imgWarnComp4);
 			SetLEDForWarning(data[80], 128, imgWarnColdWater);
-			// data[79] holds the second group of alarm bits. Five indicators here test the same
-			// mask 2, so they all light up together.
+			// data[79] holds the second group of alarm bits, one bit per indicator.
 			SetLEDForWarning(data[79], 1, imgWarnReverse);
 			SetLEDForWarning(data[79], 2, imgWarnHighTemper);
-			SetLEDForWarning(data[79], 2, imgWarnHumidifier);
-			SetLEDForWarning(data[79], 2, imgWarnWaterLeak);
-			SetLEDForWarning(data[79], 2, imgWarnWaterLevelConnectCheck);
+			SetLEDForWarning(data[79], 4, imgWarnHumidifier);
+			SetLEDForWarning(data[79], 8, imgWarnWaterLeak);
+			SetLEDForWarning(data[79], 16, imgWarnWaterLevelConnectCheck);
 			SetLEDForWarning(data[78], 1, imgWarnHeater);
 			#endregion
 
