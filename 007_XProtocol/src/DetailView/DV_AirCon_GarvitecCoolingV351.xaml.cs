@@ -48,10 +48,12 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += tFlickerRemoteStop_Tick;
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             tFlickerHaronStop = new DispatcherTimer();
             tFlickerHaronStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerHaronStop.Tick += tFlickerHaronStop_Tick;
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
 
             AirConOnStyle = Resources["AirConStateON"] as Style;
             AirConOffStyle = Resources["AirConStateOFF"] as Style;
@@ -231,7 +233,7 @@ namespace XProtocol.DetailView
             u16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 225);
             // The list offers only raw values 0 to 3. Any other value leaves s holding the text
             // from the previous field.
-            if (u16 == 0) s = "210V";
+            if (u16 == 0) s = "220V";
             else if (u16 == 1) s = "380V";
             else if (u16 == 2) s = "400V";
             else if (u16 == 3) s = "440V";
