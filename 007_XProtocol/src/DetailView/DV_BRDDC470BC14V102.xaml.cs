@@ -1739,7 +1739,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupRerunDelay_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 406, 1, Range2Str("1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[206] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, Res2Str("minute"), 406, 1, Range2Str("1~250", Res2Str("minute")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[206] == 0);
         }
 
         private void btnSetupPump_Click(object sender, RoutedEventArgs e)
