@@ -477,7 +477,7 @@ namespace XProtocol.DetailView
             if (sValue == -(0x0000ffff & 351))
                 strValue = Res2Str("unused");
             else
-                strValue = sValue + "℃";
+                strValue = (sValue / 10.0) + "℃";
             UpdateTextBlock(this.txtSubCoolAlarm, strValue);
 
             //106번지 바이트	과냉 편차(45 번지)	0.1~30.0	5	℃
@@ -988,10 +988,10 @@ namespace XProtocol.DetailView
 
         private void btnSetupFreezeSetTemp_Click(object sender, RoutedEventArgs e)
         {
-            String strMatchchedValue = string.Format("{0} : -35.0~{1}℃", Res2Str("range"), controller.recent_data[0]);
+            String strMatchchedValue = string.Format("{0} : -35.0~{1}℃", Res2Str("range"), controller.recent_data[0] / 10.0);
             // The upper bound comes from recent_data[0] at the time of the click, so the allowed
             // maximum follows that stored value.
-            SetupControllerValue("동파설정온도", this.txtFreezeSetTemp.Text, "℃", 0x00E5, 10, strMatchchedValue, -35, controller.recent_data[0]);
+            SetupControllerValue("동파설정온도", this.txtFreezeSetTemp.Text, "℃", 0x00E5, 10, strMatchchedValue, -35, controller.recent_data[0] / 10.0);
         }
 
         private void btnSetupFreezeDev_Click(object sender, RoutedEventArgs e)
