@@ -55,6 +55,8 @@ namespace XProtocol.DetailView
             // starts as soon as the view is built.
             flickerTimer.Interval = new TimeSpan(0, 0, 1);
             flickerTimer.Start();
+            Loaded += (s, e) => flickerTimer.Start();
+            Unloaded += (s, e) => flickerTimer.Stop();
         }
 
         private void stopFlickerTimer_Tick(object sender, EventArgs e)
