@@ -331,40 +331,40 @@ namespace XProtocol.DetailView
         private void btnSetupTemper_Click(object sender, RoutedEventArgs e)
         {
             string message = string.Format("{0} : 0~130.0℃", Res2Str("range"));
-            // Limits are passed as raw tenths, matching the register scale: 0 to 1300 is 0 to
-            // 130.0℃.
-            SetupControllerValue(sender, "℃", 201, 1, message, 0, 1300);
+            // Limits are in ℃, and multiply 10 writes them as raw tenths: 0 to 130.0℃ is 0 to
+            // 1300.
+            SetupControllerValue(sender, "℃", 201, 10, message, 0, 130.0);
         }
         private void btnSetupTemperDev_Click(object sender, RoutedEventArgs e)
         {
             string message = string.Format("{0} : -15~15.0℃", Res2Str("range"));
             // -150 to 150 raw is -15.0 to 15.0℃.
-            SetupControllerValue(sender, "℃", 202, 1, message, -150, 150);
+            SetupControllerValue(sender, "℃", 202, 10, message, -15.0, 15.0);
         }
         private void btnSetupDevTemp_Click(object sender, RoutedEventArgs e)
         {
-            string message = string.Format("{0} : 3~9.9℃", Res2Str("range"));
+            string message = string.Format("{0} : 0.3~9.9℃", Res2Str("range"));
             // 3 to 99 raw is 0.3 to 9.9℃.
-            SetupControllerValue(sender, "℃", 203, 1, message, 3, 99);
+            SetupControllerValue(sender, "℃", 203, 10, message, 0.3, 9.9);
         }
         private void btnSensor1Dev_Click(object sender, RoutedEventArgs e)
         {
             string message = string.Format("{0} : -10.0~10.0℃", Res2Str("range"));
             // -100 to 100 raw is -10.0 to 10.0℃.
-            SetupControllerValue(sender, "℃", 204, 1, message, -100, 100);
+            SetupControllerValue(sender, "℃", 204, 10, message, -10.0, 10.0);
         }
         private void btnSetupHighTemp_Click(object sender, RoutedEventArgs e)
         {
             string message = string.Format("{0} : 0~50.0℃", Res2Str("range"));
             // 0 to 500 raw is 0 to 50.0℃.
-            SetupControllerValue(sender, "℃", 205, 1, message, 0, 500);
+            SetupControllerValue(sender, "℃", 205, 10, message, 0, 50.0);
         }
         private void btnSetupHeater_Click(object sender, RoutedEventArgs e)
         {
-            string message = string.Format("{0} : -1~130.0{1}", Res2Str("range"), "℃");
-            // -1 is accepted as a single special value shown as unused. The last raw reading of
+            string message = string.Format("{0} : -0.1~130.0{1}", Res2Str("range"), "℃");
+            // Raw -1 is accepted as a single special value shown as unused. The last raw reading of
             // register 206 (recent_data[6]) decides whether the dialog opens in that state.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 206, 1, message, -1, 1300, false, -1d, Res2Str("unused"), controller.recent_data[6] == -1);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 206, 10, message, -0.1, 130.0, false, -1d, Res2Str("unused"), controller.recent_data[6] == -1);
         }
 
         private void btnSetupPumpDown_Click(object sender, RoutedEventArgs e)
@@ -404,7 +404,7 @@ namespace XProtocol.DetailView
         private void btnSensor2Dev_Click(object sender, RoutedEventArgs e)
         {
             string message = string.Format("{0} : -10.0~10.0℃", Res2Str("range"));
-            SetupControllerValue(sender, "℃", 212, 10, message, -100, 100);
+            SetupControllerValue(sender, "℃", 212, 10, message, -10.0, 10.0);
         }
 
         private void btnWaterFlow_Click(object sender, RoutedEventArgs e)
