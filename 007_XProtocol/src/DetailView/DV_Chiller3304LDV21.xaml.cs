@@ -85,7 +85,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupTempChiller, string.Format("{0:F1}℃", value * 0.1));
 
             // 실내온도(실온온도)
-            value = Util.CalAddress.mGetConverterAddrToUInt16IgnoreHighBit(data, 202);
+            value = Util.CalAddress.mGetConverterAddrToInt16(data, 202);
             UpdateTextBlock(txtRoomtemper, string.Format("{0:F1}℃", value * 0.1));
             
             // 온도올림폭(여유온도)
@@ -108,7 +108,7 @@ namespace XProtocol.DetailView
                 UpdateTextBlock(txtHightemp, string.Format("{0:F1}℃", value * 0.1));
 
             // 난방설정온도(히팅온도)
-            value = Util.CalAddress.mGetConverterAddrToUInt16IgnoreHighBit(data, 206);
+            value = Util.CalAddress.mGetConverterAddrToInt16(data, 206);
             UpdateTextBlock(txtHeatset, string.Format("{0:F1}℃", value * 0.1)); //히팅온도
 
             // 전자집냉기싸이클(펌프다운)
@@ -324,29 +324,29 @@ namespace XProtocol.DetailView
         private void btnSetupTempChiller_Click(object sender, RoutedEventArgs e)
         {
             string note = string.Format("{0} : -30.0~70.0℃", Res2Str("range"));
-            // The scale is 10.0, and the limits are given in tenths. For example, -300..700 is the
-            // same as -30.0..70.0℃ in the note, and an entry of 12.5 is written as 125.
-            SetupControllerValue(sender, "℃", (ushort)201, 10.0, note, -300.0, 700.0);
+            // The scale is 10.0, and the limits are given in ℃ like the note. For example, an
+            // entry of 12.5 is written as 125.
+            SetupControllerValue(sender, "℃", (ushort)201, 10.0, note, -30.0, 70.0);
             
         }
 
         private void btnRoomtemper_Click(object sender, RoutedEventArgs e)
         {
             string note = string.Format("{0} : -15.0~15.0℃", Res2Str("range"));
-            SetupControllerValue(sender, "℃", (ushort)202, 10.0, note, -150, 150);
+            SetupControllerValue(sender, "℃", (ushort)202, 10.0, note, -15.0, 15.0);
         }
 
         private void btnDevtemp_Click(object sender, RoutedEventArgs e)
         {
             string note = string.Format("{0} : 0.3~9.9℃", Res2Str("range"));
-            // The limits 30..99 in tenths match the 0.3~9.9℃ range in the note.
-            SetupControllerValue(sender, "℃", (ushort)203, 10.0, note, 30.0, 99.0);
+            // The limits 0.3..9.9 match the 0.3~9.9℃ range in the note.
+            SetupControllerValue(sender, "℃", (ushort)203, 10.0, note, 0.3, 9.9);
         }
 
         private void btnSettempsensor_Click(object sender, RoutedEventArgs e)
         {
             string note = string.Format("{0} : -10.0~10.0℃", Res2Str("range"));
-            SetupControllerValue(sender, "℃", (ushort)204, 10.0, note, -100.0, 100.0);
+            SetupControllerValue(sender, "℃", (ushort)204, 10.0, note, -10.0, 10.0);
         }
 
         private void btnHightemp_Click(object sender, RoutedEventArgs e)
@@ -355,13 +355,13 @@ namespace XProtocol.DetailView
             // The value matching 0.0 is offered under the "unused" label. The last argument is
             // true when the cached register at offset 5 is 0, which is address 205, the same one
             // UpdateUI shows as unused.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", (ushort)205, 10.0, note, 0.0, 500.0, true, 0.0, Res2Str("unused"), (controller.recent_data[5] == 0));
+            SetupControllerValue_SingleMatchedValue(sender, "℃", (ushort)205, 10.0, note, 0.0, 50.0, true, 0.0, Res2Str("unused"), (controller.recent_data[5] == 0));
         }
 
         private void btnHeatset_Click(object sender, RoutedEventArgs e)
         {
             string note = string.Format("{0} : -30.0~70.0℃", Res2Str("range"));
-            SetupControllerValue(sender, "℃", (ushort)206, 10.0, note, -300, 700);
+            SetupControllerValue(sender, "℃", (ushort)206, 10.0, note, -30.0, 70.0);
         }
 
         private void btnPumpDown_Click(object sender, RoutedEventArgs e)
@@ -409,7 +409,7 @@ namespace XProtocol.DetailView
         private void btnRoomtemperCorrenction_Click(object sender, RoutedEventArgs e)
         {
             string note = string.Format("{0} : -10.0~10.0℃", Res2Str("range"));
-            SetupControllerValue(sender, "℃", (ushort)212, 10.0, note, -100.0, 100.0);
+            SetupControllerValue(sender, "℃", (ushort)212, 10.0, note, -10.0, 10.0);
         }
 
         /// <summary>
