@@ -443,11 +443,11 @@ namespace XProtocol.DetailView
 
         private void btnSetupHeaterDev_Click(object sender, RoutedEventArgs e)
         {
-            var desc = string.Format("{0} : 0~200℃", Res2Str("range"));
+            var desc = string.Format("{0} : 0.1~20.0℃", Res2Str("range"));
 
-            // The heater setting uses a scale of 1 with 0 as the "unused" value, while the value
-            // is displayed in UpdateUI as tenths.
-            this.SetupControllerValue_SingleMatchedValue(sender, "℃", 223, 1, desc, 1, 200, true, 0, Res2Str("unused"), controller.recent_data[23] == 0);
+            // The heater setting uses a scale of 10 with 0 as the "unused" value, matching the
+            // tenths shown in UpdateUI; 0.1~20.0℃ is the raw range 1~200.
+            this.SetupControllerValue_SingleMatchedValue(sender, "℃", 223, 10, desc, 0.1, 20, true, 0, Res2Str("unused"), controller.recent_data[23] == 0);
         }
 
         /// <summary>
