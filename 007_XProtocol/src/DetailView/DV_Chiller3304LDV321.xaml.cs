@@ -503,10 +503,9 @@ namespace XProtocol.DetailView
 
         private void btnSetupHeaterDev_Click(object sender, RoutedEventArgs e)
         {
-            string rangestring = string.Format("{0} : 0~200℃", Res2Str("range"));
-            // The scale here is 1, while UpdateUI shows this register divided by 10. The range
-            // text and the dialog use whole degrees.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 223, 1, rangestring, 1, 200, true, 0, Res2Str("unused"), controller.recent_data[23] == 0);
+            string rangestring = string.Format("{0} : 0.1~20.0℃", Res2Str("range"));
+            // The scale of 10 matches the tenths UpdateUI shows; 0.1~20.0℃ is the raw range 1~200.
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 223, 10, rangestring, 0.1, 20, true, 0, Res2Str("unused"), controller.recent_data[23] == 0);
         }
 
         private void btnSetupInput1WarningTime_Click(object sender, RoutedEventArgs e)
