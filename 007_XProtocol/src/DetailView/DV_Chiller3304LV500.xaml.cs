@@ -341,9 +341,9 @@ namespace XProtocol.DetailView
     private void btnSetupSensorDev_Click(object sender, RoutedEventArgs e)
     {
       string msg = string.Format("{0} : -9.9~9.9℃", Res2Str("range"));
-      // The bounds are given in tenths. For example, -99 and 99 correspond to the -9.9 to 9.9℃
-      // shown in the message.
-      ParameterSetupControllerValue(sender, "℃", 0xCC, 10.0, msg, -99.0, 99.0);
+      // The bounds are given in ℃, as shown in the message; -9.9 and 9.9 are written as raw
+      // tenths -99 and 99.
+      ParameterSetupControllerValue(sender, "℃", 0xCC, 10.0, msg, -9.9, 9.9);
     }
 
     private void btnSetupOutageRecovery_Click(object sender, RoutedEventArgs e)
@@ -388,13 +388,13 @@ namespace XProtocol.DetailView
     private void btnFreezeRun_Click(object sender, RoutedEventArgs e)
     {
       string msg = string.Format("{0} : -20.0~20.0℃", Res2Str("range"));
-      SetupControllerValue(sender, "℃", 0xD3, 1.0, msg, -200.0, 200.0);
+      SetupControllerValue(sender, "℃", 0xD3, 10.0, msg, -20.0, 20.0);
     }
 
     private void btnFreezeStop_Click(object sender, RoutedEventArgs e)
     {
       string msg = string.Format("{0} : 0.0~50.0℃", Res2Str("range"));
-      SetupControllerValue(sender, "℃", 0xD4, 1.0, msg, 0.0, 500.0);
+      SetupControllerValue(sender, "℃", 0xD4, 10.0, msg, 0.0, 50.0);
     }
 
     private void imgPower_MouseUp(object sender, MouseButtonEventArgs e)
