@@ -291,8 +291,8 @@ namespace XProtocol.DetailView
         private void btnSetupSensorDev_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : -9.9~9.9℃", Res2Str("range"));
-            // The limits are given in raw tenths: -99 to 99 is -9.9 to 9.9℃.
-            ParameterSetupControllerValue(sender, "℃", 204, 10, strRange, -99, 99);
+            // The limits are given in ℃: -9.9 to 9.9℃ is raw tenths -99 to 99.
+            ParameterSetupControllerValue(sender, "℃", 204, 10, strRange, -9.9, 9.9);
         }
         private void btnSetupOutageRecovery_Click(object sender, RoutedEventArgs e)
         {
@@ -329,14 +329,14 @@ namespace XProtocol.DetailView
         private void btnFreezeRun_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : -20.0~20.0℃", Res2Str("range"));
-            // The limits here are raw values: -200 to 200 is shown to the user as -20.0 to 20.0℃.
-            SetupControllerValue(sender, "℃", 211, 1, strRange, -200, 200);
+            // The scale of 10 turns the typed degrees into tenths; the limits are in degrees.
+            SetupControllerValue(sender, "℃", 211, 10, strRange, -20, 20);
         }
         private void btnFreezeStop_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : 0.0~50.0℃", Res2Str("range"));
-            // The limits here are raw values: 0 to 500 is shown to the user as 0.0 to 50.0℃.
-            SetupControllerValue(sender, "℃", 212, 1, strRange, 0, 500);
+            // The scale of 10 turns the typed degrees into tenths; the limits are in degrees.
+            SetupControllerValue(sender, "℃", 212, 10, strRange, 0, 50);
         }
         private void btnCompAlarmDelay_Click(object sender, RoutedEventArgs e)
         {
