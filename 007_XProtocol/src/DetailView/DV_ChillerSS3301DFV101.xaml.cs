@@ -177,9 +177,9 @@ namespace XProtocol.DetailView
 		}
         private void btnHeatingset_Click(object sender, RoutedEventArgs e)
         {
-			// -30 is the OFF marker, also the range minimum; the current value is compared to raw
-			// -30 without the scale.
-			SetupControllerValue_SingleMatchedValue(sender, "℃", 205, 10.0, Range2Str("-30.0~50.0", "℃"), -30.0, 50.0, false, -30.0, "OFF", controller.recent_data[5] == -30 );
+			// -30.0℃ is the OFF marker, also the range minimum; the OFF preset is written as is and
+			// the current raw value is compared, both in tenths (-300).
+			SetupControllerValue_SingleMatchedValue(sender, "℃", 205, 10.0, Range2Str("-30.0~50.0", "℃"), -30.0, 50.0, false, -300.0, "OFF", controller.recent_data[5] == -300 );
 		}
         private void btnPumpdown_Click(object sender, RoutedEventArgs e)
         {
