@@ -87,6 +87,8 @@ namespace XProtocol.DetailView
             timer.Interval = new TimeSpan(0, 0, 1);
             timer.Tick += new EventHandler(timer_Tick);
             timer.Start();
+            Loaded += (s, e) => timer.Start();
+            Unloaded += (s, e) => timer.Stop();
         }
 
         /// <summary>
@@ -1110,13 +1112,13 @@ namespace XProtocol.DetailView
         private void btnSetupDry6Temp_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : -20.0~80.0℃", Res2Str("range"));
-            SetupControllerValue(Res2Str("set_temp"), model.DryModeStep5SettingTemp, "C", (UInt16)395, 10.0d, strRange, -20, 80);
+            SetupControllerValue(Res2Str("set_temp"), model.DryModeStep6SettingTemp, "C", (UInt16)395, 10.0d, strRange, -20, 80);
         }
 
         private void btnSetupDry6Humi_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : 0.0~100.0%", Res2Str("range"));
-            SetupControllerValue(Res2Str("set_humi"), model.DryModeStep5SettingHumi, "%", (UInt16)396, 10.0d, strRange, 0, 100.0);
+            SetupControllerValue(Res2Str("set_humi"), model.DryModeStep6SettingHumi, "%", (UInt16)396, 10.0d, strRange, 0, 100.0);
         }
 
         private void btnSetupDry7StartTime_Click(object sender, RoutedEventArgs e)
@@ -1127,13 +1129,13 @@ namespace XProtocol.DetailView
         private void btnSetupDry7Temp_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : -20.0~80.0℃", Res2Str("range"));
-            SetupControllerValue(Res2Str("set_temp"), model.DryModeStep5SettingTemp, "C", (UInt16)398, 10.0d, strRange, -20, 80);
+            SetupControllerValue(Res2Str("set_temp"), model.DryModeStep7SettingTemp, "C", (UInt16)398, 10.0d, strRange, -20, 80);
         }
 
         private void btnSetupDry7Humi_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : 0.0~100.0%", Res2Str("range"));
-            SetupControllerValue(Res2Str("set_humi"), model.DryModeStep5SettingHumi, "%", (UInt16)399, 10.0d, strRange, 0, 100.0);
+            SetupControllerValue(Res2Str("set_humi"), model.DryModeStep7SettingHumi, "%", (UInt16)399, 10.0d, strRange, 0, 100.0);
         }
 
         private void btnSetupDry8StartTime_Click(object sender, RoutedEventArgs e)
@@ -1144,13 +1146,13 @@ namespace XProtocol.DetailView
         private void btnSetupDry8Temp_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : -20.0~80.0℃", Res2Str("range"));
-            SetupControllerValue(Res2Str("set_temp"), model.DryModeStep5SettingTemp, "C", (UInt16)401, 10.0d, strRange, -20, 80);
+            SetupControllerValue(Res2Str("set_temp"), model.DryModeStep8SettingTemp, "C", (UInt16)401, 10.0d, strRange, -20, 80);
         }
 
         private void btnSetupDry8Humi_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : 0.0~100.0%", Res2Str("range"));
-            SetupControllerValue(Res2Str("set_humi"), model.DryModeStep5SettingHumi, "%", (UInt16)402, 10.0d, strRange, 0, 100.0);
+            SetupControllerValue(Res2Str("set_humi"), model.DryModeStep8SettingHumi, "%", (UInt16)402, 10.0d, strRange, 0, 100.0);
         }
 
         private void btnSetupDry9StartTime_Click(object sender, RoutedEventArgs e)
@@ -1161,13 +1163,13 @@ namespace XProtocol.DetailView
         private void btnSetupDry9Temp_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : -20.0~80.0℃", Res2Str("range"));
-            SetupControllerValue(Res2Str("set_temp"), model.DryModeStep5SettingTemp, "C", (UInt16)404, 10.0d, strRange, -20, 80);
+            SetupControllerValue(Res2Str("set_temp"), model.DryModeStep9SettingTemp, "C", (UInt16)404, 10.0d, strRange, -20, 80);
         }
 
         private void btnSetupDry9Humi_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : 0.0~100.0%", Res2Str("range"));
-            SetupControllerValue(Res2Str("set_humi"), model.DryModeStep5SettingHumi, "%", (UInt16)405, 10.0d, strRange, 0, 100.0);
+            SetupControllerValue(Res2Str("set_humi"), model.DryModeStep9SettingHumi, "%", (UInt16)405, 10.0d, strRange, 0, 100.0);
         }
 
         private void btnSetupDry10StartTime_Click(object sender, RoutedEventArgs e)
@@ -1178,13 +1180,13 @@ namespace XProtocol.DetailView
         private void btnSetupDry10Temp_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : -20.0~80.0℃", Res2Str("range"));
-            SetupControllerValue(Res2Str("set_temp"), model.DryModeStep5SettingTemp, "C", (UInt16)407, 10.0d, strRange, -20, 80);
+            SetupControllerValue(Res2Str("set_temp"), model.DryModeStep10SettingTemp, "C", (UInt16)407, 10.0d, strRange, -20, 80);
         }
 
         private void btnSetupDry10Humi_Click(object sender, RoutedEventArgs e)
         {
             string strRange = string.Format("{0} : 0.0~100.0%", Res2Str("range"));
-            SetupControllerValue(Res2Str("set_humi"), model.DryModeStep5SettingHumi, "%", (UInt16)408, 10.0d, strRange, 0, 100.0);
+            SetupControllerValue(Res2Str("set_humi"), model.DryModeStep10SettingHumi, "%", (UInt16)408, 10.0d, strRange, 0, 100.0);
         }
 
         private void btnSetupParamDryMode_Click(object sender, RoutedEventArgs e)
