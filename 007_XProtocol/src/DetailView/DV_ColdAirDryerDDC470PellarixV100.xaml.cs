@@ -58,6 +58,7 @@ namespace XProtocol.DetailView
             // hides for the next.
             tFlickerPause.Interval = new TimeSpan(0, 0, 1);
             tFlickerPause.Tick += tFlickerPause_Tick;
+            Unloaded += (s, e) => tFlickerPause.Stop();
 
             Color[] series = {
                                  Color.FromRgb(255, 161, 0),
@@ -1532,6 +1533,10 @@ namespace XProtocol.DetailView
             SetLEDForSystem(0x00, 0x00, imgOutputDry1Step);
             SetLEDForSystem(0x00, 0x00, imgOutputDry2Step);
             SetLEDForSystem(0x00, 0x00, imgOutputDry3Step);
+            SetLEDForSystem(0x00, 0x00, imgOutputDry4Step);
+            SetLEDForSystem(0x00, 0x00, imgOutputDry5Step);
+            SetLEDForSystem(0x00, 0x00, imgOutputDry6Step);
+            SetLEDForSystem(0x00, 0x00, imgOutputVenti);
             SetLEDForSystem(0x00, 0x00, imgOutputHeatingSV);
             SetLEDForSystem(0x00, 0x00, imgOutputHumid);
             SetLEDForSystem(0x00, 0x00, imgOutputSubFan);
@@ -1646,6 +1651,9 @@ namespace XProtocol.DetailView
             SetState(bdCooling, false);
             SetState(bdHeating, false);
             ShowControl(txtStateRemoteStop, false);
+
+            tFlickerPause.IsEnabled = false;
+            ShowControl(stkPause, false);
         }
 
         private void btnSetupTemper_Click(object sender, RoutedEventArgs e)
