@@ -51,6 +51,7 @@ namespace XProtocol.DetailView
 			tFlickerPause = new System.Windows.Threading.DispatcherTimer();
 			tFlickerPause.Interval = new TimeSpan(0, 0, 1);
 			tFlickerPause.Tick += new EventHandler(tFlickerPause_Tick);
+			Unloaded += (s, e) => tFlickerPause.Stop();
 
 			System.Windows.Media.Color[] clr = new System.Windows.Media.Color[2];
 			clr[0] = System.Windows.Media.Color.FromRgb(255, 161, 0);
@@ -1338,6 +1339,14 @@ namespace XProtocol.DetailView
 			SetLEDForSystem(0, 0x00, imgOutputDry2Step);
 			// Dry 3 Step Output
 			SetLEDForSystem(0, 0x00, imgOutputDry3Step);
+			// Dry 4 Step Output
+			SetLEDForSystem(0, 0x00, imgOutputDry4Step);
+			// Dry 5 Step Output
+			SetLEDForSystem(0, 0x00, imgOutputDry5Step);
+			// Dry 6 Step Output
+			SetLEDForSystem(0, 0x00, imgOutputDry6Step);
+			// Venti Output
+			SetLEDForSystem(0, 0x00, imgOutputVenti);
 			// Heading SV Output
 			SetLEDForSystem(0, 0x00, imgOutputHeatingSV);
 			// Humid Output
@@ -2133,9 +2142,9 @@ namespace XProtocol.DetailView
 				// The month and day combos are zero-based, so a value of 1 selects the first item.
 				dateForm.cmbMonth.SelectedIndex = month - 1;
 				dateForm.cmbDay.SelectedIndex = day - 1;
-				dateForm.cmbHour.SelectedIndex = hour - 1;
-				dateForm.cmbMinute.SelectedIndex = minute - 1;
-				dateForm.cmbSecond.SelectedIndex = second - 1;
+				dateForm.cmbHour.SelectedIndex = hour;
+				dateForm.cmbMinute.SelectedIndex = minute;
+				dateForm.cmbSecond.SelectedIndex = second;
 
 				try
 				{
