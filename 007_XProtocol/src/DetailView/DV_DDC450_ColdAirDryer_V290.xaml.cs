@@ -31,6 +31,7 @@ namespace XProtocol.DetailView
             tFlickerPause = new DispatcherTimer();
             tFlickerPause.Interval = new TimeSpan(0, 0, 1);
             tFlickerPause.Tick += tFlickerPause_Tick;
+            Unloaded += (s, e) => tFlickerPause.Stop();
 
             System.Windows.Media.Color[] colors = { System.Windows.Media.Color.FromRgb(255, 161, 0), System.Windows.Media.Color.FromRgb(75, 250, 6) };
             rtgraph_col1 = new ObservableCollection<RealtimeGraphItem>();
@@ -584,9 +585,9 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtDryingStopExtraTime, text);  // 건조 Stop 여유 시간
 
             // 0 means stop and 1 means HIGH. Any other value shows LOW.
-            if (data[332] == 0)
+            if (data[330] == 0)
                 text = Res2Str("stop");
-            else if (data[332] == 1)
+            else if (data[330] == 1)
                 text = "HIGH";
             else
                 text = "LOW";
