@@ -407,6 +407,8 @@ namespace XProtocol.DetailView
                 strVal = string.Format("{0:F1}bar", s_temp * 0.1);
             else if (data[188] == 2)
                 strVal = string.Format("{0:F2}bar", s_temp * 0.01);
+            else
+                strVal = string.Empty;
             UpdateTextBlock(txtSetupLP, strVal);
             UpdateTextBlock(curSetupLP, strVal);
 
@@ -418,6 +420,8 @@ namespace XProtocol.DetailView
                 strVal = string.Format("{0:F1}bar", s_temp * 0.1);
             else if (data[188] == 2)
                 strVal = string.Format("{0:F2}bar", s_temp * 0.01);
+            else
+                strVal = string.Empty;
             UpdateTextBlock(txtSetup3StepIn70, strVal);
 
             addrs += 2;
@@ -428,6 +432,8 @@ namespace XProtocol.DetailView
                 strVal = string.Format("{0:F1}bar", s_temp * 0.1);
             else if (data[188] == 2)
                 strVal = string.Format("{0:F2}bar", s_temp * 0.01);
+            else
+                strVal = string.Empty;
             UpdateTextBlock(txtSetup3StepOut70, strVal);
 
             addrs += 2;
@@ -438,6 +444,8 @@ namespace XProtocol.DetailView
                 strVal = string.Format("{0:F1}bar", s_temp * 0.1);
             else if (data[188] == 2)
                 strVal = string.Format("{0:F2}bar", s_temp * 0.01);
+            else
+                strVal = string.Empty;
             UpdateTextBlock(txtSetup4StepIn100, strVal);
 
             addrs += 2;
@@ -448,6 +456,8 @@ namespace XProtocol.DetailView
                 strVal = string.Format("{0:F1}bar", s_temp * 0.1);
             else if (data[188] == 2)
                 strVal = string.Format("{0:F2}bar", s_temp * 0.01);
+            else
+                strVal = string.Empty;
             UpdateTextBlock(txtSetup4StepOut100, strVal);
 
             // HP deviation always uses the 0.1 scale.
@@ -581,6 +591,8 @@ namespace XProtocol.DetailView
                 if (s_temp == -101) strVal = Res2Str("unused");
                 else strVal = string.Format("{0:F2}bar", s_temp * 0.01);
             }
+            else
+                strVal = string.Empty;
             UpdateTextBlock(txtSetupWarnLP, strVal);
 
             // -1 means -0.1℃, one step below the 0℃ minimum of the discharge alarm setpoint.
@@ -668,6 +680,8 @@ namespace XProtocol.DetailView
                 strVal = string.Format("{0:F1}bar", s_temp * 0.1);
             else if (data[188] == 2)
                 strVal = string.Format("{0:F2}bar", s_temp * 0.01);
+            else
+                strVal = string.Empty;
             UpdateTextBlock(txtSetupLPCal, strVal);
 
             addrs = 206;
