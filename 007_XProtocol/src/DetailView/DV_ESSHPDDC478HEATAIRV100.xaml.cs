@@ -225,7 +225,7 @@ namespace XProtocol.DetailView
             //ScheduleUse : 451 : mask : 1
             value = CalAddress.mGetConverterAddrToUInt16(data, (ushort)(451));
             str = string.Empty;
-            if ((data[value + 1] & 0x01) > 0)
+            if ((value & 0x01) > 0)
                 str = Res2Str("unused");
             else
                 str = Res2Str("used");
@@ -343,10 +343,8 @@ namespace XProtocol.DetailView
 
             b = !b;
 
-            // Only the run bit 0x01 is written, so any other bit in register 297 is sent as 0. The
-            // defrost handler keeps the other bits; this one does not.
-            ushort dest = 0x00;// 0
-            if (b) dest = flag;
+            ushort dest = (ushort)(value & ~flag);
+            if (b) dest |= flag;
 
             string logstring = string.Format("{0} : {1}", Res2Str("operation"), (b ? Res2Str("run") : Res2Str("stop")));
             // The fourth argument differs from the defrost handler (1 here, 2 there). Keep each
