@@ -246,7 +246,7 @@ namespace XProtocol.DetailView
             ushort dAddr;
             string strvalue = string.Empty;
             dAddr = Util.CalAddress.mGetConverterAddrToUInt16(data, 451);
-            if ((data[dAddr + 1] & 0x01) > 0)
+            if ((dAddr & 0x01) > 0)
                 strvalue = Res2Str("unused");
             else
                 strvalue = Res2Str("used");
@@ -366,11 +366,9 @@ namespace XProtocol.DetailView
             if (result == MessageBoxResult.No) return;
             bStart = !bStart;
 
-            // The value written holds only the run bit: 1 to start, 0 to stop. No other bits of
-            // the word are carried over.
-            ushort value = 0;
+            ushort value = (ushort)(data & ~proc);
             if (bStart)
-                value = (ushort)proc;
+                value |= (ushort)proc;
 
             string msg = string.Format("{0} : {1}", Res2Str("operation"), bStart ? Res2Str("run") : Res2Str("stop"));
             if (SetValueForController(addr, value, msg, 1, bStart ? 1 : 0))
