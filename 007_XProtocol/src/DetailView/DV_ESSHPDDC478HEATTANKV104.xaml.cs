@@ -228,7 +228,7 @@ namespace XProtocol.DetailView
                 string schedulestring = string.Empty;
                 // Bit 0 set is shown as "unused" and bit 0 clear as "used". The text goes to both
                 // the dialog model and the status tab.
-                if ((data[ui16schedulergister+1]&0x01) > 0)
+                if ((ui16schedulergister & 0x01) > 0)
                     schedulestring = Res2Str("unused");
                 else
                     schedulestring = Res2Str("used");
@@ -350,11 +350,9 @@ namespace XProtocol.DetailView
 
             // 반전
             bCmd = !bCmd;
-            // The value written holds bit 0 only. Starting sends 1 and stopping sends 0, and the
-            // other bits of register 297 are not copied from the last read.
-            ushort value = 0;
+            ushort value = (ushort)(value_low & ~bit_mask);
             if (bCmd)
-                value = bit_mask;
+                value |= bit_mask;
             string message = string.Format("{0} : {1}", (string)Res2Str("operation"), (bCmd ? Res2Str("run") : Res2Str("stop")));
 
             if (SetValueForController(addr, value, message, 1, (bCmd ? 1 : 0)) == true)
