@@ -266,7 +266,7 @@ namespace XProtocol.DetailView
             //
             ushort address = CalAddress.mGetConverterAddrToUInt16(data, 451);
             work = string.Empty;
-            if ((data[address + 1] & 0x01) > 0) work = Res2Str("unused");
+            if ((address & 0x01) > 0) work = Res2Str("unused");
             else work = Res2Str("used");
             WndScheduleESSV100model.UseSchedule = work;
             UpdateTextBlock(txtSetupScheduleUse, work);
@@ -381,11 +381,9 @@ namespace XProtocol.DetailView
                 return;
 
             bOn = !bOn;
-            // The value written is 0 or exactly 0x0001, so the other bits of word 297 are sent as
-            // zero rather than copied from bitValue.
-            ushort uValue = 0;
+            ushort uValue = (ushort)((int)bitValue & ~bitmask);
             if (bOn)
-                uValue = bitmask;
+                uValue = (ushort)((int)uValue | bitmask);
 
             string desName = string.Format("{0} : {1}", Res2Str("operation"), bOn ? Res2Str("run") : Res2Str("stop"));
             if (SetValueForController(address, uValue, desName, 1, bOn ? 1 : 0) == true)
