@@ -222,9 +222,9 @@ namespace XProtocol.DetailView
 
             flagVal = !flagVal;
             byte setMask = 0x1;
-            // The register is written as exactly 1 to run or 0 to stop.
-            ushort setVal = 0;
-            if (flagVal) setVal = setMask;
+            // Bit 0 is cleared first, then set again only when starting run. Other bits are kept.
+            ushort setVal = (ushort)(currVal & ~setMask);
+            if (flagVal) setVal |= setMask;
             string strLog = string.Format("{0} : {1}", Res2Str("operation"), flagVal ? Res2Str("run") : Res2Str("stop"));
             if (SetValueForController(addr, setVal, strLog, 1, flagVal ? 1 : 0))
             {
