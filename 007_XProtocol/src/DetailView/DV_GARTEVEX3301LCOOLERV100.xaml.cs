@@ -49,6 +49,7 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new System.Windows.Threading.DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += tFlickerRemoteStop_Tick;
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
 
             Color[] colorsRealtime = { Color.FromRgb(255, 161, 0) };
@@ -137,9 +138,9 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupSensorTolerance, sData);
 
             sResult = Util.CalAddress.mGetConverterAddrToInt16(data, (int)DW_ITG301EZonerContactCooler_ADDR.ADDR_ALARM_LOW_TEMP);
-            // Raw values of 4 or less (0.4℃ or below) are shown as unused rather than as a
+            // Raw values of 19 or less (1.9℃ or below) are shown as unused rather than as a
             // temperature.
-            if (sResult <= 4)
+            if (sResult <= 19)
                 sData = Res2Str("unused");
             else
             {
@@ -149,7 +150,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupLowTemper, sData);
 
             sResult = Util.CalAddress.mGetConverterAddrToInt16(data, (int)DW_ITG301EZonerContactCooler_ADDR.ADDR_ALARM_HI_TEMP);
-            if (sResult <= 4)
+            if (sResult <= 19)
                 sData = Res2Str("unused");
             else
             {
@@ -208,12 +209,11 @@ namespace XProtocol.DetailView
 
             // Air Blow Control                
             sResult = Util.CalAddress.mGetConverterAddrToInt16(data, (int)DW_ITG301EZonerContactCooler_ADDR.ADDR_MODE_BLOW_SEN);
-            // The read side maps 0 to auto and 1 to manual. The list in
-            // btnSetupAirBlowControl_Cooling_Click maps 0 to manual and 1 to auto.
+            // 0 is manual and 1 is auto, as in btnSetupAirBlowControl_Cooling_Click.
             if (sResult == 0)
-                sData = Res2Str("auto");
-            else if (sResult == 1)
                 sData = Res2Str("manual");
+            else if (sResult == 1)
+                sData = Res2Str("auto");
             UpdateTextBlock(txtSetupAirBlowControl_Cooling, sData);
 
             // 제상 후 냉방지연
@@ -588,13 +588,13 @@ namespace XProtocol.DetailView
             if (controller.recent_data[0x09] == 0)
             {
                 unit_text = Res2Str("minute");
-                unitMultiValue = 1.0;
+                unitMultiValue = 60.0;
             }
             else
             {
                 unit_text = Res2Str("sec");
-                // In seconds mode the entry is multiplied by 60.
-                unitMultiValue = 60.0;
+                // The value is stored in seconds, so only minutes entries are multiplied by 60.
+                unitMultiValue = 1.0;
             }
 
             SetupControllerValue_SingleMatchedValue(
@@ -618,12 +618,12 @@ namespace XProtocol.DetailView
             if (controller.recent_data[0x09] == 0)
             {
                 unit_text = Res2Str("minute");
-                unitMultiValue = 1.0;
+                unitMultiValue = 60.0;
             }
             else
             {
                 unit_text = Res2Str("sec");
-                unitMultiValue = 60.0;
+                unitMultiValue = 1.0;
             }
 
             SetupControllerValue_SingleMatchedValue(
