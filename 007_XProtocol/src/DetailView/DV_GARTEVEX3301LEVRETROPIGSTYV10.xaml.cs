@@ -68,6 +68,8 @@ namespace XProtocol.DetailView {
             // When remote stop clears, the next tick hides the label.
             this.stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             this.stopFlickerTimer.Start();
+            this.Loaded += (s, ev) => this.stopFlickerTimer.Start();
+            this.Unloaded += (s, ev) => this.stopFlickerTimer.Stop();
 
             // The two border styles are looked up once here, so SetHVACStateCall can swap them
             // without searching the resources each time.
