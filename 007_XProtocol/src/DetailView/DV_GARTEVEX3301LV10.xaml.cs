@@ -603,11 +603,10 @@ namespace XProtocol.DetailView
         /// </summary>
         private void btnSetupAirBlowAfterDefrosting_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            // The delay uses a scale of 10 with a unit of seconds. UpdateUI shows the raw value
-            // without dividing it.
+            // The delay is stored in whole seconds, as UpdateUI shows it.
             SetupControllerValue_SingleMatchedValue(
                     Res2Str("airblow_delay"),
-                    txtetupAirBlowAfterDefrosting.Text, Res2Str("sec"), 210, 10,
+                    txtetupAirBlowAfterDefrosting.Text, Res2Str("sec"), 210, 1,
                     string.Format("{0}:1~240{1}", Res2Str("range"), Res2Str("sec")),
                     1, 240,
                     true, 0, Res2Str("unused"),
