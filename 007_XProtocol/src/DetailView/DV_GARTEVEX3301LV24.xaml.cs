@@ -68,6 +68,7 @@ namespace XProtocol.DetailView
             // second shown and one second hidden.
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
 			Color[] cols_1 = new Color[]{Color.FromRgb(255, 161, 0)};
 
@@ -1175,7 +1176,7 @@ namespace XProtocol.DetailView
 			if (controller == null) return;
 			// The raw value treated as "off" here must match the display rule in UpdateUI: 0, 4 or
 			// 1 depending on the key.
-			if (controller.ProtocolKey == "UCSS3301LPTINTV250001")
+			if (controller.ProtocolKey == "UCSS3301LPTINTV250001" || controller.ProtocolKey == "UCSS3301LPTINTV260001")
 				SetupControllerValue_SingleMatchedValue(Res2Str("heating_dev"), txtSetupHeatingTolerance.Text,"℃", (ushort)214, 10, string.Format("{0}:0.1~9.9℃", Res2Str("range")), 0.1, 9.9, false, 0, Res2Str("no_heating"), controller.recent_data[14] == 0);
             else if (controller.ProtocolKey == "UCSS3301XINTV221001" || controller.ProtocolKey == "UCSS3301ARREMOTEV324001"
                 || controller.ProtocolKey == "UCSS3301ZALSALIAV330001"
