@@ -490,15 +490,15 @@ namespace XProtocol.DetailView
         {
             // -451 (that is, -45.1 ℃ at scale 10) sits one step below the usable range and means
             // "unused". It is why the range starts at -45.1. The current value comes from
-            // recent_data[263].
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 0x107, 10, Range2Str("-45.1~45.0", "℃"), -45.1, 45, false, -451, Res2Str("unused"), (double)controller.recent_data[263] == -451);
+            // recent_data[63].
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 0x107, 10, Range2Str("-45.1~45.0", "℃"), -45.1, 45, false, -451, Res2Str("unused"), (double)controller.recent_data[63] == -451);
         }
 
         private void btnHightempalarm_Click(object sender, RoutedEventArgs e)
         {
             // Uses the same -451 "unused" convention as the low alarm, checked against
-            // recent_data[264].
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 0x108, 10, Range2Str("-45.1~45.0", "℃"), -45.1, 45, false, -451, Res2Str("unused"), (double)controller.recent_data[264] == -451);
+            // recent_data[64].
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 0x108, 10, Range2Str("-45.1~45.0", "℃"), -45.1, 45, false, -451, Res2Str("unused"), (double)controller.recent_data[64] == -451);
         }
 
         private void btnAIUsed_Click(object sender, RoutedEventArgs e)
