@@ -196,9 +196,9 @@ namespace XProtocol.DetailView
 
             temp_i = Util.CalAddress.mGetConverterAddrToInt16(data, 211);
             if (temp_i == 0)
-                temp_s = Res2Str("auto");
-            else if (temp_i == 1)
                 temp_s = Res2Str("manual");
+            else if (temp_i == 1)
+                temp_s = Res2Str("auto");
             UpdateTextBlock(txtSetupAirBlowType, temp_s);
 
             temp_i = Util.CalAddress.mGetConverterAddrToInt16(data, 212);
