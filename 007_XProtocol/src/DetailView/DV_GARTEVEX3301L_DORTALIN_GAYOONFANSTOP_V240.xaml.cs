@@ -43,6 +43,8 @@ namespace XProtocol.DetailView
             timer.Interval = new TimeSpan(0, 0, 1);
             timer.Tick += new EventHandler(timer_Tick);
             timer.Start();
+            Loaded += (s, e) => timer.Start();
+            Unloaded += (s, e) => timer.Stop();
         }
 
         private void timer_Tick(object sender, EventArgs e)
@@ -115,9 +117,9 @@ namespace XProtocol.DetailView
         private void btnSetupHiTemper_Click(object sender, RoutedEventArgs e)
         {
             string Range = Range2Str("0.1~30.0", "℃");
-            // High temperature uses 19.0 as its matched value while its "unused" check is still
+            // High temperature uses 0 as its matched value, matching its "unused" check
             // recent_data[6] == 0.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 206, 10, Range, 0.1, 30.0, true, 19.0, Res2Str("unused"), controller.recent_data[6] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 206, 10, Range, 0.1, 30.0, true, 0, Res2Str("unused"), controller.recent_data[6] == 0);
         }
 
         private void btnSetupDefrostType_Click(object sender, RoutedEventArgs e)
