@@ -40,10 +40,12 @@ namespace XProtocol.DetailView
             model = this.Resources["model"] as XProtocol.DetailView.Models.DV_GARTEVEX3301L_DORTALIN_GAYOONFANSTOP_V250Model;
             timer = new System.Windows.Threading.DispatcherTimer();
             // Flipping ShowWarning every second makes warning indicators blink with a two-second
-            // period. The timer runs from construction and is never stopped here.
+            // period. The timer starts at construction and runs while the view is loaded.
             timer.Interval = new TimeSpan(0, 0, 1);
             timer.Tick += new EventHandler(timer_Tick);
             timer.Start();
+            Loaded += (s, e) => timer.Start();
+            Unloaded += (s, e) => timer.Stop();
         }
 
         void timer_Tick(object sender, EventArgs e)
@@ -165,7 +167,7 @@ namespace XProtocol.DetailView
         {
             string range = Range2Str("0.1~30.0", "℃");
             SetupControllerValue_SingleMatchedValue(sender, "℃", (ushort)206, 
-                         10, range, 0.1, 30.0, true, 19.0, Res2Str("unused"), controller.recent_data[6] == 0 );
+                         10, range, 0.1, 30.0, true, 0.0, Res2Str("unused"), controller.recent_data[6] == 0 );
         }
 
         private void btnSetupDefrostType_Click(object sender, RoutedEventArgs e)
