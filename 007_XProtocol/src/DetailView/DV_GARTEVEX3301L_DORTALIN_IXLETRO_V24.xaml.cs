@@ -40,11 +40,13 @@ namespace XProtocol.DetailView
         {
             this.model = this.Resources["model"] as VIEW;
 
-            // The timer is started in both constructors and is never stopped in this view.
+            // The timer is started in both constructors and runs while the view is loaded.
             timer = new DispatcherTimer();
             timer.Interval = new TimeSpan(0, 0, 1);
             timer.Tick += new EventHandler(timer_Tick);
             timer.Start();
+            Loaded += (s, e) => timer.Start();
+            Unloaded += (s, e) => timer.Stop();
         }
 
         /// <summary>
@@ -165,9 +167,9 @@ namespace XProtocol.DetailView
         private void btnSetupHiTemper_Click(object sender, RoutedEventArgs e)
         {
             string valueRange = Range2Str("0.1~30.0", "℃");
-            // High temperature uses 19.0 as the matched value, where low temperature uses 0.0;
+            // High temperature uses 0.0 as the matched value, like low temperature;
             // both count as unused only when the raw byte is 0.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 206, 10, valueRange, 0.1, 30.0, true, 19.0, Res2Str("unused"), (controller.recent_data[6] == 0));
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 206, 10, valueRange, 0.1, 30.0, true, 0.0, Res2Str("unused"), (controller.recent_data[6] == 0));
         }
 
         private void btnSetupDefrostType_Click(object sender, RoutedEventArgs e)
