@@ -1298,7 +1298,7 @@ namespace XProtocol.DetailView
 
             // The range starts at -70.1, below the -70.0 floor used by the other temperature
             // setpoints.
-            this.SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)366, 10, msg_range, -70.1, 50, true, 0, Res2Str("unused"));
+            this.SetupControllerValue_SingleMatchedValue(sender, unit, (ushort)366, 10, msg_range, -70.1, 50, true, -701, Res2Str("unused"));
         }
 
         /// <summary>
@@ -1457,9 +1457,9 @@ namespace XProtocol.DetailView
         {
             string msg_range = string.Format("{0}:-80.0~100.0℃", Res2Str("range"));
 
-            // The "unused" choice is the value -80.1, just below the -80.0 minimum. At a scale of
-            // 10 it is stored as -801, which is the raw value UpdateUI turns back into "unused".
-            this.SetupControllerValue_SingleMatchedValue(sender, "℃", 304, 10, msg_range, -80, 100, true, -80.1, Res2Str("unused"));
+            // The "unused" choice is -80.1, just below the -80.0 minimum. The preset is written
+            // unscaled, so it is given as the raw -801 that UpdateUI turns back into "unused".
+            this.SetupControllerValue_SingleMatchedValue(sender, "℃", 304, 10, msg_range, -80, 100, true, -801, Res2Str("unused"));
         }
 
         /// <summary>
@@ -1472,7 +1472,7 @@ namespace XProtocol.DetailView
         {
             string msg_range = string.Format("{0}:-80.0~100.0℃", Res2Str("range"));
 
-            this.SetupControllerValue_SingleMatchedValue(sender, "℃", 305, 10, msg_range, -80, 100, true, -80.1, Res2Str("unused"));
+            this.SetupControllerValue_SingleMatchedValue(sender, "℃", 305, 10, msg_range, -80, 100, true, -801, Res2Str("unused"));
         }
 
         /// <summary>
@@ -1485,9 +1485,9 @@ namespace XProtocol.DetailView
         {
             string msg_range = string.Format("{0}:0~35.0K", Res2Str("range"));
 
-            // The "unused" choice is -0.1, just below the 0 minimum. At a scale of 10 it is stored
-            // as -1, the raw value UpdateUI shows as "unused" for registers 306 to 309.
-            this.SetupControllerValue_SingleMatchedValue(sender, "K", 306, 10, msg_range, 0, 35, true, -0.1, Res2Str("unused"));
+            // The "unused" choice is -0.1, just below the 0 minimum. The preset is written unscaled,
+            // so it is given as the raw -1 that UpdateUI shows as "unused" for registers 306 to 309.
+            this.SetupControllerValue_SingleMatchedValue(sender, "K", 306, 10, msg_range, 0, 35, true, -1, Res2Str("unused"));
         }
         
         /// <summary>
@@ -1500,7 +1500,7 @@ namespace XProtocol.DetailView
         {
             string msg_range = string.Format("{0}:0~35.0K", Res2Str("range"));
 
-            this.SetupControllerValue_SingleMatchedValue(sender, "K", 307, 10, msg_range, 0, 35, true, -0.1, Res2Str("unused"));
+            this.SetupControllerValue_SingleMatchedValue(sender, "K", 307, 10, msg_range, 0, 35, true, -1, Res2Str("unused"));
         }
 
         /// <summary>
@@ -1513,7 +1513,7 @@ namespace XProtocol.DetailView
         {
             string msg_range = string.Format("{0}:0~35.0K", Res2Str("range"));
 
-            this.SetupControllerValue_SingleMatchedValue(sender, "K", 308, 10, msg_range, 0, 35, true, -0.1, Res2Str("unused"));
+            this.SetupControllerValue_SingleMatchedValue(sender, "K", 308, 10, msg_range, 0, 35, true, -1, Res2Str("unused"));
         }
 
         /// <summary>
@@ -1526,7 +1526,7 @@ namespace XProtocol.DetailView
         {
             string msg_range = string.Format("{0}:0~35.0K", Res2Str("range"));
 
-            this.SetupControllerValue_SingleMatchedValue(sender, "K", 309, 10, msg_range, 0, 35, true, -0.1, Res2Str("unused"));
+            this.SetupControllerValue_SingleMatchedValue(sender, "K", 309, 10, msg_range, 0, 35, true, -1, Res2Str("unused"));
         }
 
         /// <summary>
