@@ -91,6 +91,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
@@ -2193,9 +2195,9 @@ namespace XProtocol.DetailView
 
             if (wnd.ShowDialog().Value == true)
             {
-                // Index 52 holds register 252. Bit 0 is read here as the running flag, and a
-                // running controller blocks the write.
-                int nStatus = controller.recent_data[52];
+                // Index 45 holds register 245, the state word. Bit 0 is read here as the running
+                // flag, and a running controller blocks the write.
+                int nStatus = controller.recent_data[45];
                 bool isRunning = ((nStatus & 0x01) > 0);
 
                 if (isRunning)
