@@ -80,6 +80,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
@@ -1883,9 +1885,9 @@ namespace XProtocol.DetailView
 
             if (schedulewnd.ShowDialog().Value)
             {
-                // The running check uses bit 0x01 of recent_data[52] and happens only after the
+                // The running check uses bit 0x01 of recent_data[45] and happens only after the
                 // dialog is accepted, so edits are discarded when the unit is running.
-                int i32 = controller.recent_data[52];
+                int i32 = controller.recent_data[45];
                 bool bRunning = (i32 & 0x01) > 0;
                 if (bRunning)
                 {
