@@ -55,6 +55,8 @@ namespace XProtocol.DetailView
             flickerMessage.Interval = new TimeSpan(0, 0, 1);
             flickerMessage.Tick += new EventHandler(flickerMessage_Tick);
             flickerMessage.Start();
+            Loaded += (s, e) => flickerMessage.Start();
+            Unloaded += (s, e) => flickerMessage.Stop();
         }
 
         /// <summary>
