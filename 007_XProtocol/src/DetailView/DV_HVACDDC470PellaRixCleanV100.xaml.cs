@@ -55,12 +55,14 @@ namespace XProtocol.DetailView
             hvacOnStyle = this.Resources["HVACStateON"] as Style;
             hvacOffStyle = this.Resources["HVACStateOFF"] as Style;
 
-            // The timer ticks every second and is never stopped in this class, so the banners keep
-            // blinking for the life of the view.
+            // The timer ticks every second while the view is loaded, so the banners keep blinking
+            // without any further call.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
             
             // All optional fans and dampers start hidden. UpdateUI shows a damper only when an AO
             // channel is assigned to it.
@@ -360,9 +362,7 @@ namespace XProtocol.DetailView
                 UValue = Util.CalAddress.mGetConverterAddrToUInt16(data, 238);
                 UpdateTextBlock(txtHumiProportion, string.Format("{0}%", UValue));
 
-                // Register 238 is read again here, so the dehumidify proportion always shows the
-                // same value as the humidify proportion.
-                UValue = Util.CalAddress.mGetConverterAddrToUInt16(data, 238);
+                UValue = Util.CalAddress.mGetConverterAddrToUInt16(data, 239);
                 UpdateTextBlock(txtDehumiProportion, string.Format("{0}%", UValue));
                 #endregion
 
@@ -616,12 +616,12 @@ namespace XProtocol.DetailView
                 #endregion
 
                 #region Cooling Step, Dehumi Type, Heating Step, Humidifying Step (265, 266, 267, 268)
-                // Cooling stages are 1 to 3. A value of 4 or 5 selects proportional modes.
+                // Cooling stages are 1 to 4. A value of 5 or 6 selects proportional modes.
                 outDisp = Util.CalAddress.mGetConverterAddrToLowByte(data, 265);
                 if (outDisp == 0) strValue = Res2Str("unused");
-                else if (outDisp > 0 && outDisp < 4) strValue = string.Format("{0}{1}", outDisp, Res2Str("step"));
-                else if (outDisp == 4) strValue = Res2Str("direct_prop");
-                else if (outDisp == 5) strValue = Res2Str("inverse_prop");
+                else if (outDisp > 0 && outDisp < 5) strValue = string.Format("{0}{1}", outDisp, Res2Str("step"));
+                else if (outDisp == 5) strValue = Res2Str("direct_prop");
+                else if (outDisp == 6) strValue = Res2Str("inverse_prop");
                 else strValue = "unknown";
                 UpdateTextBlock(txtSetupCoolingStep, strValue);
 
@@ -1145,9 +1145,9 @@ namespace XProtocol.DetailView
                 if (outDefrostStep == 1)
                 {
                     if (outDisp == 0) strValue = Res2Str("unused");
-                    else if (outDisp > 0 && outDisp < 4) strValue = string.Format("{0}{1}", outDisp, Res2Str("step"));
-                    else if (outDisp == 4) strValue = Res2Str("direct_prop");
-                    else if (outDisp == 5) strValue = Res2Str("inverse_prop");
+                    else if (outDisp > 0 && outDisp < 5) strValue = string.Format("{0}{1}", outDisp, Res2Str("step"));
+                    else if (outDisp == 5) strValue = Res2Str("direct_prop");
+                    else if (outDisp == 6) strValue = Res2Str("inverse_prop");
                     else strValue = "unknown";
                 }
                 else if (outDefrostStep == 2)
