@@ -46,12 +46,13 @@ namespace XProtocol.DetailView
             if(controller != null)            
 				model.ControllerName = controller.Name;
 
-            // This one-second timer drives the blinking warnings. It is started once and never
-            // stopped in this class.
+            // This one-second timer drives the blinking warnings. It runs while the view is loaded.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
                 
         /// <summary>
@@ -516,7 +517,7 @@ namespace XProtocol.DetailView
               1,
               Range2Str("1~250", Res2Str("sec")),
               1.0,
-              250.0, true, 0, Res2Str("unused"), controller.recent_data[108] == 0);          
+              250.0, true, 0, Res2Str("unused"), controller.recent_data[103] == 0);          
         }
 
         private void btnSetupWLAlarm_Click(object sender, RoutedEventArgs e)
@@ -553,37 +554,37 @@ namespace XProtocol.DetailView
               1,
               Range2Str("1~250", Res2Str("sec")),
               1.0,
-              250.0, true, 0, Res2Str("unused"), controller.recent_data[109] == 0);          
+              250.0, true, 0, Res2Str("unused"), controller.recent_data[106] == 0);          
         }
 
         private void btnSetuphumid1_Click(object sender, RoutedEventArgs e)
         {
             SetupControllerValue_SingleMatchedValue(Res2Str("humi1"),
-              model.SettingAlarm_Remote,
+              model.SettingAlarm_Humid1,
               Res2Str("sec"),
               307,
               1,
               Range2Str("1~250", Res2Str("sec")),
               1.0,
-              250.0, true, 0, Res2Str("unused"), controller.recent_data[109] == 0);
+              250.0, true, 0, Res2Str("unused"), controller.recent_data[107] == 0);
         }
 
         private void btnSetuphumid2_Click(object sender, RoutedEventArgs e)
         {
             SetupControllerValue_SingleMatchedValue(Res2Str("humi2"),
-              model.SettingAlarm_Remote,
+              model.SettingAlarm_Humid2,
               Res2Str("sec"),
               308,
               1,
               Range2Str("1~250", Res2Str("sec")),
               1.0,
-              250.0, true, 0, Res2Str("unused"), controller.recent_data[109] == 0);
+              250.0, true, 0, Res2Str("unused"), controller.recent_data[108] == 0);
         }
 
         private void btnSetuphumid3_Click(object sender, RoutedEventArgs e)
         {
             SetupControllerValue_SingleMatchedValue(Res2Str("humi3"),
-              model.SettingAlarm_Remote,
+              model.SettingAlarm_Humid3,
               Res2Str("sec"),
               309,
               1,
@@ -595,25 +596,25 @@ namespace XProtocol.DetailView
         private void btnSetuphumid4_Click(object sender, RoutedEventArgs e)
         {
             SetupControllerValue_SingleMatchedValue(Res2Str("humi4"),
-              model.SettingAlarm_Remote,
+              model.SettingAlarm_Humid4,
               Res2Str("sec"),
               310,
               1,
               Range2Str("1~250", Res2Str("sec")),
               1.0,
-              250.0, true, 0, Res2Str("unused"), controller.recent_data[109] == 0);
+              250.0, true, 0, Res2Str("unused"), controller.recent_data[110] == 0);
         }
 
         private void btnSetuphumid5_Click(object sender, RoutedEventArgs e)
         {
             SetupControllerValue_SingleMatchedValue(Res2Str("humi5"),
-              model.SettingAlarm_Remote,
+              model.SettingAlarm_Humid5,
               Res2Str("sec"),
               311,
               1,
               Range2Str("1~250", Res2Str("sec")),
               1.0,
-              250.0, true, 0, Res2Str("unused"), controller.recent_data[109] == 0);
+              250.0, true, 0, Res2Str("unused"), controller.recent_data[111] == 0);
         }
 
 
