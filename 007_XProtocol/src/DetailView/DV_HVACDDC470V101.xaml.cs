@@ -48,13 +48,15 @@ namespace XProtocol.DetailView
             hvacOnStyle = this.Resources["HVACStateON"] as Style;
             hvacOffStyle = this.Resources["HVACStateOFF"] as Style;
 
-            // The timer starts here and runs for the life of the view. UpdateUI only sets
+            // The timer starts here and runs while the view is loaded. UpdateUI only sets
             // bHaronStop and bRemoteStop, and the blinking happens on the timer's dispatcher
             // thread.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();            
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             UpdateAnimation(ani, "ShowEAFan", false);
             UpdateAnimation(ani, "ShowRAFan", false);
@@ -264,7 +266,7 @@ namespace XProtocol.DetailView
             if (Util.CalAddress.mGetConverterAddrToLowByte(data, 352) == 0)
                 strData = Res2Str("unused");
             else
-                strData = string.Format("{0:F1}℃", e_i16 * 0.1);
+                strData = string.Format("{0:F1}%", e_i16 * 0.1);
             UpdateTextBlock(txtAI4, strData);
 
             #region * STARTUP NOTE - Start Up 조건 정보 Update
@@ -343,7 +345,7 @@ namespace XProtocol.DetailView
             e_u16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 238);
             UpdateTextBlock(txtHumiProportion, string.Format("{0}%", e_u16));
 
-            e_u16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 238);
+            e_u16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 239);
             UpdateTextBlock(txtDehumiProportion, string.Format("{0}%", e_u16));
 
             #endregion
