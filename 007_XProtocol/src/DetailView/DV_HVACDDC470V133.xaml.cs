@@ -59,12 +59,14 @@ namespace XProtocol.DetailView
             hvacOnStyle = Resources["HVACStateON"] as Style;
             hvacOffStyle = Resources["HVACStateOFF"] as Style;
 
-            // The blink timer is started once for the lifetime of the view and runs whether or not
-            // data has arrived. With both flags false, each tick simply keeps the labels hidden.
+            // The blink timer runs while the view is loaded, whether or not data has arrived. With
+            // both flags false, each tick simply keeps the labels hidden.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // Starts with every fan and damper figure hidden, so nothing appears in the animation
             // until UpdateUI reports which AO drives which damper.
@@ -447,10 +449,10 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtAI3, sval);
             tval = CalAddress.mGetConverterAddrToInt16(data, 223);
             dval = tval * 0.1;
-            // AI4 is gated by register 352 in the same way, and its reading is also formatted as
-            // ℃.
+            // AI4 is gated by register 352 in the same way, and its humidity reading is formatted
+            // as %.
             if (CalAddress.mGetConverterAddrToLowByte(data, 352) == 0) sval = Res2Str("unused");
-            else sval = String.Format("{0:F1}℃", dval);
+            else sval = String.Format("{0:F1}%", dval);
             UpdateTextBlock(txtAI4, sval);
 
             utval = CalAddress.mGetConverterAddrToUInt16(data, 226);
