@@ -54,6 +54,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             UpdateAnimation(this.ani, "ShowEAFan", false);
             UpdateAnimation(this.ani, "ShowRAFan", false);
@@ -430,7 +432,7 @@ namespace XProtocol.DetailView
             {
                 UpdateTextBlock(this.txtSetupAI4Input, this.Res2Str("used"));
                 sValue = Util.CalAddress.mGetConverterAddrToInt16(data, 223);
-                strValue = string.Format("{0:F1}℃", sValue * 0.1f);
+                strValue = string.Format("{0:F1}%", sValue * 0.1f);
                 UpdateTextBlock(this.txtAI4, strValue);
                 ShowControl(this.txtAI4Title, true);
                 ShowControl(this.txtAI4, true);
@@ -541,19 +543,19 @@ namespace XProtocol.DetailView
             }
 
             // Bit 0x01 of the low byte of word 242 drives the remote-stop label. While the bit is
-            // set, the flag flips on every frame. While the flag is true, the one-second timer
+            // set, the flag stays true. While the flag is true, the one-second timer
             // blinks the label. Once the bit clears, the flag drops and the next tick hides the
             // label.
             bVal = Util.CalAddress.mGetConverterAddrToLowByte(data, 242);
             if ((bVal & 0x01) > 0)
-                bRemoteStop = !bRemoteStop;
+                bRemoteStop = true;
             else
                 bRemoteStop = false;
 
-            // Bit 0x02 of the same byte drives the halon-stop label, following the same toggle
+            // Bit 0x02 of the same byte drives the halon-stop label, following the same
             // rule as the remote-stop bit above.
             if ((bVal & 0x02) > 0)
-                bHaronStop = !bHaronStop;
+                bHaronStop = true;
             else
                 bHaronStop = false;
 
