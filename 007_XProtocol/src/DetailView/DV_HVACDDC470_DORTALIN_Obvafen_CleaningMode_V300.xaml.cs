@@ -19,7 +19,7 @@ namespace XProtocol.DetailView
         DV_HVACDDC470_DORTALIN_Obvafen_CleaningMode_V300Model model = null;
 
         /// <summary>
-        /// Runs for the whole life of the view and drives the blinking of the two stop warnings.
+        /// Runs while the view is loaded and drives the blinking of the two stop warnings.
         /// </summary>
         System.Windows.Threading.DispatcherTimer stopFlickerTimer = null;
 
@@ -60,6 +60,8 @@ namespace XProtocol.DetailView
             // A one-second tick toggles each warning, so a full on-off blink takes two seconds.
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            this.Loaded += (s, args) => stopFlickerTimer.Start();
+            this.Unloaded += (s, args) => stopFlickerTimer.Stop();
         }
 
         //스탑메시지 깜빡이를 위해...
