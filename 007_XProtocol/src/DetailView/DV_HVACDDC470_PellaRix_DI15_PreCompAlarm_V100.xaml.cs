@@ -18,8 +18,8 @@ namespace XProtocol.DetailView
         DV_HVACDDC470_PellaRix_DI15_PreCompAlarm_V100Model model;
 
         /// <summary>
-        /// Blinks the stop indicator. It is created in Init and is never stopped in this class, so
-        /// it keeps ticking for as long as the view lives.
+        /// Blinks the stop indicator. It is created in Init, stopped when the view is unloaded and
+        /// started again when the view is loaded.
         /// </summary>
         System.Windows.Threading.DispatcherTimer stopFlickerTimer = null;
 
@@ -68,6 +68,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += StopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new System.TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            this.Loaded += (s, e) => stopFlickerTimer.Start();
+            this.Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             //hide some devices    
 
