@@ -19,8 +19,8 @@ namespace XProtocol.DetailView
         /// </summary>
         DDC470THEEMS model;
         /// <summary>
-        /// Drives the blinking stop marker for as long as the view exists; it is started once in
-        /// Init.
+        /// Drives the blinking stop marker while the view is loaded; it is started in Init and
+        /// again whenever the view is loaded, and stopped when it is unloaded.
         /// </summary>
         DispatcherTimer stopFlickerTimer = null;
 
@@ -57,6 +57,8 @@ namespace XProtocol.DetailView
             // full blink taking two seconds.
             stopFlickerTimer.Interval = new TimeSpan( 0, 0, 1 );
             stopFlickerTimer.Start();
+            this.Loaded += ( s, args ) => stopFlickerTimer.Start();
+            this.Unloaded += ( s, args ) => stopFlickerTimer.Stop();
 
             // The exhaust and return fans and all four dampers start hidden in the animation;
             // nothing in UpdateUI shows them again.
