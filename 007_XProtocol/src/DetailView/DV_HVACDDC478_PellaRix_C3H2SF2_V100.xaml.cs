@@ -54,8 +54,8 @@ namespace XProtocol.DetailView
 
         /// <summary>
         /// Takes the model from the XAML resources rather than creating a new one, so the bindings
-        /// in the view see the values UpdateUI writes. It also starts the blink timer for as long
-        /// as the view lives.
+        /// in the view see the values UpdateUI writes. It also starts the blink timer, which runs
+        /// while the view is loaded.
         /// </summary>
         private void Init()
         {
@@ -73,6 +73,8 @@ namespace XProtocol.DetailView
             // cycle takes two seconds.
             flickerTimer.Interval = new TimeSpan(0, 0, 1);
             flickerTimer.Start();
+            Loaded += (s, e) => flickerTimer.Start();
+            Unloaded += (s, e) => flickerTimer.Stop();
             #endregion 20221219 add Flicker modify
 
         }
