@@ -41,11 +41,13 @@ namespace XProtocol.DetailView {
                 model.Ver130 = false;
 
             // The timer toggles the STOP banner once per second, so it blinks with a 2-second
-            // period. It is started unconditionally and runs for the life of the view.
+            // period. It is started unconditionally and runs while the view is loaded.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1); // 1초
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
@@ -394,7 +396,7 @@ namespace XProtocol.DetailView {
             list.Add(0, Res2Str("group"));
             list.Add(1, Res2Str("total"));
 
-            SetupControllerListValue(sender, controller.recent_data[128], 428, true, list);
+            SetupControllerListValue(sender, controller.recent_data[228], 428, true, list);
         }
 
         void btnDefrostAirblow_Click(object sender, RoutedEventArgs e) {
@@ -402,7 +404,7 @@ namespace XProtocol.DetailView {
             list.Add(0, Res2Str("stop2"));
             list.Add(1, Res2Str("run"));
 
-            SetupControllerListValue(sender, controller.recent_data[136], 436, true, list);
+            SetupControllerListValue(sender, controller.recent_data[236], 436, true, list);
         }
 
         void btnSetupPowerReturn_Click(object sender, RoutedEventArgs e) {
@@ -537,7 +539,7 @@ namespace XProtocol.DetailView {
             list.Add(0, Res2Str("comp_priority"));
             list.Add(1, Res2Str("heater_priority"));
 
-            SetupControllerListValue(sender, controller.recent_data[35], 435, true, list);
+            SetupControllerListValue(sender, controller.recent_data[235], 435, true, list);
         }
 
         void btnSetupSchedule_Click(object sender, RoutedEventArgs e) {
