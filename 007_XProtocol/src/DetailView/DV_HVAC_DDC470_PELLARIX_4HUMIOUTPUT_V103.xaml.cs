@@ -38,12 +38,14 @@ namespace XProtocol.DetailView
             // before ControllerName is set in the controller constructor.
             model = this.Resources["model"] as Models.DV_HVAC_DDC470_PELLARIX_4HUMIOUTPUT_V103Model;
 
-            // The timer runs for the lifetime of the view and is started here, not on data
+            // The timer runs while the view is loaded and is started here, not on data
             // arrival, so the stop panel blinks even before the first UpdateUI.
             stopFlickerTimer = new System.Windows.Threading.DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);//시간 간격: 1초
             stopFlickerTimer.Start();
+            this.Loaded += (s, e) => stopFlickerTimer.Start();
+            this.Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // The exhaust and return fans and all four dampers are hidden from the start.
             // InitializeUI repeats the same calls, so both places must change together if this
@@ -746,15 +748,16 @@ namespace XProtocol.DetailView
 
 
         /// <summary>
-        /// The dialog's selections are filled from the model, and a selection index is the value
-        /// the controller stores for that time. Checkboxes are only set, never cleared, because a
-        /// new dialog starts unchecked.
+        /// The dialog's selections are filled from the model, except the enable flag, which is read
+        /// from register 364 (the model reads 362, the mix temperature calibration here). A
+        /// selection index is the value the controller stores for that time. Checkboxes are only
+        /// set, never cleared, because a new dialog starts unchecked.
         /// </summary>
         private void btnSchedule_Click(object sender, RoutedEventArgs e)
         {
             SetupWindows.ScheduleWndForHVAC wnd = new SetupWindows.ScheduleWndForHVAC();
 
-            if (model.Schedule_Use) wnd.chkUseSchedule.IsChecked = true;
+            if (controller.recent_data[164] == 1) wnd.chkUseSchedule.IsChecked = true;
 
             if (model.Schedule_Use_Sunday) wnd.chkSundayUse.IsChecked = true;
             wnd.cmbSundayStartTime.SelectedIndex = model.Schedule_Start_Sunday;
@@ -802,9 +805,9 @@ namespace XProtocol.DetailView
                 ushort tmp = 0;
 
 
-                // Write order is the enable flag, then start times Sunday to Saturday (271 to
-                // 277), then end times (278 to 284), then per-day use flags (285 to 291).
-                SetValueForController(362, wnd.chkUseSchedule.IsChecked.Value ? 1 : 0);
+                // Write order is the enable flag (364), then start times Sunday to Saturday
+                // (271 to 277), then end times (278 to 284), then per-day use flags (285 to 291).
+                SetValueForController(364, wnd.chkUseSchedule.IsChecked.Value ? 1 : 0);
                 tmp = (ushort)wnd.cmbSundayStartTime.SelectedIndex;
                 SetValueForController(271, tmp);
                 tmp = (ushort)wnd.cmbMondayStartTime.SelectedIndex;
