@@ -59,12 +59,14 @@ namespace XProtocol.DetailView
             hvacOnStyle = this.Resources["HVACStateON"] as Style;
             hvacOffStyle = this.Resources["HVACStateOFF"] as Style;
 
-            // The timer starts at construction and keeps running for the life of the view, so it
+            // The timer starts at construction and runs while the view is loaded, so it
             // drives the stop-label blinking.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan( 0, 0, 1 );
             stopFlickerTimer.Start();
+            Loaded += ( s, e ) => stopFlickerTimer.Start();
+            Unloaded += ( s, e ) => stopFlickerTimer.Stop();
 
             // All fan and damper graphics start hidden. UpdateUI shows only the dampers an AO is
             // mapped to.
@@ -162,6 +164,7 @@ namespace XProtocol.DetailView
             // drives a damper (OA, EA, RA, SA). The damper graphic is then shown and labelled with
             // that AO's raw byte from data[34], data[36], data[38] or data[40] for AO1–AO4.
             ao1Name = SettingAO(nByte);
+            Array.Clear(showDamper, 0, showDamper.Length);
             if (nByte == 5) // OA
             {
                 UpdateAnimation(ani, "ShowOADamper", true);
