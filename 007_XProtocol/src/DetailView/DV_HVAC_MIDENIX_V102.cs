@@ -51,6 +51,8 @@ namespace XProtocol.DetailView
             this.stopFlickerTimer.Tick += new System.EventHandler(this.stopFlickerTimer_Tick);
             this.stopFlickerTimer.Interval = new System.TimeSpan(0, 0, 1);
             this.stopFlickerTimer.Start();
+            this.Loaded += (s, e) => this.stopFlickerTimer.Start();
+            this.Unloaded += (s, e) => this.stopFlickerTimer.Stop();
         }
     
 
@@ -121,9 +123,8 @@ namespace XProtocol.DetailView
             
             stemp = CalAddress.mGetConverterAddrToUInt16(data, 271);
 
-            // The raw register value is shown as is, followed by the step suffix. For a value of 4
-            // the text is the number 4, not a step count.
-            WndSchedulemodel.SetStep = string.Format("{0}{1}", stemp, Res2Str("step_2"));
+            // The step text shows maxstep, followed by the step suffix. For a value of 4 the text
+            // is the step count 3, not the number 4.
             // maxstep is the position of the highest set bit in the low ten bits. For example,
             // 0x0004 gives 3 and 0x0005 also gives 3, so gaps below the top bit do not matter. If
             // none of those bits are set, the result is 0 and every step is marked unused.
@@ -135,6 +136,7 @@ namespace XProtocol.DetailView
                     maxstep = i + 1;
                 }
             }
+            WndSchedulemodel.SetStep = string.Format("{0}{1}", maxstep, Res2Str("step_2"));
 
             // Steps 1..maxstep are enabled and the rest are disabled. This matches the single-bit
             // value that btnSetupScheduleStep_Click writes, where step n is 1 << (n-1).
