@@ -78,6 +78,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
 			// Every damper and fan animation starts hidden. UpdateUI later shows only the dampers
 			// mapped to an AO output.
@@ -703,15 +705,15 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupDeHumidStopTemp, s);
 
             by = CalAddress.mGetConverterAddrToLowByte(data, 265);
-            // A cooling step value of 1 to 3 is a step count, 4 and 5 are the proportional modes,
+            // A cooling step value of 1 to 4 is a step count, 5 and 6 are the proportional modes,
             // and anything else is shown as "unknown".
             if (by == 0)
                 s = Res2Str("unused");
-			else if (by > 0 && by < 4)
+			else if (by > 0 && by < 5)
                 s = string.Format("{0}{1}", by, Res2Str("step"));
-            else if (by == 4)
-                s = Res2Str("direct_prop");
             else if (by == 5)
+                s = Res2Str("direct_prop");
+            else if (by == 6)
                 s = Res2Str("inverse_prop");
             else
                 s = "unknown";
@@ -730,7 +732,7 @@ namespace XProtocol.DetailView
 
 
             by = CalAddress.mGetConverterAddrToLowByte(data, 267);
-            // The heating step code space is two wider than cooling: 1 to 5 are step counts, and 6
+            // The heating step code space is one wider than cooling: 1 to 5 are step counts, and 6
             // and 7 are the proportional modes.
             if (by == 0)
                 s = Res2Str("unused");
