@@ -47,6 +47,7 @@ namespace XProtocol.DetailView
             tFlickerHaronStop = new System.Windows.Threading.DispatcherTimer();
             tFlickerHaronStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerHaronStop.Tick += tFlickerHaronStop_Tick;
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
 
             rt_colors = new System.Windows.Media.Color[2];
             rt_colors[0] = Color.FromRgb(255, 161, 0);
@@ -535,7 +536,7 @@ namespace XProtocol.DetailView
             hex_value = Util.CalAddress.mGetConverterAddrToInt16(data, 273);
             UpdateTextBlock(txtAO2, string.Format("{0}%", hex_value));
             //	1	AO3	AO3	1		Text
-            hex_value = Util.CalAddress.mGetConverterAddrToInt16(data, 273);
+            hex_value = Util.CalAddress.mGetConverterAddrToInt16(data, 274);
             UpdateTextBlock(txtAO3, string.Format("{0}%", hex_value));
 
             //	1	H100	최소온도설정	1	℃	-20.0~80.0
