@@ -538,7 +538,7 @@ namespace XProtocol.DetailView
                 , -21
                 , 80
                 , false
-                , 0
+                , -21
                 , Res2Str("unused")
                 , controller.recent_data[55] == -21);
         }
