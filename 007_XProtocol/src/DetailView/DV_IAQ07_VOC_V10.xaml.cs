@@ -442,7 +442,7 @@ namespace XProtocol.DetailView
             string note = string.Format("{0}:-20 ~ 80℃", Res2Str("range"));
             // The lower bound passed is -21, one below the -20 shown in the note. The final flag
             // is true when the stored value is -21.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 257, 1, note, -21, 80, false, 0, Res2Str("unused"), controller.recent_data[57] == -21);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 257, 1, note, -21, 80, false, -21, Res2Str("unused"), controller.recent_data[57] == -21);
         }
 
         // PM1.0
