@@ -401,7 +401,7 @@ namespace XProtocol.DetailView
             // The allowed minimum is -21, one below the displayed lower limit of -20, and -21
             // serves as the "unused" marker. Byte 57 is read as signed, so that stored value
             // compares equal to -21.
-            base.SetupControllerValue_SingleMatchedValue(sender, "℃", 257, 1, range, (double)-21, (double)80, false, 0d, Res2Str("unused"), (sbyte)controller.recent_data[57] == -21);
+            base.SetupControllerValue_SingleMatchedValue(sender, "℃", 257, 1, range, (double)-21, (double)80, false, -21d, Res2Str("unused"), (sbyte)controller.recent_data[57] == -21);
         }
 
         private void btnAlarmSettingPM10Max_Click(object sender, RoutedEventArgs e)
