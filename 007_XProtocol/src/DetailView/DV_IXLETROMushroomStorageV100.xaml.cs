@@ -178,13 +178,13 @@ namespace XProtocol.DetailView
                 }
 
                 if (model.SensorStatus_Temp)
-                    rtgraph_col1.Add(new RealtimeGraphItem() { Date = now, Rate = Convert.ToDouble(System.Text.RegularExpressions.Regex.Replace(model.Temp, @"[^0-9]", "")) });
+                    rtgraph_col1.Add(new RealtimeGraphItem() { Date = now, Rate = Convert.ToDouble(System.Text.RegularExpressions.Regex.Replace(model.Temp, @"[^0-9.\-]", "")) });
                 if (model.SensorStatus_Humi)
-                    rtgraph_col2.Add(new RealtimeGraphItem() { Date = now, Rate = Convert.ToDouble(System.Text.RegularExpressions.Regex.Replace(model.Humi, @"[^0-9]", "")) });
+                    rtgraph_col2.Add(new RealtimeGraphItem() { Date = now, Rate = Convert.ToDouble(System.Text.RegularExpressions.Regex.Replace(model.Humi, @"[^0-9.\-]", "")) });
                 if (model.SensorStatus_OA_Temp)
-                    rtgraph_col3.Add(new RealtimeGraphItem() { Date = now, Rate = Convert.ToDouble(System.Text.RegularExpressions.Regex.Replace(model.OATemp, @"[^0-9]", "")) });
+                    rtgraph_col3.Add(new RealtimeGraphItem() { Date = now, Rate = Convert.ToDouble(System.Text.RegularExpressions.Regex.Replace(model.OATemp, @"[^0-9.\-]", "")) });
                 if (model.SensorStatus_Defrost_Temp)
-                    rtgraph_col4.Add(new RealtimeGraphItem() { Date = now, Rate = Convert.ToDouble(System.Text.RegularExpressions.Regex.Replace(model.DefrostTemp, @"[^0-9]", "")) });
+                    rtgraph_col4.Add(new RealtimeGraphItem() { Date = now, Rate = Convert.ToDouble(System.Text.RegularExpressions.Regex.Replace(model.DefrostTemp, @"[^0-9.\-]", "")) });
                 if (model.SensorStatus_Co2)
                     rtgraph_col5.Add(new RealtimeGraphItem() { Date = now, Rate = Convert.ToInt32(System.Text.RegularExpressions.Regex.Replace(model.Co2, @"[^0-9]", "")) });
                 if (model.SensorStatus_Ill)
@@ -788,77 +788,78 @@ namespace XProtocol.DetailView
             if (schdlWnd.ShowDialog().Value)
             {
                 ushort value = 0;
+                bool ok = true;
                 byte[] bytes = new byte[2];
 
                 bytes[1] = (byte)schdlWnd.cmbSundayStartHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbSundayStartMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(307, (double)value);
+                ok &= SetValueForController(307, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbMondayStartHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbMondayStartMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(308, (double)value);
+                ok &= SetValueForController(308, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbTuesdayStartHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbTuesdayStartMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(309, (double)value);
+                ok &= SetValueForController(309, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbWednsdayStartHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbWednsdayStartMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(310, (double)value);
+                ok &= SetValueForController(310, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbThursdayStartHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbThursdayStartMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(311, (double)value);
+                ok &= SetValueForController(311, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbFridayStartHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbFridayStartMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(312, (double)value);
+                ok &= SetValueForController(312, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbSaturdayStartHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbSaturdayStartMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(313, (double)value);
+                ok &= SetValueForController(313, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbSundayEndHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbSundayEndMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(314, (double)value);
+                ok &= SetValueForController(314, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbMondayEndHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbMondayEndMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(315, (double)value);
+                ok &= SetValueForController(315, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbTuesdayEndHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbTuesdayEndMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(316, (double)value);
+                ok &= SetValueForController(316, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbWednsdayEndHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbWednsdayEndMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(317, (double)value);
+                ok &= SetValueForController(317, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbThursdayEndHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbThursdayEndMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(318, (double)value);
+                ok &= SetValueForController(318, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbFridayEndHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbFridayEndMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(319, (double)value);
+                ok &= SetValueForController(319, (double)value);
 
                 bytes[1] = (byte)schdlWnd.cmbSaturdayEndHour.SelectedIndex;
                 bytes[0] = (byte)schdlWnd.cmbSaturdayEndMinute.SelectedIndex;
                 value = BitConverter.ToUInt16(bytes, 0);
-                SetValueForController(320, (double)value);
+                ok &= SetValueForController(320, (double)value);
 
                 value = 0;
                 if (schdlWnd.chkSundayUse.IsChecked.Value) value |= 1;
@@ -868,9 +869,12 @@ namespace XProtocol.DetailView
                 if (schdlWnd.chkThursdayUse.IsChecked.Value) value |= 16;
                 if (schdlWnd.chkFridayUse.IsChecked.Value) value |=32;
                 if (schdlWnd.chkSaturdayUse.IsChecked.Value) value |= 64;
-                SetValueForController(306, (double)value, Res2Str("changed_schedule"));
+                ok &= SetValueForController(306, (double)value, Res2Str("changed_schedule"));
 
-                MessageBox.Show(Res2Str("applied"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Information);
+                if (ok)
+                    MessageBox.Show(Res2Str("applied"), Res2Str("notify"), MessageBoxButton.OK, MessageBoxImage.Information);
+                else
+                    MessageBox.Show(XProtocolManager.Instance().DisplayErrMsg, Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
     }
