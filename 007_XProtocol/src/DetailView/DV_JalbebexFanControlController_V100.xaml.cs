@@ -235,7 +235,7 @@ namespace XProtocol.DetailView
 		private void btn1CHSetTempDev_Click(object sender, RoutedEventArgs e)
 		{
 			string range = string.Format("{0} : 0.5~10℃", Res2Str("range"));
-			this.SetupControllerValue(sender, "℃", 225, 10, range, 5, 10, 0.5);
+			this.SetupControllerValue(sender, "℃", 225, 10, range, 0.5, 10, 0.5);
 		}
 
 		private void btn1CHSetMax_Click(object sender, RoutedEventArgs e)
@@ -259,7 +259,7 @@ namespace XProtocol.DetailView
 		private void btn2CHSetTempDev_Click(object sender, RoutedEventArgs e)
 		{
 			string range = string.Format("{0} : 0.5~10℃", Res2Str("range"));
-			this.SetupControllerValue(sender, "℃", 251, 10, range, 5, 10, 0.5);
+			this.SetupControllerValue(sender, "℃", 251, 10, range, 0.5, 10, 0.5);
 		}
 
 		private void btn2CHSetMax_Click(object sender, RoutedEventArgs e)
