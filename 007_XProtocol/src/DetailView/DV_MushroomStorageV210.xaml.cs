@@ -559,11 +559,10 @@ namespace XProtocol.DetailView
             else
                 UpdateTextBlock(txtSetupContctInputLP1, "N.O");
 
-            // The text assignment for this bit runs the opposite way from the other twelve inputs.
             if ((data[nIdx] & 0x08) > 0)
-                UpdateTextBlock(txtSetupContctInputHP1, "N.O");
-            else
                 UpdateTextBlock(txtSetupContctInputHP1, "N.C");
+            else
+                UpdateTextBlock(txtSetupContctInputHP1, "N.O");
 
             if ((data[nIdx] & 0x10) > 0)
                 UpdateTextBlock(txtSetupContctInputFan2, "N.C");
