@@ -312,7 +312,7 @@ namespace XProtocol.DetailView
             // The shown range starts at 0.1, but 0 is accepted as the minimum. The value 0 is
             // offered as the single "unused" choice, and the last argument tells the dialog
             // whether that choice is currently selected.
-            SetupControllerValue_SingleMatchedValue(sender, @"℃", 330, 10, szRange, 0, 20.0, true, 0 ,  Res2Str("unused"), controller.recent_data[127] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, @"℃", 330, 10, szRange, 0, 20.0, true, 0 ,  Res2Str("unused"), controller.recent_data[130] == 0);
         }
 
         private void btnSetupCo2Deviation_Click(object sender, RoutedEventArgs e)
