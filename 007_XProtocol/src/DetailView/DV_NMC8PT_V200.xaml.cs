@@ -471,17 +471,23 @@ namespace XProtocol.DetailView
             }
             UpdateTextBlock(txtLowTemperWarningSensingTime, strText);
 
-            // The DI delays (registers 63 and 64) and the outage recovery delay (register 37) are
-            // read from the low byte only. Any high byte is ignored, so a value above 255 would
-            // show wrapped.
-            if (data[128] == 0) strText = Res2Str("unused");
+            // The DI delays are full registers 63 and 64. The outage recovery delay (register 37)
+            // is read from the low byte only. Any high byte is ignored, so a value above 255
+            // would show wrapped.
+            byData[0] = data[128];
+            byData[1] = data[127];
+            nData = BitConverter.ToInt16(byData, 0);
+            if (nData == 0) strText = Res2Str("unused");
             else
-                strText = data[128] + Res2Str("sec");
+                strText = nData + Res2Str("sec");
             UpdateTextBlock(txtDI1SensingTime, strText);
 
-            if (data[130] == 0) strText = Res2Str("unused");
+            byData[0] = data[130];
+            byData[1] = data[129];
+            nData = BitConverter.ToInt16(byData, 0);
+            if (nData == 0) strText = Res2Str("unused");
             else
-                strText = data[130] + Res2Str("sec");
+                strText = nData + Res2Str("sec");
             UpdateTextBlock(txtDI2SensingTime, strText);
 
             if (data[76] == 0) strText = Res2Str("unused");
