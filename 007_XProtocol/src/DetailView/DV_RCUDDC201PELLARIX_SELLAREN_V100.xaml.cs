@@ -283,7 +283,7 @@ namespace XProtocol.DetailView
             if (utmpdata == 251)
                 stmpdata = "항상켜짐";
             else
-                stmpdata = utmpdata.ToString() + Res2Str("sec");
+                stmpdata = utmpdata.ToString() + Res2Str("minute");
             UpdateTextBlock(txtSetupExhaustTime, stmpdata);
 
             // 온 습도 사용유무
