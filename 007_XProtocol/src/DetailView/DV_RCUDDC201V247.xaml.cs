@@ -384,8 +384,8 @@ namespace XProtocol.DetailView
 
                 UpdateTextBlock(txtSetupWarnDI1Text, Res2Str("cooling1"));
                 UpdateTextBlock(txtSetupWarnDI2Text, Res2Str("cooling2"));
-                UpdateTextBlock(txtAccumTimeDO6Text, Res2Str("heating1"));       // 누적시간 표시 내용
-                UpdateTextBlock(txtAccumTimeDO7Text, Res2Str("heating2"));
+                UpdateTextBlock(txtAccumTimeDO6Text, Res2Str("cooling1"));       // 누적시간 표시 내용
+                UpdateTextBlock(txtAccumTimeDO7Text, Res2Str("cooling2"));
                 UpdateTextBlock(txtOutputDO6, Res2Str("cooling1"));   // 출력 상태 표시 내용
                 UpdateTextBlock(txtOutputDO7, Res2Str("cooling2"));
             }
@@ -653,9 +653,9 @@ namespace XProtocol.DetailView
 
             // 경보 저차압
             i16 = CalAddress.mGetConverterAddrToInt16(data, 264);
-            // Any raw value at or below -51 counts as "unused". This covers both -51 (Pa) and -510
-            // (mmAq), the two values the setup handlers write to switch the alarm off.
-            if (i16 <= -51) strTmp = Res2Str("unused");
+            // In Pa any raw value at or below -51 counts as "unused"; in mmAq only -510 does. These
+            // are the two values the setup handlers write to switch the alarm off.
+            if (nUnit == 0 ? i16 == -510 : i16 <= -51) strTmp = Res2Str("unused");
             else
             {
                 if (dDPmult == 100)
@@ -669,7 +669,7 @@ namespace XProtocol.DetailView
 
             // 경보 고차압
             i16 = CalAddress.mGetConverterAddrToInt16(data, 265);
-            if (i16 <= -51) strTmp = Res2Str("unused");
+            if (nUnit == 0 ? i16 == -510 : i16 <= -51) strTmp = Res2Str("unused");
             else
             {
                 if (dDPmult == 100)
