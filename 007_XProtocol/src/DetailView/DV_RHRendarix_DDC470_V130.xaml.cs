@@ -1328,7 +1328,7 @@ namespace XProtocol.DetailView
                 sendbuffer[3] = 0x22;
                 sendbuffer[4] = 0x00;
                 sendbuffer[5] = 0x17;
-                sendbuffer[6] = 0x22;
+                sendbuffer[6] = 0x2E;
                 int index = 7, i;
                 //1
                 sendbuffer[index] = 0;
