@@ -50,6 +50,8 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(this.tFlickerRemoteStop_Tick);
             tFlickerRemoteStop.Start();
+            Loaded += (s, e) => tFlickerRemoteStop.Start();
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             Color[] colorList = new Color[5];
             colorList[0] = Color.FromRgb(0xFF, 0xA1, 0x00);
@@ -875,23 +877,11 @@ namespace XProtocol.DetailView
             {
                 RealtimeGraphItem oldestItem;
 
-                while (true)
-                {
-                    if (rtgraph_col1.Count > 0)
-                    {
-                        oldestItem = rtgraph_col1[0];
-                        if ((DateTime.Now - oldestItem.Date).TotalSeconds > (XProtocolManager.Instance().RealtimeGraphWidth * 60))
-                        {
-                            if (rtgraph_col1 != null && rtgraph_col1.Count > 0) rtgraph_col1.RemoveAt(0);
-                            if (rtgraph_col2 != null && rtgraph_col2.Count > 0) rtgraph_col2.RemoveAt(0);
-                            if (rtgraph_col3 != null && rtgraph_col3.Count > 0) rtgraph_col3.RemoveAt(0);
-                            if (rtgraph_col4 != null && rtgraph_col4.Count > 0) rtgraph_col4.RemoveAt(0);
-                            if (rtgraph_col5 != null && rtgraph_col5.Count > 0) rtgraph_col5.RemoveAt(0);
-                        }
-                        else break;
-                    }
-                    else break;
-                }
+                TrimRealtimeGraph(rtgraph_col1);
+                TrimRealtimeGraph(rtgraph_col2);
+                TrimRealtimeGraph(rtgraph_col3);
+                TrimRealtimeGraph(rtgraph_col4);
+                TrimRealtimeGraph(rtgraph_col5);
 
                 if (rtgraph_col1.Count > 0)
                 {
@@ -946,6 +936,11 @@ namespace XProtocol.DetailView
                 Logging.PrintLog("UpdateRealtimeGraph::UpdateRealtimeGraphCall() : " + err.Message + "\n" + err.StackTrace);
             }
 #endif
+        }
+        private void TrimRealtimeGraph(ObservableCollection<RealtimeGraphItem> col)
+        {
+            while (col != null && col.Count > 0 && (DateTime.Now - col[0].Date).TotalSeconds > (XProtocolManager.Instance().RealtimeGraphWidth * 60))
+                col.RemoveAt(0);
         }
         private delegate void ShowTHCurrentInCurValuesPanelDelegate(RowDefinition rdef, bool bShow);
         void ShowKeyValue(RowDefinition rdef, bool bShow)
