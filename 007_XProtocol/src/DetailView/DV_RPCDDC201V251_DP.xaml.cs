@@ -383,14 +383,14 @@ namespace XProtocol.DetailView
 
             nFront = 60;
             bb[1] = data[++nFront]; bb[0] = data[++nFront];
-            usTemp = BitConverter.ToUInt16(bb, 0);
-            dMult = (double)usTemp * 0.1;
+            sTemp = BitConverter.ToInt16(bb, 0);
+            dMult = (double)sTemp * 0.1;
             str = dMult.ToString() + "℃";
             UpdateTextBlock(txtSetupTempCal, str);
 
             bb[1] = data[++nFront]; bb[0] = data[++nFront];
-            usTemp = BitConverter.ToUInt16(bb, 0);
-            dMult = (double)usTemp * 0.1;
+            sTemp = BitConverter.ToInt16(bb, 0);
+            dMult = (double)sTemp * 0.1;
             str = dMult.ToString() + "%";
             UpdateTextBlock(txtSetupHumiCal, str);
 
@@ -1412,13 +1412,13 @@ private void btnSetupDO8_Click(object sender, RoutedEventArgs e)
         private void btnSetupWawrnDI2_Click(object sender, RoutedEventArgs e)
         {
             SetupControllerValue_SingleMatchedValue(txtSetupWarnDI2Text.Text,
-                txtSetupWarnDI2.Text, Res2Str("sec"), 220, 1, "범위:1~250초", 1, 250, true, 0, Res2Str("unused"), controller.recent_data[20] == 0);
+                txtSetupWarnDI2.Text, Res2Str("sec"), 221, 1, "범위:1~250초", 1, 250, true, 0, Res2Str("unused"), controller.recent_data[21] == 0);
         }
 
         private void btnSetupWarnDI1_Click(object sender, RoutedEventArgs e)
         {
             SetupControllerValue_SingleMatchedValue(txtSetupWarnDI1Text.Text,
-                txtSetupWarnDI1.Text, Res2Str("sec"), 221, 1, "범위:1~250초", 1, 250, true, 0, Res2Str("unused"), controller.recent_data[21] == 0);
+                txtSetupWarnDI1.Text, Res2Str("sec"), 220, 1, "범위:1~250초", 1, 250, true, 0, Res2Str("unused"), controller.recent_data[20] == 0);
         }
 
         private void btnSetupAO1_Click(object sender, RoutedEventArgs e)
@@ -1529,13 +1529,13 @@ private void btnSetupDO8_Click(object sender, RoutedEventArgs e)
         private void btnSetupAO1Cal_Click(object sender, RoutedEventArgs e)
         {
             ParameterSetupControllerValue(Res2Str("ao1_cal"), txtSetupAO1Cal.Text,
-                "%", 240, 1, "범위:-9.9~9.9%", -9.9, 9.9);
+                "%", 240, 10, "범위:-9.9~9.9%", -9.9, 9.9);
         }
 
         private void btnSetupAO2Cal_Click(object sender, RoutedEventArgs e)
         {
             ParameterSetupControllerValue(Res2Str("ao2_cal"), txtSetupAO2Cal.Text,
-                "%", 241, 1, "범위:-9.9~9.9%", -9.9, 9.9);
+                "%", 241, 10, "범위:-9.9~9.9%", -9.9, 9.9);
         }
 
         /// <summary>
@@ -1556,7 +1556,7 @@ private void btnSetupDO8_Click(object sender, RoutedEventArgs e)
         /// </summary>
         private void btnSetupWarnLowDP2_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue("저차압2", txtSetupWarnLowDP2.Text, strDPUnit, 298, dDPmult, "범위:-50.9~50.0" + strDPUnit, -50.9, 50, true, -510, Res2Str("unused"), controller.recent_data[98] == 0);
+            SetupControllerValue_SingleMatchedValue("저차압2", txtSetupWarnLowDP2.Text, strDPUnit, 298, dDPmult, "범위:-50.9~50.0" + strDPUnit, -50.9, 50, true, -510, Res2Str("unused"), controller.recent_data[98] == -510);
         }
 
         /// <summary>
@@ -1564,7 +1564,7 @@ private void btnSetupDO8_Click(object sender, RoutedEventArgs e)
         /// </summary>
         private void btnSetupWarnHighDP2_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue("고차압2", txtSetupWarnHighDP2.Text, strDPUnit, 299, dDPmult, "범위:-50.9~50.0" + strDPUnit, -50.9, 50, true, -510, Res2Str("unused"), controller.recent_data[99] == 0);
+            SetupControllerValue_SingleMatchedValue("고차압2", txtSetupWarnHighDP2.Text, strDPUnit, 299, dDPmult, "범위:-50.9~50.0" + strDPUnit, -50.9, 50, true, -510, Res2Str("unused"), controller.recent_data[99] == -510);
         }
 
         /// <summary>
