@@ -98,6 +98,7 @@ namespace XProtocol.DetailView
 
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
         }
 
         /// <summary>
@@ -667,10 +668,10 @@ namespace XProtocol.DetailView
 
         private void btnSetupExhaustTime_Click(object sender, RoutedEventArgs e)
         {
-            string str = string.Format("{0}:1 ~ 250{1}", Res2Str("range"), Res2Str("sec"));
+            string str = string.Format("{0}:1 ~ 250{1}", Res2Str("range"), Res2Str("minute"));
 
             // Here 251 takes the place of 0 as the special value and means always on.
-            SetupControllerValue_SingleMatchedValue(Res2Str("ea_time"), txtSetupExhaustTime.Text, Res2Str("sec"), (ushort)MODBUS.EA_ALWAYS_ON, 1, str, 1, 250, true, 251, Res2Str("always_on"), controller.recent_data[(int)MODBUS.EA_ALWAYS_ON - 200] == 251);
+            SetupControllerValue_SingleMatchedValue(Res2Str("ea_time"), txtSetupExhaustTime.Text, Res2Str("minute"), (ushort)MODBUS.EA_ALWAYS_ON, 1, str, 1, 250, true, 251, Res2Str("always_on"), controller.recent_data[(int)MODBUS.EA_ALWAYS_ON - 200] == 251);
         }
 
         private void btnSetupExhaustFan_Click(object sender, RoutedEventArgs e)
