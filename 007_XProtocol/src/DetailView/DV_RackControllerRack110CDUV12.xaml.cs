@@ -449,8 +449,8 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupInjectionDev, txt);
 
             temp[0] = data[104]; temp[1] = data[103];    // 토출가스 센서보정
-            nVal = System.BitConverter.ToUInt16(temp, 0);
-            txt = nVal.ToString() + "℃";
+            val = System.BitConverter.ToInt16(temp, 0);
+            txt = val.ToString() + "℃";
             UpdateTextBlock(txtSetupDischargeGasCorrection, txt);
 
             temp[0] = data[110]; temp[1] = data[109];   // 토출가스 온도
@@ -772,8 +772,8 @@ namespace XProtocol.DetailView
 
         private void btnSetupDischargeGasCorrection_Click(object sender, RoutedEventArgs e)
         {
-            // The discharge correction range allows negative values down to -20 degrees, but the
-            // display decodes it as unsigned.
+            // The discharge correction range allows negative values down to -20 degrees, and the
+            // display decodes it as signed.
             this.ParameterSetupControllerValue("토출가스 센서보정", txtSetupDischargeGasCorrection.Text, "℃", (ushort)250, 1.0, "범위:-20~20℃", (double)-20, (double)20);
         }
     }
