@@ -304,12 +304,12 @@ namespace XProtocol.DetailView
 
         private void btnSetupCompOnDelay_Click(object sender, RoutedEventArgs e)
         {
-            ParameterSetupControllerValue(sender, Res2Str("sec"), 214, 1, Range2Str("0~300", Res2Str("sec")), 0, 100);
+            ParameterSetupControllerValue(sender, Res2Str("sec"), 214, 1, Range2Str("0~300", Res2Str("sec")), 0, 300);
         }
 
         private void btnSetupCompOffDelay_Click(object sender, RoutedEventArgs e)
         {
-            ParameterSetupControllerValue(sender, Res2Str("sec"), 215, 1, Range2Str("0~300", Res2Str("sec")), 0, 100);
+            ParameterSetupControllerValue(sender, Res2Str("sec"), 215, 1, Range2Str("0~300", Res2Str("sec")), 0, 300);
         }
 
         private void btnSetupFanOnDelay_Click(object sender, RoutedEventArgs e)
