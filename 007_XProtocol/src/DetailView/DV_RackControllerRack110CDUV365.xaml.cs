@@ -285,7 +285,7 @@ namespace XProtocol.DetailView
     // COMP ON 지연시간 설정 버튼 클릭 핸들러
     private void btnSetupCompOnDelay_Click(object sender, RoutedEventArgs e)
     {
-      ParameterSetupControllerValue(sender, Res2Str("sec"), 214, 1, Range2Str("0~300", Res2Str("sec")), 0, 100);
+      ParameterSetupControllerValue(sender, Res2Str("sec"), 214, 1, Range2Str("0~300", Res2Str("sec")), 0, 300);
     }
     // FAN ON 지연시간 설정 버튼 클릭 핸들러
     private void btnSetupFanOnDelay_Click(object sender, RoutedEventArgs e)
