@@ -952,7 +952,6 @@ namespace XProtocol.DetailView
         private void btnSetupSteplessPumpDelay_Click(object sender, RoutedEventArgs e)
         {
             SetupControllerValue_SingleMatchedValue(Res2Str("pump_delay"), txtSetupSteplessPumpDelay.Text, Res2Str("sec"), 0x011F, 1.0, "범위:1~250초", 1.0, 250.0, true, 0.0, Res2Str("unused"), controller.recent_data[87] == 0x00);
-            SetupControllerValue(Res2Str("pump_delay"), txtSetupSteplessPumpDelay.Text, Res2Str("sec"), 0x011F, 1.0, "범위:0(사용안함)~250초", 0.0, 250.0);
         }
 
         /// <summary>
