@@ -513,6 +513,7 @@ namespace XProtocol.DetailView
             SetLEDForWarning(data[109], 0x01, imgWarnAirBlower);
             SetLEDForWarning(data[109], 0x02, imgWarnOverCooling);
             SetLEDForWarning(data[109], 0x04, imgWarnOilTemperSensor);
+            SetLEDForWarning(data[109], 0x08, imgWarnOilTemperOverHeat);
             SetLEDForWarning(data[109], 0x10, imgWarnWFS);
             SetLEDForWarning(data[109], 0x20, imgWarnDischargeSensor);
 
