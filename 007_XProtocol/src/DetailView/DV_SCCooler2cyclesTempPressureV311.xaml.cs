@@ -1177,8 +1177,8 @@ namespace XProtocol.DetailView
 
         private void btnSetupTemp_Click(object sender, RoutedEventArgs e)
         {
-            // Scale 1 with limits of -300 to 700.
-            SetupControllerValue(sender, "℃", (ushort)203, 1f, Range2Str("-300~700", "℃"), -300.0, 700);
+            // Scale 10 with limits of -30.0 to 70.0.
+            SetupControllerValue(sender, "℃", (ushort)203, 10f, Range2Str("-30.0~70.0", "℃"), -30.0, 70.0);
         }
 
         private void btnSetupminimumtime_Click(object sender, RoutedEventArgs e)
@@ -1299,17 +1299,17 @@ namespace XProtocol.DetailView
 
         private void btnSetupHPalarm_Click(object sender, RoutedEventArgs e)
         {
-            // The HP alarm range text starts at register 236 plus 1, while the limits passed to
-            // the dialog are the fixed 1.0 and 36.0.
-            string validRangeStr = string.Format("{0}~{1:F1}", (controller.recent_data[36] + 1.0), 36);
-            SetupControllerValue(sender, "Bar", (ushort)235, 10f, Range2Str(validRangeStr, "Bar"), 1.0f, 36.0f);
+            // The HP alarm range starts at register 236 in bar plus 1, and the upper limit passed
+            // to the dialog is the fixed 36.0.
+            string validRangeStr = string.Format("{0:F1}~{1:F1}", (controller.recent_data[36] * 0.1 + 1.0), 36);
+            SetupControllerValue(sender, "Bar", (ushort)235, 10f, Range2Str(validRangeStr, "Bar"), (controller.recent_data[36] * 0.1 + 1.0), 36.0f);
         }
 
         private void btnSetupLPalarm_Click(object sender, RoutedEventArgs e)
         {
-            // The LP alarm upper limit is register 235 minus 1, taken from the raw value.
-            string validRangeStr = string.Format("{0}~{1:F1}", (-1.0), (controller.recent_data[35] - 1.0));
-            SetupControllerValue(sender, "Bar", (ushort)236, 10f, Range2Str(validRangeStr, "Bar"), -1.0, (controller.recent_data[35] - 1.0));
+            // The LP alarm upper limit is register 235 in bar minus 1.
+            string validRangeStr = string.Format("{0}~{1:F1}", (-1.0), (controller.recent_data[35] * 0.1 - 1.0));
+            SetupControllerValue(sender, "Bar", (ushort)236, 10f, Range2Str(validRangeStr, "Bar"), -1.0, (controller.recent_data[35] * 0.1 - 1.0));
         }
 
         private void btnSetupDischargeTempAlarm_Click(object sender, RoutedEventArgs e)
