@@ -313,7 +313,7 @@ namespace XProtocol.DetailView
             s = string.Format("{0}{1}", uData, Res2Str("sec"));
             UpdateTextBlock(txtStopDelayRemainTime, s);
 
-            uData = Util.CalAddress.mGetConverterAddrToUInt16(data, 240);
+            uData = Util.CalAddress.mGetConverterAddrToUInt16(data, 241);
             s = string.Format("{0}{1}", uData, Res2Str("sec"));
             UpdateTextBlock(txtPowerReturnRemainTime, s);
 
@@ -2185,7 +2185,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupWarnOilHighTemper_Click(object sender, RoutedEventArgs e)
         {
-            this.SetupControllerValue_SingleMatchedValue(sender, "℃", 397, 10, "0~150.0℃", 0.0, 150.0, true, -1, Res2Str("unused"), controller.recent_data[197] == 0);
+            this.SetupControllerValue_SingleMatchedValue(sender, "℃", 397, 10, "0~150.0℃", 0.0, 150.0, true, -1, Res2Str("unused"), controller.recent_data[197] == -1);
         }
 
         private void btnSetupWarnOilHighTemperDev_Click(object sender, RoutedEventArgs e)
