@@ -281,7 +281,7 @@ namespace XProtocol.DetailView
             strtmp = string.Format("{0}{1}", ui16tmp, Res2Str("sec")); // 정지 지연 잔여 시간
             UpdateTextBlock(txtStopDelayRemainTime, strtmp);
 
-            ui16tmp = Util.CalAddress.mGetConverterAddrToUInt16(data, 240);
+            ui16tmp = Util.CalAddress.mGetConverterAddrToUInt16(data, 241);
             strtmp = string.Format("{0}{1}", ui16tmp, Res2Str("sec")); // 정전 복귀 잔여 시간
             UpdateTextBlock(txtPowerReturnRemainTime, strtmp);
 
@@ -290,9 +290,9 @@ namespace XProtocol.DetailView
 
             SetLEDForWarning(data[tmp + 1], 0x01, imgSystemRemote);       // 원격
             
-            // Word 310 is read here as a bit field for run state and cooling. Further down the
-            // same address is read again as a signed alarm temperature.
-            tmp = Util.CalAddress.mGetConverterAddressPos(310); 
+            // Word 244 is read here as a bit field for run state and cooling. The power and
+            // defrost buttons write the same register.
+            tmp = Util.CalAddress.mGetConverterAddressPos(244); 
             
             SetImagePowerButton(imgPower, data[tmp + 1], 0x01);   // running state
             SetLEDForSystem(data[tmp + 1], 0x04, imgSystemCooling);       // 냉각수 Start
@@ -2593,7 +2593,7 @@ namespace XProtocol.DetailView
         {
             SetupControllerValue_SingleMatchedValue(sender, "℃", 0x18D,
                     10.0, "0~150.0℃", 0.0, 150.0, 
-                    true, -1.0, Res2Str("unused"), (controller.recent_data[197] == 0));
+                    true, -1.0, Res2Str("unused"), (controller.recent_data[197] == -1));
         }
 
         private void btnSetupWarnOilHighTemperDev_Click(object sender, RoutedEventArgs e)
