@@ -2500,7 +2500,7 @@ namespace XProtocol.DetailView
 		private void btnSetupAfterAirblowDelay_Click(object sender, RoutedEventArgs e)
 		{
 			SetupControllerValue_SingleMatchedValue(Res2Str("airblow_delay_after_defrost"), this.txtSetupAfterAirblowDelay.Text,
-						Res2Str("sec"), 353, 1, "범위:1~360초", 1, 360, true, 0, Res2Str("unused"), (this.controller.recent_data[160] == 0));
+						Res2Str("sec"), 353, 1, "범위:1~360초", 1, 360, true, 0, Res2Str("unused"), (this.controller.recent_data[153] == 0));
 		}
 
 		private void btnSetupAfterCoolingDelay_Click(object sender, RoutedEventArgs e)
