@@ -292,8 +292,8 @@ namespace XProtocol.DetailView
             usTemp = CalAddress.mGetConverterAddrToUInt16(data, 240);
             strTemp = string.Format("{0}{1}", usTemp, Res2Str("sec"));
             UpdateTextBlock(txtStopDelayRemainTime, strTemp); 
-            // 정전복귀 지연 남은 시간 (040 H16)
-            usTemp = CalAddress.mGetConverterAddrToUInt16(data, 240);
+            // 정전복귀 지연 남은 시간 (041 H16)
+            usTemp = CalAddress.mGetConverterAddrToUInt16(data, 241);
             strTemp = string.Format("{0}{1}", usTemp, Res2Str("sec"));
             UpdateTextBlock(txtPowerReturnRemainTime, strTemp);
 
