@@ -240,6 +240,7 @@ namespace XProtocol.DetailView
             value6 = tmpValue * 0.1;
             str = value6.ToString() + "℃";
             UpdateTextBlock(txtCurDefrostTemper, str);
+            ControlType = (data[102] == 0) ? CONTROLTYPE.TEMPER : CONTROLTYPE.PRESSURE;
             //1-50%  설정값
             tmp[0] = data[64];
             tmp[1] = data[63];
