@@ -497,9 +497,9 @@ namespace XProtocol.DetailView
             this.UpdateTextBlock(this.txtSetup100Run, strTemp);
 
             i16Temp = Util.CalAddress.mGetConverterAddrToInt16(data, 327);
-            // Only the value 0 sets new text here. For any other value, strTemp still holds the
-            // text from the previous field when this control is updated.
+            // The value 0 shows the pressure text. Any other value shows the literal "unknown".
             if (type == 0) { strTemp = Res2Str("pressure"); }
+            else { strTemp = "unknown"; }
             this.UpdateTextBlock(this.txtSetupControlType, strTemp);
 
             ui16Temp = Util.CalAddress.mGetConverterAddrToUInt16IgnoreHighBit(data, 328);
