@@ -264,9 +264,9 @@ namespace XProtocol.DetailView
 
 		private void btnSetupYDDelay_Click(object sender, System.Windows.RoutedEventArgs e)
 		{
-			// The value is scaled by 10, so the raw range 0~300 matches the shown 0.1~30.0 s. The
-			// raw minimum of 0, however, still allows 0.0 s.
-			SetupControllerValue_SingleMatchedValue(Res2Str("yd_switching_time"), txtSetupYDDelay.Text, Res2Str("sec"), 336, 10, Range2Str("0.1~30.0", Res2Str("sec")), 0, 300, true, 0, Res2Str("unused"), controller.recent_data[136] == 0);
+			// The value is scaled by 10, and the bounds 0~30 are in seconds to match the shown
+			// 0.1~30.0 s. The minimum of 0, however, still allows 0.0 s.
+			SetupControllerValue_SingleMatchedValue(Res2Str("yd_switching_time"), txtSetupYDDelay.Text, Res2Str("sec"), 336, 10, Range2Str("0.1~30.0", Res2Str("sec")), 0, 30, true, 0, Res2Str("unused"), controller.recent_data[136] == 0);
 		}
 
 		private void btnSetup1StepDelay_Click(object sender, System.Windows.RoutedEventArgs e)
