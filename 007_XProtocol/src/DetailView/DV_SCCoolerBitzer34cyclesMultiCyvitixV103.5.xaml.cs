@@ -152,7 +152,7 @@ namespace XProtocol.DetailView
         /// value.
         /// </summary>
         private void btnSetupWarnHP_Click(object sender, RoutedEventArgs e)
-        { SetupControllerValue_SingleMatchedValue(Res2Str("hp_alarm"), txtSetupWarnHP.Text, "bar", 462, 10, Range2Str("-1.0~50.0", "bar"), -1, 50.0, true, -11, Res2Str("unused"), controller.recent_data[187] == -11); }
+        { SetupControllerValue_SingleMatchedValue(Res2Str("hp_alarm"), txtSetupWarnHP.Text, "bar", 462, 10, Range2Str("-1.0~50.0", "bar"), -1, 50.0, true, -11, Res2Str("unused"), controller.recent_data[262] == -11); }
         /// <summary>
         /// The "unused" marker is raw 0. That sits below the 0.1 bar minimum (raw 1), so a typed
         /// value can never equal it.
@@ -169,19 +169,18 @@ namespace XProtocol.DetailView
         /// -45.0 shown to the user.
         /// </summary>
         private void btnSetupWarnHighTemp_Click(object sender, RoutedEventArgs e)
-        { SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtSetupWarnHighTemp.Text, "℃", 372, 10, Range2Str("-45.0~100.0", "℃"), -50.0, 100.0, true, -451, Res2Str("unused"), controller.recent_data[172] == -451); }
+        { SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtSetupWarnHighTemp.Text, "℃", 372, 10, Range2Str("-45.0~100.0", "℃"), -45.0, 100.0, true, -451, Res2Str("unused"), controller.recent_data[172] == -451); }
         private void btnSetupWarnLowTemp_Click(object sender, RoutedEventArgs e)
-        { SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtSetupWarnLowTemp.Text, "℃", 373, 10, Range2Str("-45.0~100.0", "℃"), -50.0, 100.0, true, -451, Res2Str("unused"), controller.recent_data[173] == -451); }
+        { SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtSetupWarnLowTemp.Text, "℃", 373, 10, Range2Str("-45.0~100.0", "℃"), -45.0, 100.0, true, -451, Res2Str("unused"), controller.recent_data[173] == -451); }
         private void btnSetupDI6_Click(object sender, RoutedEventArgs e)
         { ListValueItems lines = new ListValueItems(); lines.Add(0, "OFS"); lines.Add(1, "MPV"); SetupControllerListValue("DI6", controller.recent_data[264], 464, true, lines); }
         /// <summary>
-        /// Raw -1 is written for "unused". The current state is shown as "unused" only when the
-        /// read value is 0.
+        /// Raw 0 is written for "unused", the value the display and the handler read as unused.
         /// </summary>
         private void btnSetupWarnOilHighTemper_Click(object sender, RoutedEventArgs e)
-        { SetupControllerValue_SingleMatchedValue(sender, "℃", 465, 10/*10배*/, "0~150.0℃", 0, 150.0, true, -1, Res2Str("unused"), controller.recent_data[265] == 0); }
+        { SetupControllerValue_SingleMatchedValue(sender, "℃", 465, 10/*10배*/, "0~150.0℃", 0, 150.0, true, 0, Res2Str("unused"), controller.recent_data[265] == 0); }
         private void btnSetupWarnOilHighTemperDev_Click(object sender, RoutedEventArgs e)
-        { SetupControllerValue_SingleMatchedValue(sender, "℃", 466, 10/*10배*/, "0~20.0℃", 0, 20.0, true, -1, Res2Str("unused"), controller.recent_data[266] == 0); }
+        { SetupControllerValue_SingleMatchedValue(sender, "℃", 466, 10/*10배*/, "0~20.0℃", 0, 20.0, true, 0, Res2Str("unused"), controller.recent_data[266] == 0); }
 
         /// <summary>
         /// The stop condition is coded 0 for time, 1 for pressure and 2 for both.
