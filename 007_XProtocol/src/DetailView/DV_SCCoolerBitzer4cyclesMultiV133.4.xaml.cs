@@ -75,8 +75,8 @@ namespace XProtocol.DetailView
 		private void btnSetupTemp_Click(object sender, RoutedEventArgs e)
 		{
 			// The scale is 10, so the register holds tenths of a degree. The bounds -45 and 100
-			// are passed as they stand, while the range text reads "-4.5~100.0".
-			SetupControllerValue(Res2Str("set_temp"), txtSetupTemp.Text, "℃", (UInt16)344, 10, Range2Str("-4.5~100.0", "℃"), -45, 100);
+			// are passed unscaled, matching the range text "-45.0~100.0".
+			SetupControllerValue(Res2Str("set_temp"), txtSetupTemp.Text, "℃", (UInt16)344, 10, Range2Str("-45.0~100.0", "℃"), -45, 100);
 		}
 
 		private void btnSetupTempDev_Click(object sender, RoutedEventArgs e)
@@ -124,13 +124,13 @@ namespace XProtocol.DetailView
 		private void btnIncreasedev_Click(object sender, RoutedEventArgs e)
 		{
 			if(controller.recent_data[170] == 1) {
-				// The increase deviation's lower bound stacks [149] on top of the stop offset
-				// [148]. Its upper bound is [146], as for the start deviation.
-				string tmpstr = Range2Str(string.Format("{0:F1}~{1:F1}", (controller.recent_data[146] + controller.recent_data[148] + controller.recent_data[149]) * 0.1, controller.recent_data[146] * 0.1), "℃");
-				SetupControllerValue(Res2Str("increase_dev"), txtIncreasingdeviation.Text, "℃", (UInt16)349, 10, tmpstr, (controller.recent_data[146] + controller.recent_data[148] + controller.recent_data[149]) * 0.1, controller.recent_data[146] * 0.1);
+				// The increase deviation's upper bound stacks [149] on top of the stop offset
+				// [148]. Its lower bound is [146], as for the stop deviation.
+				string tmpstr = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[146] * 0.1, (controller.recent_data[146] + controller.recent_data[148] + controller.recent_data[149]) * 0.1), "℃");
+				SetupControllerValue(Res2Str("increase_dev"), txtIncreasingdeviation.Text, "℃", (UInt16)349, 10, tmpstr, controller.recent_data[146] * 0.1, (controller.recent_data[146] + controller.recent_data[148] + controller.recent_data[149]) * 0.1);
 			} else {
-				string tmpstr = Range2Str(string.Format("{0:F1}~{1:F1}", (controller.recent_data[146] + controller.recent_data[148] + controller.recent_data[149]) * 0.1, controller.recent_data[146] * 0.1), "bar");
-				SetupControllerValue(Res2Str("increase_dev"), txtIncreasingdeviation.Text, "bar", (UInt16)349, 10, tmpstr, (controller.recent_data[146] + controller.recent_data[148] + controller.recent_data[149]) * 0.1, controller.recent_data[146] * 0.1);
+				string tmpstr = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[146] * 0.1, (controller.recent_data[146] + controller.recent_data[148] + controller.recent_data[149]) * 0.1), "bar");
+				SetupControllerValue(Res2Str("increase_dev"), txtIncreasingdeviation.Text, "bar", (UInt16)349, 10, tmpstr, controller.recent_data[146] * 0.1, (controller.recent_data[146] + controller.recent_data[148] + controller.recent_data[149]) * 0.1);
 			}
 		}
 
@@ -301,15 +301,15 @@ namespace XProtocol.DetailView
 
 		private void btnSetupYDDelay_Click(object sender, RoutedEventArgs e)
 		{
-			// The scale is 10, and these Parameter handlers pass their bounds already scaled:
-			// 0~300 here while the text reads "0.1~30.0". The part-winding handler does the same
-			// with 3~50 for "0.3~5.0".
-			ParameterSetupControllerValue(Res2Str("yd_switching_time"), txtSetupYDDelay.Text, Res2Str("sec"), (UInt16)379, 10, Range2Str("0.1~30.0", Res2Str("sec")), 0, 300);
+			// The scale is 10, and these Parameter handlers pass their bounds unscaled, in
+			// seconds: 0~30 here for the text "0.1~30.0". The part-winding handler does the same
+			// with 0.3~5 for "0.3~5.0".
+			ParameterSetupControllerValue(Res2Str("yd_switching_time"), txtSetupYDDelay.Text, Res2Str("sec"), (UInt16)379, 10, Range2Str("0.1~30.0", Res2Str("sec")), 0, 30);
 		}
 
 		private void btnPartWindingDelay_Click(object sender, RoutedEventArgs e)
 		{
-			ParameterSetupControllerValue("Part Winding전환시간", txtSetupPartWindingDelay.Text, Res2Str("sec"), (UInt16)380, 10, Range2Str("0.3~5.0", Res2Str("sec")), 3, 50);
+			ParameterSetupControllerValue("Part Winding전환시간", txtSetupPartWindingDelay.Text, Res2Str("sec"), (UInt16)380, 10, Range2Str("0.3~5.0", Res2Str("sec")), 0.3, 5);
 		}
 
 		private void btnSetupCompStop_Click(object sender, RoutedEventArgs e)
