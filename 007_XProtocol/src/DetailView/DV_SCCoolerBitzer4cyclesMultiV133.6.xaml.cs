@@ -371,7 +371,7 @@ namespace XProtocol.DetailView
             SetLEDForSystem(0, 0, imgOutputDeSV3);
             SetLEDForSystem(0, 0, imgOutputStartSV4);
             SetLEDForSystem(0, 0, imgOutputInSV4);
-            SetLEDForSystem(0, 0, imgOutputDeSV);
+            SetLEDForSystem(0, 0, imgOutputDeSV4);
             // Circuit 4 economizer, injection, bypass, oil fan, OBCT and alarm lights, followed by
             // the same kinds of lights for circuits 1 to 3.
             SetLEDForSystem(0, 0, imgOutputEconomizer4);
