@@ -623,7 +623,7 @@ namespace XProtocol.DetailView
 			MainCon.Status.Monitor.Add(ResetTask, rdoffC1, e => e.SetValue(MainControl.GetType<Boolean>(CommonEnum.SendTransferComputerDataVariable.O_Compover_high_Limit1) ? Brushes.Transparent : Brushes.Tomato));
 			MainCon.Status.Monitor.Add(ResetTask, rdoffC2, e => e.SetValue(MainControl.GetType<Boolean>(CommonEnum.TransferComputerData.I3_Compover_high_Limit2) ? Brushes.Transparent : Brushes.Tomato));
 			MainCon.Status.Monitor.Add(ResetTask, rdoffC3, e => e.SetValue(MainControl.GetType<Boolean>(CommonEnum.TransferComputerData.I3_Compover_high_Limit3) ? Brushes.Transparent : Brushes.Tomato));
-			MainCon.Status.Monitor.Add(ResetTask, rdoffC3, e => e.SetValue(MainControl.GetType<Boolean>(CommonEnum.TransferComputerData.I3_Compover_high_Limit4) ? Brushes.Transparent : Brushes.Tomato));
+			MainCon.Status.Monitor.Add(ResetTask, rdoffC4, e => e.SetValue(MainControl.GetType<Boolean>(CommonEnum.TransferComputerData.I3_Compover_high_Limit4) ? Brushes.Transparent : Brushes.Tomato));
 			// These indicators light green only while their alarm flag is true.
 			MainCon.Status.Monitor.Add(ResetTask, rdoffD1, e => e.SetValue(MainControl.GetType<Boolean>(CommonEnum.LocalVariableScript.Compoveralarm1) ? Brushes.LimeGreen : Brushes.Transparent));
 			MainCon.Status.Monitor.Add(ResetTask, rdoffD2, e => e.SetValue(MainControl.GetType<Boolean>(CommonEnum.LocalVariableScript.Compoveralarm1_2) ? Brushes.LimeGreen : Brushes.Transparent));
