@@ -64,6 +64,7 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += tFlickerRemoteStop_Tick;
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             Color[] colorScheme = new Color[]{
                 Color.FromRgb(255, 161, 0),
@@ -573,27 +574,14 @@ namespace XProtocol.DetailView
             DateTime now = DateTime.Now;
             try
             {
-                // Drops points older than RealtimeGraphWidth minutes, judged by the age of the
-                // oldest point in the first series, and removes the head of all five series
-                // together. For example, with a width of 10, every point older than 600 seconds is
-                // removed. This keeps the series in step only while every series receives a point
-                // on each update.
-                while (rtgraph_col1.Count > 0)
-                {
-                    RealtimeGraphItem item = rtgraph_col1[0];
-                    if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
-                    {
-                        if (rtgraph_col1 != null && rtgraph_col1.Count > 0) rtgraph_col1.RemoveAt(0);
-                        if (rtgraph_col2 != null && rtgraph_col2.Count > 0) rtgraph_col2.RemoveAt(0);
-                        if (rtgraph_col3 != null && rtgraph_col3.Count > 0) rtgraph_col3.RemoveAt(0);
-                        if (rtgraph_col4 != null && rtgraph_col4.Count > 0) rtgraph_col4.RemoveAt(0);
-                        if (rtgraph_col5 != null && rtgraph_col5.Count > 0) rtgraph_col5.RemoveAt(0);
-                    }
-                    else
-                    {
-                        break;
-                    }
-                }
+                // Drops points older than RealtimeGraphWidth minutes, judged separately for each
+                // series by the age of its own oldest point. For example, with a width of 10,
+                // every point older than 600 seconds is removed.
+                TrimRealtimeGraphSeries(rtgraph_col1);
+                TrimRealtimeGraphSeries(rtgraph_col2);
+                TrimRealtimeGraphSeries(rtgraph_col3);
+                TrimRealtimeGraphSeries(rtgraph_col4);
+                TrimRealtimeGraphSeries(rtgraph_col5);
                 // Skips the update if the clock has not moved past the last stored point in the
                 // first series. This prevents duplicate or backwards timestamps on the time axis,
                 // for example after the system clock is set back.
@@ -611,6 +599,11 @@ namespace XProtocol.DetailView
                 if ((bUseGraph & 0x10) > 0) rtgraph_col5.Add(new RealtimeGraphItem() { Date = now, Rate = value5 });
             }
             catch (Exception ex) { Logging.PrintLog("UpdateRealtimeGraph::UpdateRealtimeGraphCall() : " + ex.Message + "\n" + ex.StackTrace); }
+        }
+        private void TrimRealtimeGraphSeries(ObservableCollection<RealtimeGraphItem> col)
+        {
+            while (col != null && col.Count > 0 && (DateTime.Now - col[0].Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
+                col.RemoveAt(0);
         }
         /// <summary>
         /// Row heights may be changed from a non-UI thread, so the call is marshalled onto the
