@@ -628,9 +628,9 @@ namespace XProtocol.DetailView
         }
         private void btnSetupWarnOilHighTemper_Click(object sender, RoutedEventArgs e)
         {
-            // Here the unused value passed is -1.0, but the unused state is detected from a raw 0
-            // at recent_data[197].
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 397, 10.0, "0~150.0℃", 0.0, 150.0, true, -1.0, Res2Str("unused"), controller.recent_data[197] == 0);
+            // Here the unused value passed is -1.0, and the unused state is detected from the same
+            // raw -1 at recent_data[197].
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 397, 10.0, "0~150.0℃", 0.0, 150.0, true, -1.0, Res2Str("unused"), controller.recent_data[197] == -1);
         }
         private void btnSetupWarnOilHighTemperDev_Click(object sender, RoutedEventArgs e)
         {
@@ -966,7 +966,7 @@ namespace XProtocol.DetailView
         {
             // The title combines the DI1 name with "delay". The value is in minutes, 1~360, and 0
             // means unused.
-            SetupControllerValue_SingleMatchedValue(String.Format("{0} {1}", model.ETC_DI1_Name, Res2Str("delay")), model.DefrostDelay_Airblow, Res2Str("minute"), 353, 1.0, Range2Str("1~360", Res2Str("minute")), 1.0, 360.0, true, 0.0, Res2Str("unused"), controller.recent_data[160] == 0);
+            SetupControllerValue_SingleMatchedValue(String.Format("{0} {1}", model.ETC_DI1_Name, Res2Str("delay")), model.DefrostDelay_Airblow, Res2Str("minute"), 353, 1.0, Range2Str("1~360", Res2Str("minute")), 1.0, 360.0, true, 0.0, Res2Str("unused"), controller.recent_data[153] == 0);
         }
         private void btnSetupAfterCoolingDelay_Click(object sender, RoutedEventArgs e)
         {
