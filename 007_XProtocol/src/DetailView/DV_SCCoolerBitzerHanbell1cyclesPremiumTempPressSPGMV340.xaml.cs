@@ -845,7 +845,7 @@ namespace XProtocol.DetailView
         {
             // The overload that takes sender gets its title from the clicked button.
             SetupControllerValue_SingleMatchedValue(sender, "℃", (ushort)397, 10,
-                "0~150.0℃", 0, 150, true, -1, Res2Str("unused"), controller.recent_data[197] == 0);
+                "0~150.0℃", 0, 150, true, -1, Res2Str("unused"), controller.recent_data[197] == -1);
         }
 
         private void btnSetupWarnOilHighTemperDev_Click(object sender, RoutedEventArgs e)
@@ -1246,7 +1246,7 @@ namespace XProtocol.DetailView
             // The title combines ETC_DI1_Name with the "delay" text, and the range goes up to 360
             // minutes.
             SetupControllerValue_SingleMatchedValue(string.Format("{0} {1}", model.ETC_DI1_Name, Res2Str("delay")), model.DefrostDelay_Airblow, Res2Str("minute"), (ushort)353, 1,
-                r, 1, 360, true, 0, Res2Str("unused"), controller.recent_data[160] == 0);
+                r, 1, 360, true, 0, Res2Str("unused"), controller.recent_data[153] == 0);
         }
 
         private void btnSetupAfterCoolingDelay_Click(object sender, RoutedEventArgs e)
