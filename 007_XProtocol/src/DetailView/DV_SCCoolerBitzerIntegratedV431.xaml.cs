@@ -461,6 +461,9 @@ namespace XProtocol.DetailView
             // 경보-오일 온도 센서
             SetLEDForWarning(data[109], 0x04, imgWarnOilTemperSensor);
 
+            // 경보-오일 과열
+            SetLEDForWarning(data[109], 0x08, imgWarnOilTemperOverHeat);
+
             // 경보 - WFS
             SetLEDForWarning(data[109], 0x10, imgWarnWFS);
 
