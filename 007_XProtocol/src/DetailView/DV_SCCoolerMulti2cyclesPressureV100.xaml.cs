@@ -968,15 +968,16 @@ namespace XProtocol.DetailView
                         // the cutoff moves slightly forward while the loop runs.
                         if((DateTime.Now - item.Date).TotalSeconds > (60 * XProtocolManager.Instance().RealtimeGraphWidth))
                         {
-                            // One point is removed from the front of every series, not just the
-                            // one being checked. Series that skip samples (an unused sensor) can
-                            // therefore lose a point that is newer than the one that aged out.
+                            // One point is removed from the front of the LP series, and from
+                            // each other series only when its oldest point is no newer than the
+                            // one that aged out, since series that skip samples (an unused
+                            // sensor) can start later.
                             if( rtgraph_col1 != null && rtgraph_col1.Count > 0 ) rtgraph_col1.RemoveAt( 0 );
-                            if( rtgraph_col2 != null && rtgraph_col2.Count > 0 ) rtgraph_col2.RemoveAt( 0 );
-                            if( rtgraph_col3 != null && rtgraph_col3.Count > 0 ) rtgraph_col3.RemoveAt( 0 );
-                            if( rtgraph_col4 != null && rtgraph_col4.Count > 0 ) rtgraph_col4.RemoveAt( 0 );
-                            if( rtgraph_col5 != null && rtgraph_col5.Count > 0 ) rtgraph_col5.RemoveAt( 0 );
-                            if( rtgraph_col6 != null && rtgraph_col6.Count > 0 ) rtgraph_col6.RemoveAt( 0 );
+                            if( rtgraph_col2 != null && rtgraph_col2.Count > 0 && rtgraph_col2[0].Date <= item.Date ) rtgraph_col2.RemoveAt( 0 );
+                            if( rtgraph_col3 != null && rtgraph_col3.Count > 0 && rtgraph_col3[0].Date <= item.Date ) rtgraph_col3.RemoveAt( 0 );
+                            if( rtgraph_col4 != null && rtgraph_col4.Count > 0 && rtgraph_col4[0].Date <= item.Date ) rtgraph_col4.RemoveAt( 0 );
+                            if( rtgraph_col5 != null && rtgraph_col5.Count > 0 && rtgraph_col5[0].Date <= item.Date ) rtgraph_col5.RemoveAt( 0 );
+                            if( rtgraph_col6 != null && rtgraph_col6.Count > 0 && rtgraph_col6[0].Date <= item.Date ) rtgraph_col6.RemoveAt( 0 );
                         }
                         else
                             break;
@@ -1383,9 +1384,9 @@ namespace XProtocol.DetailView
             // stop < 100% run <= 15.0bar. Each button limits its entry to lie between its cached
             // neighbours. The values are written at a scale of 10, so 3.5bar is sent as 35.
             string range = string.Format("{0}~{1:F1}", "-1.0", Unit1_50Run - 0.1);
-            // The lower bound passed here is -10, while the text shows -1.0. The scale of 10 is
-            // applied to the entry, so the two values differ.
-            SetupControllerValue(sender, "bar", (ushort)ControllerSetupPosition.UNIT1_STOP_PRESSURE, 10, Range2Str(range, "bar"), -10, Unit1_50Run - 0.1);
+            // The lower bound passed here is -1, matching the -1.0 shown in the text. The scale of
+            // 10 is applied when the value is written.
+            SetupControllerValue(sender, "bar", (ushort)ControllerSetupPosition.UNIT1_STOP_PRESSURE, 10, Range2Str(range, "bar"), -1, Unit1_50Run - 0.1);
         }
 
         private void btnSetupUnit1_50Run_Click(object sender, RoutedEventArgs e)
@@ -1425,7 +1426,7 @@ namespace XProtocol.DetailView
         private void btnSetupUnit2StopPressure_Click(object sender, RoutedEventArgs e)
         {
             string range = string.Format("{0}~{1:F1}", "-1.0", Unit2_50Run - 0.1);
-            SetupControllerValue(sender, "bar", (ushort)ControllerSetupPosition.UNIT2_STOP_PRESSURE, 10, Range2Str(range, "bar"), -10, Unit2_50Run - 0.1);
+            SetupControllerValue(sender, "bar", (ushort)ControllerSetupPosition.UNIT2_STOP_PRESSURE, 10, Range2Str(range, "bar"), -1, Unit2_50Run - 0.1);
         }
 
         private void btnSetupUnit2_50Run_Click(object sender, RoutedEventArgs e)
