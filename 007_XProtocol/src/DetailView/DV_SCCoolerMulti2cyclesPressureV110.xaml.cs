@@ -1008,8 +1008,9 @@ namespace XProtocol.DetailView
             try
             {
                 // Each expiry loop examines one series' oldest point. When that point is too old,
-                // it removes the oldest item from every series that has one, so the series are
-                // trimmed together rather than one by one.
+                // the later loops remove the oldest item from every series that has one. The LP
+                // loop removes another series' oldest item only when it is no newer than the
+                // expired LP point.
                 while (true)
                 {
                     if (rtgraph_col1.Count > 0)
@@ -1019,19 +1020,19 @@ namespace XProtocol.DetailView
                         {
                             if (rtgraph_col1 != null && rtgraph_col1.Count > 0)
                                 rtgraph_col1.RemoveAt(0);
-                            if (rtgraph_col2 != null && rtgraph_col2.Count > 0)
+                            if (rtgraph_col2 != null && rtgraph_col2.Count > 0 && rtgraph_col2[0].Date <= rtgItem.Date)
                                 rtgraph_col2.RemoveAt(0);
-                            if (rtgraph_col3 != null && rtgraph_col3.Count > 0)
+                            if (rtgraph_col3 != null && rtgraph_col3.Count > 0 && rtgraph_col3[0].Date <= rtgItem.Date)
                                 rtgraph_col3.RemoveAt(0);
-                            if (rtgraph_col4 != null && rtgraph_col4.Count > 0)
+                            if (rtgraph_col4 != null && rtgraph_col4.Count > 0 && rtgraph_col4[0].Date <= rtgItem.Date)
                                 rtgraph_col4.RemoveAt(0);
-                            if (rtgraph_col5 != null && rtgraph_col5.Count > 0)
+                            if (rtgraph_col5 != null && rtgraph_col5.Count > 0 && rtgraph_col5[0].Date <= rtgItem.Date)
                                 rtgraph_col5.RemoveAt(0);
-                            if (rtgraph_col6 != null && rtgraph_col6.Count > 0)
+                            if (rtgraph_col6 != null && rtgraph_col6.Count > 0 && rtgraph_col6[0].Date <= rtgItem.Date)
                                 rtgraph_col6.RemoveAt(0);
-                            if (rtgraph_col7 != null && rtgraph_col7.Count > 0)
+                            if (rtgraph_col7 != null && rtgraph_col7.Count > 0 && rtgraph_col7[0].Date <= rtgItem.Date)
                                 rtgraph_col7.RemoveAt(0);
-                            if (rtgraph_col8 != null && rtgraph_col8.Count > 0)
+                            if (rtgraph_col8 != null && rtgraph_col8.Count > 0 && rtgraph_col8[0].Date <= rtgItem.Date)
                                 rtgraph_col8.RemoveAt(0);
                         }
                         else
