@@ -624,8 +624,8 @@ namespace XProtocol.DetailView
             string unit = "Bar"; // monitoring으로 들어오는 값.
             string toolTip = string.Format("{0}:-1.00~10.00{1}", Res2Str("range"), unit);
 
-            // The Step3/Step4 in/out edits use a fixed scale of 100, with a -1.00~10.00 range.
-            SetupControllerValue(sender, unit, 261, 100, toolTip, -1, 10);
+            // The Step3/Step4 in/out edits use the LP range scale, with a -1.00~10.00 range.
+            SetupControllerValue(sender, unit, 261, lpMultiply, toolTip, -1, 10);
         }
 
         private void btnSetupStep3Out_Click(object sender, RoutedEventArgs e)
@@ -633,7 +633,7 @@ namespace XProtocol.DetailView
             string unit = "Bar"; // monitoring으로 들어오는 값.
             string toolTip = string.Format("{0}:-1.00~10.00{1}", Res2Str("range"), unit);
 
-            SetupControllerValue(sender, unit, 262, 100, toolTip, -1, 10);
+            SetupControllerValue(sender, unit, 262, lpMultiply, toolTip, -1, 10);
         }
 
         private void btnSetupStep4In_Click(object sender, RoutedEventArgs e)
@@ -641,7 +641,7 @@ namespace XProtocol.DetailView
             string unit = "Bar"; // monitoring으로 들어오는 값.
             string toolTip = string.Format("{0}:-1.00~10.00{1}", Res2Str("range"), unit);
 
-            SetupControllerValue(sender, unit, 263, 100, toolTip, -1, 10);
+            SetupControllerValue(sender, unit, 263, lpMultiply, toolTip, -1, 10);
         }
 
         private void btnSetupStep4Out_Click(object sender, RoutedEventArgs e)
@@ -649,7 +649,7 @@ namespace XProtocol.DetailView
             string unit = "Bar"; // monitoring으로 들어오는 값.
             string toolTip = string.Format("{0}:-1.00~10.00{1}", Res2Str("range"), unit);
 
-            SetupControllerValue(sender, unit, 264, 100, toolTip, -1, 10);
+            SetupControllerValue(sender, unit, 264, lpMultiply, toolTip, -1, 10);
         }
 
         private void btnSetupMinimumTime_Click(object sender, RoutedEventArgs e)
