@@ -605,7 +605,7 @@ namespace XProtocol.DetailView
 
             string range = string.Format("{0}:-1.00~10.00{1}", Res2Str("range"), unit);
 
-            SetupControllerValue(sender, unit, 261, 100, range, -1.0, 10.0);
+            SetupControllerValue(sender, unit, 261, lpMultiply, range, -1.0, 10.0);
         }
 
         private void btnSetupStep3Out_Click(object sender, RoutedEventArgs e)
@@ -614,7 +614,7 @@ namespace XProtocol.DetailView
 
             string range = string.Format("{0}:-1.00~10.00{1}", Res2Str("range"), unit);
 
-            SetupControllerValue(sender, unit, 262, 100, range, -1.0, 10.0);
+            SetupControllerValue(sender, unit, 262, lpMultiply, range, -1.0, 10.0);
         }
 
         private void btnSetupStep4In_Click(object sender, RoutedEventArgs e)
@@ -623,7 +623,7 @@ namespace XProtocol.DetailView
 
             string range = string.Format("{0}:-1.00~10.00{1}", Res2Str("range"), unit);
 
-            SetupControllerValue(sender, unit, 263, 100, range, -1.0, 10.0);
+            SetupControllerValue(sender, unit, 263, lpMultiply, range, -1.0, 10.0);
         }
 
         private void btnSetupStep4Out_Click(object sender, RoutedEventArgs e)
@@ -632,7 +632,7 @@ namespace XProtocol.DetailView
 
             string range = string.Format("{0}:-1.00~10.00{1}", Res2Str("range"), unit);
 
-            SetupControllerValue(sender, unit, 264, 100, range, -1.0, 10.0);
+            SetupControllerValue(sender, unit, 264, lpMultiply, range, -1.0, 10.0);
         }
 
         private void btnSetupMinimumTime_Click(object sender, RoutedEventArgs e)
