@@ -405,8 +405,8 @@ namespace XProtocol.DetailView
             svalue = CalAddress.mGetConverterAddrToInt16(data, 266);
             UpdateTextBlock(txtSetupHPDev, string.Format("{0:F1}Bar", svalue * 0.1));
             
-            // Step in/out thresholds use the current LP scale for display, while their edit
-            // buttons always use 100.
+            // Step in/out thresholds use the current LP scale for display, and their edit
+            // buttons use the same scale.
             svalue = CalAddress.mGetConverterAddrToInt16(data, 269);
             UpdateTextBlock(txtSetupStep3In, string.Format("{0:F"+lpDecimalPlace+"}Bar", svalue / lpMultiply));
             svalue = CalAddress.mGetConverterAddrToInt16(data, 270);
@@ -562,27 +562,27 @@ namespace XProtocol.DetailView
         {
             string unitStr = "Bar";
             string rangeStr = string.Format("{0}:-1.00~10.00{1}", Res2Str("range"), unitStr);
-            // The scale is fixed at 100 for step thresholds regardless of the LP range setting,
-            // for example 2.35 Bar becomes 235.
-            SetupControllerValue(sender, unitStr, 269, 100.0, rangeStr, -1.0, 10.0);
+            // The scale follows the LP range setting, for example 2.35 Bar becomes 235 at
+            // scale 100.
+            SetupControllerValue(sender, unitStr, 269, lpMultiply, rangeStr, -1.0, 10.0);
         }
         private void btnSetupStep3Out_Click(object sender, RoutedEventArgs e)
         {
             string unitStr = "Bar";
             string rangeStr = string.Format("{0}:-1.00~10.00{1}", Res2Str("range"), unitStr);
-            SetupControllerValue(sender, unitStr, 270, 100.0, rangeStr, -1.0, 10.0);
+            SetupControllerValue(sender, unitStr, 270, lpMultiply, rangeStr, -1.0, 10.0);
         }
         private void btnSetupStep4In_Click(object sender, RoutedEventArgs e)
         {
             string unitStr = "Bar";
             string rangeStr = string.Format("{0}:-1.00~10.00{1}", Res2Str("range"), unitStr);
-            SetupControllerValue(sender, unitStr, 271, 100.0, rangeStr, -1.0, 10.0);
+            SetupControllerValue(sender, unitStr, 271, lpMultiply, rangeStr, -1.0, 10.0);
         }
         private void btnSetupStep4Out_Click(object sender, RoutedEventArgs e)
         {
             string unitStr = "Bar";
             string rangeStr = string.Format("{0}:-1.00~10.00{1}", Res2Str("range"), unitStr);
-            SetupControllerValue(sender, unitStr, 272, 100.0, rangeStr, -1.0, 10.0);
+            SetupControllerValue(sender, unitStr, 272, lpMultiply, rangeStr, -1.0, 10.0);
         }
         private void btnSetupMinimumTime_Click(object sender, RoutedEventArgs e)
         {
