@@ -467,7 +467,8 @@ namespace XProtocol.DetailView
 			{
                 // Drops points from the front while the oldest inlet point is older than the graph
                 // width. The width is in minutes, so a width of 10 keeps 600 seconds. The first
-                // collection sets the pace and the other three lose one point per pass with it.
+                // collection sets the pace. The second and third lose one point per pass with it,
+                // and the fourth only while its oldest point is no newer than the expired one.
                 while (true)
 				{
 					if (rtgraph_col1.Count > 0)
@@ -481,7 +482,7 @@ namespace XProtocol.DetailView
 							if(rtgraph_col1 != null && rtgraph_col1.Count > 0) rtgraph_col1.RemoveAt(0);
 							if(rtgraph_col2 != null && rtgraph_col2.Count > 0) rtgraph_col2.RemoveAt(0);
 							if(rtgraph_col3 != null && rtgraph_col3.Count > 0) rtgraph_col3.RemoveAt(0);
-							if(rtgraph_col4 != null && rtgraph_col4.Count > 0) rtgraph_col4.RemoveAt(0);
+							if(rtgraph_col4 != null && rtgraph_col4.Count > 0 && rtgraph_col4[0].Date <= item.Date) rtgraph_col4.RemoveAt(0);
 						}
 						else
 						{
