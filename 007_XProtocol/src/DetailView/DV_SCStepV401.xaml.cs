@@ -624,31 +624,31 @@ namespace XProtocol.DetailView
                 ShowControl(ani1, false);
                 ShowControl(ani2, true);
 
-                if ((data[130] & 0x20) > 0) UpdateAnimation(ani1, "SolenoidValve", true);
-                else UpdateAnimation(ani1, "SolenoidValve", false);
+                if ((data[130] & 0x20) > 0) UpdateAnimation(ani2, "SolenoidValve", true);
+                else UpdateAnimation(ani2, "SolenoidValve", false);
 
-                if ((data[130] & 0x40) > 0) UpdateAnimation(ani1, "Condensor", true);
-                else UpdateAnimation(ani1, "Condensor", false);
+                if ((data[130] & 0x40) > 0) UpdateAnimation(ani2, "Condensor", true);
+                else UpdateAnimation(ani2, "Condensor", false);
 
                 // The compressor state overrides the condenser state set just above from the
                 // pump/fan bit.
                 if ((data[132] & 0x02) > 0)
                 {
-                    UpdateAnimation(ani1, "Compressor", true);
-                    UpdateAnimation(ani1, "Condensor", true);
+                    UpdateAnimation(ani2, "Compressor", true);
+                    UpdateAnimation(ani2, "Condensor", true);
                 }
                 else
                 {
-                    UpdateAnimation(ani1, "Compressor", false);
-                    UpdateAnimation(ani1, "Condensor", false);
+                    UpdateAnimation(ani2, "Compressor", false);
+                    UpdateAnimation(ani2, "Condensor", false);
                 }
 
                 if ((data[132] & 0x04) > 0 || (data[132] & 0x04) > 0)  // 제상제어
-                    UpdateAnimation(ani1, "Defrost", true);
-                else UpdateAnimation(ani1, "Defrost", false);
+                    UpdateAnimation(ani2, "Defrost", true);
+                else UpdateAnimation(ani2, "Defrost", false);
 
-                if ((data[130] & 0x20) > 0 || (data[132] & 0x02) > 0) UpdateAnimation(ani1, "Pipe", true);
-                else UpdateAnimation(ani1, "Pipe", false);
+                if ((data[130] & 0x20) > 0 || (data[132] & 0x02) > 0) UpdateAnimation(ani2, "Pipe", true);
+                else UpdateAnimation(ani2, "Pipe", false);
             }
             else
             {
