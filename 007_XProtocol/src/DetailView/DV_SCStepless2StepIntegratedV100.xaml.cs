@@ -2134,8 +2134,8 @@ namespace XProtocol.DetailView
         {
             SetupWindows.ListValueItems item = new SetupWindows.ListValueItems();
             item.Add(0, Res2Str("cooling"));
-            // The list writes 2 for heating, while the display maps register value 1 to heating.
-            item.Add(2, Res2Str("heating"));
+            // The list writes 1 for heating, matching the display, which maps register value 1 to heating.
+            item.Add(1, Res2Str("heating"));
 
             SetupControllerListValue(sender, controller.recent_data[55], 255, true, item);
         }
@@ -2153,8 +2153,8 @@ namespace XProtocol.DetailView
         {
             SetupWindows.ListValueItems item = new SetupWindows.ListValueItems();
             item.Add(0, "개별운전");
-            // As above, the list writes 2 for the second choice, while the display maps 1 to it.
-            item.Add(2, Res2Str("integral_shift"));
+            // As above, the list writes 1 for the second choice, matching the display, which maps 1 to it.
+            item.Add(1, Res2Str("integral_shift"));
 
             SetupControllerListValue(sender, controller.recent_data[196], 396, true, item);
         }
