@@ -859,9 +859,10 @@ namespace XProtocol.DetailView
             string rangeText = string.Format("{0} : {1}{2}", Res2Str("range"), "-1000.0~999.9", strTempUnit);
 
             // The match value -10000 is shown as "unused". At a factor of 10 it equals -1000.0,
-            // the lower limit of the range. The last argument is true when the stored value is 0.
+            // the lower limit of the range. The last argument is true when the stored value is
+            // that -10000.
             SetupControllerValue_SingleMatchedValue(sender, strTempUnit, 307, 10, rangeText, -1000, 999.9,
-                                                    true, -10000, Res2Str("unused"), controller.recent_data[107] == (ushort)0);
+                                                    true, -10000, Res2Str("unused"), (short)controller.recent_data[107] == -10000);
         }
 
         //308	실내 고온 알람 설정 온도
@@ -871,7 +872,7 @@ namespace XProtocol.DetailView
             string rangeText = string.Format("{0} : {1}{2}", Res2Str("range"), "-1000.0~999.9", strTempUnit);
 
             SetupControllerValue_SingleMatchedValue(sender, strTempUnit, 308, 10, rangeText, -1000, 999.9,
-                                                    true, -10000, Res2Str("unused"), controller.recent_data[108] == (ushort)0);
+                                                    true, -10000, Res2Str("unused"), (short)controller.recent_data[108] == -10000);
         }
 
         //309	온도알람복귀편차
