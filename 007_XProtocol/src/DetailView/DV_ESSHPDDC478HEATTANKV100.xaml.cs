@@ -226,14 +226,13 @@ namespace XProtocol.DetailView
             #endregion
             
             #region schedule
-            // Word 451 holds the schedule use flag. The value read is then used as a byte index
-            // into data, which makes the result depend on what that word contains.
+            // Word 451 holds the schedule use flag in bit 0.
             data1 = CalAddress.mGetConverterAddrToUInt16(data, 451);
 
             strResult = string.Empty;
             // Bit 0 set means the schedule is unused and clear means used. This is the inverse of
             // most use flags here.
-            if ((data[data1 + 1] & 0x01) > 0) strResult = Res2Str("unused");
+            if ((data1 & 0x01) > 0) strResult = Res2Str("unused");
             else strResult = Res2Str("used");
 
             // The schedule window model is refreshed on every update even when the window is
@@ -348,11 +347,10 @@ namespace XProtocol.DetailView
                 return;
 
             isOn = !isOn;
-            // The word sent is built from nothing but the run bit, giving 0x0001 to run and 0x0000
-            // to stop. Other bits that the cache shows in word 297 are not carried into this
-            // write.
-            ushort value = 0;
-            if (isOn) value = mask;
+            // Only the run bit changes; the other bits of word 297, such as forced defrost, are
+            // kept.
+            ushort value = (ushort)(individual & ~mask);
+            if (isOn) value |= mask;
 
             string strMsg = string.Format("{0} : {1}", Res2Str("operation"), (isOn ? Res2Str("run") : Res2Str("stop")));
 
