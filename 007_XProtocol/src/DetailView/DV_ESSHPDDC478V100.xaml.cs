@@ -272,12 +272,12 @@ namespace XProtocol.DetailView
 
             bos = !bos;
 
-            // Only the run bit is set in the value written. Unlike the defrost handler, the other
-            // bits of currValue are not carried over.
-            ushort value = 0;
+            // Only the run bit changes; like the defrost handler, the other bits of currValue are
+            // kept.
+            ushort value = (ushort)(currValue & ~mask);
 
             if (bos)
-                value = mask;
+                value |= mask;
 
             string description = string.Format("{0} : {1}", Res2Str("operation"), (bos ? Res2Str("run") : Res2Str("stop")));
 
