@@ -311,8 +311,8 @@ namespace XProtocol.DetailView
         private void btnSetupSensorDev_Click(object sender, RoutedEventArgs e)
         {
             string strRange = $"{Res2Str("range")} : -9.9~9.9℃";
-            // The bounds are given in raw tenths (-99~99), which is -9.9~9.9℃ on screen.
-            ParameterSetupControllerValue(sender, "℃", (ushort)eDataAddr.RW_SETUP_SENSOR_DEV, 10, strRange, -99, 99);
+            // The bounds are given in ℃ (-9.9~9.9), which is raw tenths -99~99.
+            ParameterSetupControllerValue(sender, "℃", (ushort)eDataAddr.RW_SETUP_SENSOR_DEV, 10, strRange, -9.9, 9.9);
         }
 
         // 정전후복귀시간설정(0,1~240)
@@ -360,17 +360,16 @@ namespace XProtocol.DetailView
         private void btnFreezeRun_Click(object sender, RoutedEventArgs e)
         {
             string strRange = $"{Res2Str("range")} : -20.0~20.0℃";
-            // The scale is 1 and the bounds are multiplied by 10, so they stay in raw tenths. This
-            // is unlike btnSetupTemper, which passes a scale of 10 with degree bounds. For
+            // The scale of 10 turns the typed degrees into tenths, like btnSetupTemper. For
             // example, -20.0℃ is sent as -200.
-            SetupControllerValue(sender, "℃", (ushort)eDataAddr.RW_SETUP_FREEZE_RUN_TEMPER, 1, strRange, -20 * 10, 20 * 10);
+            SetupControllerValue(sender, "℃", (ushort)eDataAddr.RW_SETUP_FREEZE_RUN_TEMPER, 10, strRange, -20, 20);
         }
 
         // 동결방지정지온도(0.0~50.0)
         private void btnFreezeStop_Click(object sender, RoutedEventArgs e)
         {
             string strRange = $"{Res2Str("range")} : 0.0~50.0℃";
-            SetupControllerValue(sender, "℃", (ushort)eDataAddr.RW_SETUP_FREEZE_STOP_TEMPER, 1, strRange, 0, 50 * 10);
+            SetupControllerValue(sender, "℃", (ushort)eDataAddr.RW_SETUP_FREEZE_STOP_TEMPER, 10, strRange, 0, 50);
 
         }
         #endregion
