@@ -70,12 +70,14 @@ namespace XProtocol.DetailView
 
       // 리모컨/PC에 의한 정지표시
       stopFlickerTimer = new DispatcherTimer();
-      // A one-second tick is the blink period for the remote-stop notice. The timer runs for the
-      // whole life of the view, and stopFlickerTimer_Tick hides the notice whenever no remote stop
+      // A one-second tick is the blink period for the remote-stop notice. The timer runs while the
+      // view is loaded, and stopFlickerTimer_Tick hides the notice whenever no remote stop
       // is flagged.
       stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
       stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
       stopFlickerTimer.Start();
+      this.Loaded += (s, ev) => stopFlickerTimer.Start();
+      this.Unloaded += (s, ev) => stopFlickerTimer.Stop();
 
       // Both styles come from this view's resources. They are read after InitializeComponent, so
       // the keys resolve.
