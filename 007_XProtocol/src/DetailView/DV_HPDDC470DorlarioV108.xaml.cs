@@ -475,33 +475,33 @@ namespace XProtocol.DetailView
         {
             // -80.1 lies one tenth below the -80.0 lower limit. That value is shown and chosen as
             // "unused" for this alarm.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 304, 10, Range2Str("-80.0~100.0", "℃"), -80, 100, true, -80.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 304, 10, Range2Str("-80.0~100.0", "℃"), -80, 100, true, -801, Res2Str("unused"));
         }
 
         private void btnSetupAlarmLowTemper_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 305, 10, Range2Str("-80.0~100.0", "℃"), -80, 100, true, -80.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 305, 10, Range2Str("-80.0~100.0", "℃"), -80, 100, true, -801, Res2Str("unused"));
         }
 
         private void btnSetupAlarmHighTemperHP_Click(object sender, RoutedEventArgs e)
         {
             // -0.1 is one tenth below the 0 K lower limit and stands for "unused" on this alarm.
-            SetupControllerValue_SingleMatchedValue(sender, "K", 306, 10, Range2Str("0~35.0", "K"), 0, 35, true, -0.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, "K", 306, 10, Range2Str("0~35.0", "K"), 0, 35, true, -1, Res2Str("unused"));
         }
 
         private void btnSetupAlarmHighTemperLP_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender, "K", 307, 10, Range2Str("0~35.0", "K"), 0, 35, true, -0.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, "K", 307, 10, Range2Str("0~35.0", "K"), 0, 35, true, -1, Res2Str("unused"));
         }
 
         private void btnSetupAlarmLowTemperHP_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender, "K", 308, 10, Range2Str("0~35.0", "K"), 0, 35, true, -0.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, "K", 308, 10, Range2Str("0~35.0", "K"), 0, 35, true, -1, Res2Str("unused"));
         }
 
         private void btnSetupAlarmLowTemperLP_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender, "K", 309, 10, Range2Str("0~35.0", "K"), 0, 35, true, -0.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, "K", 309, 10, Range2Str("0~35.0", "K"), 0, 35, true, -1, Res2Str("unused"));
         }
 
         private void btnSetupAlarmHighTemperDischargeOverTemper_Click(object sender, RoutedEventArgs e)
