@@ -555,20 +555,20 @@ namespace XProtocol.DetailView
         /// -80.1, one step below the range, is the value shown as "unused".
         /// </summary>
         private void btnSetupAlarmHighTemper_Click(object sender, RoutedEventArgs e)
-        { SetupControllerValue_SingleMatchedValue(sender, "℃", 304, 10.0, Range2Str("-80.0~100.0", "℃"), -80, 100, true, -80.1, Res2Str("unused")); }
+        { SetupControllerValue_SingleMatchedValue(sender, "℃", 304, 10.0, Range2Str("-80.0~100.0", "℃"), -80, 100, true, -801, Res2Str("unused")); }
         private void btnSetupAlarmLowTemper_Click(object sender, RoutedEventArgs e)
-        { SetupControllerValue_SingleMatchedValue(sender, "℃", 305, 10.0, Range2Str("-80.0~100.0", "℃"), -80, 100, true, -80.1, Res2Str("unused")); }
+        { SetupControllerValue_SingleMatchedValue(sender, "℃", 305, 10.0, Range2Str("-80.0~100.0", "℃"), -80, 100, true, -801, Res2Str("unused")); }
         /// <summary>
         /// -0.1, just below 0, marks "unused" for the K-based alarm limits.
         /// </summary>
         private void btnSetupAlarmHighTemperHP_Click(object sender, RoutedEventArgs e)
-        { SetupControllerValue_SingleMatchedValue(sender, "K", 306, 10.0, Range2Str("0~35.0", "K"), 0, 35, true, -0.1, Res2Str("unused")); }
+        { SetupControllerValue_SingleMatchedValue(sender, "K", 306, 10.0, Range2Str("0~35.0", "K"), 0, 35, true, -1, Res2Str("unused")); }
         private void btnSetupAlarmHighTemperLP_Click(object sender, RoutedEventArgs e)
-        { SetupControllerValue_SingleMatchedValue(sender, "K", 307, 10.0, Range2Str("0~35.0", "K"), 0, 35, true, -0.1, Res2Str("unused")); }
+        { SetupControllerValue_SingleMatchedValue(sender, "K", 307, 10.0, Range2Str("0~35.0", "K"), 0, 35, true, -1, Res2Str("unused")); }
         private void btnSetupAlarmLowTemperHP_Click(object sender, RoutedEventArgs e)
-        { SetupControllerValue_SingleMatchedValue(sender, "K", 308, 10.0, Range2Str("0~35.0", "K"), 0, 35, true, -0.1, Res2Str("unused")); }
+        { SetupControllerValue_SingleMatchedValue(sender, "K", 308, 10.0, Range2Str("0~35.0", "K"), 0, 35, true, -1, Res2Str("unused")); }
         private void btnSetupAlarmLowTemperLP_Click(object sender, RoutedEventArgs e)
-        { SetupControllerValue_SingleMatchedValue(sender, "K", 309, 10.0, Range2Str("0~35.0", "K"), 0, 35, true, -0.1, Res2Str("unused")); }
+        { SetupControllerValue_SingleMatchedValue(sender, "K", 309, 10.0, Range2Str("0~35.0", "K"), 0, 35, true, -1, Res2Str("unused")); }
         private void btnSetupAlarmHighTemperDischargeOverTemper_Click(object sender, RoutedEventArgs e)
         { SetupControllerValue_SingleMatchedValue(sender, "℃", 367, 10.0, Range2Str("0.1~150.0", "℃"), 0.1, 150, true, 0, Res2Str("unused")); }
         private void btnSetupAlarmLowTemperDischargeOverTemper_Click(object sender, RoutedEventArgs e)
