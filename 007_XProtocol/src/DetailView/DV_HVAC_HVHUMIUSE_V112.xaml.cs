@@ -62,6 +62,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
@@ -1060,9 +1062,9 @@ namespace XProtocol.DetailView
             // only when the dialog closes with true.
             if (dlg.ShowDialog().Value)
             {
-                // Bit 0 of status byte 44 is treated as the running flag. While it is set, the
+                // Bit 0 of state word 245 is treated as the running flag. While it is set, the
                 // weekly schedule is not written at all and the operator only gets a message.
-                int byData = controller.recent_data[44];
+                int byData = controller.recent_data[45];
                 bool bRunning = (byData & 0x01) > 0;
 
                 if (bRunning == true)
