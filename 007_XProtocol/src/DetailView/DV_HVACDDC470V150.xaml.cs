@@ -54,6 +54,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
 
             // The EA/RA fans and all four damper graphics start hidden. InitializeUI hides them
@@ -85,8 +87,8 @@ namespace XProtocol.DetailView
 
 
         /// <summary>
-        /// Runs once a second on the UI dispatcher for as long as this view exists, because Init
-        /// starts the timer and nothing here stops it. While a stop flag is true, each tick flips
+        /// Runs once a second on the UI dispatcher while this view is loaded: Init and Loaded
+        /// start the timer and Unloaded stops it. While a stop flag is true, each tick flips
         /// the matching text between Visible and Hidden. Hidden keeps the layout slot, so the
         /// neighbouring text does not shift while it blinks. A false flag forces the text hidden on
         /// every tick.
@@ -320,7 +322,7 @@ namespace XProtocol.DetailView
             {
                 UpdateTextBlock(txtSetupAI4Input, Res2Str("used"));
                 tempShort = Util.CalAddress.mGetConverterAddrToInt16(data, 223);                
-                state = string.Format("{0:F1}℃", tempShort * 0.1);
+                state = string.Format("{0:F1}%", tempShort * 0.1);
                 UpdateTextBlock(txtAI4, state);
                 ShowControl(txtAI4Title, true);
                 ShowControl(txtAI4, true);
