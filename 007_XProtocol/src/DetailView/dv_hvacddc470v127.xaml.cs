@@ -29,7 +29,7 @@ namespace XProtocol.DetailView
         private bool bRemoteStop = false;
 
         /// <summary>
-        /// Runs for the life of the view and blinks the Halon and remote stop labels about once a
+        /// Runs while the view is loaded and blinks the Halon and remote stop labels about once a
         /// second.
         /// </summary>
         DispatcherTimer stopFlickerTimer = null;
@@ -76,6 +76,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // The animation starts with the optional fans and all four dampers hidden. UpdateUI
             // later shows a damper only when an analog output is assigned to it.
@@ -290,7 +292,7 @@ namespace XProtocol.DetailView
             if (Util.CalAddress.mGetConverterAddrToLowByte(data, 352) == 0x00)
                 updateInfo = Res2Str("unused");
             else
-                updateInfo = string.Format("{0:F1}℃", sTemp * 0.1);
+                updateInfo = string.Format("{0:F1}%", sTemp * 0.1);
             UpdateTextBlock(txtAI4, updateInfo);
 
             //乾燥STEP
