@@ -400,7 +400,7 @@ namespace XProtocol.DetailView
             // The temperature alarm accepts -21 at the bottom, one below the -20 shown in the
             // range text. A stored value of -21 is the one treated as unused here, where the other
             // alarms use 0.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 255, 1, supplement, -21, 80, false, 0, Res2Str("unused"), controller.recent_data[55] == -21);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 255, 1, supplement, -21, 80, false, -21, Res2Str("unused"), controller.recent_data[55] == -21);
         }
 
         private void btnAlarmSettingPM10Max_Click(object sender, RoutedEventArgs e)
