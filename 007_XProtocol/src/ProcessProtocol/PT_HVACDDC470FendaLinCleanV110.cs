@@ -162,9 +162,9 @@ namespace XProtocol.ProcessProtocol
                 case 265:
                     if (value == 0)
                         msg = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
-                    else if (value == 3)
+                    else if (value == 5)
                         msg = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("direct_prop"));
-                    else if (value == 4)
+                    else if (value == 6)
                         msg = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("inverse_prop"));
                     else
                         msg = string.Format("{0} {1} : {2}{3}", itemName, Res2Str("changed"), value, Res2Str("step"));
