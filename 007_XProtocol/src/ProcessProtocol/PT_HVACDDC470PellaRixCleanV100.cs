@@ -145,12 +145,12 @@ namespace XProtocol.ProcessProtocol
                     strReturn = string.Format("{0} {1} : {2}{3}", itemName, Res2Str("changed"), value, itemUnit);
                     break;
                 case 265: // 스팀가습 P-ON/OFF
-                    // Codes 3 and 4 mean direct and inverse proportional. Every other non-zero
+                    // Codes 5 and 6 mean direct and inverse proportional. Every other non-zero
                     // code prints as a step count, for example 2 gives "2" followed by the "step"
                     // text.
                     if (value == 0) strReturn = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
-                    else if (value == 3) strReturn = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("direct_prop"));
-                    else if (value == 4) strReturn = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("inverse_prop"));
+                    else if (value == 5) strReturn = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("direct_prop"));
+                    else if (value == 6) strReturn = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("inverse_prop"));
                     else strReturn = string.Format("{0} {1} : {2}{3}", itemName, Res2Str("changed"), value, Res2Str("step"));
                     break;
                 case 266: // 재열/가습 순서설정
