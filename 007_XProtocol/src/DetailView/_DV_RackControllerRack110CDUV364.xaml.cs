@@ -300,7 +300,7 @@ namespace XProtocol.DetailView
 		private void btnSetupCompOnDelay_Click(object sender, RoutedEventArgs e)
 		{
 			ParameterSetupControllerValue(sender, Res2Str("sec"), 214,
-                1, Range2Str("0~300", Res2Str("sec")), 0, 100);
+                1, Range2Str("0~300", Res2Str("sec")), 0, 300);
         }
 
 		private void btnSetupFanOnDelay_Click(object sender, RoutedEventArgs e)
