@@ -37,6 +37,7 @@ namespace XProtocol.DetailView
 			tFlickerRemoteStop	= new DispatcherTimer();
 			tFlickerRemoteStop.Interval	= new TimeSpan(0, 0, 1);
 			tFlickerRemoteStop.Tick	+= new EventHandler(tFlickerRemoteStop_Tick);
+			Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
 			System.Windows.Media.Color[]	chColor	= new System.Windows.Media.Color[5];
 			chColor[0]	= System.Windows.Media.Color.FromRgb(255, 161, 0);		// Orange_1
@@ -510,9 +511,9 @@ namespace XProtocol.DetailView
 		}
 
 		/// <summary>
-		/// Trims points older than RealtimeGraphWidth minutes and then appends the new sample. Only
-		/// rtgraph_col1 is checked for age and order, and the other two series are trimmed in step
-		/// with it. Any exception is logged and swallowed so that one bad frame does not stop the
+		/// Trims points older than RealtimeGraphWidth minutes and then appends the new sample. Each
+		/// series is trimmed by the age of its own oldest point; only rtgraph_col1 is checked for
+		/// order. Any exception is logged and swallowed so that one bad frame does not stop the
 		/// graph.
 		/// </summary>
 		private void UpdateRealtimeGraphCall(double value1, double value2, double value3, byte bUseGraph)
@@ -521,24 +522,10 @@ namespace XProtocol.DetailView
 
 			try
 			{
-				while (true)
+				foreach (ObservableCollection<RealtimeGraphItem> col in new[] { rtgraph_col1, rtgraph_col2, rtgraph_col3 })
 				{
-					if (rtgraph_col1.Count > 0)
-					{
-						RealtimeGraphItem	item	= rtgraph_col1[0];
-						// RealtimeGraphWidth is in minutes. For example, 10 gives a 600-second
-						// window.
-						if((System.DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth *60)
-						{
-							if (this.rtgraph_col1 != null && this.rtgraph_col1.Count > 0) this.rtgraph_col1.RemoveAt(0);
-							if (this.rtgraph_col2 != null && this.rtgraph_col2.Count > 0) this.rtgraph_col2.RemoveAt(0);
-							if (this.rtgraph_col3 != null && this.rtgraph_col3.Count > 0) this.rtgraph_col3.RemoveAt(0);
-						}
-						else
-							break;
-					}
-					else
-						break;
+					// RealtimeGraphWidth is in minutes. For example, 10 gives a 600-second window.
+					while (col != null && col.Count > 0 && (System.DateTime.Now - col[0].Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60) col.RemoveAt(0);
 				}
 
 				// A sample whose timestamp is not later than the last point is dropped, which
