@@ -59,6 +59,7 @@ namespace XProtocol.DetailView
             tFlicker = new DispatcherTimer();
             tFlicker.Interval = new TimeSpan(0, 0, 1);
             tFlicker.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlicker.Stop();
 
             Color[] c = new Color[7];
             c[0] = Color.FromRgb(0xFF, 0xA1, 0x00);        ///< 저압
@@ -1155,34 +1156,9 @@ namespace XProtocol.DetailView
 
             try
             {
-                while (rtgraph_col1.Count > 0)
+                foreach (ObservableCollection<RealtimeGraphItem> col in new[] { rtgraph_col1, rtgraph_col2, rtgraph_col3, rtgraph_col4, rtgraph_col5, rtgraph_col6, rtgraph_col7 })
                 {
-                    RealtimeGraphItem graphItem = rtgraph_col1[0];
-                    if ((DateTime.Now - graphItem.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
-                    {
-                        if (rtgraph_col1 != null && rtgraph_col1.Count > 0)
-                            rtgraph_col1.RemoveAt(0);
-
-                        if (rtgraph_col2 != null && rtgraph_col2.Count > 0)
-                            rtgraph_col2.RemoveAt(0);
-
-                        if (rtgraph_col3 != null && rtgraph_col3.Count > 0)
-                            rtgraph_col3.RemoveAt(0);
-
-                        if (rtgraph_col4 != null && rtgraph_col4.Count > 0)
-                            rtgraph_col4.RemoveAt(0);
-
-                        if (rtgraph_col5 != null && rtgraph_col5.Count > 0)
-                            rtgraph_col5.RemoveAt(0);
-
-                        if (rtgraph_col6 != null && rtgraph_col6.Count > 0)
-                            rtgraph_col6.RemoveAt(0);
-
-                        if (rtgraph_col7 != null && rtgraph_col7.Count > 0)
-                            rtgraph_col7.RemoveAt(0);
-                    }
-                    else
-                        break;
+                    while (col != null && col.Count > 0 && (DateTime.Now - col[0].Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60) col.RemoveAt(0);
                 }
 
                 if (rtgraph_col1.Count > 0)
@@ -1306,7 +1282,7 @@ namespace XProtocol.DetailView
             ushort addr = 352;
             string strUnit = "℃";
             string dispRange = "범위:-30.0~70.0" + strUnit;
-            SetupControllerValue_SingleMatchedValue(sender, strUnit, addr, 10, dispRange, -30, 70, false, -30.1, Res2Str("unused"), (controller.recent_data[addr - 200] == -301));
+            SetupControllerValue_SingleMatchedValue(sender, strUnit, addr, 10, dispRange, -30, 70, false, -301, Res2Str("unused"), (controller.recent_data[addr - 200] == -301));
         }
 
         private void btnSetupDefrostStartTemperMaintain_Click(object sender, RoutedEventArgs e)
@@ -1353,7 +1329,7 @@ namespace XProtocol.DetailView
 
             string strUnit = "℃";
             string dispRange = "범위:-30.0~70.0" + strUnit;
-            SetupControllerValue_SingleMatchedValue(sender, strUnit, addr, 10, dispRange, -30, 70, false, -30.1, Res2Str("unused"), (controller.recent_data[addr - 200] == -301));
+            SetupControllerValue_SingleMatchedValue(sender, strUnit, addr, 10, dispRange, -30, 70, false, -301, Res2Str("unused"), (controller.recent_data[addr - 200] == -301));
         }
 
         private void btnSetupDefrostEndCondition_Click(object sender, RoutedEventArgs e)
@@ -1679,7 +1655,7 @@ namespace XProtocol.DetailView
             ushort addr = 347;
             string strUnit = "Bar";
             string dispRange = "범위:-1.0~35.0" + strUnit;
-            SetupControllerValue_SingleMatchedValue(sender, strUnit, addr, 10, dispRange, -1, 35, false, -1.1, Res2Str("unused"), (controller.recent_data[addr - 200] == -11));
+            SetupControllerValue_SingleMatchedValue(sender, strUnit, addr, 10, dispRange, -1, 35, false, -11, Res2Str("unused"), (controller.recent_data[addr - 200] == -11));
         }
 
         private void btnSetupAlarmDP_Click(object sender, RoutedEventArgs e)
