@@ -728,8 +728,8 @@ namespace XProtocol.DetailView
         delegate void UpdateRealtimGraphDelegate(double value1, double value2, double value3, double value4, byte bShowValues);
         /// <summary>
         /// Trims old points and then adds one new sample. Points older than RealtimeGraphWidth
-        /// minutes are dropped; a width of 10 drops anything older than 600 s. Each expired head of
-        /// line 1 removes one head item from each of the four lines. Exceptions are swallowed, so a
+        /// minutes are dropped from each line by the age of its own points; a width of 10 drops
+        /// anything older than 600 s. Exceptions are swallowed, so a
         /// failed update loses that sample and does not stop later updates.
         /// </summary>
         void UpdateRealtimeGraphCall(double value1, double value2, double value3, double value4, byte bShowValues)
@@ -738,20 +738,9 @@ namespace XProtocol.DetailView
             DateTime updateTime = DateTime.Now;
             try
             {
-                while (rtgraph_col1.Count > 0)
+                foreach (ObservableCollection<RealtimeGraphItem> col in new[] { rtgraph_col1, rtgraph_col2, rtgraph_col3, rtgraph_col4 })
                 {
-                    RealtimeGraphItem item = rtgraph_col1[0];
-                    if ((DateTime.Now - item.Date).TotalSeconds > (XProtocolManager.Instance().RealtimeGraphWidth * 60))
-                    {
-                        if (rtgraph_col1 != null && rtgraph_col1.Count > 0) rtgraph_col1.RemoveAt(0);
-                        if (rtgraph_col2 != null && rtgraph_col2.Count > 0) rtgraph_col2.RemoveAt(0);
-                        if (rtgraph_col3 != null && rtgraph_col3.Count > 0) rtgraph_col3.RemoveAt(0);
-                        if (rtgraph_col4 != null && rtgraph_col4.Count > 0) rtgraph_col4.RemoveAt(0);
-                    }
-                    else
-                    {
-                        break;
-                    }
+                    while (col != null && col.Count > 0 && (DateTime.Now - col[0].Date).TotalSeconds > (XProtocolManager.Instance().RealtimeGraphWidth * 60)) col.RemoveAt(0);
                 }
 
                 // A sample no newer than the last point is dropped. This keeps X increasing when
