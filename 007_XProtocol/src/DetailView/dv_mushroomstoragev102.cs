@@ -751,9 +751,9 @@ namespace XProtocol.DetailView
             else
                 UpdateTextBlock(txtSetupContctInputLP1, "N.O");
             if((data[pos] & 0x8) > 0)
-                UpdateTextBlock(txtSetupContctInputHP1, "N.O");
-            else
                 UpdateTextBlock(txtSetupContctInputHP1, "N.C");
+            else
+                UpdateTextBlock(txtSetupContctInputHP1, "N.O");
             if((data[pos] & 0x10) > 0)
                 UpdateTextBlock(txtSetupContctInputFan2, "N.C");
             else
