@@ -119,7 +119,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void btnSetupTemp_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue(Res2Str("set_temp"), txtSetupTemp.Text, "℃", 344, 10.0, Range2Str("-4.5~100.0", "℃"), -45, 100);
+            SetupControllerValue(Res2Str("set_temp"), txtSetupTemp.Text, "℃", 344, 10.0, Range2Str("-45.0~100.0", "℃"), -45, 100);
         }
 
         private void btnSetupTempDev_Click(object sender, RoutedEventArgs e)
@@ -506,7 +506,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void btnSetupYDDelay_Click(object sender, RoutedEventArgs e)
         {   
-            ParameterSetupControllerValue(Res2Str("yd_switching_time"), txtSetupYDDelay.Text, Res2Str("sec"), 379, 10.0, Range2Str("0.1~30.0", Res2Str("sec")), 0.0, 300.0);
+            ParameterSetupControllerValue(Res2Str("yd_switching_time"), txtSetupYDDelay.Text, Res2Str("sec"), 379, 10.0, Range2Str("0.1~30.0", Res2Str("sec")), 0.0, 30.0);
         }
 
         /// <summary>
@@ -515,7 +515,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void btnPartWindingDelay_Click(object sender, RoutedEventArgs e)
         {
-            ParameterSetupControllerValue("Part Winding전환시간", txtSetupPartWindingDelay.Text, Res2Str("sec"), 380, 10.0, Range2Str("0.3~5.0",Res2Str("sec")), 3, 50);
+            ParameterSetupControllerValue("Part Winding전환시간", txtSetupPartWindingDelay.Text, Res2Str("sec"), 380, 10.0, Range2Str("0.3~5.0",Res2Str("sec")), 0.3, 5);
         }
 
         /// <summary>
