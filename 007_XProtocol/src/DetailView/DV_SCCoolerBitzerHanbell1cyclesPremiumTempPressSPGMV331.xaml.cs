@@ -1027,7 +1027,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupWarnOilHighTemper_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 397, 10, "0~150.0℃", 0.0, 150.0, true, -1.0, Res2Str("unused"), this.controller.recent_data[197] == 0 ? true : false);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 397, 10, "0~150.0℃", 0.0, 150.0, true, -1.0, Res2Str("unused"), this.controller.recent_data[197] == -1 ? true : false);
         }
 
         private void btnSetupWarnOilHighTemperDev_Click(object sender, RoutedEventArgs e)
@@ -1591,9 +1591,9 @@ namespace XProtocol.DetailView
         /// <param name="e"></param>
         private void btnSetupAfterAirblowDelay_Click(object sender, RoutedEventArgs e)
         {
-            // This setting is read back from recent_data[160], not 153, so it breaks the +200 rule
-            // that its neighbours 354 and 355 follow.
-            SetupControllerValue_SingleMatchedValue(string.Format("{0} {1}", model.ETC_DI1_Name, Res2Str("delay")), model.DefrostDelay_Airblow, Res2Str("minute"), 353, 1.0, Range2Str("1~360", Res2Str("minute")), 1.0, 360.0, true, 0.0, Res2Str("unused"), controller.recent_data[160] == 0 ? true : false);
+            // This setting is read back from recent_data[153], following the +200 rule like its
+            // neighbours 354 and 355.
+            SetupControllerValue_SingleMatchedValue(string.Format("{0} {1}", model.ETC_DI1_Name, Res2Str("delay")), model.DefrostDelay_Airblow, Res2Str("minute"), 353, 1.0, Range2Str("1~360", Res2Str("minute")), 1.0, 360.0, true, 0.0, Res2Str("unused"), controller.recent_data[153] == 0 ? true : false);
         }
 
         /// <summary>
