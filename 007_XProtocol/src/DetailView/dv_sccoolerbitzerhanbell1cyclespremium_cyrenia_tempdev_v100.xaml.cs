@@ -638,7 +638,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupWarnOilHighTemper_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 397, 10, "0~150.0℃", 0, 150, true, -1, Res2Str("unused"), controller.recent_data[197] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 397, 10, "0~150.0℃", 0, 150, true, -1, Res2Str("unused"), controller.recent_data[197] == -1);
         }
 
         private void btnSetupWarnOilHighTemperDev_Click(object sender, RoutedEventArgs e)
@@ -1026,7 +1026,7 @@ namespace XProtocol.DetailView
         {
             // The title combines the DI1 name with the word "delay". The value is in minutes, and
             // 0 means unused.
-            SetupControllerValue_SingleMatchedValue(string.Format("{0} {1}", model.ETC_DI1_Name, Res2Str("delay")), model.DefrostDelay_Airblow, Res2Str("minute"), 353, 1, Range2Str("1~360", Res2Str("minute")), 1, 360, true, 0, Res2Str("unused"), controller.recent_data[160] == 0);
+            SetupControllerValue_SingleMatchedValue(string.Format("{0} {1}", model.ETC_DI1_Name, Res2Str("delay")), model.DefrostDelay_Airblow, Res2Str("minute"), 353, 1, Range2Str("1~360", Res2Str("minute")), 1, 360, true, 0, Res2Str("unused"), controller.recent_data[153] == 0);
         }
 
         private void btnSetupAfterCoolingDelay_Click(object sender, RoutedEventArgs e)
