@@ -41,7 +41,7 @@ namespace XProtocol.DetailView
         // Remote Stop  display
         bool bRemoteStop = false;
         /// <summary>
-        /// Drives the REMOTE STOP blink. It runs for the life of the view whether or not a remote
+        /// Drives the REMOTE STOP blink. It runs while the view is loaded whether or not a remote
         /// stop is active.
         /// </summary>
         DispatcherTimer tFlicker;
@@ -82,6 +82,8 @@ namespace XProtocol.DetailView
             tFlicker.Interval = new TimeSpan(0, 0, 1);
             tFlicker.Tick += new EventHandler(tFlicker_Tick);
             tFlicker.Start();
+            Loaded += (s, e) => tFlicker.Start();
+            Unloaded += (s, e) => tFlicker.Stop();
 
             rt_colors = new Color[3];
 
