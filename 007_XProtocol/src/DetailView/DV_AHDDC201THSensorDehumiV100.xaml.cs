@@ -60,6 +60,8 @@ namespace XProtocol.DetailView
             flickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             flickerTimer.Interval = new TimeSpan(0, 0, 1);
             flickerTimer.Start();
+            Loaded += (s, e) => flickerTimer.Start();
+            Unloaded += (s, e) => flickerTimer.Stop();
 
             rt_colors = new System.Windows.Media.Color[3];
             rt_colors[0] = System.Windows.Media.Color.FromRgb(247, 219, 2);
