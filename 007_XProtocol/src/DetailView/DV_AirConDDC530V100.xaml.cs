@@ -32,7 +32,7 @@ namespace XProtocol.DetailView
         /// </summary>
         bool bRemoteStop = false;
         /// <summary>
-        /// The timer is created and started once in Init and runs for the life of the view. It
+        /// The timer is created and started in Init and runs while the view is loaded. It
         /// ticks even when neither stop flag is set.
         /// </summary>
         DispatcherTimer stopFlickerTimer = null;
@@ -80,6 +80,8 @@ namespace XProtocol.DetailView
             // label can stay visible after its flag clears.
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
