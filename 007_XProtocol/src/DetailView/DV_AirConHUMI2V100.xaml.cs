@@ -44,10 +44,12 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             tFlickerHaronStop = new DispatcherTimer();
             tFlickerHaronStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerHaronStop.Tick += new EventHandler(tFlickerHaronStop_Tick);
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
             AirConOnStyle = this.Resources["AirConStateON"] as Style;
             AirConOffStyle = this.Resources["AirConStateOFF"] as Style;            
         }
