@@ -60,6 +60,7 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new System.Windows.Threading.DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new System.EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
             
             AirConOnStyle = this.Resources["AirConStateON"] as Style;
             AirConOffStyle = this.Resources["AirConStateOFF"] as Style;
