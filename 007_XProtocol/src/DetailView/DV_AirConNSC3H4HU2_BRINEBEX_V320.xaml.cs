@@ -48,6 +48,7 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += tFlickerRemoteStop_Tick;
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             // Both styles come from this view's Resources with "as", so a missing or renamed key
             // leaves the field null and SetAirConStateCall would then clear the Border's style
