@@ -44,9 +44,11 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new System.TimeSpan(0,0,1); // 1 seconds
             tFlickerRemoteStop.Tick += new System.EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
             tFlickerHaronStop = new DispatcherTimer();
             tFlickerHaronStop.Interval = new System.TimeSpan(0, 0, 1); // 1 seconds
             tFlickerHaronStop.Tick += new System.EventHandler(tFlickerHaronStop_Tick);
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
 
             AirConOnStyle = this.Resources["AirConStateON"] as Style;
             AirConOffStyle = this.Resources["AirConStateOFF"] as Style;
