@@ -52,6 +52,8 @@ namespace XProtocol.DetailView
 			flickerTimer.Interval = new TimeSpan(0, 0, 1);
 			flickerTimer.Tick += new EventHandler(flickerTimer_Tick);
 			flickerTimer.Start();
+			Loaded += (s, e) => flickerTimer.Start();
+			Unloaded += (s, e) => flickerTimer.Stop();
 		}
 
 		void flickerTimer_Tick(object sender, EventArgs e)
