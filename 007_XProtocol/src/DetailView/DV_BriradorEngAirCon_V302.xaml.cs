@@ -58,6 +58,7 @@ namespace XProtocol.DetailView
             // One-second interval, so the notice spends one second shown and one second hidden.
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             // A null result here would make SetAirConStateCall clear the border style instead of
             // setting it. The keys must match the resource keys in the XAML.
