@@ -51,6 +51,7 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             rt_colors = new Color[2];
             rt_colors[0] = Color.FromRgb(255, 161, 000);
@@ -593,14 +594,14 @@ namespace XProtocol.DetailView
             // for that choice.
             SetupControllerValue_SingleMatchedValue(sender, "℃", 213, 10,
                 Range2Str("2.0~80.0", "℃"), 2, 80,
-                true, 19, Res2Str("unused"), controller.recent_data[13] == 0);
+                true, 19, Res2Str("unused"), controller.recent_data[13] <= 19);
         }
 
         private void btnSetupHighTemperWarning_Click(object sender, RoutedEventArgs e)
         {
             SetupControllerValue_SingleMatchedValue(sender, "℃", 214, 10,
                 Range2Str("2.0~80.0", "℃"), 2, 80,
-                true, 19, Res2Str("unused"), controller.recent_data[14] == 0);
+                true, 19, Res2Str("unused"), controller.recent_data[14] <= 19);
         }
 
         private void btnSetupCompWarning_Click(object sender, RoutedEventArgs e)
