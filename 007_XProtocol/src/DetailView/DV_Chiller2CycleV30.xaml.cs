@@ -43,6 +43,8 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += tFlickerRemoteStop_Tick;
             tFlickerRemoteStop.Start();
+            Loaded += (s, e) => tFlickerRemoteStop.Start();
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             // The model is the instance XAML creates as the "model" resource, which the grid also
             // binds to. That resource only exists after InitializeComponent, so Init must run
@@ -209,10 +211,10 @@ namespace XProtocol.DetailView
         private void btnSetupLowTemperWarning_Click(object sender, RoutedEventArgs e)
         {
             // For the temperature alarms the special value is 19, not 0. The "unused" state is
-            // still detected by recent_data[13] being 0.
+            // detected by recent_data[13] being 19 or less.
             SetupControllerValue_SingleMatchedValue(sender, "℃",
                 0xD5, 10, Range2Str("2.0~80.0", "℃"), 2, 80, true,
-                19, Res2Str("unused"), controller.recent_data[13] == 0);
+                19, Res2Str("unused"), controller.recent_data[13] <= 19);
         }
 
         /// <summary>
@@ -224,7 +226,7 @@ namespace XProtocol.DetailView
             // the low-temperature alarm.
             SetupControllerValue_SingleMatchedValue(sender, "℃",
                 0xD6, 10, Range2Str("2.0~80.0", "℃"), 2, 80, true,
-                19, Res2Str("unused"), controller.recent_data[14] == 0);
+                19, Res2Str("unused"), controller.recent_data[14] <= 19);
         }
 
         /// <summary>
