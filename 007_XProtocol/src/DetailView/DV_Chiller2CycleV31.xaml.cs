@@ -45,12 +45,14 @@ namespace XProtocol.DetailView
 
         private void Init()
         {
-            // The timer runs for the life of the view and blinks the message row once a second. It
+            // The timer runs while the view is loaded and blinks the message row once a second. It
             // starts here rather than on the first data update.
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += tFlickerRemoteStop_Tick;
             tFlickerRemoteStop.Start();
+            Loaded += (s, e) => tFlickerRemoteStop.Start();
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             // The model instance is the one declared in the XAML resources and used as the grid's
             // DataContext, so it can only be fetched after InitializeComponent has created it.
@@ -178,14 +180,14 @@ namespace XProtocol.DetailView
 
         private void btnSetupLowTemperWarning_Click(object sender, RoutedEventArgs e)
         {
-            // Here the matched value is 19, not 0. The flag passed, however, still compares
-            // recent_data[13] with 0.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", (UInt16)213, 10d, Range2Str("2.0~80.0", "℃"), 2d, 80d, true, 19, Res2Str("unused"), controller.recent_data[13] == 0);
+            // Here the matched value is 19, not 0, and the flag passed is true when
+            // recent_data[13] is 19 or less.
+            SetupControllerValue_SingleMatchedValue(sender, "℃", (UInt16)213, 10d, Range2Str("2.0~80.0", "℃"), 2d, 80d, true, 19, Res2Str("unused"), controller.recent_data[13] <= 19);
         }
 
         private void btnSetupHighTemperWarning_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender, "℃", (UInt16)214, 10d, Range2Str("2.0~80.0", "℃"), 2d, 80d, true, 19, Res2Str("unused"), controller.recent_data[14] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", (UInt16)214, 10d, Range2Str("2.0~80.0", "℃"), 2d, 80d, true, 19, Res2Str("unused"), controller.recent_data[14] <= 19);
         }
 
         private void btnSetupCompWarning_Click(object sender, RoutedEventArgs e)
