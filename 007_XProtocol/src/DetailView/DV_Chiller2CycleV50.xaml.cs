@@ -42,12 +42,13 @@ namespace XProtocol.DetailView
 
         void Init()
         {
-            // The timer starts at construction and toggles every second. Nothing shown here stops
-            // it.
+            // The timer starts at construction and toggles every second while the view is loaded.
             tFlickerRemoteStop = new System.Windows.Threading.DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
             tFlickerRemoteStop.Start();
+            Loaded += (s, e) => tFlickerRemoteStop.Start();
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             // This is the same instance the Grid uses as its DataContext, so bindings and code
             // share one model.
@@ -151,12 +152,12 @@ namespace XProtocol.DetailView
         private void btnSetupLowTemperWarning_Click(object sender, RoutedEventArgs e)
         {
             // The special matched value 19 is shown with the "unused" label. The final flag is
-            // true when the controller currently reports 0 for this setting.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 213, 10, Range2Str("2.0~80.0", "℃"), 2.0D, 80.0D, true, 19, Res2Str("unused"), controller.recent_data[13] == 0);
+            // true when the controller currently reports 19 or less for this setting.
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 213, 10, Range2Str("2.0~80.0", "℃"), 2.0D, 80.0D, true, 19, Res2Str("unused"), controller.recent_data[13] <= 19);
         }
         private void btnSetupHighTemperWarning_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 214, 10, Range2Str("2.0~80.0", "℃"), 2.0D, 80.0D, true, 19, Res2Str("unused"), controller.recent_data[14] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 214, 10, Range2Str("2.0~80.0", "℃"), 2.0D, 80.0D, true, 19, Res2Str("unused"), controller.recent_data[14] <= 19);
         }
         private void btnSetupCompWarning_Click(object sender, RoutedEventArgs e)
         {
