@@ -58,6 +58,8 @@ namespace XProtocol.DetailView
             // The timer starts at construction and keeps ticking whether or not remote stop is
             // active. The tick itself decides visibility.
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
         private void stopFlickerTimer_Tick(object sender, EventArgs e)
         {
@@ -430,18 +432,18 @@ namespace XProtocol.DetailView
 
         private void btnAlarmSettingLowTemp_Click(object sender, RoutedEventArgs e)
         {
-            // Here "unused" is not 0 but -50.1 ℃. At scale 10 it is stored as -501, which is why
+            // Here "unused" is not 0 but -50.1 ℃, written as is as -501 in tenths, which is why
             // the current state is tested against -501. It lies one step below the -50.0 lower
             // bound, so it cannot collide with a real setting.
             SetupControllerValue_SingleMatchedValue(sender, "℃", 272, 10, Range2Str("-50.0~100.0", "℃"), -50, 100
-                , true, -50.1, Res2Str("unused"), controller.recent_data[72] == -501);
+                , true, -501, Res2Str("unused"), controller.recent_data[72] == -501);
         }
 
         private void btnAlarmSettingHighTemp_Click(object sender, RoutedEventArgs e)
         {
             // This uses the same -50.1 / -501 "unused" encoding as the low-temperature alarm.
             SetupControllerValue_SingleMatchedValue(sender, "℃", 273, 10, Range2Str("-50.0~100.0", "℃"), -50, 100
-                , true, -50.1, Res2Str("unused"), controller.recent_data[73] == -501);
+                , true, -501, Res2Str("unused"), controller.recent_data[73] == -501);
         }
         #endregion
         
