@@ -76,6 +76,8 @@ namespace XProtocol.DetailView
             // The timer starts at construction and keeps running whether or not a remote stop is
             // active. The tick itself decides what is shown.
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
@@ -436,17 +438,17 @@ namespace XProtocol.DetailView
         private void btnAlarmSettingLowTemp_Click(object sender, RoutedEventArgs e)
         {
             // The temperature alarms cannot use 0 as "unused" because 0 ℃ is a valid limit.
-            // Instead, -50.1 is used: one tenth below the -50.0 lower bound. The matching stored
-            // value is that number times the scale 10, which gives -501.
+            // Instead, -50.1 is used: one tenth below the -50.0 lower bound. It is written as is in
+            // tenths, -501, the same value the stored state is compared with.
             SetupControllerValue_SingleMatchedValue(sender, "℃", 0x0110, 10, Range2Str("-50.0~100.0", "℃"), -50.0F, 100.0F,
-                    true, -50.1, Res2Str("unused"), controller.recent_data[0x48] == -501);
+                    true, -501, Res2Str("unused"), controller.recent_data[0x48] == -501);
         }
 
         private void btnAlarmSettingHighTemp_Click(object sender, RoutedEventArgs e)
         {
             // Same -50.1 / -501 "unused" marker as the low-temperature alarm.
             SetupControllerValue_SingleMatchedValue(sender, "℃", 0x0111, 10, Range2Str("-50.0~100.0", "℃"), -50.0F, 100.0F,
-                    true, -50.1, Res2Str("unused"), controller.recent_data[0x49] == -501);
+                    true, -501, Res2Str("unused"), controller.recent_data[0x49] == -501);
         }
         #endregion
 
