@@ -53,12 +53,14 @@ namespace XProtocol.DetailView
             model = this.Resources["model"] as XProtocol.DetailView.Models.DV_Chiller4cycle_V130Model;
             aniModel = this.ani.GetModel();
 
-            // The timer is created for every view and is never stopped here. It toggles the
+            // The timer is created for every view and runs while it is loaded. It toggles the
             // warning texts once per second.
             stopFlickerTimer = new System.Windows.Threading.DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
@@ -421,16 +423,16 @@ namespace XProtocol.DetailView
         private void btnAlarmSettingLowTemp_Click(object sender, RoutedEventArgs e)
         {
             // The low-temperature alarm uses -50.1 ℃ as its "unused" value, one step below the
-            // -50.0 minimum. With scale 10 that is stored as -501, which is why the current value
+            // -50.0 minimum. It is written as is in tenths, -501, which is why the current value
             // is compared with -501 and not with 0.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 272, 10, Range2Str("-50.0~100.0","℃"), -50, 100, true, -50.1, Res2Str("unused"), controller.recent_data[72] == -501);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 272, 10, Range2Str("-50.0~100.0","℃"), -50, 100, true, -501, Res2Str("unused"), controller.recent_data[72] == -501);
         }
 
         private void btnAlarmSettingHighTemp_Click(object sender, RoutedEventArgs e)
         {
             // This is the same -50.1 ℃ / -501 "unused" rule as the low-temperature alarm, applied
             // to read index 73.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", 273, 10, Range2Str("-50.0~100.0", "℃"), -50, 100, true, -50.1, Res2Str("unused"), controller.recent_data[73] == -501);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", 273, 10, Range2Str("-50.0~100.0", "℃"), -50, 100, true, -501, Res2Str("unused"), controller.recent_data[73] == -501);
         }
 
         private void btnSchedule_Click(object sender, RoutedEventArgs e)
