@@ -49,11 +49,13 @@ namespace XProtocol.DetailView
             aniModel = ani.GetModel();
 
             // The DispatcherTimer ticks on the UI thread, so it can change the TextBlocks
-            // directly. It runs for the life of the view whether or not an alarm is active.
+            // directly. It runs while the view is loaded whether or not an alarm is active.
             stopFlickerTimer = new System.Windows.Threading.DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
@@ -419,14 +421,14 @@ namespace XProtocol.DetailView
             // choice of -50.1 ℃ is written as -501, one step below the -50.0 lower limit. The
             // "unused" flag is therefore read as recent_data[72] == -501 rather than as 0, unlike
             // the seconds-based delays.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", (ushort)272, 10, Range2Str("-50.0~100.0", "℃"), -50, 100, true, -50.1, Res2Str("unused"), controller.recent_data[72] == -501);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", (ushort)272, 10, Range2Str("-50.0~100.0", "℃"), -50, 100, true, -501, Res2Str("unused"), controller.recent_data[72] == -501);
         }
 
         private void btnAlarmSettingHighTemp_Click(object sender, RoutedEventArgs e)
         {
             // Same sentinel as the low-temperature alarm: -50.1 ℃ means "unused", read back as the
             // raw value -501 at recent_data[73].
-            SetupControllerValue_SingleMatchedValue(sender, "℃", (ushort)273, 10, Range2Str("-50.0~100.0", "℃"), -50, 100, true, -50.1, Res2Str("unused"), controller.recent_data[73] == -501);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", (ushort)273, 10, Range2Str("-50.0~100.0", "℃"), -50, 100, true, -501, Res2Str("unused"), controller.recent_data[73] == -501);
         }
 
         private void btnSchedule_Click(object sender, RoutedEventArgs e)
