@@ -46,12 +46,13 @@ namespace XProtocol.DetailView
             model = Resources["model"] as DV_Chiller5cycle_V100Model;
             aniModel = ani.GetModel();
 
-            // The timer starts in Init and is never stopped in this class, so it keeps ticking for
-            // the lifetime of the view.
+            // The timer starts in Init and keeps ticking while the view is loaded.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         private void stopFlickerTimer_Tick(object sender, EventArgs e)
@@ -425,14 +426,14 @@ namespace XProtocol.DetailView
         {
             //SetupControllerValue_SingleValue : 0 => 0, 이외의 값 => 값
             SetupControllerValue_SingleMatchedValue(sender, "℃", 272, 10, Range2Str("-50.0~100.0", "℃"),
-                -50, 100, true, -50.1, Res2Str("unused"), (controller.recent_data[72] == -501));
+                -50, 100, true, -501, Res2Str("unused"), (controller.recent_data[72] == -501));
         }
 
         private void btnAlarmSettingHighTemp_Click(object sender, RoutedEventArgs e)
         {
             //SetupControllerValue_SingleValue : 0 => 0, 이외의 값 => 값
             SetupControllerValue_SingleMatchedValue(sender, "℃", 273, 10, Range2Str("-50.0~100.0", "℃"),
-                -50, 100, true, -50.1, Res2Str("unused"), (controller.recent_data[73] == -501));
+                -50, 100, true, -501, Res2Str("unused"), (controller.recent_data[73] == -501));
         }
         #endregion
 
