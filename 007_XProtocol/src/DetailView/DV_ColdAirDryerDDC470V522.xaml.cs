@@ -51,6 +51,7 @@ namespace XProtocol.DetailView
             tFlickerPause = new DispatcherTimer();
             tFlickerPause.Interval = new TimeSpan(0, 0, 1);
             tFlickerPause.Tick += tFlickerPause_Tick;
+            Unloaded += (s, e) => tFlickerPause.Stop();
 
             Color[] colors = new Color[] {
                 Color.FromRgb(255, 161, 0),
@@ -1136,6 +1137,10 @@ namespace XProtocol.DetailView
             SetLEDForSystem(0, 0, imgOutputDry1Step);
             SetLEDForSystem(0, 0, imgOutputDry2Step);
             SetLEDForSystem(0, 0, imgOutputDry3Step);
+            SetLEDForSystem(0, 0, imgOutputDry4Step);
+            SetLEDForSystem(0, 0, imgOutputDry5Step);
+            SetLEDForSystem(0, 0, imgOutputDry6Step);
+            SetLEDForSystem(0, 0, imgOutputVenti);
             SetLEDForSystem(0, 0, imgOutputHeatingSV);
             SetLEDForSystem(0, 0, imgOutputHumid);
             SetLEDForSystem(0, 0, imgOutputSubFan);
