@@ -79,6 +79,7 @@ namespace XProtocol.DetailView
             tFlickerPause = new System.Windows.Threading.DispatcherTimer();
             tFlickerPause.Interval = new TimeSpan(0, 0, 1);
             tFlickerPause.Tick += new EventHandler(tFlickerPause_Tick);
+            Unloaded += (s, e) => tFlickerPause.Stop();
 
             Color[] graph_color = new Color[] { Color.FromRgb(255, 161, 0), Color.FromRgb(75, 250, 6) };
 
@@ -1276,6 +1277,10 @@ namespace XProtocol.DetailView
             SetLEDForSystem(0, 0, imgOutputDry1Step);
             SetLEDForSystem(0, 0, imgOutputDry2Step);
             SetLEDForSystem(0, 0, imgOutputDry3Step);
+            SetLEDForSystem(0, 0, imgOutputDry4Step);
+            SetLEDForSystem(0, 0, imgOutputDry5Step);
+            SetLEDForSystem(0, 0, imgOutputDamper);
+            SetLEDForSystem(0, 0, imgOutputVenti);
             SetLEDForSystem(0, 0, imgOutputHeatingSV);
 
             SetLEDForSystem(0, 0, imgOutputHumid);
