@@ -59,6 +59,8 @@ namespace XProtocol.DetailView
             timer_message_flicker.Interval = new TimeSpan(0, 0, 1);
             timer_message_flicker.Tick += timer_message_flicker_Tick;
             timer_message_flicker.Start();
+            Loaded += (s, e) => timer_message_flicker.Start();
+            Unloaded += (s, e) => timer_message_flicker.Stop();
         }
 
         private void timer_message_flicker_Tick(object sender, EventArgs e)
