@@ -163,6 +163,8 @@ namespace XProtocol.DetailView
 			flicker_sign.Interval = new TimeSpan(0, 0, 1);
 			flicker_sign.Tick += new EventHandler(flicker_sign_Tick);
 			flicker_sign.Start();
+			this.Loaded += (s, e) => flicker_sign.Start();
+			this.Unloaded += (s, e) => flicker_sign.Stop();
 		}
 
 		/// <summary>
