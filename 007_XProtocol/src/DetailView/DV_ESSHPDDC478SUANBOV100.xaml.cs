@@ -51,6 +51,7 @@ namespace XProtocol.DetailView
             this.tFlickerRemoteStop = new DispatcherTimer();
             this.tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             this.tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            this.Unloaded += (s, e) => this.tFlickerRemoteStop.Stop();
 
             // The model is the "model" resource declared in the XAML. InitializeComponent must run
             // before this line or the lookup returns null.
