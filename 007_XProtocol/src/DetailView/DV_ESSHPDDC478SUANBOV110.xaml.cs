@@ -45,6 +45,7 @@ namespace XProtocol.DetailView
             this.tFlickerRemoteStop = new DispatcherTimer();
             this.tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             this.tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            this.Unloaded += (s, e) => this.tFlickerRemoteStop.Stop();
 
             // UI바인딩시 사용할 모델 생성
             this.model = this.Resources["model"] as Models.DV_ESSHPDDC478SUANBOV110Model;
