@@ -52,6 +52,7 @@ namespace XProtocol.DetailView
             // The label toggles every second, which gives a blink period of two seconds.
             this.tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             this.tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            this.Unloaded += (s, e) => this.tFlickerRemoteStop.Stop();
 
             // OK69 그래프 컬러 셋업
             Color[] colors = { Color.FromRgb(0xFF, 0xA1, 0x00) };
