@@ -46,6 +46,7 @@ namespace XProtocol.DetailView {
             // The remote-stop text toggles once per second, which is one blink half-period.
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
             Color[] colors = {
                                  Color.FromRgb(255,161,0)// dice color
                              };
