@@ -42,6 +42,7 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             Color[] colors = new Color[1];
             colors[0] = Color.FromRgb(System.Convert.ToByte(255), System.Convert.ToByte(161), System.Convert.ToByte(0));
