@@ -85,12 +85,13 @@ namespace XProtocol.DetailView
             hvacOnStyle = Resources["HVACStateON"] as Style;
             hvacOffStyle = Resources["HVACStateOFF"] as Style;
 
-            // Started here and never stopped in this code, so it keeps ticking for as long as the
-            // view lives.
+            // Started here and runs while the view is loaded.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // 장비 내에서 사용 하지 않는 아이템 처리
             bUseDefrost = false;
