@@ -63,9 +63,11 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             // One second tick sets the blink rate of both stop warnings.
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
-            // The timer starts here and runs for the life of the view, checking the flags even
+            // The timer starts here and runs while the view is loaded, checking the flags even
             // when no stop is active.
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // Optional sections start off.
             bUseDefrost = false;
