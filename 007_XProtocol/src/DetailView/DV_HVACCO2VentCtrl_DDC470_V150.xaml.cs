@@ -129,6 +129,8 @@ namespace XProtocol.DetailView
             // The timer starts here and keeps ticking even while no stop is active; the ticks then
             // just keep both warnings Hidden.
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // The optional sensor groups (defrost, outdoor, exhaust, mixed air) start switched
             // off.
