@@ -136,11 +136,13 @@ namespace XProtocol.DetailView
 
             // Blinks the stop indicators: the tick handler fires once a second (TimeSpan of 0 h, 0
             // m, 1 s) on the UI thread, so it can touch controls directly. The timer starts here
-            // in Init and keeps running for the life of the view.
+            // in Init and keeps running while the view is loaded.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // The optional defrost, outdoor, exhaust and mixed-air inputs start switched off until
             // the controller reports them.
