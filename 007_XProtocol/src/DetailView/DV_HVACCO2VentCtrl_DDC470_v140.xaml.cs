@@ -103,12 +103,14 @@ namespace XProtocol.DetailView
             this.hvacOnStyle = this.Resources["HVACStateON"] as Style;
             this.hvacOffStyle = this.Resources["HVACStateOFF"] as Style;
 
-            // The timer is started here and runs for the life of the view. Only the flags set in
+            // The timer is started here and runs while the view is loaded. Only the flags set in
             // UpdateUI decide what it shows.
             stopFlickerTimer = new System.Windows.Threading.DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
