@@ -117,12 +117,14 @@ namespace XProtocol.DetailView
             hvacOnStyle = this.Resources["HVACStateON"] as Style;
             hvacOffStyle = this.Resources["HVACStateOFF"] as Style;
 
-            // The timer runs for the whole life of the view. It never stops, so the banners keep
-            // blinking or stay hidden without any further call.
+            // The timer runs while the view is loaded, so the banners keep blinking or stay hidden
+            // without any further call.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
