@@ -56,6 +56,8 @@ namespace XProtocol.DetailView
             // The timer starts with the view and runs no matter whether either alarm is active.
             // Each tick decides on its own whether to blink.
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
