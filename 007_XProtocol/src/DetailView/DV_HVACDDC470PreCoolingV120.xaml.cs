@@ -44,11 +44,13 @@ namespace XProtocol.DetailView {
 
       // timer for flicker stop delay
       stopFlickerTimer = new DispatcherTimer();
-      // One-second tick drives the blinking of the stop labels. It runs for the life of the view
+      // One-second tick drives the blinking of the stop labels. It runs while the view is loaded
       // whether or not a stop is active, so UpdateUI only has to set the flags.
       stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
       stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
       stopFlickerTimer.Start();
+      Loaded += (s, e) => stopFlickerTimer.Start();
+      Unloaded += (s, e) => stopFlickerTimer.Stop();
 
       // The fans and dampers start hidden. UpdateUI shows a damper only when some AO output is
       // assigned to it.
