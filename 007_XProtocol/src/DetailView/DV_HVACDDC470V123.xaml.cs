@@ -101,11 +101,13 @@ namespace XProtocol.DetailView
 
             // DispatcherTimer ticks on the dispatcher that created it, so the banner toggling in
             // the tick handler touches controls without marshalling. It starts at construction and
-            // is never stopped here.
+            // runs while the view is loaded.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
