@@ -114,6 +114,8 @@ namespace XProtocol.DetailView
             // A one-second interval makes an active stop banner blink on and off every second.
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // Extra fans and dampers start hidden. UpdateUI shows dampers only when an AO is
             // assigned to them.
