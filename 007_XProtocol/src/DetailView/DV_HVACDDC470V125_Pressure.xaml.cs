@@ -122,6 +122,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // The animation starts with every cooling, heating and humidify stage shown as
             // running, until the first data frame sets the real outputs.
