@@ -74,6 +74,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1); //1초
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // 초기화 시 null 예외 처리.
             this.ani.SetCoolingStep(2);
