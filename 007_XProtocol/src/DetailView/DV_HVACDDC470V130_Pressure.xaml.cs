@@ -87,6 +87,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new TimeSpan(0,0,1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
             // Cooling 2, heating 5 and humidify 2 steps match the largest step counts that
             // UpdateUI passes for registers 269, 271 and 272.
             ani.SetCoolingStep(2);
