@@ -72,6 +72,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
 			stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
 			stopFlickerTimer.Start();
+			Loaded += (s, e) => stopFlickerTimer.Start();
+			Unloaded += (s, e) => stopFlickerTimer.Stop();
 
 			// Until the first frame arrives, the animation shows the largest step counts (2
 			// cooling, 5 heating, 2 humidify) with every step active. InitializeUI repeats this.
