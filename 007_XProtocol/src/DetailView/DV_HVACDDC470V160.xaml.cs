@@ -44,11 +44,13 @@ namespace XProtocol.DetailView
             model = this.Resources["model"] as DV_HVACDDC470V160Model;
 
             // A one-second timer toggles the STOP banner's visibility to make it flash. It is
-            // started here and never stopped in this class.
+            // started here and runs while the view is loaded.
             stopFlickerTimer = new System.Windows.Threading.DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // 시작할때는 Off상태...
             UpdateAnimation(ani, "ShowEAFan", false);
