@@ -44,8 +44,8 @@ namespace XProtocol.DetailView
         }
 
         /// <summary>
-        /// Shared setup for both constructors. The flicker timer starts here and runs for the life
-        /// of the view; it only blinks the stop labels while the matching flag is set.
+        /// Shared setup for both constructors. The flicker timer starts here and runs while the view
+        /// is loaded; it only blinks the stop labels while the matching flag is set.
         /// </summary>
         private void Init()
         {
@@ -58,6 +58,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // All animation dampers start hidden. UpdateUI shows only the ones that some AO
             // channel is assigned to.
