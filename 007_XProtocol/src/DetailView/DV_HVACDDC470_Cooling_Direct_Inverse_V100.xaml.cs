@@ -54,12 +54,14 @@ namespace XProtocol.DetailView
             hvacOnStyle = this.Resources["HVACStateON"] as Style;
             hvacOffStyle = this.Resources["HVACStateOFF"] as Style;
 
-            // The timer ticks once a second for the life of the view, and each tick flips the stop
+            // The timer ticks once a second while the view is loaded, and each tick flips the stop
             // labels. This gives a blink with a 2-second period while a stop flag is set.
             stopFlickerTimer = new System.Windows.Threading.DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // Until the first frame arrives, the animation shows its largest step counts with
             // every step on, so all parts are visible. InitializeUI restores this same state.
