@@ -49,12 +49,14 @@ namespace XProtocol.DetailView
         {
             model = this.Resources["model"] as DV_HVACDDC470_FENVARIX_V110Model;
 
-            // A one-second timer drives the blinking stop indicator for as long as the view
-            // exists. It is started here and not stopped anywhere in this class.
+            // A one-second timer drives the blinking stop indicator while the view is loaded. It
+            // is started here and again on Loaded, and stopped on Unloaded.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // init workaround
             UpdateAnimation(ani, "ShowEAFan", false);
