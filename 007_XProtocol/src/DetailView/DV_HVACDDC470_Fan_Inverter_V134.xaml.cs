@@ -59,6 +59,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // hide animation
             UpdateAnimation(ani, "ShowEAFan", false);
