@@ -54,9 +54,11 @@ namespace XProtocol.DetailView
             stopFlickerTimer = new System.Windows.Threading.DispatcherTimer();
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             // The stop sign toggles once per second, giving a full blink every 2 seconds. It
-            // starts here and keeps running for the life of the view whatever the unit's state.
+            // starts here and runs while the view is loaded, whatever the unit's state.
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // Animation 기본 . 모두 감춘다.
             UpdateAnimation(ani, "ShowEAFan", false);
