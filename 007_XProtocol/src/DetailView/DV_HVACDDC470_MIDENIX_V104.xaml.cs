@@ -42,13 +42,15 @@ namespace XProtocol.DetailView
             // setting ControllerName in the second constructor.
             model = Resources["model"] as DV_HVACDDC470_MIDENIX_V104Model;
 
-           // The blink timer starts here and runs for the life of the view. It only toggles the
+           // The blink timer starts here and runs while the view is loaded. It only toggles the
            // stop panel's visibility and reads no controller data.
            stopFlickerTimer = new System.Windows.Threading.DispatcherTimer();
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
 
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // These fan and damper elements start hidden. InitializeUI hides them again when the
             // view is reset, so the two lists must be kept in step.
