@@ -17,8 +17,8 @@ namespace XProtocol.DetailView
         /// </summary>
         DV_HVACDDC470_OPMode_V230Model model = null;
         /// <summary>
-        /// Drives the flashing of the Halon and remote-stop warnings. It runs for as long as the
-        /// view exists, whether or not either warning is active.
+        /// Drives the flashing of the Halon and remote-stop warnings. It runs while the view is
+        /// loaded, whether or not either warning is active.
         /// </summary>
         System.Windows.Threading.DispatcherTimer stopFlickerTimer = null;
 
@@ -64,6 +64,8 @@ namespace XProtocol.DetailView
             // for the next.
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
