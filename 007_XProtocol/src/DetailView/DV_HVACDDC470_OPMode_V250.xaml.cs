@@ -55,6 +55,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         void stopFlickerTimer_Tick(object sender, EventArgs e)
@@ -1074,10 +1076,10 @@ namespace XProtocol.DetailView
 
             if ((bool)window.ShowDialog())
             {
-                // Schedule changes are refused while bit 0 of recent_data[44] is set. Byte 0x03
+                // Schedule changes are refused while bit 0 of recent_data[45] is set. Byte 0x03
                 // counts as running and 0x02 does not. The dialog has already been confirmed at
                 // this point, so a refusal drops every edit made in it.
-                byte curState = (byte)controller.recent_data[44];
+                byte curState = (byte)controller.recent_data[45];
                 bool running = (curState & 0x01) > 0 ? true : false;
                 if (running)
                 {
