@@ -46,6 +46,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            this.Loaded += (s, e) => stopFlickerTimer.Start();
+            this.Unloaded += (s, e) => stopFlickerTimer.Stop();
             // The exhaust fan is hidden from the start, and again in InitializeUI, because this
             // screen never shows it.
             UpdateAnimation(ani, "ShowEAFan", false);
