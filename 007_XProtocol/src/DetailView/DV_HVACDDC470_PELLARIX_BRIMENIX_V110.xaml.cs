@@ -50,6 +50,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            this.Loaded += (s, e) => stopFlickerTimer.Start();
+            this.Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // The exhaust fan is hidden at start. InitializeUI hides it again, so the diagram
             // never shows it.
