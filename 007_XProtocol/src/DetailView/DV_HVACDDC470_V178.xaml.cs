@@ -18,7 +18,7 @@ namespace XProtocol.DetailView
 
         /// <summary>
         /// A one-second timer that blinks the stop-status panel. It is created and started in Init,
-        /// so it runs from construction onward.
+        /// stopped when the view is unloaded and started again when it is loaded.
         /// </summary>
         private System.Windows.Threading.DispatcherTimer stopFlickerTimer = null;
 
@@ -60,6 +60,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // Animation에서 FAN 숨김 
             UpdateAnimation(ani, "ShowEAFan", false);
