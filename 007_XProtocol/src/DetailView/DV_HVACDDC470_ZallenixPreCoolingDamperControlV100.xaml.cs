@@ -61,6 +61,8 @@ namespace XProtocol.DetailView
             // seconds.
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            this.Loaded += (s, e) => stopFlickerTimer.Start();
+            this.Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             ani_model = this.ani.Model;
         }
