@@ -53,6 +53,8 @@ namespace XProtocol.DetailView
 			flickerTimer.Tick += new EventHandler(flickerTimer_Tick);
 			flickerTimer.Interval = new TimeSpan(0, 0, 1);
 			flickerTimer.Start();
+			Loaded += (s, e) => flickerTimer.Start();
+			Unloaded += (s, e) => flickerTimer.Stop();
 
 			#endregion
 
