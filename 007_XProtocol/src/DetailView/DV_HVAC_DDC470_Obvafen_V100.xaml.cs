@@ -49,6 +49,8 @@ namespace XProtocol.DetailView
             // One-second ticks make the stop indicator blink once every two seconds.
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         private void stopFlickerTimer_Tick(object sender, EventArgs e)
