@@ -53,12 +53,14 @@ namespace XProtocol.DetailView
             hvacOnStyle = this.Resources["HVACStateON"] as Style;
             hvacOffStyle = this.Resources["HVACStateOFF"] as Style;
 
-            // The timer starts here and runs for the lifetime of the view, even before any data
+            // The timer starts here and runs while the view is loaded, even before any data
             // arrives.
             stopFlickerTimer = new System.Windows.Threading.DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             UpdateAnimation(ani, "ShowEAFan", false);
             UpdateAnimation(ani, "ShowRAFan", false);
