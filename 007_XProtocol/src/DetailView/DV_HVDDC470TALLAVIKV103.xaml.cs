@@ -39,12 +39,14 @@ namespace XProtocol.DetailView
             // works after InitializeComponent has loaded them; every other member reads this
             // field.
             model = this.Resources["model"] as DV_HVDDC470TALLAVIKV103Model;
-            // A one-second timer that runs for the life of the view and toggles the stop
+            // A one-second timer that runs while the view is loaded and toggles the stop
             // indicator, so the indicator blinks with a two-second period.
             stopFlickerTimer = new System.Windows.Threading.DispatcherTimer();
             stopFlickerTimer.Tick += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval = new System.TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // Blower
             UpdateAnimation(ani, "AirBlower", false);
