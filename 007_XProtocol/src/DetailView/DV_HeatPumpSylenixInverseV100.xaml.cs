@@ -49,9 +49,11 @@ namespace XProtocol.DetailView
             // while the timer runs.
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += tFlickerRemoteStop_Tick;
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
             tFlickerHaronStop = new DispatcherTimer();
             tFlickerHaronStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerHaronStop.Tick += tFlickerHaronStop_Tick;
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
 
             // Index 0 colours the temperature series and index 1 the humidity series. The order
             // must match the AddLineGraph calls below.
