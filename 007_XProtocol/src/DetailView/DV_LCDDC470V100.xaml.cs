@@ -57,6 +57,7 @@ namespace XProtocol.DetailView
             tFlicker = new DispatcherTimer();
             tFlicker.Interval = new TimeSpan(0, 0, 1); /* 2019.08.15 : 0.5초에서 1초로 변경 */
             tFlicker.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlicker.Stop();
 
             Color[] colors = new Color[] { Color.FromRgb(255, 161, 0), Color.FromRgb(75, 250, 6), Color.FromRgb(255, 3, 199) };
 
