@@ -56,6 +56,7 @@ namespace XProtocol.DetailView
             // for one second.
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += tFlickerRemoteStop_Tick;
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             rt_colors = new System.Windows.Media.Color[3];
             rt_colors[0] = System.Windows.Media.Color.FromRgb(255, 161, 0);
