@@ -46,6 +46,7 @@ namespace XProtocol.DetailView
             this.tFlickerRemoteStop = new System.Windows.Threading.DispatcherTimer();
             this.tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             this.tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            this.Unloaded += (s, e) => this.tFlickerRemoteStop.Stop();
         }
         /// <summary>
         /// Each one-second tick flips the label between visible and hidden, which makes it blink.
