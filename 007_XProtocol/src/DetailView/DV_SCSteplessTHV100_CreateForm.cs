@@ -91,6 +91,8 @@ namespace XProtocol.DetailView
             // hidden.
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // Only this protocol key gets the pressure setup tab; every other model has it hidden.
             if (controller.ProtocolKey == "SCDDC470SLTH101001") //스템플리스 항온항습기 
