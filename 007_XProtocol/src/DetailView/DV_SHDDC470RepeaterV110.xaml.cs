@@ -51,6 +51,7 @@ namespace XProtocol.DetailView
             tFlicker = new DispatcherTimer();
             tFlicker.Interval = new TimeSpan(0, 0, 1);
             tFlicker.Tick += new System.EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlicker.Stop();
 
             // Colour index 0 is tank temperature and index 1 is water level, in the same order as
             // the two AddLineGraph calls.
