@@ -60,6 +60,8 @@ namespace XProtocol.DetailView
             // two-second period. When the flag clears, the label is hidden on the next tick.
             stopFlickerTimer.Interval = new TimeSpan( 0, 0, 1 );
             stopFlickerTimer.Start();
+            Loaded += ( s, e ) => stopFlickerTimer.Start();
+            Unloaded += ( s, e ) => stopFlickerTimer.Stop();
         }
         private void stopFlickerTimer_Tick( object sender, EventArgs e )
         {
