@@ -69,6 +69,8 @@ namespace XProtocol.DetailView
             // 2 s blink period.
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1); // 1초마다
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
