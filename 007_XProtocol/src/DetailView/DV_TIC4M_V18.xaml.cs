@@ -35,7 +35,7 @@ namespace XProtocol.DetailView
 
         /// <summary>
         /// Styles are looked up once from this view's resources and reused for every state change.
-        /// The flicker timer starts at construction and keeps ticking for the life of the view.
+        /// The flicker timer starts at construction and ticks while the view is loaded.
         /// </summary>
         private void Init()
         {
@@ -46,6 +46,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
