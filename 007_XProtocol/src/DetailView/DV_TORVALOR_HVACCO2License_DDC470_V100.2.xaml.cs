@@ -72,6 +72,8 @@ namespace XProtocol.DetailView
             // for the next, so it blinks on a two-second cycle.
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // All optional sections start disabled.
             bUseDefrost = false; bUseOA = false; bUseEA = false; bUseMA = false;
