@@ -61,12 +61,14 @@ namespace XProtocol.DetailView{
             hvacOnStyle = this.Resources["HVACStateON"] as Style;
             hvacOffStyle = this.Resources["HVACStateOFF"] as Style;
 
-            // Started here and never stopped in this method, so it ticks for as long as it runs,
-            // whatever the flags.
+            // Started here and again on Loaded, and stopped on Unloaded, so it ticks while the view
+            // is loaded, whatever the flags.
             stopFlickerTimer                          =  new DispatcherTimer();
             stopFlickerTimer.Tick                     += stopFlickerTimer_Tick;
             stopFlickerTimer.Interval                 =  new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
 
             // All optional sensors start off; their flags are expected to be set from later data.
             bUseDefrost     = false;
