@@ -51,6 +51,7 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += tFlickerRemoteStop_Tick;
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             System.Windows.Media.Color[] legendGraphColors = new System.Windows.Media.Color[] { 
                 System.Windows.Media.Color.FromRgb(255, 161, 0)
