@@ -56,6 +56,7 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            this.Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             Color[] colors = new Color[1];
             colors[0] = Color.FromRgb(0xFF, 0xA1, 0x00);
@@ -161,7 +162,7 @@ namespace XProtocol.DetailView
             pos = CalAddress.mGetConverterAddressPos(207);
             tmpShort = CalAddress.mGetConverterByteToInt16(data, pos);
             // -451 (that is, -45.1℃, one step below the -45 limit) is the "unused" marker for both
-            // temperature alarms. The setup dialogs send -45.1 for "unused" to match.
+            // temperature alarms. The setup dialogs send -451 for "unused" to match.
             if (tmpShort == -451)
                 Tmpstr = Res2Str("unused");
             else
@@ -602,14 +603,14 @@ namespace XProtocol.DetailView
 
         private void btnSetupUrgentLowTemper_Click(object sender, RoutedEventArgs e)
         {
-            // -45.1 is the sentinel for "unused". With a scale of 10 it goes out as the -451 that
+            // -451 (-45.1℃) is the sentinel for "unused". It goes out as is, the -451 that
             // UpdateUI recognises, which is why the lower limit sits 0.1 below the labelled range.
-            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtSetupUrgentLowTemper.Text, "℃", 0xCF, 10, "범위:-45~45℃", -45.1, 45, true, -45.1, Res2Str("unused"), controller.recent_data[7] == -451);
+            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtSetupUrgentLowTemper.Text, "℃", 0xCF, 10, "범위:-45~45℃", -45.1, 45, true, -451, Res2Str("unused"), controller.recent_data[7] == -451);
         }
 
         private void btnSetupUrgentHighTemper_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtSetupUrgentHighTemper.Text, "℃", 0xD0, 10, "범위:-45~45℃", -45.1, 45, true, -45.1, Res2Str("unused"), controller.recent_data[8] == -451);
+            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtSetupUrgentHighTemper.Text, "℃", 0xD0, 10, "범위:-45~45℃", -45.1, 45, true, -451, Res2Str("unused"), controller.recent_data[8] == -451);
         }
 
         private void btnSetupDefrostType_Click(object sender, RoutedEventArgs e)
