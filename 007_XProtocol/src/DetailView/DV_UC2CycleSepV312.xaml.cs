@@ -51,6 +51,7 @@ namespace XProtocol.DetailView
             // the next.
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += tFlickerRemoteStop_Tick;
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             Color[] color = { Color.FromRgb(0xFF, 0xA1, 0x00) };
 
@@ -790,13 +791,13 @@ namespace XProtocol.DetailView
             // The minimum is -76 so that -76.0 can be entered. It is stored as -760, the value
             // UpdateUI shows as unused.
             this.SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtSetupUrgentLowTemper.Text, "℃", 237, 10,
-                "범위:-75.0~150.0℃", -76, 150, true, -760, Res2Str("unused"), controller.recent_data[37] == 0x00);
+                "범위:-75.0~150.0℃", -76, 150, true, -760, Res2Str("unused"), controller.recent_data[37] <= -760);
         }
 
         private void btnSetupUrgentHighTemper_Click(object sender, RoutedEventArgs e)
         {
             this.SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtSetupUrgentHighTemper.Text, "℃", 238, 10,
-                "범위:-75.0~150.0℃", -76, 150, true, -760, Res2Str("unused"), controller.recent_data[38] == 0x00);
+                "범위:-75.0~150.0℃", -76, 150, true, -760, Res2Str("unused"), controller.recent_data[38] <= -760);
         }
 
         private void btnSetupLPUnstable_Click(object sender, RoutedEventArgs e)
