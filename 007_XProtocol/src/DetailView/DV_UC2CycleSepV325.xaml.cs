@@ -41,6 +41,7 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            this.Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             Color[] c1ColorList = { Color.FromRgb(255, 161, 0) };
 
