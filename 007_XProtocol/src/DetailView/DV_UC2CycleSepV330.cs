@@ -52,6 +52,7 @@ namespace XProtocol.DetailView
             tFlickerRemoteStop = new DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             this.tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            this.Unloaded += (s, e) => this.tFlickerRemoteStop.Stop();
 
             Color[] lineColors = { Color.FromRgb(255, 161, 0) };
             this.rtgraph_col1 = new ObservableCollection<RealtimeGraphItem>();
