@@ -58,12 +58,14 @@ namespace XProtocol.DetailView
             hvacOnStyle = this.Resources["HVACStateON"] as Style;
             hvacOffStyle = this.Resources["HVACStateOFF"] as Style;
 
-            // The timer runs for the life of the view and does the blinking independently of how
+            // The timer runs while the view is loaded and does the blinking independently of how
             // often data arrives.
             tFlicker = new DispatcherTimer();
             tFlicker.Interval = new TimeSpan(0, 0, 1);
             tFlicker.Tick += tFlicker_Tick;
             tFlicker.Start();
+            Loaded += (s, e) => tFlicker.Start();
+            Unloaded += (s, e) => tFlicker.Stop();
         }
 
         void tFlicker_Tick(object sender, EventArgs e)
