@@ -52,7 +52,7 @@ namespace XProtocol.DetailView
         }
 
         /// <summary>
-        /// The timer starts in every constructor and is never stopped in this class.
+        /// The timer starts in every constructor and runs while the view is loaded.
         /// </summary>
         private void Init()
         {
@@ -62,6 +62,8 @@ namespace XProtocol.DetailView
             tFlicker.Interval = new TimeSpan(0, 0, 1);
             tFlicker.Tick += tFlicker_Tick;
             tFlicker.Start();
+            Loaded += (s, e) => tFlicker.Start();
+            Unloaded += (s, e) => tFlicker.Stop();
         }
 
         /// <summary>
