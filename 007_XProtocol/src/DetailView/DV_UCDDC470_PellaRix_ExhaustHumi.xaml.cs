@@ -172,12 +172,14 @@ namespace XProtocol.DetailView
 			this.model.SetCommand_Setting_Sensor(3, new Action<object>(Sensor_OATempCal), new Predicate<object>(CanExecutedCommand));
 			this.model.SetCommand_Setting_Sensor(4, new Action<object>(Sensor_OAHumiCal), new Predicate<object>(CanExecutedCommand));
 
-			// The timer runs for the life of the view, independent of data updates. The flashing
+			// The timer runs while the view is loaded, independent of data updates. The flashing
 			// therefore continues even between reads.
 			flickerTimer = new DispatcherTimer();
 			flickerTimer.Tick += new EventHandler(flickerTimer_Tick);
 			flickerTimer.Interval = new TimeSpan(0, 0, 1);
 			flickerTimer.Start();
+			this.Loaded += (s, e) => flickerTimer.Start();
+			this.Unloaded += (s, e) => flickerTimer.Stop();
 		}
 
 		private void flickerTimer_Tick(object sender, EventArgs e)
