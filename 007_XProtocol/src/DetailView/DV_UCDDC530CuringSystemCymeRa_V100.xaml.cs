@@ -61,12 +61,14 @@ namespace XProtocol.DetailView
             if (this.controller != null)
                 this.model.ControllerName = this.controller.Name;
 
-            // The timer starts with the view and never stops here. It runs on the UI dispatcher,
-            // so the tick handler can touch txtRemoteStop directly.
+            // The timer starts with the view and runs while the view is loaded. It runs on the UI
+            // dispatcher, so the tick handler can touch txtRemoteStop directly.
             this.flickerTimer = new DispatcherTimer();
             flickerTimer.Tick += new EventHandler(flickerTimer_Tick);
             flickerTimer.Interval = new TimeSpan(0, 0, 1);
             flickerTimer.Start();
+            this.Loaded += (s, e) => flickerTimer.Start();
+            this.Unloaded += (s, e) => flickerTimer.Stop();
 
             // Every command shares CanExecutedCommand, so all of them are enabled or disabled
             // together.
