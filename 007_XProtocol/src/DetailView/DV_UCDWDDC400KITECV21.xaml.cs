@@ -41,12 +41,14 @@ namespace XProtocol.DetailView
             grayBGColor = new SolidColorBrush(Color.FromRgb(130, 143, 148));
             redBGColor = new SolidColorBrush(Color.FromRgb(237, 61, 86));
 
-            // The one-second tick blinks the remote-stop label. It runs for the life of the view,
+            // The one-second tick blinks the remote-stop label. It runs while the view is loaded,
             // and when remote stop is off each tick forces the label hidden.
             stopFlickerTimer = new DispatcherTimer();
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         public DV_UCDWDDC400KITECV21(Controller ctrl, string controllerName)
@@ -65,6 +67,8 @@ namespace XProtocol.DetailView
             stopFlickerTimer.Tick += new EventHandler(stopFlickerTimer_Tick);
             stopFlickerTimer.Interval = new TimeSpan(0, 0, 1);
             stopFlickerTimer.Start();
+            Loaded += (s, e) => stopFlickerTimer.Start();
+            Unloaded += (s, e) => stopFlickerTimer.Stop();
         }
 
         /// <summary>
