@@ -59,6 +59,8 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtDetailController, controllerName);
 
             controller = ctrl;
+            Loaded += (s, e) => timer.Start();
+            Unloaded += (s, e) => timer.Stop();
         }
         #endregion
 
@@ -1654,8 +1656,8 @@ namespace XProtocol.DetailView
         #region 화면 Clear
         /// <summary>
         /// Clears every field and lamp, turns the animation and power image off, and starts a
-        /// one-second timer for the remote-stop blink. Each call creates and starts a new timer
-        /// without stopping one created earlier.
+        /// one-second timer for the remote-stop blink. Each call stops the timer created earlier
+        /// and creates and starts a new one.
         /// </summary>
         public override void InitializeUI()
         {
@@ -1765,6 +1767,7 @@ namespace XProtocol.DetailView
 
             SetImagePowerButton(imgPower, 0, 0);
 
+            if (timer != null) timer.Stop();
             timer = new DispatcherTimer();
             timer.Interval = new TimeSpan(0, 0, 1);
             timer.Tick += new EventHandler(timer_Tick);
