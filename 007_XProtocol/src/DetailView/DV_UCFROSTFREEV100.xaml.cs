@@ -50,6 +50,7 @@ namespace XProtocol.DetailView
             this.tFlickerRemoteStop = new DispatcherTimer();
             this.tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             this.tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            this.Unloaded += (s, e) => this.tFlickerRemoteStop.Stop();
 
             // The model is the instance declared in the XAML resources and bound as the grid's
             // DataContext. Replacing it here would detach it from the bindings.
