@@ -61,6 +61,8 @@ namespace XProtocol.DetailView
             dispatcherTimer.Interval = new TimeSpan(0, 0,1);
             dispatcherTimer.Tick += new EventHandler(timer_Tick);
             dispatcherTimer.Start();
+            this.Loaded += (s, e) => dispatcherTimer.Start();
+            this.Unloaded += (s, e) => dispatcherTimer.Stop();
         }
 
         /// <summary>
