@@ -60,10 +60,12 @@ namespace XProtocol.DetailView {
             tFlickerRemoteStop = new System.Windows.Threading.DispatcherTimer();
             tFlickerRemoteStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerRemoteStop.Tick += new EventHandler(tFlickerRemoteStop_Tick);
+            Unloaded += (s, e) => tFlickerRemoteStop.Stop();
 
             tFlickerHaronStop = new System.Windows.Threading.DispatcherTimer();
             tFlickerHaronStop.Interval = new TimeSpan(0, 0, 1);
             tFlickerHaronStop.Tick += new EventHandler(tFlickerHaronStop_Tick);
+            Unloaded += (s, e) => tFlickerHaronStop.Stop();
 
             rt_colors = new Color[2];
             rt_colors[0] = Color.FromRgb(255, 161, 0);
