@@ -63,6 +63,8 @@ namespace XProtocol.FPContainer
             // Starts at construction, so the first value appears only after the first 3-second
             // tick, not immediately.
             flipTimer.Start();
+            Loaded += (s, e) => flipTimer.Start();
+            Unloaded += (s, e) => flipTimer.Stop();
         }
 
         public override void InitUI()
