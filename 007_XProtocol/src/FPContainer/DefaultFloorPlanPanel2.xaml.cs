@@ -18,8 +18,8 @@ namespace XProtocol.FPContainer
 	public partial class DefaultFloorPlanPanel2 : FloorPlanPanel
 	{
 		/// <summary>
-		/// Fires every 3 seconds and is started in the constructor; nothing shown ever stops it, so
-		/// each panel instance keeps ticking while it exists.
+		/// Fires every 3 seconds and is started in the constructor; it is stopped when the panel is
+		/// unloaded and started again when it is loaded.
 		/// </summary>
 		private DispatcherTimer flipTimer = null;
 		/// <summary>
@@ -54,6 +54,8 @@ namespace XProtocol.FPContainer
 			this.flipTimer.Interval = new TimeSpan(0, 0, 3);
 			this.flipTimer.Tick += new EventHandler(this.flipTimer_Tick);
 			this.flipTimer.Start();
+			this.Loaded += (s, e) => this.flipTimer.Start();
+			this.Unloaded += (s, e) => this.flipTimer.Stop();
 		}
 
 		public override void InitUI()
