@@ -29,6 +29,8 @@ namespace XProtocol.FPContainer
             flipTimer.Interval = new TimeSpan(0, 0, 3);
             flipTimer.Tick += flipTimer_Tick;
             flipTimer.Start();
+            Loaded += (s, e) => flipTimer.Start();
+            Unloaded += (s, e) => flipTimer.Stop();
         }
 
         public override void InitUI()
