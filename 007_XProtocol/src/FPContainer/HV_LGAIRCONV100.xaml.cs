@@ -16,8 +16,8 @@ namespace XProtocol.FPContainer
 	public partial class HV_LGAIRCONV100 : FloorPlanPanel
 	{
 		/// <summary>
-		/// Static, so every new instance overwrites this field with its own timer. Earlier timers
-		/// keep running because their Tick handlers still hold the earlier instances.
+		/// Static, so every new instance overwrites this field with its own timer. Each instance
+		/// stops its own timer when it is unloaded and starts it again when it is loaded.
 		/// </summary>
 		public static DispatcherTimer flipTimer = null;
 		/// <summary>
@@ -42,6 +42,9 @@ namespace XProtocol.FPContainer
 			HV_LGAIRCONV100.flipTimer.Interval = TimeSpan.FromSeconds(3.0);
 			HV_LGAIRCONV100.flipTimer.Tick += new EventHandler(this.flipTimer_Tick);
 			HV_LGAIRCONV100.flipTimer.Start();
+			DispatcherTimer timer = HV_LGAIRCONV100.flipTimer;
+			this.Loaded += (s, e) => timer.Start();
+			this.Unloaded += (s, e) => timer.Stop();
 		}
 
 		public override void InitUI()
