@@ -39,11 +39,13 @@ namespace XProtocol.FPContainer
             inAnimation.BeginTime = TimeSpan.FromMilliseconds(200);
 
             flipTimer = new DispatcherTimer();
-            // The interval is three seconds; the timer starts in the constructor and runs from
-            // creation on.
+            // The interval is three seconds; the timer starts in the constructor and runs while the
+            // panel is loaded.
             flipTimer.Interval = new TimeSpan(0, 0, 3);
             flipTimer.Tick += flipTimer_Tick;
             flipTimer.Start();
+            Loaded += (s, e) => flipTimer.Start();
+            Unloaded += (s, e) => flipTimer.Stop();
         }
 
         public override void InitUI()
