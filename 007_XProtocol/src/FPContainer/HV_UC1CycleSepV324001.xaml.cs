@@ -13,7 +13,7 @@ namespace XProtocol.FPContainer
     {
         /// <summary>
         /// Fires every 3 seconds and drives both the value rotation and the refresh of output lamp
-        /// titles; it starts in the constructor and is never stopped here.
+        /// titles; it starts in the constructor and runs while the panel is loaded.
         /// </summary>
         System.Windows.Threading.DispatcherTimer flipTimer = null;
         /// <summary>
@@ -46,6 +46,8 @@ namespace XProtocol.FPContainer
             flipTimer.Interval = new TimeSpan(0, 0, 3);
             flipTimer.Tick += new EventHandler(flipTimer_Tick);
             flipTimer.Start();
+            Loaded += (s, e) => flipTimer.Start();
+            Unloaded += (s, e) => flipTimer.Stop();
         }
         public override void InitUI()
         {
