@@ -27,11 +27,13 @@ namespace XProtocol.FPContainer
 			inAnimation.BeginTime = TimeSpan.FromMilliseconds (200);
 
 			flipTimer = new DispatcherTimer ();
-			// The timer ticks every 3 seconds and runs from construction onward; ticks run on the
+			// The timer ticks every 3 seconds and runs while the panel is loaded; ticks run on the
 			// UI thread.
 			flipTimer.Interval = new TimeSpan (0, 0, 3);
 			flipTimer.Tick += flipTimer_Tick;
 			flipTimer.Start ();
+			Loaded += (s, e) => flipTimer.Start ();
+			Unloaded += (s, e) => flipTimer.Stop ();
 		}
 
 		public override void InitUI ()
