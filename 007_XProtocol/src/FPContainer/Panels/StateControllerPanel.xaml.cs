@@ -44,6 +44,8 @@ namespace XProtocol.FPContainer.Panels
             flipTimer.Interval = new TimeSpan(0, 0, 3);
             flipTimer.Tick += new EventHandler(flipTimer_Tick);
             flipTimer.Start();
+            Loaded += (s, e) => flipTimer.Start();
+            Unloaded += (s, e) => flipTimer.Stop();
         }
 
         public override void InitUI()
