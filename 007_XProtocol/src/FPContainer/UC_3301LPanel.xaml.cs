@@ -46,6 +46,7 @@ namespace XProtocol.FPContainer
                 flipTimer.Tick += new EventHandler(flipTimer_Tick);
                 flipTimer.Start();
             };
+            Unloaded += (s, e) => flipTimer.Stop();
         }
 
         /// <summary>
