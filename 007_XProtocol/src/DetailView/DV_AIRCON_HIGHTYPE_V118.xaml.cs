@@ -639,7 +639,7 @@ namespace XProtocol.DetailView
                 UpdateTextBlock(txtISTSetupwaterlevel2, string.Format("{0}{1}", ui16value, Res2Str("sec")));
 
 			// -401 is the "unused" marker for the temperature alarms. It equals -40.1 × 10, which
-			// is the match value the alarm buttons pass with scale 10, one step below the -40.0
+			// is the match value the alarm buttons pass as is, one step below the -40.0
 			// minimum.
 			i16value = CalAddress.mGetConverterAddrToInt16(data, 301);
             if (i16value == -401)
@@ -1443,28 +1443,28 @@ namespace XProtocol.DetailView
 		private void btnAlarmSetupLowTemp_Click(object sender, RoutedEventArgs e)
 		{
 			string rangeDesc = Range2Str ("-40.0~80.0", "℃");
-			// The match value -40.1 at scale 10 is sent as -401, the same marker UpdateUI shows as
+			// The match value -401 is sent as is, the same marker UpdateUI shows as
 			// unused. The cached comparison uses that raw -401 as well.
-			SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtAlarmSetupLowTemp.Text, "℃", 301, 10, rangeDesc, -40.0, 80.0, true, -40.1, Res2Str("unused"), (controller.recent_data[101] == -401));
+			SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtAlarmSetupLowTemp.Text, "℃", 301, 10, rangeDesc, -40.0, 80.0, true, -401, Res2Str("unused"), (controller.recent_data[101] == -401));
 		}
 
 		private void btnAlarmSetupHighTemp_Click(object sender, RoutedEventArgs e)
 		{
 			string rangeDesc = Range2Str("-40.0~80.0", "℃");
-			SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtAlarmSetupHighTemp.Text, "℃", 302, 10, rangeDesc, -40.0, 80.0, true, -40.1, Res2Str("unused"), (controller.recent_data[102] == -401));
+			SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtAlarmSetupHighTemp.Text, "℃", 302, 10, rangeDesc, -40.0, 80.0, true, -401, Res2Str("unused"), (controller.recent_data[102] == -401));
 		}
 
 		private void btnAlarmSetupLowHumi_Click(object sender, RoutedEventArgs e)
 		{
 			string rangeDesc = Range2Str("0.0~100.0", "%");
-			// -0.1 at scale 10 is sent as -1, which UpdateUI treats as unused for humidity alarms.
-			SetupControllerValue_SingleMatchedValue(Res2Str("low_humi_alarm"), txtAlarmSetupLowHumi.Text, "%", 303, 10, rangeDesc, 0.0, 100.0, true, -0.1, Res2Str("unused"), (controller.recent_data[103] == -1));
+			// The match value -1 is sent as is, which UpdateUI treats as unused for humidity alarms.
+			SetupControllerValue_SingleMatchedValue(Res2Str("low_humi_alarm"), txtAlarmSetupLowHumi.Text, "%", 303, 10, rangeDesc, 0.0, 100.0, true, -1, Res2Str("unused"), (controller.recent_data[103] == -1));
 		}
 
 		private void btnAlarmSetupHighHumi_Click(object sender, RoutedEventArgs e)
 		{
 			string rangeDesc = Range2Str("0.0~100.0", "%");
-			SetupControllerValue_SingleMatchedValue(Res2Str("high_humi_alarm"), txtAlarmSetupHighHumi.Text, "%", 304, 10, rangeDesc, 0.0, 100.0, true, -0.1, Res2Str("unused"), (controller.recent_data[104] == -1));
+			SetupControllerValue_SingleMatchedValue(Res2Str("high_humi_alarm"), txtAlarmSetupHighHumi.Text, "%", 304, 10, rangeDesc, 0.0, 100.0, true, -1, Res2Str("unused"), (controller.recent_data[104] == -1));
 		}
 
 
