@@ -283,7 +283,7 @@ namespace XProtocol.DetailView
             else setupValue = string.Format("{0}{1}", uval, Res2Str("sec"));
             UpdateTextBlock(txtSetupPumpDown, setupValue);
             // The high and low temperature alarms use -201 as the unused marker. In tenths that is
-            // -20.1℃, one step below the settable minimum of -20.0, and it matches the -20.1
+            // -20.1℃, one step below the settable minimum of -20.0, and it matches the -201
             // passed by btnSetupAlarmHighTemper_Click and btnSetupAlarmLowTemper_Click.
             sval = Util.CalAddress.mGetConverterAddrToInt16(data, 254);
             if (sval == -201) setupValue = Res2Str("unused");
@@ -294,7 +294,7 @@ namespace XProtocol.DetailView
             else setupValue = string.Format("{0:F1}℃", sval * 0.1);
             UpdateTextBlock(txtSetupAlarmLowTemper, setupValue);
             // The humidity alarms use -1, which is -0.1% in tenths, one step below 0%. It matches
-            // the -0.1 passed by the humidity alarm setup handlers.
+            // the -1 passed by the humidity alarm setup handlers.
             sval = Util.CalAddress.mGetConverterAddrToInt16(data, 256);
             if (sval == -1) setupValue = Res2Str("unused");
             else setupValue = string.Format("{0:F1}%", sval * 0.1);
@@ -827,29 +827,29 @@ namespace XProtocol.DetailView
         {
             string unit = "℃";
             string stp = string.Format("{0}:-20.0~80.0{1}", Res2Str("range"), unit);
-            // The unused value -20.1 is written as -201 at the 10.0 factor. That is the marker
+            // The unused value -201 (-20.1℃) is written as is, not scaled. That is the marker
             // UpdateUI checks for registers 254 and 255.
-            SetupControllerValue_SingleMatchedValue(sender, unit, 254, 10.0, stp, -20.0, 80.0, true, -20.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, unit, 254, 10.0, stp, -20.0, 80.0, true, -201, Res2Str("unused"));
         }
         private void btnSetupAlarmLowTemper_Click(object sender, RoutedEventArgs e)
         {
             string unit = "℃";
             string stp = string.Format("{0}:-20.0~80.0{1}", Res2Str("range"), unit);
-            SetupControllerValue_SingleMatchedValue(sender, unit, 255, 10.0, stp, -20.0, 80.0, true, -20.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, unit, 255, 10.0, stp, -20.0, 80.0, true, -201, Res2Str("unused"));
         }
         private void btnSetupAlarmHighHumi_Click(object sender, RoutedEventArgs e)
         {
             string unit = "%";
             string stp = string.Format("{0}:0~100.0{1}", Res2Str("range"), unit);
-            // The unused value -0.1 is written as -1, the marker UpdateUI checks for registers 256
-            // and 257.
-            SetupControllerValue_SingleMatchedValue(sender, unit, 256, 10.0, stp, 0.0, 100.0, true, -0.1, Res2Str("unused"));
+            // The unused value -1 (-0.1%) is written as is, the marker UpdateUI checks for
+            // registers 256 and 257.
+            SetupControllerValue_SingleMatchedValue(sender, unit, 256, 10.0, stp, 0.0, 100.0, true, -1, Res2Str("unused"));
         }
         private void btnSetupAlarmLowHumi_Click(object sender, RoutedEventArgs e)
         {
             string unit = "%";
             string stp = string.Format("{0}:0~100.0{1}", Res2Str("range"), unit);
-            SetupControllerValue_SingleMatchedValue(sender, unit, 257, 10.0, stp, 0.0, 100.0, true, -0.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, unit, 257, 10.0, stp, 0.0, 100.0, true, -1, Res2Str("unused"));
         }
         private void btnSetupAlarmLPUnstable_Click(object sender, RoutedEventArgs e)
         {
