@@ -1061,32 +1061,32 @@ namespace XProtocol.DetailView
         {
             string unit = "℃";
             string range = string.Format("{0}:-20.0~80.0{1}", Res2Str("range"), unit);
-            // "Unused" writes -20.1, which becomes -201 after scaling by 10. This is the same
+            // "Unused" writes -201 (-20.1℃) as is, without scaling. This is the same
             // marker UpdateUI checks for.
-            SetupControllerValue_SingleMatchedValue(sender, unit, 254, 10d, range, -20d, 80d, true, -20.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, unit, 254, 10d, range, -20d, 80d, true, -201, Res2Str("unused"));
         }
 
         private void btnSetupAlarmLowTemper_Click(object sender, RoutedEventArgs e)
         {
             string unit = "℃";
             string range = string.Format("{0}:-20.0~80.0{1}", Res2Str("range"), unit);
-            SetupControllerValue_SingleMatchedValue(sender, unit, 255, 10d, range, -20d, 80d, true, -20.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, unit, 255, 10d, range, -20d, 80d, true, -201, Res2Str("unused"));
         }
 
         private void btnSetupAlarmHighHumi_Click(object sender, RoutedEventArgs e)
         {
             string unit = "%";
             string range = string.Format("{0}:0~100.0{1}", Res2Str("range"), unit);
-            // "Unused" writes -0.1, which becomes -1 after scaling, matching the humidity alarm
+            // "Unused" writes -1 (-0.1%) as is, without scaling, matching the humidity alarm
             // marker.
-            SetupControllerValue_SingleMatchedValue(sender, unit, 256, 10d, range, 0d, 100d, true, -0.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, unit, 256, 10d, range, 0d, 100d, true, -1, Res2Str("unused"));
         }
 
         private void btnSetupAlarmLowHumi_Click(object sender, RoutedEventArgs e)
         {
             string unit = "%";
             string range = string.Format("{0}:0~100.0{1}", Res2Str("range"), unit);
-            SetupControllerValue_SingleMatchedValue(sender, unit, 257, 10d, range, 0d, 100d, true, -0.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, unit, 257, 10d, range, 0d, 100d, true, -1, Res2Str("unused"));
         }
 
         private void btnSetupAlarmLPUnstable_Click(object sender, RoutedEventArgs e)
