@@ -986,28 +986,28 @@ namespace XProtocol.DetailView
         {
             string unit_str = "℃";
             string msg = string.Format("{0}:-20.0~80.0{1}", Res2Str("range"), unit_str);
-            // 0x00FE is register 254. The matched value -20.1, scaled by 10, is -201, which is the
+            // 0x00FE is register 254. The matched value -201 (-20.1℃) is written as is; it is the
             // raw value UpdateUI shows as "unused". This lets "unused" sit just below the -20.0
             // minimum.
-            SetupControllerValue_SingleMatchedValue(sender, unit_str, 0x00FE, 10, msg, -20, 80, true, -20.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, unit_str, 0x00FE, 10, msg, -20, 80, true, -201, Res2Str("unused"));
         }
 
         private void btnSetupAlarmLowTemper_Click(object sender, RoutedEventArgs e)
         {
             string unit_str = "℃";
             string msg = string.Format("{0}:-20.0~80.0{1}", Res2Str("range"), unit_str);
-            // 0xFF is register 255. It uses the same -20.1 matched value as the high temperature
-            // alarm, stored as -201.
-            SetupControllerValue_SingleMatchedValue(sender, unit_str, 0xFF, 10, msg, -20, 80, true, -20.1, Res2Str("unused"));
+            // 0xFF is register 255. It uses the same -201 matched value as the high temperature
+            // alarm.
+            SetupControllerValue_SingleMatchedValue(sender, unit_str, 0xFF, 10, msg, -20, 80, true, -201, Res2Str("unused"));
         }
 
         private void btnSetupAlarmHighHumi_Click(object sender, RoutedEventArgs e)
         {
             string unit_str = "%";
             string msg = string.Format("{0}:0~100.0{1}", Res2Str("range"), unit_str);
-            // 0x0100 is register 256. The matched value -0.1, scaled by 10, gives raw -1, which
-            // UpdateUI shows as "unused".
-            SetupControllerValue_SingleMatchedValue(sender, unit_str, 0x0100, 10, msg, 0, 100, true, -0.1, Res2Str("unused"));
+            // 0x0100 is register 256. The matched value -1 (-0.1%) is written as is, the raw
+            // value UpdateUI shows as "unused".
+            SetupControllerValue_SingleMatchedValue(sender, unit_str, 0x0100, 10, msg, 0, 100, true, -1, Res2Str("unused"));
         }
 
         private void btnSetupAlarmLowHumi_Click(object sender, RoutedEventArgs e)
@@ -1015,7 +1015,7 @@ namespace XProtocol.DetailView
             string unit_str = "%";
             string msg = string.Format("{0}:0~100.0{1}", Res2Str("range"), unit_str);
             // 0x0101 is register 257. Its "unused" is stored as -1, the same as for high humidity.
-            SetupControllerValue_SingleMatchedValue(sender, unit_str, 0x0101, 10, msg, 0, 100, true, -0.1, Res2Str("unused"));
+            SetupControllerValue_SingleMatchedValue(sender, unit_str, 0x0101, 10, msg, 0, 100, true, -1, Res2Str("unused"));
         }
 
         private void btnSetupAlarmLPUnstable_Click(object sender, RoutedEventArgs e)
