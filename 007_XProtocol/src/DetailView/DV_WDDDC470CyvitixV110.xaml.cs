@@ -291,7 +291,7 @@ namespace XProtocol.DetailView {
 			temp_s16 = CalAddress.mGetConverterAddrToInt16(data, 254);
 			// Alarm temperatures are tenths of a degree, and a raw value of -201 (-20.1 ℃) means
 			// unused. This is one step below the editable minimum of -20.0, and it matches the
-			// -20.1 passed by the alarm setup handlers.
+			// -201 passed by the alarm setup handlers.
 			if (temp_s16 == -201)
 				temp_string = Res2Str("unused");
 			else
@@ -307,7 +307,7 @@ namespace XProtocol.DetailView {
 			//고습경보 설정(%)
 			temp_s16 = CalAddress.mGetConverterAddrToInt16(data, 256);
 			// Humidity alarms use a raw value of -1 (-0.1 %) as unused, one step below the 0 %
-			// minimum. This matches the -0.1 passed by the handlers.
+			// minimum. This matches the -1 passed by the handlers.
 			if (temp_s16 == -1)
 				temp_string = Res2Str("unused");
 			else
@@ -974,29 +974,29 @@ namespace XProtocol.DetailView {
 		private void btnSetupAlarmHighTemper_Click(object sender, RoutedEventArgs e) {
 			string target_unit = "℃";
 			string rangeString = string.Format("{0}:-20.0~80.0{1}",Res2Str("range"),target_unit);
-			// Unused writes -20.1, which is -201 at scale 10, the marker UpdateUI checks for
+			// Unused writes -201 (-20.1 ℃) as is, the marker UpdateUI checks for
 			// register 254.
-			SetupControllerValue_SingleMatchedValue(sender, target_unit, 254, 10, rangeString, -20, 80, true, -20.1, Res2Str("unused")); 
+			SetupControllerValue_SingleMatchedValue(sender, target_unit, 254, 10, rangeString, -20, 80, true, -201, Res2Str("unused")); 
 		}
 
 		private void btnSetupAlarmLowTemper_Click(object sender, RoutedEventArgs e) {
 			string target_unit = "℃";
 			string rangeString = string.Format("{0}:-20.0~80.0{1}",Res2Str("range"), target_unit);
-			SetupControllerValue_SingleMatchedValue(sender, target_unit, 255, 10, rangeString, -20, 80, true, -20.1, Res2Str("unused"));
+			SetupControllerValue_SingleMatchedValue(sender, target_unit, 255, 10, rangeString, -20, 80, true, -201, Res2Str("unused"));
 		}
 
 		private void btnSetupAlarmHighHumi_Click(object sender, RoutedEventArgs e) {
 			string target_unit = "%";
 			string rangeString = string.Format("{0}:0~100.0{1}",Res2Str("range"),target_unit);
-			// Unused writes -0.1, which is -1 at scale 10, matching the humidity alarm marker in
+			// Unused writes -1 (-0.1 %) as is, matching the humidity alarm marker in
 			// UpdateUI.
-			SetupControllerValue_SingleMatchedValue(sender, target_unit, 256, 10, rangeString, 0, 100, true, -0.1, Res2Str("unused"));
+			SetupControllerValue_SingleMatchedValue(sender, target_unit, 256, 10, rangeString, 0, 100, true, -1, Res2Str("unused"));
 		}
 
 		private void btnSetupAlarmLowHumi_Click(object sender, RoutedEventArgs e) {
 			string target_unit = "%";
 			string rangeString = string.Format("{0}:0~100.0{1}", Res2Str("range"), target_unit); 
-			SetupControllerValue_SingleMatchedValue(sender, target_unit, 257, 10, rangeString, 0, 100, true, -0.1, Res2Str("unused"));
+			SetupControllerValue_SingleMatchedValue(sender, target_unit, 257, 10, rangeString, 0, 100, true, -1, Res2Str("unused"));
 
 		}
 		private void btnSetupAlarmLPUnstable_Click(object sender, RoutedEventArgs e) {
