@@ -123,7 +123,7 @@ namespace XProtocol.DetailView
             shortByte[1] = data[13];
             v = BitConverter.ToInt16(shortByte, 0);
             // A raw 19 is shown as "unused" rather than 1.9℃. The setup dialog for this field
-            // passes 1.9 as its "unused" value and tests recent_data[5] against 19, so all three
+            // passes 19 as its "unused" value and tests recent_data[5] against 19, so all three
             // must stay in step.
             if (v == 19) ds = Res2Str("unused");
             else
@@ -393,14 +393,14 @@ namespace XProtocol.DetailView
 
         private void btnSetupLowTemper_Click(object sender, RoutedEventArgs e)
         {
-            // The extra arguments give an "unused" choice sent as 1.9 (raw 19). The last argument
+            // The extra arguments give an "unused" choice sent as raw 19 (1.9℃). The last argument
             // reports whether the controller's current raw value already equals 19.
-            SetupControllerValue_SingleMatchedValue(Res2Str("set_low_temper"), txtSetupLowTemper.Text, "℃", 205, 10, "범위:2.0~80.0℃", 2, 80, true, 1.9, Res2Str("unused"), controller.recent_data[5] == 19);
+            SetupControllerValue_SingleMatchedValue(Res2Str("set_low_temper"), txtSetupLowTemper.Text, "℃", 205, 10, "범위:2.0~80.0℃", 2, 80, true, 19, Res2Str("unused"), controller.recent_data[5] == 19);
         }
 
         private void btnSetupHiTemper_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(Res2Str("set_high_temper"), txtSetupHiTemper.Text, "℃", 206, 10, "범위:2.0~80.0℃", 2, 80, true, 1.9, Res2Str("unused"), controller.recent_data[6] == 19);
+            SetupControllerValue_SingleMatchedValue(Res2Str("set_high_temper"), txtSetupHiTemper.Text, "℃", 206, 10, "범위:2.0~80.0℃", 2, 80, true, 19, Res2Str("unused"), controller.recent_data[6] == 19);
         }
 
         private void btnSetupCoolingStep_Click(object sender, RoutedEventArgs e)
