@@ -1080,7 +1080,7 @@ namespace XProtocol.DetailView
             // 착상 중지 온도
             ushort addr = 0x156;
             // The scale of 10 means the register holds tenths of a degree, so 12.5 ℃ is stored as
-            // 125. The "unused" choice is written as -45.1, which is -451 in the register, just
+            // 125. The "unused" choice is written unscaled as -451 (-45.1 ℃) in the register, just
             // below the -45.0 minimum. That stored -451 is what the last argument tests for to
             // show "unused".
             SetupControllerValue_SingleMatchedValue(sender,
@@ -1089,7 +1089,7 @@ namespace XProtocol.DetailView
                                                     Range2Str("-45.0~80.0", "℃"),
                                                     -45, 80.0,
                                                     true,
-                                                    -45.1, Res2Str("unused"), controller.recent_data[addr - 200] == -451);
+                                                    -451, Res2Str("unused"), controller.recent_data[addr - 200] == -451);
         }
 
         #endregion // 착상 조건 종료
@@ -1141,7 +1141,7 @@ namespace XProtocol.DetailView
                                                     Range2Str("-45.0~90.0", "℃"),
                                                     -45, 90.0,
                                                     true,
-                                                    -45.1, Res2Str("unused"), controller.recent_data[addr - 200] == -451);
+                                                    -451, Res2Str("unused"), controller.recent_data[addr - 200] == -451);
         }
 
         private void SetHighTempAlram_Click(object sender, RoutedEventArgs e)
@@ -1154,14 +1154,14 @@ namespace XProtocol.DetailView
                                                     Range2Str("-45.0~90.0", "℃"),
                                                     -45, 90.0,
                                                     true,
-                                                    -45.1, Res2Str("unused"), controller.recent_data[addr - 200] == -451);
+                                                    -451, Res2Str("unused"), controller.recent_data[addr - 200] == -451);
         }
 
         private void SetLowHumiAlram_Click(object sender, RoutedEventArgs e)
         {
             // 저습 알람 설정값
             ushort addr = 0x15d;
-            // Stored in tenths. "Unused" is written as -0.1, so the register holds -1, just below
+            // Stored in tenths. "Unused" is written unscaled, so the register holds -1, just below
             // the 0.0 minimum, and that -1 is the value tested to show "unused".
             SetupControllerValue_SingleMatchedValue(sender,
                                                     "%", addr,
@@ -1169,7 +1169,7 @@ namespace XProtocol.DetailView
                                                     Range2Str("0.0~99.9", "%"),
                                                     0.0, 99,
                                                     true,
-                                                    -0.1, Res2Str("unused"), controller.recent_data[addr - 200] == -1);
+                                                    -1, Res2Str("unused"), controller.recent_data[addr - 200] == -1);
         }
 
         private void SetHighHumiAlram_Click(object sender, RoutedEventArgs e)
@@ -1182,7 +1182,7 @@ namespace XProtocol.DetailView
                                                     Range2Str("0.0~99.9", "%"),
                                                     0.0, 99,
                                                     true,
-                                                    -0.1, Res2Str("unused"), controller.recent_data[addr - 200] == -1);
+                                                    -1, Res2Str("unused"), controller.recent_data[addr - 200] == -1);
         }
 
         private void SetLPUnstable_Click(object sender, RoutedEventArgs e)
