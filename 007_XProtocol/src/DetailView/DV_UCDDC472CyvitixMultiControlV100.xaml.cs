@@ -1905,7 +1905,7 @@ namespace XProtocol.DetailView
             // -50.1 is one tenth below the lower bound, outside what can be entered, and stands
             // for "unused". true blocks the change while the controller runs.
             SetupControllerValue_SingleMatchedValue(sender, unit, address, 10.0, comment, lower, upper, 
-                true, -50.1, Res2Str("unused"), controller.recent_data[address - 200] == -50.1);
+                true, -501, Res2Str("unused"), controller.recent_data[address - 200] == -501);
         }
         private void btnHighTempAlram_Click(object sender, RoutedEventArgs e)
         {
@@ -1917,7 +1917,7 @@ namespace XProtocol.DetailView
 
             // 362 uses the same "unused" marker as the low alarm at 361.
             SetupControllerValue_SingleMatchedValue(sender, unit, address, 10.0, comment, lower, upper,
-                true, -50.1, Res2Str("unused"), controller.recent_data[address - 200] == -50.1);
+                true, -501, Res2Str("unused"), controller.recent_data[address - 200] == -501);
         }
         private void btnUseAI_0_Click(object sender, RoutedEventArgs e)
         {
