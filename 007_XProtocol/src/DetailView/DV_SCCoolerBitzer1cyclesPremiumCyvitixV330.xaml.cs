@@ -289,8 +289,7 @@ namespace XProtocol.DetailView
 			strTmp = String.Format("{0}{1}", convUTmp, Res2Str("sec"));
 			this.UpdateTextBlock(txtStopDelayRemainTime, strTmp);
 
-			// This reads the same address as the stop-delay line above.
-			convUTmp = CalAddress.mGetConverterAddrToUInt16(data, 240);
+			convUTmp = CalAddress.mGetConverterAddrToUInt16(data, 241);
 			strTmp = String.Format("{0}{1}", convUTmp, Res2Str("sec"));
 			this.UpdateTextBlock(txtPowerReturnRemainTime, strTmp);
 			#endregion
@@ -2204,10 +2203,8 @@ namespace XProtocol.DetailView
 
 		private void btnSetupWarnOilHighTemper_Click(object sender, RoutedEventArgs e)
 		{
-			// For this alarm -1 is written as "unused", while the current-value check compares
-			// against 0.
 			SetupControllerValue_SingleMatchedValue(sender, "℃", 397, 10, "0~150.0℃", 0, 150,
-													true, -1, Res2Str("unused"), (controller.recent_data[197] == 0));
+													true, -1, Res2Str("unused"), (controller.recent_data[197] == -1));
 		}
 
 		private void btnSetupWarnOilHighTemperDev_Click(object sender, RoutedEventArgs e)
