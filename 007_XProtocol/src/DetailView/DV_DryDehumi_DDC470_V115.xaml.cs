@@ -2892,6 +2892,31 @@ namespace XProtocol.DetailView {
             SetLEDForSystem(0, 4, imgSystemSchedule);
 
             SetLEDForSystem(0, 4, imgWarnBackupSensor);
+            SetLEDForWarning(0, 1, imgWarnMainFan);
+            SetLEDForWarning(0, 2, imgWarnProcessingFan);
+            SetLEDForWarning(0, 4, imgWarnRegenFan);
+            SetLEDForWarning(0, 8, imgWarnGearMotor);
+            SetLEDForWarning(0, 16, imgWarnComp1);
+            SetLEDForWarning(0, 32, imgWarnComp2);
+            SetLEDForWarning(0, 64, imgWarnFreeComp1);
+            SetLEDForWarning(0, 128, imgWarnFreeComp2);
+            SetLEDForWarning(0, 1, imgWarnReheatHeater);
+            SetLEDForWarning(0, 2, imgWarnRegenHeater);
+            SetLEDForWarning(0, 4, imgWarnWaterLeak);
+            SetLEDForWarning(0, 8, imgWarnFilter);
+            SetLEDForWarning(0, 16, imgWarnLowTemper);
+            SetLEDForWarning(0, 32, imgWarnHIghTemper);
+            SetLEDForWarning(0, 64, imgWarnLowHumid);
+            SetLEDForWarning(0, 128, imgWarnHighHumid);
+            SetLEDForWarning(0, 1, imgWarnControlTemperSensor);
+            SetLEDForWarning(0, 2, imgWarnControlHumidSensor);
+            SetLEDForWarning(0, 4, imgWarnOutletTemperSensor);
+            SetLEDForWarning(0, 8, imgWarnOutletHumidSensor);
+            SetLEDForWarning(0, 16, imgWarnFreeSensor);
+            SetLEDForWarning(0, 32, imgWarnRotorSensor);
+            SetLEDForWarning(0, 128, imgWarnRegenSensor);
+            SetLEDForWarning(0, 1, imgWarnRegenOverHeat);
+            SetLEDForSystem(0, 64, imgSystemSleepMode);
         }
 
 	}
