@@ -2573,6 +2573,31 @@ namespace XProtocol.DetailView
             SetLEDForSystem(0x00, 0x04, imgSystemRegenHeating);
             SetLEDForSystem(0x00, 0x04, imgSystemSchedule);
             SetLEDForSystem(0x00, 0x04, imgWarnBackupSensor);
+            SetLEDForWarning(0x00, 0x01, imgWarnMainFan);
+            SetLEDForWarning(0x00, 0x02, imgWarnProcessingFan);
+            SetLEDForWarning(0x00, 0x04, imgWarnRegenFan);
+            SetLEDForWarning(0x00, 0x08, imgWarnGearMotor);
+            SetLEDForWarning(0x00, 0x10, imgWarnComp1);
+            SetLEDForWarning(0x00, 0x20, imgWarnComp2);
+            SetLEDForWarning(0x00, 0x40, imgWarnFreeComp1);
+            SetLEDForWarning(0x00, 0x80, imgWarnFreeComp2);
+            SetLEDForWarning(0x00, 0x01, imgWarnReheatHeater);
+            SetLEDForWarning(0x00, 0x02, imgWarnRegenHeater);
+            SetLEDForWarning(0x00, 0x04, imgWarnWaterLeak);
+            SetLEDForWarning(0x00, 0x08, imgWarnFilter);
+            SetLEDForWarning(0x00, 0x10, imgWarnLowTemper);
+            SetLEDForWarning(0x00, 0x20, imgWarnHIghTemper);
+            SetLEDForWarning(0x00, 0x40, imgWarnLowHumid);
+            SetLEDForWarning(0x00, 0x80, imgWarnHighHumid);
+            SetLEDForWarning(0x00, 0x01, imgWarnControlTemperSensor);
+            SetLEDForWarning(0x00, 0x02, imgWarnControlHumidSensor);
+            SetLEDForWarning(0x00, 0x04, imgWarnOutletTemperSensor);
+            SetLEDForWarning(0x00, 0x08, imgWarnOutletHumidSensor);
+            SetLEDForWarning(0x00, 0x10, imgWarnFreeSensor);
+            SetLEDForWarning(0x00, 0x20, imgWarnRotorSensor);
+            SetLEDForWarning(0x00, 0x80, imgWarnRegenSensor);
+            SetLEDForWarning(0x00, 0x01, imgWarnRegenOverHeat);
+            SetLEDForSystem(0x00, 0x40, imgSystemSleepMode);
         }        
         #endregion
 
