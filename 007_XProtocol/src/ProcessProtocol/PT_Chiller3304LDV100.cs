@@ -58,9 +58,10 @@ namespace XProtocol.ProcessProtocol
                     s = string.Format("{0} {1} : {2}{3}", itemName, Res2Str("changed"), value, itemUnit);
                     break;
                 case 206:
-                    // A value of -1 for address 206 means the heating setting is switched off, so
-                    // a fixed message is used in place of the value.
-                    if( value == -1)
+                    // A raw -1 for address 206 (logged as -0.1, the value divided by the view's
+                    // multiply 10) means the heating setting is switched off, so a fixed message is
+                    // used in place of the value.
+                    if( value == -0.1)
                         s = "난방 설정 변경: 사용 안함";
                     else
                         s = string.Format("{0} {1} : {2}{3}", itemName, Res2Str("changed"), value, itemUnit);
