@@ -786,14 +786,14 @@ namespace XProtocol.DetailView {
         }
 
         /// <summary>
-        /// Here -1 is passed as the unused value, while the "already unused" check compares byte
-        /// 0xc5 with 0.
+        /// Here -1 is passed as the unused value, and the "already unused" check compares byte
+        /// 0xc5 with the same -1.
         /// </summary>
         private void btnSetupWarnOilHighTemper_Click(object sender, RoutedEventArgs e) {
             SetupControllerValue_SingleMatchedValue(
                     sender,
                     "℃",
-                    0x18d, 10d, "0~150.0℃", 0, 150, true, -1, Res2Str("unused"), (controller.recent_data[0xc5] == 0));
+                    0x18d, 10d, "0~150.0℃", 0, 150, true, -1, Res2Str("unused"), (controller.recent_data[0xc5] == -1));
         }
 
         private void btnSetupWarnOilHighTemperDev_Click(object sender, RoutedEventArgs e) {
