@@ -347,7 +347,7 @@ namespace XProtocol.DetailView
         private void btnSetupLowTemperUrgent_Click(object sender, RoutedEventArgs e)
         {
             // recent_data[8] is the low temperature alarm, shown from data[19..20].
-            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtSetupLowTemperUrgent.Text, "℃", (ushort)(Enums.eParameterCategory.PC_EMG_LOW_SET_TEMP), 10.0, "2.0~80.0℃", 2.0, 80.0, true, 19.0, Res2Str("unused"), controller.recent_data[8] == 0);
+            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtSetupLowTemperUrgent.Text, "℃", (ushort)(Enums.eParameterCategory.PC_EMG_LOW_SET_TEMP), 10.0, "2.0~80.0℃", 2.0, 80.0, true, 19.0, Res2Str("unused"), controller.recent_data[8] <= 19);
         }
 
         private void btnSetupFreezingProtection_Click(object sender, RoutedEventArgs e)
