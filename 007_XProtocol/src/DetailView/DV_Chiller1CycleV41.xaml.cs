@@ -458,7 +458,7 @@ namespace XProtocol.DetailView
         private void btnSetupLowTemperUrgent_Click(object sender, RoutedEventArgs e)
         {
             //범위(?~?℃), ?=범위 최소값, ?=범위 최대값 로 텍스트 구간 수정.
-            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtSetupLowTemperUrgent.Text, "℃", 208, 10, "2.0~80.0℃", 2, 80, true, 19, Res2Str("unused"), controller.recent_data[8] == 0 );
+            SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtSetupLowTemperUrgent.Text, "℃", 208, 10, "2.0~80.0℃", 2, 80, true, 19, Res2Str("unused"), controller.recent_data[8] <= 19 );
         }
 
         //동결 보호/ 예열온도 설정정보 버튼 항목
