@@ -153,10 +153,10 @@ namespace XProtocol.DetailView
             int max = 500;
             string valueRange = GetRange(min, max, unitConst, unitEnum);
             // -11 is the lowest value in range and doubles as the "unused" marker. With the scale
-            // of 10 the range runs from -1.1 to 50.0, and the special value is compared to the raw
-            // register against 0.
+            // of 10 the range runs from -1.1 to 50.0, and the raw register is compared with the
+            // same -11.
             SetupControllerValue_SingleMatchedValue(sender, GetUnit(unitEnum), addr, unitConst, valueRange, min / unitConst, max / unitConst,
-                                                        true, -11, Res2Str("unused"), controller.recent_data[addr - 200] == 0);
+                                                        true, -11, Res2Str("unused"), controller.recent_data[addr - 200] == -11);
         }
 
         private void btnSetupHP_Click(object sender, RoutedEventArgs e)
@@ -168,7 +168,7 @@ namespace XProtocol.DetailView
             int max = 500;
             string valueRange = GetRange(min, max, unitConst, unitEnum);
             SetupControllerValue_SingleMatchedValue(sender, GetUnit(unitEnum), addr, unitConst, valueRange, min / unitConst, max / unitConst,
-                                                        true, -11, Res2Str("unused"), controller.recent_data[addr - 200] == 0);
+                                                        true, -11, Res2Str("unused"), controller.recent_data[addr - 200] == -11);
         }
         private void btnSetupOP_Click(object sender, RoutedEventArgs e)
         {
@@ -179,7 +179,7 @@ namespace XProtocol.DetailView
             int max = 500;
             string valueRange = GetRange(min, max, unitConst, unitEnum);
             SetupControllerValue_SingleMatchedValue(sender, GetUnit(unitEnum), addr, unitConst, valueRange, min / unitConst, max / unitConst,
-                                                        true, -11, Res2Str("unused"), controller.recent_data[addr - 200] == 0);
+                                                        true, -11, Res2Str("unused"), controller.recent_data[addr - 200] == -11);
         }
 
         private void btnSetupLPDelay_Click(object sender, RoutedEventArgs e)
