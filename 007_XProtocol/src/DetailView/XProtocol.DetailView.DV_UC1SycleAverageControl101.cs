@@ -2917,7 +2917,7 @@ namespace XProtocol.DetailView
 
         /// <summary>
         /// The picker offers -201 as the "unused" value. The last argument compares the current
-        /// register with 0.
+        /// register with the same -201.
         /// </summary>
         private void btnSetupMaterialLowTemper_Click(object sender, RoutedEventArgs e)
         {
@@ -2928,7 +2928,7 @@ namespace XProtocol.DetailView
             int max = 800;
 
             string range = GetRange(min, max, mul, unit);
-            SetupControllerValue_SingleMatchedValue(sender, GetUnit(unit), addr, GetMulty(mul), range, (double)min / GetMulty(mul), (double)max / GetMulty(mul), true, -201, Res2Str("unused"), (controller.recent_data[addr - 200] == 0));
+            SetupControllerValue_SingleMatchedValue(sender, GetUnit(unit), addr, GetMulty(mul), range, (double)min / GetMulty(mul), (double)max / GetMulty(mul), true, -201, Res2Str("unused"), (controller.recent_data[addr - 200] == -201));
         }
 
         private void btnSetupMaterialHighTemper_Click(object sender, RoutedEventArgs e)
@@ -2940,7 +2940,7 @@ namespace XProtocol.DetailView
             int max = 800;
 
             string range = GetRange(min, max, mul, unit);
-            SetupControllerValue_SingleMatchedValue(sender, GetUnit(unit), addr, GetMulty(mul), range, (double)min / GetMulty(mul), (double)max / GetMulty(mul), true, -201, Res2Str("unused"), (controller.recent_data[addr - 200] == 0));
+            SetupControllerValue_SingleMatchedValue(sender, GetUnit(unit), addr, GetMulty(mul), range, (double)min / GetMulty(mul), (double)max / GetMulty(mul), true, -201, Res2Str("unused"), (controller.recent_data[addr - 200] == -201));
         }
 
         /// <summary>
