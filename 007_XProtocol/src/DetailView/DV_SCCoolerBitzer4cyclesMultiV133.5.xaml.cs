@@ -637,17 +637,16 @@ namespace XProtocol.DetailView
 
         #region 오일팬고온경보설정, 오일팬고온경보편차
         /// <summary>
-        /// The "unused" choice writes -1. Being shown as unused is decided by a raw value of 0 at
-        /// index 314, so these two values are separate.
+        /// The "unused" choice writes 0, the raw value at index 314 that is shown as unused.
         /// </summary>
         private void btnSetupWarnOilHighTemper_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender, "℃", (ushort)514, 1E+1, "0~150.0℃", 0, 150, true, -1, Res2Str("unused"), controller.recent_data[314] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", (ushort)514, 1E+1, "0~150.0℃", 0, 150, true, 0, Res2Str("unused"), controller.recent_data[314] == 0);
         }
 
         private void btnSetupWarnOilHighTemperDev_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender, "℃", (ushort)515, 1E+1, "0~20.0℃", 0, 20, true, -1, Res2Str("unused"), controller.recent_data[315] == 0);
+            SetupControllerValue_SingleMatchedValue(sender, "℃", (ushort)515, 1E+1, "0~20.0℃", 0, 20, true, 0, Res2Str("unused"), controller.recent_data[315] == 0);
         }
         #endregion
 
