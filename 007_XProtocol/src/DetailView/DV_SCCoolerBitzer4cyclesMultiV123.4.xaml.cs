@@ -48,7 +48,7 @@ namespace XProtocol.DetailView
 		private void btnSetupWarnOilHighTemper_Click(object sender, RoutedEventArgs e)
 		{
 			SetupControllerValue_SingleMatchedValue(sender, "℃", 514, 10.0, "0~150.0℃", 0.0, 150.0,
-				true, -1, Res2Str("unused"), controller.recent_data[314] == 0);
+				true, 0, Res2Str("unused"), controller.recent_data[314] == 0);
 		}
 
 		private void btnSetupWarnOilHighTemperDev_Click(object sender, RoutedEventArgs e)
@@ -57,7 +57,7 @@ namespace XProtocol.DetailView
 			// told apart from unused.
 			SetupControllerValue_SingleMatchedValue(sender, "℃", 515, 10.0, "0~20.0℃", 0.0, 20.0,
 				// 0 인 경우 unused로 인식
-				true, -1, Res2Str("unused"), controller.recent_data[315] == 0);
+				true, 0, Res2Str("unused"), controller.recent_data[315] == 0);
 		}
 
 		private void btnSetupStopType_Click(object sender, RoutedEventArgs e)
