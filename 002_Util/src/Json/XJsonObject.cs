@@ -186,38 +186,7 @@ namespace Util.Json
         public override string ToString()
         {
             // The key and value are escaped for JSON, so key "a" with "b" writes "a":"b".
-            return string.Format("\"{0}\":\"{1}\"", Escape(this.Key), Escape(this.m_value));
-        }
-
-        private static string Escape(string s)
-        {
-            if (s == null)
-            {
-                return String.Empty;
-            }
-            System.Text.StringBuilder sb = new System.Text.StringBuilder(s.Length);
-            foreach (char c in s)
-            {
-                switch (c)
-                {
-                    case '"': sb.Append("\\\""); break;
-                    case '\\': sb.Append("\\\\"); break;
-                    case '\n': sb.Append("\\n"); break;
-                    case '\r': sb.Append("\\r"); break;
-                    case '\t': sb.Append("\\t"); break;
-                    default:
-                        if (c < ' ')
-                        {
-                            sb.Append("\\u").Append(((int)c).ToString("x4"));
-                        }
-                        else
-                        {
-                            sb.Append(c);
-                        }
-                        break;
-                }
-            }
-            return sb.ToString();
+            return Newtonsoft.Json.JsonConvert.ToString(this.Key ?? String.Empty) + ":" + Newtonsoft.Json.JsonConvert.ToString(this.m_value ?? String.Empty);
         }
     }
 
