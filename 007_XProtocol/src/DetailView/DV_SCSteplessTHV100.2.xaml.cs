@@ -633,7 +633,7 @@ namespace XProtocol.DetailView
             nAddr = AddressToIndex(292);
             UpdateTextBlock(txtCPSupplyFan, ((data[nAddr] & (1 << 0)) > 0) ? "N.C" : "N.O");
             UpdateTextBlock(txtCPReturnFan, ((data[nAddr] & (1 << 1)) > 0) ? "N.C" : "N.O");
-            UpdateTextBlock(txtCPComp, ((data[nAddr] & 3) > 0) ? "N.C" : "N.O");
+            UpdateTextBlock(txtCPComp, ((data[nAddr] & (1 << 3)) > 0) ? "N.C" : "N.O");
             UpdateTextBlock(txtCPLP, ((data[nAddr] & (1 << 2)) > 0) ? "N.C" : "N.O");
             UpdateTextBlock(txtCPHP, ((data[nAddr] & (1 << 4)) > 0) ? "N.C" : "N.O");
             UpdateTextBlock(txtCPINT, ((data[nAddr] & (1 << 5)) > 0) ? "N.C" : "N.O");
