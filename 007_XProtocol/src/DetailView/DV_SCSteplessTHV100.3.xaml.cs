@@ -275,7 +275,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupAO2Cal_Click(object sender, RoutedEventArgs e)
         {
-            ParameterSetupControllerValue(controller, "AO2 출력보정", txtSetupAO3Cal.Text, "%", (ushort)0x014A, 1, "범위:-20~20%", -20, 20);
+            ParameterSetupControllerValue(controller, "AO2 출력보정", txtSetupAO2Cal.Text, "%", (ushort)0x014A, 1, "범위:-20~20%", -20, 20);
         }
 
         private void btnSetupAO3Cal_Click(object sender, RoutedEventArgs e)
@@ -342,7 +342,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupWarnRemote_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue("리모트 입력감지시간", txtSetupWarnHaron.Text, Res2Str("sec"), (ushort)0x0132, 1, "범위:1~250초", 1, 250, true, 0, Res2Str("unused"), controller.recent_data[106] == 0);
+            SetupControllerValue_SingleMatchedValue("리모트 입력감지시간", txtSetupWarnRemote.Text, Res2Str("sec"), (ushort)0x0132, 1, "범위:1~250초", 1, 250, true, 0, Res2Str("unused"), controller.recent_data[106] == 0);
         }
 
         private void btnSetupWarnLowTemper_Click(object sender, RoutedEventArgs e)
@@ -365,7 +365,7 @@ namespace XProtocol.DetailView
 
         private void btnSetupWarnHighHumi_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(Res2Str("high_humi_alarm"), txtSetupWarnLowHumi.Text, "%", (ushort)0x0100, 10, "범위:0.0~100.0%", 0, 100, true, -1, Res2Str("unused"), controller.recent_data[56] == -1);
+            SetupControllerValue_SingleMatchedValue(Res2Str("high_humi_alarm"), txtSetupWarnHighHumi.Text, "%", (ushort)0x0100, 10, "범위:0.0~100.0%", 0, 100, true, -1, Res2Str("unused"), controller.recent_data[56] == -1);
         }
 
         private void btnSetupWarnLPUnstable_Click(object sender, RoutedEventArgs e)
@@ -428,8 +428,8 @@ namespace XProtocol.DetailView
             data[2] = 0x00;
             data[3] = 0xC8;
             data[4] = 0x00;
-            data[5] = 0x15;
-            data[6] = 0x2A;
+            data[5] = 0x07;
+            data[6] = 0x0E;
 
             // index runs from 7 to 21 over the data fields, then to 23 after the CRC. Any new
             // field must also grow the array and the CRC length.
