@@ -592,9 +592,7 @@ namespace XProtocol.DetailView {
       // the byte at tmp - 1.
       UpdateTextBlock(txtCPSupplyFan, ((data[tmp] & 0x01) > 0) ? "N.C" : "N.O");
       UpdateTextBlock(txtCPReturnFan, ((data[tmp] & 0x02) > 0) ? "N.C" : "N.O");
-      // The mask 0x03 covers two bits, so the compressor shows N.C whenever either the supply fan
-      // bit or the return fan bit is set.
-      UpdateTextBlock(txtCPComp, ((data[tmp] & 0x03) > 0) ? "N.C" : "N.O");
+      UpdateTextBlock(txtCPComp, ((data[tmp] & 0x08) > 0) ? "N.C" : "N.O");
       UpdateTextBlock(txtCPLP, ((data[tmp] & 0x04) > 0) ? "N.C" : "N.O");
       UpdateTextBlock(txtCPHP, ((data[tmp] & 0x10) > 0) ? "N.C" : "N.O");
       UpdateTextBlock(txtCPINT, ((data[tmp] & 0x20) > 0) ? "N.C" : "N.O");
