@@ -352,84 +352,105 @@ namespace XProtocol.DetailView
             strTemp = dTemp.ToString() + "A";
             UpdateTextBlock(txtSetupAmperCorrection, strTemp);
 
-            // Alarm delays 262 to 272 use the same 0 = unused rule. Only the low byte is shown
-            // here, so only 0 to 255 seconds can be displayed even though the setup dialogs accept
-            // up to 600.
-            pos = CalAddress.mGetConverterAddressPos(262 + nOffset) + 1;        //할론설정값
-            if (data[pos] == 0)
+            // Alarm delays 262 to 272 use the same 0 = unused rule. They are read as whole words,
+            // so the full range up to 600 seconds that the setup dialogs accept can be displayed.
+            pos = CalAddress.mGetConverterAddressPos(262 + nOffset);        //할론설정값
+            CalAddress.mSet2ByteData(data, temp, pos);
+            utemp = BitConverter.ToUInt16(temp, 0);
+            if (utemp == 0)
                 strTemp = Res2Str("unused");
             else
-                strTemp = data[pos].ToString() + Res2Str("sec");
+                strTemp = utemp.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHalonTime, strTemp);
 
-            pos = CalAddress.mGetConverterAddressPos(263 + nOffset) + 1;        //송풍설정값
-            if (data[pos] == 0)
+            pos = CalAddress.mGetConverterAddressPos(263 + nOffset);        //송풍설정값
+            CalAddress.mSet2ByteData(data, temp, pos);
+            utemp = BitConverter.ToUInt16(temp, 0);
+            if (utemp == 0)
                 strTemp = Res2Str("unused");
             else
-                strTemp = data[pos].ToString() + Res2Str("sec");
+                strTemp = utemp.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupAirblowTime, strTemp);
 
-            pos = CalAddress.mGetConverterAddressPos(264 + nOffset) + 1;        //COMP1설정값
-            if (data[pos] == 0)
+            pos = CalAddress.mGetConverterAddressPos(264 + nOffset);        //COMP1설정값
+            CalAddress.mSet2ByteData(data, temp, pos);
+            utemp = BitConverter.ToUInt16(temp, 0);
+            if (utemp == 0)
                 strTemp = Res2Str("unused");
             else
-                strTemp = data[pos].ToString() + Res2Str("sec");
+                strTemp = utemp.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupComp1Time, strTemp);
 
-            pos = CalAddress.mGetConverterAddressPos(265 + nOffset) + 1;        //LP1설정값
-            if (data[pos] == 0)
+            pos = CalAddress.mGetConverterAddressPos(265 + nOffset);        //LP1설정값
+            CalAddress.mSet2ByteData(data, temp, pos);
+            utemp = BitConverter.ToUInt16(temp, 0);
+            if (utemp == 0)
                 strTemp = Res2Str("unused");
             else
-                strTemp = data[pos].ToString() + Res2Str("sec");
+                strTemp = utemp.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupLP1Time, strTemp);
 
-            pos = CalAddress.mGetConverterAddressPos(266 + nOffset) + 1;        //HP1설정값
-            if (data[pos] == 0)
+            pos = CalAddress.mGetConverterAddressPos(266 + nOffset);        //HP1설정값
+            CalAddress.mSet2ByteData(data, temp, pos);
+            utemp = BitConverter.ToUInt16(temp, 0);
+            if (utemp == 0)
                 strTemp = Res2Str("unused");
             else
-                strTemp = data[pos].ToString() + Res2Str("sec");
+                strTemp = utemp.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHP1Time, strTemp);
 
-            pos = CalAddress.mGetConverterAddressPos(267 + nOffset) + 1;        //COMP2설정값
-            if (data[pos] == 0)
+            pos = CalAddress.mGetConverterAddressPos(267 + nOffset);        //COMP2설정값
+            CalAddress.mSet2ByteData(data, temp, pos);
+            utemp = BitConverter.ToUInt16(temp, 0);
+            if (utemp == 0)
                 strTemp = Res2Str("unused");
             else
-                strTemp = data[pos].ToString() + Res2Str("sec");
+                strTemp = utemp.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupComp2Time, strTemp);
 
-            pos = CalAddress.mGetConverterAddressPos(268 + nOffset) + 1;        //LP2설정값
-            if (data[pos] == 0)
+            pos = CalAddress.mGetConverterAddressPos(268 + nOffset);        //LP2설정값
+            CalAddress.mSet2ByteData(data, temp, pos);
+            utemp = BitConverter.ToUInt16(temp, 0);
+            if (utemp == 0)
                 strTemp = Res2Str("unused");
             else
-                strTemp = data[pos].ToString() + Res2Str("sec");
+                strTemp = utemp.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupLP2Time, strTemp);
 
-            pos = CalAddress.mGetConverterAddressPos(269 + nOffset) + 1;        //HP2설정값
-            if (data[pos] == 0)
+            pos = CalAddress.mGetConverterAddressPos(269 + nOffset);        //HP2설정값
+            CalAddress.mSet2ByteData(data, temp, pos);
+            utemp = BitConverter.ToUInt16(temp, 0);
+            if (utemp == 0)
                 strTemp = Res2Str("unused");
             else
-                strTemp = data[pos].ToString() + Res2Str("sec");
+                strTemp = utemp.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHP2Time, strTemp);
 
-            pos = CalAddress.mGetConverterAddressPos(270 + nOffset) + 1;        //가열기설정값
-            if (data[pos] == 0)
+            pos = CalAddress.mGetConverterAddressPos(270 + nOffset);        //가열기설정값
+            CalAddress.mSet2ByteData(data, temp, pos);
+            utemp = BitConverter.ToUInt16(temp, 0);
+            if (utemp == 0)
                 strTemp = Res2Str("unused");
             else
-                strTemp = data[pos].ToString() + Res2Str("sec");
+                strTemp = utemp.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHeaterTime, strTemp);
 
-            pos = CalAddress.mGetConverterAddressPos(271 + nOffset) + 1;        //누수그경보설정값
-            if (data[pos] == 0)
+            pos = CalAddress.mGetConverterAddressPos(271 + nOffset);        //누수그경보설정값
+            CalAddress.mSet2ByteData(data, temp, pos);
+            utemp = BitConverter.ToUInt16(temp, 0);
+            if (utemp == 0)
                 strTemp = Res2Str("unused");
             else
-                strTemp = data[pos].ToString() + Res2Str("sec");
+                strTemp = utemp.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupWaterLeak, strTemp);
 
-            pos = CalAddress.mGetConverterAddressPos(272 + nOffset) + 1;        //원격정지설정값
-            if (data[pos] == 0)
+            pos = CalAddress.mGetConverterAddressPos(272 + nOffset);        //원격정지설정값
+            CalAddress.mSet2ByteData(data, temp, pos);
+            utemp = BitConverter.ToUInt16(temp, 0);
+            if (utemp == 0)
                 strTemp = Res2Str("unused");
             else
-                strTemp = data[pos].ToString() + Res2Str("sec");
+                strTemp = utemp.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupRemoteTime, strTemp);
 
             // The voltage code must be 0 to 3, the same order as the list in
@@ -616,7 +637,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupAo3, strTemp);
 
             pos = CalAddress.mGetConverterAddressPos(290 + nOffset) + 1;        //AO4
-            CalAddress.mSet2ByteData(data, temp, pos);
+            CalAddress.mSet2ByteData(data, temp, pos - 1);
             utemp = BitConverter.ToUInt16(temp, 0);
             if (utemp == 0)
                 strTemp = Res2Str("cooling_prop");
@@ -755,9 +776,8 @@ namespace XProtocol.DetailView
                 strTemp = Res2Str("integral_shift");
             UpdateTextBlock(txtSetupHumidSwitching, strTemp);
 
-            // This humidify delay is read from a byte starting one past the word, unlike the other
-            // delays, and 0 still shows as unused.
-            pos = CalAddress.mGetConverterAddressPos(307 + nOffset) + 1;        //가습지연시간
+            // This humidify delay is read as a whole word, and 0 still shows as unused.
+            pos = CalAddress.mGetConverterAddressPos(307 + nOffset);        //가습지연시간
             CalAddress.mSet2ByteData(data, temp, pos);
             utemp = BitConverter.ToUInt16(temp, 0);
             if (utemp == 0)
