@@ -194,6 +194,8 @@ namespace XProtocol.DetailView
                 strText = "냉방입력상태";
             else if (bData == 2)
                 strText = "난방입력상태";
+            else
+                strText = "";
             UpdateTextBlock(txtInputMode, strText);
 
 
