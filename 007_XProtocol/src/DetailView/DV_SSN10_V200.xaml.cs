@@ -242,7 +242,7 @@ namespace XProtocol.DetailView
         {
             Button b = obj as Button;
             // Address 240 pairs with recent_data[40], and -1 marks the interval as unused.
-            SetupControllerValue_SingleMatchedValue(b, Res2Str("sec"), 240, 10.0, Range2Str("0.1~100.0", Res2Str("sec")), 0.0, 100.0, false, -1.0, Res2Str("unused"), controller.recent_data[40] == -1);
+            SetupControllerValue_SingleMatchedValue(b, Res2Str("sec"), 240, 10.0, Range2Str("0.1~100.0", Res2Str("sec")), 0.1, 100.0, false, -1.0, Res2Str("unused"), controller.recent_data[40] == -1);
         }
 
         void Setting_ETC_OutputType(object obj)
