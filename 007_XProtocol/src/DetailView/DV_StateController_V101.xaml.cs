@@ -916,7 +916,7 @@ namespace XProtocol.DetailView
         {
             ushort address = 227;
             bool isChecked = (controller.recent_data[address - 200] & bit_mask) > 0;
-            SetupBitControl(string.Format("{0} {1}", doNames[idx_do_name], Res2Str("cp")), address, bit_mask, !isChecked, Res2Str("auto"), Res2Str("manual"), true);
+            SetupBitControl(string.Format("{0} {1}", doNames[idx_do_name], Res2Str("cp")), address, bit_mask, !isChecked, "N.C.", "N.O.", true);
         }
 
         /// <summary>
