@@ -114,9 +114,9 @@ namespace XProtocol.DetailView
             // W_NEXT_DEF_TIME		안내 OUT
             {
                 v = CalAddress.mGetConverterAddrToInt16(data, 216);
-                // Counts above 60 minutes are split into hours and minutes, e.g. 135 shows 2 hours
+                // Counts of 60 minutes or more are split into hours and minutes, e.g. 135 shows 2 hours
                 // 15 minute.
-                if (v > 60)
+                if (v >= 60)
                     str = String.Format("{0}{1}{2}{3}", v / 60, Res2Str("hours"), v % 60, Res2Str("minute"));
                 else
                     str = String.Format("{0}{1}", v % 60, Res2Str("minute"));
