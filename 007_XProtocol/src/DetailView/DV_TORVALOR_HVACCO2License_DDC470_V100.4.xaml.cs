@@ -108,7 +108,7 @@ namespace XProtocol.DetailView {
 				316,
 				1,
 				Range,
-				1, 250, true, 0, Res2Str("unused"), controller.recent_data[116] == 0);
+				1, 600, true, 0, Res2Str("unused"), controller.recent_data[116] == 0);
 		}
 
 		/// <summary>
