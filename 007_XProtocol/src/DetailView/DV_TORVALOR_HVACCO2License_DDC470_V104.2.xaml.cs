@@ -173,7 +173,7 @@ namespace XProtocol.DetailView
                 316,				// Address : 316
                 1,
                 rangeDesc,
-                1, 250,
+                1, 600,
                 true,
                 0,
                 Res2Str("unused"),
