@@ -461,9 +461,9 @@ namespace XProtocol.DetailView {
         private void btnDefrostSetupAlarmDelay_Click(object sender, RoutedEventArgs e) {
             string s1 = string.Format("{0} : 1~240{1}", Res2Str("range"), Res2Str("minute"));
 
-            // The "currently unused" test reads recent_data[203], not the value at register 287
+            // The "currently unused" test reads recent_data[87], the value at register 287
             // minus 200 that the other delay buttons follow.
-            SetupControllerValue_SingleMatchedValue(Res2Str("high_temper_alarm_delay_after_defrost"), txtDefrostSetupAlarmDelay.Text, Res2Str("minute"), 287, 1, s1, 1, 240, false, 0, Res2Str("unused"), controller.recent_data[203] == 0);
+            SetupControllerValue_SingleMatchedValue(Res2Str("high_temper_alarm_delay_after_defrost"), txtDefrostSetupAlarmDelay.Text, Res2Str("minute"), 287, 1, s1, 1, 240, false, 0, Res2Str("unused"), controller.recent_data[87] == 0);
         }
 
         // 제상개시온도
