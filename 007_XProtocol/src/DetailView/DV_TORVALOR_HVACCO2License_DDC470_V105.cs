@@ -121,7 +121,7 @@ namespace XProtocol.DetailView
             string range = string.Format("{0} : 1~600{1}", Res2Str("range"), Res2Str("sec"));
 
             SetupControllerValue_SingleMatchedValue(Res2Str("comp_restart_delay_time"), txtSetupCompRestartDelay.Text, Res2Str("sec"),
-                316, 1.0, range, 1.0, 250.0,
+                316, 1.0, range, 1.0, 600.0,
                 true, 0,
                 Res2Str("unused"), controller.recent_data[116] == 0);
         }
