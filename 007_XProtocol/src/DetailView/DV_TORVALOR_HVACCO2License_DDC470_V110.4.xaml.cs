@@ -392,10 +392,10 @@ namespace XProtocol.DetailView
         private void btnDefrostSetupAlarmDelay_Click(object sender, RoutedEventArgs e)
         {
             string range = string.Format("{0} : 1~240{1}", Res2Str("range"), Res2Str("minute"));
-            // The alarm delay is stored at register 287, but its unused check reads
-            // recent_data[203] rather than index 87.
+            // The alarm delay is stored at register 287, and its unused check reads
+            // recent_data[87].
             SetupControllerValue_SingleMatchedValue(Res2Str("high_temper_alarm_delay_after_defrost"), txtDefrostSetupAlarmDelay.Text, Res2Str("minute"),
-                287, 1, range, 1, 240, false, 0, Res2Str("unused"), controller.recent_data[203] == 0);
+                287, 1, range, 1, 240, false, 0, Res2Str("unused"), controller.recent_data[87] == 0);
         }
 
         private void btnDefrostSetupDefrostStartTemper_Click(object sender, RoutedEventArgs e)
