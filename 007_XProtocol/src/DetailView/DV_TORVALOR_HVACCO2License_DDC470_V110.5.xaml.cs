@@ -94,10 +94,10 @@ namespace XProtocol.DetailView
         private void btnSetupCompRestartDealy_Click(object sender, RoutedEventArgs e)
         {
             string ranges = string.Format("{0} : 1~600{1}", Res2Str("range"), Res2Str("sec"));
-            // The value goes to register 316 and is checked against 1..250 seconds, with 0 as
+            // The value goes to register 316 and is checked against 1..600 seconds, with 0 as
             // unused.
             SetupControllerValue_SingleMatchedValue(Res2Str("comp_restart_delay_time"), txtSetupCompRestartDelay.Text, Res2Str("sec")
-                , 316, 1d, ranges, 1d, 250d, true, 0, Res2Str("unused"), controller.recent_data[116] == 0);
+                , 316, 1d, ranges, 1d, 600d, true, 0, Res2Str("unused"), controller.recent_data[116] == 0);
         }
 
         #endregion
