@@ -371,7 +371,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtCompAccumTime, string.Format("{0}{1}", nTemp_U16, Res2Str("hours")));
 
             // 히터누적시간
-            nTemp_U16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 241);
+            nTemp_U16 = Util.CalAddress.mGetConverterAddrToUInt16(data, 242);
             UpdateTextBlock(txtDefrostAccumTime, string.Format("{0}{1}", nTemp_U16, Res2Str("hours")));
 
             // 운전강제제상: 244(CH_FORCED_OPERATION)
@@ -515,10 +515,9 @@ namespace XProtocol.DetailView
             else
                 this.UpdateAnimation(this.ani, "Evaporator", false);
 
-            // The countdown switches on the solenoid-valve bit of register 253, not the defrost
-            // bit, and shows the raw bytes at offsets 118, 120, 122 and 124 as minutes, seconds,
-            // hours and minutes.
-            if ((data[nPos_253 + 1] & 0b0000_00010) > 0)
+            // The countdown switches on the defrost bit of register 244 and shows the raw bytes at
+            // offsets 118, 120, 122 and 124 as minutes, seconds, hours and minutes.
+            if ((data[nPos_244 + 1] & 0b0000_0010) > 0)
                 UpdateTextBlock(txtDefrostingTime, string.Format("제상종료까지 {0}분 {1}초 남음", data[118], data[120]));
             else
                 UpdateTextBlock(txtDefrostingTime, string.Format("제상시작까지 {0}시간 {1}분 남음", data[122], data[124]));
