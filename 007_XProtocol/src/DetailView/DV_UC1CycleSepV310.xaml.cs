@@ -514,7 +514,7 @@ namespace XProtocol.DetailView
                 this.UpdateAnimation(this.ani, "Evaporator", false);
 
             //제상 진행 상태
-            nContactPoint = Util.CalAddress.mGetConverterAddressPos(253);
+            nContactPoint = Util.CalAddress.mGetConverterAddressPos(244);
             if ((data[nContactPoint + 1] & 0x02) > 0)
             {
                 UpdateTextBlock(this.txtDefrostingTime, string.Format("제상종료까지 {0}분 {1}초 남음", data[118], data[120]));
