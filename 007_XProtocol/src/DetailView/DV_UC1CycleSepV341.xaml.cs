@@ -942,10 +942,10 @@ namespace XProtocol.DetailView
 
         private void btnSetupDefrostRun_Click(object sender, RoutedEventArgs e)
         {
-            // The "input" option (4) is offered only when recent_data[11] is 4. The value is read
-            // from the DI5 slot even though it is named defrostType.
+            // The "input" option (4) is offered only when recent_data[11] is 0 (DI5 set to
+            // defrost). The value is read from the DI5 slot even though it is named defrostType.
             int defrostType = controller.recent_data[11];
-            if (defrostType == 4)
+            if (defrostType == 0)
             {
                 ListValueItems listItems = new ListValueItems();
                 listItems.Add(0, Res2Str("cycle"));
@@ -1043,14 +1043,14 @@ namespace XProtocol.DetailView
 
         private void btnSetupLowTemperWarn_Click(object sender, RoutedEventArgs e)
         {
-            // The scale is 1 here while the display uses tenths. The -501 marker is passed as the
+            // The scale is 10 here, matching the tenths the display uses. The -501 marker is passed as the
             // matched value so the "unused" choice writes the same marker the display checks for.
-            this.SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtSetupLowTemperWarn.Text, "℃", 237, 1, "범위:-50.0~150.0℃", -50, 150, true, -501, Res2Str("unused"), (controller.recent_data[37] == -501));
+            this.SetupControllerValue_SingleMatchedValue(Res2Str("alarm_low_temper"), txtSetupLowTemperWarn.Text, "℃", 237, 10, "범위:-50.0~150.0℃", -50, 150, true, -501, Res2Str("unused"), (controller.recent_data[37] == -501));
         }
 
         private void btnSetupHiTemperWarn_Click(object sender, RoutedEventArgs e)
         {
-            this.SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtSetupHiTemperWarn.Text, "℃", 238, 1, "범위:-50.0~150.0℃", -50, 150, true, -501, Res2Str("unused"), (controller.recent_data[38] == -501));
+            this.SetupControllerValue_SingleMatchedValue(Res2Str("alarm_high_temper"), txtSetupHiTemperWarn.Text, "℃", 238, 10, "범위:-50.0~150.0℃", -50, 150, true, -501, Res2Str("unused"), (controller.recent_data[38] == -501));
         }
 
         private void btnSetupLPInstability_Click(object sender, RoutedEventArgs e)
