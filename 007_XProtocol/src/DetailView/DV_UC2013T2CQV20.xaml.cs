@@ -329,7 +329,7 @@ namespace XProtocol.DetailView
             SetLEDForSystem(data[86], 8, imgSystemComp1);
             SetLEDForSystem(data[86], 16, imgSystemComp2);
             SetLEDForSystem(data[86], 32, imgSystemSol);
-            SetLEDForSystem(data[86], 64, imgSystemDefrost);
+            SetLEDForSystem(data[86], 64, imgSystemDefrostOutput);
             SetLEDForSystem(data[86], 128, imgSystemHumiOutput);
             // data[85] is the high byte of register 41 and carries the heating/dehumidifying
             // outputs in its low two bits.
