@@ -306,8 +306,8 @@ namespace XProtocol.DetailView
 
 			bytes[0] = data[110];
 			bytes[1] = data[109];
-			uv = BitConverter.ToUInt16(bytes, 0);
-			dv = (double)uv * 0.1;
+			usv = BitConverter.ToInt16(bytes, 0);
+			dv = (double)usv * 0.1;
 			double curBrineTemperValue = dv;
 			temp = dv.ToString() + "℃";
 			UpdateTextBlock(curBrineTemper, temp);
