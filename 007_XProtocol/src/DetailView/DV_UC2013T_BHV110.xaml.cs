@@ -330,10 +330,10 @@ namespace XProtocol.DetailView
                 UpdateTextBlock(curDischargeTemper, "-");
             }
 
-            // Bit 0x02 of the discharge-sensor byte at index 86 picks the text. When it is set,
+            // Bit 0x02 of the status byte at index 96 (the defrost bit) picks the text. When it is set,
             // the countdown to the end of defrost is shown; otherwise the time left until defrost
             // starts, in hours and two-digit minutes.
-            if ((data[86] & 0x02) > 0)
+            if ((data[96] & 0x02) > 0)
                 UpdateTextBlock(txtDefrostTime, String.Format("{0}분 후 제상 종료", data[114]));
             else
                 UpdateTextBlock(txtDefrostTime, String.Format("{0}시간 {1:D2}분 후 제상 시작", data[110], data[112]));
