@@ -1004,15 +1004,15 @@ namespace XProtocol.DetailView
 
         private void btnSetupTempRecoredMinimum_Click(object sender, RoutedEventArgs e)
         {
-            // Here the range limits are raw values with no scaling applied, so -500..1500
-            // corresponds to the -50.0..150.0℃ that is displayed. UpdateUI shows the value
+            // The value is sent ×10, so the range limits are in degrees and match the
+            // -50.0..150.0℃ that is displayed. UpdateUI shows the value
             // multiplied by 0.1.
-            ParameterSetupControllerValue(sender, "℃", 289, 1, "범위:-50.0 ~ 150.0℃", -500, 1500);
+            ParameterSetupControllerValue(sender, "℃", 289, 10, "범위:-50.0 ~ 150.0℃", -50, 150);
         }
 
         private void btnSetupTempRecoredMaximum_Click(object sender, RoutedEventArgs e)
         {
-            ParameterSetupControllerValue(sender, "℃", 290, 1, "범위:-50.0 ~ 150.0℃", -500, 1500);
+            ParameterSetupControllerValue(sender, "℃", 290, 10, "범위:-50.0 ~ 150.0℃", -50, 150);
         }
         #endregion Setup Click
 
