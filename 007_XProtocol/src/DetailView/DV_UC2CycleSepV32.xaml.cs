@@ -493,6 +493,7 @@ namespace XProtocol.DetailView
                 defrostScheduleWnd.scheduleChart.SetCurrentTime(CalAddress.mGetConverterAddrToLowByte(data, 246), CalAddress.mGetConverterAddrToLowByte(data, 247)); // 현재시간을 넣어준다.
                 // Schedule slots 1~9 are hour/minute register pairs from 265 to 282. Slot n uses
                 // 263+2n and 264+2n; for example, slot 3 uses 269/270.
+                uvalue = Util.CalAddress.mGetConverterAddrToUInt16(data, 264);
                 defrostScheduleWnd.scheduleChart.SetDefrostTime(1, CalAddress.mGetConverterAddrToLowByte(data, 265), CalAddress.mGetConverterAddrToLowByte(data, 266), uvalue);
                 defrostScheduleWnd.scheduleChart.SetDefrostTime(2, CalAddress.mGetConverterAddrToLowByte(data, 267), CalAddress.mGetConverterAddrToLowByte(data, 268), uvalue);
                 defrostScheduleWnd.scheduleChart.SetDefrostTime(3, CalAddress.mGetConverterAddrToLowByte(data, 269), CalAddress.mGetConverterAddrToLowByte(data, 270), uvalue);
@@ -1126,13 +1127,12 @@ namespace XProtocol.DetailView
 
         private void btnSetupTempRecoredMinimum_Click(object sender, RoutedEventArgs e)
         {
-            // The limits are raw tenths (-500~1500) with factor 1, while the label shows degrees.
-            ParameterSetupControllerValue(sender, "℃", 289, 1, "범위:-50.0 ~ 150.0℃", -500, 1500);
+            ParameterSetupControllerValue(sender, "℃", 289, 10, "범위:-50.0 ~ 150.0℃", -50, 150);
         }
 
         private void btnSetupTempRecoredMaximum_Click(object sender, RoutedEventArgs e)
         {
-            ParameterSetupControllerValue(sender, "℃", 290, 1, "범위:-50.0 ~ 150.0℃", -500, 1500);
+            ParameterSetupControllerValue(sender, "℃", 290, 10, "범위:-50.0 ~ 150.0℃", -50, 150);
         }
 
         /// <summary>
