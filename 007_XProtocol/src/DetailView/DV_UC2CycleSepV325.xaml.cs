@@ -484,6 +484,7 @@ namespace XProtocol.DetailView
 
             if (defrostScheduleWnd != null)
             {
+                convAddr = CalAddress.mGetConverterAddrToUInt16(data, 264);
                 // (2) - 시간표의 현재 시간 Display
                 defrostScheduleWnd.scheduleChart.SetCurrentTime(CalAddress.mGetConverterAddrToLowByte(data, 246), CalAddress.mGetConverterAddrToLowByte(data, 247));
                 // (3) - 디프로스 시간표 Display
@@ -949,14 +950,12 @@ namespace XProtocol.DetailView
 
         private void btnSetupTempRecoredMinimum_Click(object sender, RoutedEventArgs e)
         {
-            // These limits are raw tenths, -500 to 1500, which is -50.0 to 150.0℃ as the range
-            // text says.
-            this.ParameterSetupControllerValue(sender, "℃", 289, 1, "범위:-50.0 ~ 150.0℃", -500, 1500);
+            this.ParameterSetupControllerValue(sender, "℃", 289, 10, "범위:-50.0 ~ 150.0℃", -50, 150);
         }
 
         private void btnSetupTempRecoredMaximum_Click(object sender, RoutedEventArgs e)
         {
-            this.ParameterSetupControllerValue(sender, "℃", 290, 1, "범위:-50.0 ~ 150.0℃", -500, 1500);
+            this.ParameterSetupControllerValue(sender, "℃", 290, 10, "범위:-50.0 ~ 150.0℃", -50, 150);
         }
 
         private void btnSetupLowTemperDelay_Click(object sender, RoutedEventArgs e)
