@@ -437,6 +437,7 @@ namespace XProtocol.DetailView
             // 제상Schedule 제상시간 Count처리 한다.
             if (defrostScheduleWnd != null)
             {
+                usValue = Util.CalAddress.mGetConverterAddrToUInt16(data, 264);
                 // The hour and minute of the controller's clock come from the low bytes of
                 // addresses 246 and 247.
                 this.defrostScheduleWnd.scheduleChart.SetCurrentTime(
@@ -444,8 +445,8 @@ namespace XProtocol.DetailView
                     Util.CalAddress.mGetConverterAddrToLowByte(data,247)); //rtc_min_1
 
                 // Slot n reads its hour from address 263+2n and its minute from 264+2n. Slot 1
-                // uses 265 and 266, and slot 9 uses 281 and 282. The fourth argument is whatever
-                // usValue holds at this point.
+                // uses 265 and 266, and slot 9 uses 281 and 282. The fourth argument is the
+                // defrost count from address 264.
                 this.defrostScheduleWnd.scheduleChart.SetDefrostTime(1, 
                     Util.CalAddress.mGetConverterAddrToLowByte(data,265),  //schedule_time_h_1
                     Util.CalAddress.mGetConverterAddrToLowByte(data,266),  //schedule_time_m_1
@@ -1176,9 +1177,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void btnSetupTempRecoredMinimum_Click(object sender, RoutedEventArgs e)
         {
-            // Unlike the other temperatures, this one uses scale 1 with a range of -500 to 1500,
-            // which is the same range in tenths (-50.0 to 150.0℃).
-            ParameterSetupControllerValue(sender, "℃", 289, 1, "범위:-50.0 ~ 150.0℃", -500, 1500);
+            ParameterSetupControllerValue(sender, "℃", 289, 10, "범위:-50.0 ~ 150.0℃", -50, 150);
         }
 
         /// <summary>
@@ -1188,7 +1187,7 @@ namespace XProtocol.DetailView
         /// </summary>
         private void btnSetupTempRecoredMaximum_Click(object sender, RoutedEventArgs e)
         {
-            ParameterSetupControllerValue(sender, "℃", 290, 1, "범위:-50.0 ~ 150.0℃", -500, 1500);
+            ParameterSetupControllerValue(sender, "℃", 290, 10, "범위:-50.0 ~ 150.0℃", -50, 150);
         }
 
         /// <summary>
