@@ -1887,7 +1887,7 @@ namespace XProtocol.DetailView
         private void btnConnOilLevel2_Click(object sender, RoutedEventArgs e)
         {
             ushort nAddress = 305;
-            ushort data = 0x40;
+            ushort data = 0x10;
             SettingBitValue2(sender, nAddress, data, data, "N.C", "N.O");
         }
         private void btnConnInt_Click(object sender, RoutedEventArgs e)
