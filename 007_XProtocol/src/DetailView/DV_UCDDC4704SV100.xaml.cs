@@ -324,7 +324,7 @@ namespace XProtocol.DetailView
                 txtCurrentHumidity.Text = string.Format("{0:F1}%", GetSignedIntValue(226) * 0.1);
                 txtSettingHumidity.Text = string.Format("{0:F1}%", GetSignedIntValue(308) * 0.1);
 
-                for (int i = 0; i < useYn.Count; i++)
+                for (int i = 0; i < useYn.Count && i < temperInfo.GetLength(0); i++)
                 {
                     // SetUseYn is called only when the flag changed, so unchanged units are not
                     // reset on every packet.
@@ -449,7 +449,7 @@ namespace XProtocol.DetailView
             int value2 = GetSignedIntValue(212);
             int value3 = GetSignedIntValue(213);
             int value4 = GetSignedIntValue(214);
-            int value7 = GetSignedIntValue(341);
+            int value7 = GetSignedIntValue(308);
             int value8 = GetSignedIntValue(226);
             int value9 = GetSignedIntValue(224);
             int value10 = GetSignedIntValue(225);
@@ -1861,9 +1861,7 @@ namespace XProtocol.DetailView
                     title = id == 319 ? "control_temp_record_lower_limit" : "control_temp_record_upper_limit";
                     comment = string.Format("{0}:-40~40", Res2Str("range"));
                     value = (ushort)GetUnsignedIntValue(id);
-                    // These registers are shown elsewhere as signed values, but here they are read
-                    // unsigned.
-                    SetupControllerValue(Res2Str(title), (value * 0.1).ToString(), "℃", (ushort)id, 10, comment, -40, 40, true);
+                    SetupControllerValue(Res2Str(title), ((short)value * 0.1).ToString(), "℃", (ushort)id, 10, comment, -40, 40, true);
 
                     break;
 
@@ -1880,7 +1878,7 @@ namespace XProtocol.DetailView
                     title = id == 388 ? "pumpdown" : "comp_delay";
                     comment = string.Format("{0}:0~600", Res2Str("range"));
                     value = (ushort)GetUnsignedIntValue(id);
-                    SetupControllerValue(Res2Str(title), (value).ToString(), "초", (ushort)id, 10, comment, 0, 100, true);
+                    SetupControllerValue(Res2Str(title), (value).ToString(), "초", (ushort)id, 1, comment, 0, 600, true);
 
                     break;
             }
