@@ -461,9 +461,9 @@ namespace XProtocol.DetailView
                     txtSettingHumidity.Text = string.Format("{0:F1}%", GetSignedIntValue(308) * 0.1);
 
                     // useYn always holds six entries, taken from bits 0-5 of register 324. The
-                    // per-unit address tables have only four rows, so at most four units may be
-                    // marked in use.
-                    for (int i = 0; i < useYn.Count; i++)
+                    // per-unit address tables have only four rows, so only the first four units
+                    // are shown.
+                    for (int i = 0; i < useYn.Count && i < temperInfo.GetLength(0); i++)
                     {
                         // SetUseYn is only called on a change, to avoid resetting the unit control
                         // every packet.
@@ -603,7 +603,7 @@ namespace XProtocol.DetailView
             int curTemp2 = GetSignedIntValue(212);
             int curTemp3 = GetSignedIntValue(213);
             int curTemp4 = GetSignedIntValue(214);
-            int currAvgTemper = GetSignedIntValue(341);
+            int currSettingHumi = GetSignedIntValue(308);
             int currSetHumi = GetSignedIntValue(226);
             int currWaterSupply = GetSignedIntValue(224);
             int currWaterDrain = GetSignedIntValue(225);
@@ -612,7 +612,7 @@ namespace XProtocol.DetailView
             // tagged 6-9. All registers are in tenths.
             UpdateRealtimeGraph(curTemp1 * 0.1, curTemp2 * 0.1,
                                 curTemp3 * 0.1, curTemp4 * 0.1,
-                                currAvgTemper * 0.1, currSetHumi * 0.1,
+                                currSettingHumi * 0.1, currSetHumi * 0.1,
                                 currWaterSupply * 0.1, currWaterDrain * 0.1);
             
         }
@@ -2255,7 +2255,7 @@ namespace XProtocol.DetailView
 
                 // Remote sensing is sent with multiply 1 and a 0-250 range, while the others use
                 // multiply 10 and 0-600. Value 0 is offered as "unused".
-                SetupControllerValue_SingleMatchedValue(Res2Str("input_sensing_time"), "" + (curValue * 0.1),
+                SetupControllerValue_SingleMatchedValue(Res2Str("input_sensing_time"), "" + curValue,
                     Res2Str("sec"), (ushort)address, 1, range, 0, 250, true,
                     0, Res2Str("unused"), controller.recent_data[address-200] == 0);
             }
@@ -2363,7 +2363,7 @@ namespace XProtocol.DetailView
                     range = string.Format("{0}:0~600", Res2Str("range"));
                     curValue = (ushort)GetUnsignedIntValue(address);
                     SetupControllerValue(Res2Str(str_prop), "" + (curValue), "초",
-                            (ushort)address, 10, range, 0, 100, true);
+                            (ushort)address, 1, range, 0, 600, true);
                     break;
 
             }
