@@ -354,7 +354,7 @@ namespace XProtocol.DetailView
 
                 //1. 유닛 사용여부 처리
                 //   - 사용하지 않으면 가동상태 표시를 OFF, 운전상태도 없음-1로 처리.
-                for (int i = 0; i < useYn.Count; i++)
+                for (int i = 0; i < useYn.Count && i < temperInfo.GetLength(0); i++)
                 {
                     // SetUseYn is called only when the enabled state differs, so the control is
                     // not reset on every packet.
@@ -539,9 +539,9 @@ namespace XProtocol.DetailView
             int temper2 = GetSignedIntValue(212);
             int temper3 = GetSignedIntValue(213);
             int temper4 = GetSignedIntValue(214);
-            // The "setting humidity" series reads register 341. Register 308 is shown as the
-            // humidity setpoint in the header.
-            int humi7 = GetSignedIntValue(341);
+            // The "setting humidity" series reads register 308, the humidity setpoint shown in
+            // the header.
+            int humi7 = GetSignedIntValue(308);
             int humi8 = GetSignedIntValue(226);
             int homi9 = GetSignedIntValue(224);
             int tempercur10 = GetSignedIntValue(225);
@@ -1780,7 +1780,7 @@ namespace XProtocol.DetailView
             Button btn = sender as Button;
             int tag = Convert.ToInt32(btn.Tag);
             string comment = string.Format("{0}:-9.9~9.9", Res2Str("range"));
-            ushort value = (ushort)GetSignedIntValue(tag);
+            int value = GetSignedIntValue(tag);
             SetupControllerValue("CP01 " + Res2Str("temper_cal"), value * 0.1 + string.Empty, "℃", (ushort)tag, 10, comment, -9.9, 9.9, true);
         }
 
@@ -1791,7 +1791,7 @@ namespace XProtocol.DetailView
             Button btn = sender as Button;
             int tag = Convert.ToInt32(btn.Tag);
             string comment = string.Format("{0}:-9.9~9.9", Res2Str("range"));
-            ushort value = (ushort)GetSignedIntValue(tag);
+            int value = GetSignedIntValue(tag);
             SetupControllerValue("CP01 " + Res2Str("humi_cal"), value * 0.1 + string.Empty, "%", (ushort)tag, 10, comment, -9.9, 9.9, true);
         }
 
@@ -1802,7 +1802,7 @@ namespace XProtocol.DetailView
             Button btn = sender as Button;
             int tag = Convert.ToInt32(btn.Tag);
             string comment = string.Format("{0}:-9.9~9.9", Res2Str("range"));
-            ushort value = (ushort)GetSignedIntValue(tag);
+            int value = GetSignedIntValue(tag);
             SetupControllerValue(Res2Str("temper_cal"), value * 0.1 + string.Empty, "℃", (ushort)tag, 10, comment, -9.9, 9.9, true);
         }
 
@@ -1833,7 +1833,7 @@ namespace XProtocol.DetailView
             Button btn = sender as Button;
             int tag = Convert.ToInt32(btn.Tag);
             string comment = string.Format("{0}:-10~10", Res2Str("range"));
-            ushort value = (ushort)GetSignedIntValue(tag);
+            int value = GetSignedIntValue(tag);
             if (tag == 379)
             {
                 SetupControllerValue(Res2Str("ao1_output_cal"), value + string.Empty, "%", (ushort)tag, 1, comment, -10, 10, true);
@@ -1923,7 +1923,7 @@ namespace XProtocol.DetailView
             {
                 string comment = string.Format("{0}:0~250", Res2Str("range"));
                 ushort value = (ushort)GetUnsignedIntValue(tag);
-                SetupControllerValue_SingleMatchedValue(Res2Str("input_sensing_time"), (value * 0.1) + string.Empty, Res2Str("sec"), (ushort)tag, 1, comment, 0, 250, true, 0, Res2Str("unused"), controller.recent_data[tag - 200] == 0);
+                SetupControllerValue_SingleMatchedValue(Res2Str("input_sensing_time"), value + string.Empty, Res2Str("sec"), (ushort)tag, 1, comment, 0, 250, true, 0, Res2Str("unused"), controller.recent_data[tag - 200] == 0);
             }
             else if (this.controller.ProtocolKey == "UCDDC4704SV115001" && tag >= 327 && tag <= 338)
             {
@@ -1988,8 +1988,8 @@ namespace XProtocol.DetailView
                     itemname = tag == 319 ? "control_temp_record_lower_limit" : "control_temp_record_upper_limit";
                
                     comment = string.Format("{0}:-40~40", Res2Str("range"));
-                    value = (ushort)GetUnsignedIntValue(tag);
-                    SetupControllerValue(Res2Str(itemname), (value * 0.1) + string.Empty, "℃", (ushort)tag, 10, comment, -40, 40, true);
+                    value = (ushort)GetSignedIntValue(tag);
+                    SetupControllerValue(Res2Str(itemname), ((short)value * 0.1) + string.Empty, "℃", (ushort)tag, 10, comment, -40, 40, true);
                     break;
 
                 case 321:  //制御湿度
@@ -2007,7 +2007,7 @@ namespace XProtocol.DetailView
 
                     comment = string.Format("{0}:0~600", Res2Str("range"));
                     value = (ushort)GetUnsignedIntValue(tag);
-                    SetupControllerValue(Res2Str(itemname), value + string.Empty, "초", (ushort)tag, 10, comment, 0, 100, true);
+                    SetupControllerValue(Res2Str(itemname), value + string.Empty, "초", (ushort)tag, 1, comment, 0, 600, true);
                     break;
             }
         }
