@@ -457,7 +457,7 @@ namespace XProtocol.DetailView
 
                 // useYn always holds six entries, register 324 bits 0–5. SetUseYn runs only when
                 // the shown state differs from the register.
-                for (int i = 0; i < useYn.Count; i++)
+                for (int i = 0; i < useYn.Count && i < temperInfo.GetLength(0); i++)
                 {
                     if (useYn[i] != UnitCooler.IsUnitEnabled(i)) // 유닛 사용 설정 노출 여부
                     {
@@ -657,7 +657,7 @@ namespace XProtocol.DetailView
             int temper2 = GetSignedIntValue(212);
             int temper3 = GetSignedIntValue(213);
             int temper4 = GetSignedIntValue(214);
-            int settingHumi = GetSignedIntValue(341);
+            int settingHumi = GetSignedIntValue(308);
             int currHumi = GetSignedIntValue(226);
             int temperAvg = GetSignedIntValue(224);
             int currTemper = GetSignedIntValue(225);
@@ -2191,7 +2191,7 @@ namespace XProtocol.DetailView
                 val = (ushort)GetUnsignedIntValue(addr);
                 // The last argument is true when the cached raw value is 0, which the display
                 // shows as unused.
-                SetupControllerValue_SingleMatchedValue(Res2Str("input_sensing_time"), (val * 0.1).ToString(), Res2Str("sec"), (ushort)addr, 1, comment, 0, 250, true,
+                SetupControllerValue_SingleMatchedValue(Res2Str("input_sensing_time"), val.ToString(), Res2Str("sec"), (ushort)addr, 1, comment, 0, 250, true,
                     0, Res2Str("unused"), (controller.recent_data[addr - 200] == 0) ? true : false);
             }
             else
@@ -2244,7 +2244,7 @@ namespace XProtocol.DetailView
                     str = addr == 319 ? "control_temp_record_lower_limit" : "control_temp_record_upper_limit";
                     comment = string.Format("{0}:-40~40", Res2Str("range"));
                     val = (ushort)GetUnsignedIntValue(addr);
-                    SetupControllerValue(Res2Str(str), (val * 0.1) + "", "℃", (ushort)addr, 10, comment, -40, 40, true);
+                    SetupControllerValue(Res2Str(str), ((short)val * 0.1) + "", "℃", (ushort)addr, 10, comment, -40, 40, true);
                     break;
                 case 321:
                 case 322:
@@ -2258,7 +2258,7 @@ namespace XProtocol.DetailView
                     str = addr == 388 ? "pumpdown" : "comp_delay";
                     comment = string.Format("{0}:0~600", Res2Str("range"));
                     val = (ushort)GetUnsignedIntValue(addr);
-                    SetupControllerValue(Res2Str(str), val + "", "초", (ushort)addr, 10, comment, 0, 100, true);
+                    SetupControllerValue(Res2Str(str), val + "", "초", (ushort)addr, 1, comment, 0, 600, true);
                     break;
 
                 case 392:
