@@ -1740,8 +1740,8 @@ namespace XProtocol.DetailView
                     int defrostSync = this.GetUnsignedIntValue(343);
 
                     // In individual mode (343 = 0) only the selected unit's slot register is
-                    // written. Otherwise the same slot is written for every unit row except the
-                    // selected tab's.
+                    // written. Otherwise the same slot is written for the selected tab's row and
+                    // then for every other unit row.
                     if (defrostSync == 0)
                     {
                         // count is 1-based, so slot n is column n - 1 of defrostSchedule.
@@ -1750,6 +1750,8 @@ namespace XProtocol.DetailView
                     }
                     else
                     {
+                        this.SetValueForController((ushort)this.defrostSchedule[currentTabIndex, count - 1],
+                                    times, itemName);
                         for (int eqpIndex = 0; eqpIndex < defrostSchedule.GetLength(0); eqpIndex++ )
                         {
                             if (eqpIndex != currentTabIndex)
