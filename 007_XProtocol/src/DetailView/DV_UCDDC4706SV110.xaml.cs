@@ -1549,8 +1549,8 @@ namespace XProtocol.DetailView
                     string msg = string.Format(Res2Str("change_defrost_time"), count, hour, minute);
 
                     // Register 343 decides the target. For 0 (individual), only the selected
-                    // unit's slot is written. Otherwise the slot is written to each unit row other
-                    // than the selected tab's.
+                    // unit's slot is written. Otherwise the slot is written to the selected tab's
+                    // row and then to each other unit row.
                     int valueDCKind = GetUnsignedIntValue(343);
                     if (valueDCKind == 0)
                     {
@@ -1558,6 +1558,7 @@ namespace XProtocol.DetailView
                     }
                     else
                     {
+                        SetValueForController((ushort)(defrostSchedule[index, count - 1]), value, msg);
                         for (int i = 0; i < defrostSchedule.GetLength(0); i++)
                         {
                             if (i == index) continue;
