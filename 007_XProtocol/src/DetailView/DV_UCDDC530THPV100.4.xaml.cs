@@ -120,10 +120,10 @@ namespace XProtocol.DetailView
             ushort address = 285;
             ListValueItems itms = new ListValueItems();
             itms.Add(0, Res2Str("cycle"));
-            itms.Add(1, Res2Str("hours"));            
-            itms.Add(2, Res2Str("temper"));
-            // Option 3 joins the "cycle" and "temper" labels with no separator.
-            itms.Add(3, Res2Str("cycle") + Res2Str("temper"));
+            itms.Add(1, Res2Str("time"));            
+            // Option 2 joins the "cycle" and "temper" labels with no separator.
+            itms.Add(2, Res2Str("cycle") + Res2Str("temper"));
+            itms.Add(3, Res2Str("hotgas"));
             itms.Add(4, Res2Str("input"));
             itms.Add(5, Res2Str("comp_run_time"));
             SetupControllerListValue(sender, controller.recent_data[address - 200], address, true, itms);
@@ -292,8 +292,8 @@ namespace XProtocol.DetailView
 
         private void btnSetupAI3Cal_Click(object sender, RoutedEventArgs e)
         {
-            // Register 308 is also used by the AI2 calibration handler.
-            ushort address = 308;
+            // Register 309 follows the AI1 (307) and AI2 (308) calibration registers.
+            ushort address = 309;
             // The unit here is current, while the AI1 and AI2 calibrations use temperature. The
             // register scaling is the same n = 10, with -200..200 becoming -20.0..20.0.
             Eunit unit = Eunit.current;
