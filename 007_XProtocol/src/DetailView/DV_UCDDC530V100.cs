@@ -1686,11 +1686,10 @@ namespace XProtocol.DetailView
 
             ListValueItems listItems = new ListValueItems();
             listItems.Add(0, Res2Str("cycle"));
-            // These labels differ from the ones UpdateUI shows for values 1 to 3, so the two lists
-            // are not interchangeable text tables.
-            listItems.Add(1, Res2Str("hours"));
-            listItems.Add(2, Res2Str("temper"));
-            listItems.Add(3, Res2Str("cycle") + Res2Str("temper"));
+            // These labels match the ones UpdateUI shows for the same values.
+            listItems.Add(1, Res2Str("time"));
+            listItems.Add(2, Res2Str("cycle") + Res2Str("temper"));
+            listItems.Add(3, Res2Str("hotgas"));
             listItems.Add(4, Res2Str("input"));
             listItems.Add(5, Res2Str("comp_run_time"));
 
