@@ -1964,9 +1964,9 @@ namespace XProtocol.DetailView
 
             ListValueItems listValues = new ListValueItems();
             listValues.Add(0, Res2Str("cycle"));
-            listValues.Add(1, Res2Str("hours"));
-            listValues.Add(2, Res2Str("temper"));
-            listValues.Add(3, Res2Str("cycle") + Res2Str("temper"));
+            listValues.Add(1, Res2Str("time"));
+            listValues.Add(2, Res2Str("cycle") + Res2Str("temper"));
+            listValues.Add(3, Res2Str("hotgas"));
             listValues.Add(4, Res2Str("input"));
             listValues.Add(5, Res2Str("comp_run_time"));
 
