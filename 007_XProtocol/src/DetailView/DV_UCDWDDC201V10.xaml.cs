@@ -921,8 +921,8 @@ namespace XProtocol.DetailView
             else
             {
                 // Numeric registers with a special value: only the first dataOptions entry is
-                // offered, such as 0 for "unused". It is preselected when the current raw value is
-                // 0.
+                // offered, such as 0 for "unused". It is preselected when the current raw value
+                // equals that entry's key.
                 if (info.dataOptions != null && info.dataOptions.Count > 0)
                 {
                     Dictionary<int, string>.Enumerator ennum = info.dataOptions.GetEnumerator();
@@ -931,7 +931,7 @@ namespace XProtocol.DetailView
                         setUpOption = GetRange(info.min, info.max, info.multy, info.unit);
                         // The limits are scaled to display units. For mul01, -450 to 500 becomes
                         // -45.0 to 50.0.
-                        SetupControllerValue_SingleMatchedValue(sender, GetUnit(info.unit), (UInt16)addr, GetMulty(info.multy), setUpOption, ((double)info.min) / GetMulty(info.multy), ((double)info.max) / GetMulty(info.multy), false, ennum.Current.Key, ennum.Current.Value, controller.recent_data[(addr - 200)] == 0x00 ? true : false);
+                        SetupControllerValue_SingleMatchedValue(sender, GetUnit(info.unit), (UInt16)addr, GetMulty(info.multy), setUpOption, ((double)info.min) / GetMulty(info.multy), ((double)info.max) / GetMulty(info.multy), false, ennum.Current.Key, ennum.Current.Value, controller.recent_data[(addr - 200)] == ennum.Current.Key ? true : false);
                     }
                 }
                 else
