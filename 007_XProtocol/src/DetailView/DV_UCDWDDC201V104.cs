@@ -904,7 +904,8 @@ namespace XProtocol.DetailView
             else
             {
                 // Only the first option is offered alongside the numeric range, for example 0 as
-                // "unused". The last argument is true when the current raw value is 0.
+                // "unused". The last argument is true when the current raw value equals that
+                // option's key.
                 if (minfo.dataOptions != null && minfo.dataOptions.Count > 0)
                 {
                     Dictionary<int, string>.Enumerator oe = minfo.dataOptions.GetEnumerator();
@@ -925,7 +926,7 @@ namespace XProtocol.DetailView
                             false,
                             oe.Current.Key,
                             oe.Current.Value,
-                            this.controller.recent_data[addr - 200] == 0
+                            this.controller.recent_data[addr - 200] == oe.Current.Key
                             );
                     }
                 }
