@@ -1211,7 +1211,7 @@ namespace XProtocol.DetailView
                         SetupControllerValue_SingleMatchedValue(sender, GetUnit(info.unit),
                              addr, GetMulty(info.multy), res,
                              (double)info.min / GetMulty(info.multy), (double)info.max / GetMulty(info.multy)
-                             , false, e.Current.Key, e.Current.Value, controller.recent_data[addr - 200] == 0);
+                             , false, e.Current.Key, e.Current.Value, controller.recent_data[addr - 200] == e.Current.Key);
                     }
                 }
                 else
