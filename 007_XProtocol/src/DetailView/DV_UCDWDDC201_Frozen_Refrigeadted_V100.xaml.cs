@@ -1005,7 +1005,7 @@ namespace XProtocol.DetailView
                         tmpStr = GetRange(info.min, info.max, info.multy, info.unit);
                         // Range bounds are divided by the scale, so for mul01 a raw -450..500 is
                         // offered as -45.0..50.0.
-                        SetupControllerValue_SingleMatchedValue(sender, GetUnit(info.unit), addr, GetMulty(info.multy), tmpStr, info.min / GetMulty(info.multy), info.max / GetMulty(info.multy), false, enumerator.Current.Key, enumerator.Current.Value, controller.recent_data[addr - 200] == 0);
+                        SetupControllerValue_SingleMatchedValue(sender, GetUnit(info.unit), addr, GetMulty(info.multy), tmpStr, info.min / GetMulty(info.multy), info.max / GetMulty(info.multy), false, enumerator.Current.Key, enumerator.Current.Value, controller.recent_data[addr - 200] == enumerator.Current.Key);
                     }
                 }
                 else
