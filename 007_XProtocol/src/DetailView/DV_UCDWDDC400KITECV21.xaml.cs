@@ -1183,11 +1183,14 @@ namespace XProtocol.DetailView
                 ushort command = 0x0120;
                 // 0x0120 is 288, the same status word used for run and test mode, so the other
                 // bits are sent back as they were cached.
-                SetValueForController(command, data);
+                if (!SetValueForController(command, (ushort)data))
+                {
+                    MessageBox.Show(XProtocolManager.Instance().DisplayErrMsg, Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Stop);
+                    return;
+                }
 
                 string str = String.Format("{0} {1}", Res2Str("unit1"), String.Format(Res2Str("changed_message"), Res2Str("forced_defrost"), (state) ? Res2Str("begin") : Res2Str("end2")));
-                // The log entry is written even when the write fails, because the result of
-                // SetValueForController is not checked here.
+                // The log entry is written only after SetValueForController reports success.
                 InsertControllingData(controller.ConverterID, controller.ID, command, str);
             }
         }
@@ -1338,7 +1341,11 @@ namespace XProtocol.DetailView
                     data ^= 0x04;
 
                 ushort command = 0x0120;
-                SetValueForController(command, data);
+                if (!SetValueForController(command, (ushort)data))
+                {
+                    MessageBox.Show(XProtocolManager.Instance().DisplayErrMsg, Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Stop);
+                    return;
+                }
 
                 string str = String.Format("{0} {1}", Res2Str("unit2"), String.Format(Res2Str("changed_message"), Res2Str("forced_defrost"), (state) ? Res2Str("begin") : Res2Str("end2")));
                 InsertControllingData(controller.ConverterID, controller.ID, command, str);
@@ -1491,7 +1498,11 @@ namespace XProtocol.DetailView
                     data ^= 0x08;
 
                 ushort command = 0x0120;
-                SetValueForController(command, data);
+                if (!SetValueForController(command, (ushort)data))
+                {
+                    MessageBox.Show(XProtocolManager.Instance().DisplayErrMsg, Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Stop);
+                    return;
+                }
 
                 string str = String.Format("{0} {1}", Res2Str("unit3"), String.Format(Res2Str("changed_message"), Res2Str("forced_defrost"), (state) ? Res2Str("begin") : Res2Str("end2")));
                 InsertControllingData(controller.ConverterID, controller.ID, command, str);
