@@ -642,7 +642,7 @@ namespace XProtocol.DetailView
         {
             string range = this.Range2Str("1~600", Res2Str("sec"));
             
-            this.SetupControllerValue_SingleMatchedValue("바디콤프2", this.model.DT_BodyComp1, Res2Str("sec"), 324, 1, range, 1, 600, false, 0, Res2Str("unused"), this.controller.recent_data[124] == 0);
+            this.SetupControllerValue_SingleMatchedValue("바디콤프2", this.controller.recent_data[124] == 0 ? Res2Str("unused") : this.controller.recent_data[124].ToString(), Res2Str("sec"), 324, 1, range, 1, 600, false, 0, Res2Str("unused"), this.controller.recent_data[124] == 0);
         }
 
         private void DT_HotGasPumpDown_Click(object sender, RoutedEventArgs e)
@@ -670,7 +670,7 @@ namespace XProtocol.DetailView
         {
             string range = this.Range2Str("1~600", Res2Str("sec"));
             
-            this.SetupControllerValue_SingleMatchedValue("응축기팬2", this.model.DT_CondenserFan1, Res2Str("sec"), 328, 1, range, 1, 600, false, 0, Res2Str("unused"), this.controller.recent_data[128] == 0);
+            this.SetupControllerValue_SingleMatchedValue("응축기팬2", this.controller.recent_data[128] == 0 ? Res2Str("unused") : this.controller.recent_data[128].ToString(), Res2Str("sec"), 328, 1, range, 1, 600, false, 0, Res2Str("unused"), this.controller.recent_data[128] == 0);
         }
 
         private void DT_HeaterOverTemp_Click(object sender, RoutedEventArgs e)
