@@ -1067,12 +1067,11 @@ namespace XProtocol.DetailView
                         range = this.GetRange(actInfo.min, actInfo.max, actInfo.multy, actInfo.unit);
                         // Only the first entry of dataOptions is passed as the single special
                         // value. With 0 = "unused", the editor offers 0 beside the numeric range,
-                        // and the last argument says whether the register currently holds 0. For
-                        // the alarm limits the first entry is -451, but the flag still compares
-                        // the stored value with 0.
+                        // and the last argument says whether the register currently holds that
+                        // value, such as -451 for the alarm limits.
                         SetupControllerValue_SingleMatchedValue(sender, GetUnit(actInfo.unit), addr, GetMulty(actInfo.multy),
                                                                     range, actInfo.min / GetMulty(actInfo.multy), actInfo.max / GetMulty(actInfo.multy), false,
-                                                                    itr.Current.Key, itr.Current.Value, (controller.recent_data[addr - 200]==0));
+                                                                    itr.Current.Key, itr.Current.Value, (controller.recent_data[addr - 200] == itr.Current.Key));
                     }
                 }
                 else
