@@ -1003,7 +1003,7 @@ namespace XProtocol.DetailView
                         // The loop body always breaks, so only the first entry of dataOptions is
                         // passed on as the single matched value (for example 0 shown as "unused");
                         // later entries are never offered in the dialog.
-                        SetupControllerValue_SingleMatchedValue(sender, GetUnit(mdinfo.unit), addr, GetMulty(mdinfo.multy), strRange, mdinfo.min / GetMulty(mdinfo.multy), mdinfo.max / GetMulty(mdinfo.multy), false, optEnum.Current.Key, optEnum.Current.Value, controller.recent_data[addr - 200] == 0);
+                        SetupControllerValue_SingleMatchedValue(sender, GetUnit(mdinfo.unit), addr, GetMulty(mdinfo.multy), strRange, mdinfo.min / GetMulty(mdinfo.multy), mdinfo.max / GetMulty(mdinfo.multy), false, optEnum.Current.Key, optEnum.Current.Value, controller.recent_data[addr - 200] == optEnum.Current.Key);
                         break;
                     }
                 }
