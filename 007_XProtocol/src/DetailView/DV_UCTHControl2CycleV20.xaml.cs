@@ -546,7 +546,7 @@ namespace XProtocol.DetailView
         {
             // 19 raw (1.9 at a tenth scale) is the OFF value. This matches the OFF display in
             // UpdateUI.
-            SetupControllerValue_SingleMatchedValue(Res2Str("set_high_temper"), txtSetupHiTemper.Text, "℃", 206, 1, "범위:2.0~80.0℃", 2, 80, true, 19, "OFF", controller.recent_data[6] == 19);
+            SetupControllerValue_SingleMatchedValue(Res2Str("set_high_temper"), txtSetupHiTemper.Text, "℃", 206, 10, "범위:2.0~80.0℃", 2, 80, true, 19, "OFF", controller.recent_data[6] == 19);
         }
 
         private void btnSetupDefrostType_Click(object sender, RoutedEventArgs e)
