@@ -491,7 +491,7 @@ namespace XProtocol.DetailView
 			else
 				UpdateAnimation(ani, "Pipe", false);
 
-			UpdateRealtimeGraph(tempvalue, humidvalue, types, materialvalue);
+			UpdateRealtimeGraph(tempvalue, humidvalue, materialvalue, types);
 		}
 
 		/// <summary>
