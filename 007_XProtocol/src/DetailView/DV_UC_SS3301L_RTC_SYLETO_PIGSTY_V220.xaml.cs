@@ -330,7 +330,7 @@ namespace XProtocol.DetailView
         {
             // Here the unused marker is -451 rather than 0, since 0 is a valid temperature; at a
             // scale of 10 it lies just below the lower limit of -45.0℃.
-            SetupControllerValue_SingleMatchedValue(sender, "℃", (UInt16)214, 10, Range2Str("-45.0~50", "℃"), -45, 50, true, 0, Res2Str("unused"), (controller.recent_data[14] == -451));
+            SetupControllerValue_SingleMatchedValue(sender, "℃", (UInt16)214, 10, Range2Str("-45.0~50", "℃"), -45, 50, true, -451, Res2Str("unused"), (controller.recent_data[14] == -451));
         }
 
         private void btnAlarmSettingFilterExchange_Click(object sender, RoutedEventArgs e)
