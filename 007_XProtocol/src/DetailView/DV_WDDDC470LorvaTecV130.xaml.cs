@@ -398,8 +398,8 @@ namespace XProtocol.DetailView
             else strVal = ui16.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupAlarmRemote, strVal);
 
-            // -201 is the "unused" marker for the temperature and humidity alarm limits. Any other
-            // raw value is tenths, so a raw 300 displays as 30.0.
+            // -201 is the "unused" marker for the temperature alarm limits and -1 for the humidity
+            // alarm limits. Any other raw value is tenths, so a raw 300 displays as 30.0.
             i16 = Util.CalAddress.mGetConverterAddrToInt16(data, 301);
             if (i16 == -201) strVal = Res2Str("unused");
             else strVal = String.Format("{0:F1}℃", i16 * 0.1);
@@ -411,12 +411,12 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupAlarmLowTemper, strVal);
 
             i16 = Util.CalAddress.mGetConverterAddrToInt16(data, 303);
-            if (i16 == -201) strVal = Res2Str("unused");
+            if (i16 == -1) strVal = Res2Str("unused");
             else strVal = String.Format("{0:F1}%", i16 * 0.1);
             UpdateTextBlock(txtSetupAlarmHighHumid, strVal);
 
             i16 = Util.CalAddress.mGetConverterAddrToInt16(data, 304);
-            if (i16 == -201) strVal = Res2Str("unused");
+            if (i16 == -1) strVal = Res2Str("unused");
             else strVal = String.Format("{0:F1}%", i16 * 0.1);
             UpdateTextBlock(txtSetupAlarmLowHumid, strVal);
 
@@ -1589,7 +1589,7 @@ namespace XProtocol.DetailView
         private void btnSetupAlarmLowHumid_Click(object sender, RoutedEventArgs e)
         {
             // 0x130 is register 304 and 0x12F is register 303, the humidity alarm limits. The
-            // "unused" value passed here is -1, while UpdateUI tests these registers for -201.
+            // "unused" value passed here is -1, the same value UpdateUI tests these registers for.
             SetupControllerValue_SingleMatchedValue(sender, "%", 0x130, 10,
                 "범위:0.0~100.0%", 0, 100,
                 true, -1, Res2Str("unused"));
