@@ -1213,6 +1213,31 @@ namespace XProtocol.DetailView.Models
         }
 
         /// <summary>
+        /// Same scaling and prefix rules as FormatData, for a value wider than 16 bits.
+        /// </summary>
+        private string FormatLongData(long lData, ushort usData, string suffix)
+        {
+            string prefix = "";
+            int flag = (usData & 0x0F00) >> 8;
+            int scale = (usData & 0x000F);
+            double dataF64 = lData;
+
+            if (flag == 1)
+                dataF64 /= 10;
+            else if (flag == 2)
+                dataF64 /= 100;
+            else if (flag == 3)
+                dataF64 /= 1000;
+
+            if (scale == 1)
+                prefix = "K";
+            else if (scale == 2)
+                prefix = "M";
+
+            return String.Format("{0}{1}{2}", dataF64, prefix, suffix);
+        }
+
+        /// <summary>
         /// Decodes one register block from the controller into every display field, then raises a
         /// single change notification for all of them. The numbers passed to the CalAddress helpers
         /// are register addresses within this block, read one 16-bit word at a time. Null or empty
@@ -2411,14 +2436,14 @@ namespace XProtocol.DetailView.Models
                                                    , Util.CalAddress.mGetConverterAddrToUInt16(data, 531)
                                                     , "Hz");
 
-            // The energy total is built from two registers: hi is shifted 8 bits and lo is added.
-            // For example, hi 2 and lo 16 gives 528.
+            // The energy total is built from two registers: hi is the upper 16 bits and lo the
+            // lower 16 bits. For example, hi 2 and lo 16 gives 131088.
             short hi = Util.CalAddress.mGetConverterAddrToInt16(data, 528);
             short lo = Util.CalAddress.mGetConverterAddrToInt16(data, 529);
-            // The result is cast back to short, so any total beyond 16 bits wraps around before it
-            // is formatted.
-            short totalValue = (short)((hi << 8) + lo);
-            _WattMeter_TotalEffectivePower = FormatData(totalValue, Util.CalAddress.mGetConverterAddrToUInt16(data, 531), "Wh");
+            // Both words are taken as unsigned, so the 32-bit total is kept whole before it is
+            // formatted.
+            long totalValue = ((long)(ushort)hi << 16) | (ushort)lo;
+            _WattMeter_TotalEffectivePower = FormatLongData(totalValue, Util.CalAddress.mGetConverterAddrToUInt16(data, 531), "Wh");
             #endregion
             #endregion
             // An empty property name tells WPF bindings that every property may have changed. This
