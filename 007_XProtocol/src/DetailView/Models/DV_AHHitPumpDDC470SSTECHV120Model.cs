@@ -2268,6 +2268,25 @@ namespace XProtocol.DetailView.Models
 
         }
         /// <summary>
+        /// Applies the same scale and unit rules as FormatData to a 32-bit reading.
+        /// </summary>
+        private string FormatTotal(uint uData, ushort usData, string suffix)
+        {
+            string sign = "";
+            int scale = (usData & 0x0F00) >> 8;
+            int unit = (usData & 0x000F);
+            double dData = (double)uData;
+
+            if (scale == 1) dData /= 10.0;
+            else if (scale == 2) dData /= 100.0;
+            else if (scale == 3) dData /= 1000.0;
+
+            if (unit == 1) sign = "K";
+            else if (unit == 2) sign = "M";
+
+            return String.Format("{0}{1}{2}", dData, sign, suffix);
+        }
+        /// <summary>
         /// Decodes the register block into the display fields, addressing each value by register
         /// index through Util.CalAddress. Only null or empty input is rejected here, and indexes up
         /// to 529 are read. When it returns early, the previously decoded values stay on screen.
@@ -3292,13 +3311,13 @@ namespace XProtocol.DetailView.Models
             short t1 = (Util.CalAddress.mGetConverterAddrToInt16(data, 516));
             short t2 = (Util.CalAddress.mGetConverterAddrToInt16(data, 517));
 
-            // The total energy is assembled from two registers, with 516 shifted up 8 bits and
-            // added to 517. For example, t1 = 1 and t2 = 44 give 300. The sum is cast back to
-            // short before scaling.
-            short result = (short)((t1 << 8) + (t2));
+            // The total energy is assembled from two registers, with 516 as the high word and
+            // 517 as the low word. For example, t1 = 1 and t2 = 44 give 65580. Both words are
+            // read as unsigned and joined into a 32-bit value before scaling.
+            uint result = ((uint)(ushort)t1 << 16) | (ushort)t2;
             // Active power and total energy take their scale and unit from register 519. The
             // voltages and currents use register 518.
-            _WattMeter_TotalEffectivePower = FormatData(result, Util.CalAddress.mGetConverterAddrToUInt16(data, 519), "Wh");
+            _WattMeter_TotalEffectivePower = FormatTotal(result, Util.CalAddress.mGetConverterAddrToUInt16(data, 519), "Wh");
             #endregion
 
             // An empty property name tells WPF bindings that every property changed. This is why
