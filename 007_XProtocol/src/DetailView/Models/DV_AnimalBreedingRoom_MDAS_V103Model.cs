@@ -1534,7 +1534,7 @@ namespace XProtocol.DetailView.Models
             // val still holds the register-245 word here, so any set bit in 245 or 246 shows the
             // warning state, including bits 10 and 11 of 245, which feed no alarm property;
             // warning wins over running, and running over standby.
-            if (val > 0 || val2 > 0)
+            if (val != 0 || val2 != 0)
                 _ani_state = Res2Str("warning");
             else if (_systems[0])
                 _ani_state = Res2Str("running");
