@@ -3159,11 +3159,11 @@ namespace XProtocol.DetailView.Models
                 }
             }
             // _osStep[1] is taken from the register as is. A value above 6 still drives this loop
-            // even though its label reads "unknown". _compName has six slots, so the two step
-            // counts together are expected to stay within six.
+            // even though its label reads "unknown". _compName has six slots, so the loop stops
+            // once the slots after the A/C units are filled.
             if (_osStep[1] > 0)
             {
-                for (int i = 0; i < _osStep[1]; i++)
+                for (int i = 0; i < _osStep[1] && _osStep[0] + i < _compName.Length; i++)
                 {
                     // The P/C slot is offset by the A/C count, so this loop must run after the A/C
                     // loop has fixed _osStep[0].
