@@ -1569,6 +1569,22 @@ namespace XProtocol.DetailView.Models
             Use_Friday = false;
             Use_Saturday = false;
             Delay = string.Empty;
+            OS_HeatingStep_Numeric = 0;
+            OS_HumiStep_Numeric = 0;
+            DOName_Comp1 = string.Empty;
+            DOName_Comp2 = string.Empty;
+            DOName_Comp3 = string.Empty;
+            DOName_Comp4 = string.Empty;
+            Ani_IsRunAfterCooling = false;
+            Ani_IsRunPreCooling = false;
+            Ani_IsRunHeating = false;
+            Ani_IsRunHumi = false;
+            Ani_AfterCoolingCount = 0;
+            Ani_PreCoolingCount = 0;
+            Ani_ShowPreCooling = false;
+            Ani_ShowAfterCooling = false;
+            Ani_ShowHeating = false;
+            Ani_ShowHumi = false;
             OnPropertyChanged("");
         }
     }
