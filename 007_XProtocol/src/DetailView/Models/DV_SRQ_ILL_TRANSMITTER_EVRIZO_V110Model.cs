@@ -1317,6 +1317,20 @@ namespace XProtocol.DetailView.Models
             this.Insulation_Window_EndTime_Min = 0;
             this.OpenDelay = string.Empty;
             this.CloseDelay = string.Empty;
+            this.CurAI1 = string.Empty;
+            this.Gamwoodetection_State = false;
+            this.Single_Status = string.Empty;
+            this.Double_Status = string.Empty;
+            this.Insulation_Status = string.Empty;
+            this.CloseDelay_RemainTime = string.Empty;
+            this.OpenDelay_RemainTime = string.Empty;
+            this.PowerReturn_RemainTime = string.Empty;
+            this.StopDelay_RemainTime = string.Empty;
+            this.Single_ScheduleStopStatus = string.Empty;
+            this.Double_ScheduleStopStatus = string.Empty;
+            this.Floating_Fan_ScheduleStopStatus = string.Empty;
+            this.Heating_Hotwater_ScheduleStopStatus = string.Empty;
+            this.Insulation_ScheduleStopStatus = string.Empty;
 
             // One notification for all properties, as in Update, so the view redraws with the
             // cleared values.
