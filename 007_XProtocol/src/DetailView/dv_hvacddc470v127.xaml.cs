@@ -384,7 +384,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtHumiProportion, updateInfo);
 
             //乾燥比例
-            usTemp = Util.CalAddress.mGetConverterAddrToUInt16(data, 238);
+            usTemp = Util.CalAddress.mGetConverterAddrToUInt16(data, 239);
             updateInfo = string.Format("{0}%", usTemp);
             UpdateTextBlock(txtDehumiProportion, updateInfo);
 
