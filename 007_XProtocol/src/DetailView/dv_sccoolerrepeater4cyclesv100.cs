@@ -206,10 +206,8 @@ namespace XProtocol.DetailView
 			SetLEDForWarning(data[93], 4, imgWarnWaterFlow);
 			SetLEDForWarning(data[93], 16, imgWarnScrew1RunStatus);
 			SetLEDForWarning(data[93], 32, imgWarnScrew2RunStatus);
-			// 48 is 0x30, which is bits 16 and 32 together, not a single bit like its neighbours.
-			// How the base helper tests a multi-bit mask decides when this lamp lights.
-			SetLEDForWarning(data[93], 48, imgWarnScrew3RunStatus);
-			SetLEDForWarning(data[93], 64, imgWarnScrew4RunStatus);
+			SetLEDForWarning(data[93], 64, imgWarnScrew3RunStatus);
+			SetLEDForWarning(data[93], 128, imgWarnScrew4RunStatus);
 
 			//	후면
 			SetLEDForWarning(data[96], 1, imgWarnScrew1Input);
