@@ -642,15 +642,15 @@ namespace XProtocol.DetailView
         }
 
         /// <summary>
-        /// The Step3 and Step4 in and out values are always written at ×100, so -1 to 10 Bar is
-        /// sent as raw -100..1000.
+        /// The Step3 and Step4 in and out values are written with the LP scale from register 245,
+        /// so -1 to 10 Bar is sent as raw -100..1000 at ×100 or -10..100 at ×10.
         /// </summary>
         private void btnSetupStep3In_Click( object sender, System.Windows.RoutedEventArgs e )
         {
             string sUnit = "Bar";
             string sRange = $"{Res2Str( "range" )}:-1.00~10.00{sUnit}";
 
-            SetupControllerValue( sender, sUnit, 269, 100, sRange, -1, 10 );
+            SetupControllerValue( sender, sUnit, 269, lpMultiply, sRange, -1, 10 );
         }
 
         private void btnSetupStep3Out_Click( object sender, System.Windows.RoutedEventArgs e )
@@ -658,7 +658,7 @@ namespace XProtocol.DetailView
             string sUnit = "Bar";
             string sRange = $"{Res2Str( "range" )}:-1.00~10.00{sUnit}";
 
-            SetupControllerValue( sender, sUnit, 270, 100, sRange, -1, 10 );
+            SetupControllerValue( sender, sUnit, 270, lpMultiply, sRange, -1, 10 );
         }
 
         private void btnSetupStep4In_Click( object sender, System.Windows.RoutedEventArgs e )
@@ -666,7 +666,7 @@ namespace XProtocol.DetailView
             string sUnit = "Bar";
             string sRange = $"{Res2Str( "range" )}:-1.00~10.00{sUnit}";
 
-            SetupControllerValue( sender, sUnit, 271, 100, sRange, -1, 10 );
+            SetupControllerValue( sender, sUnit, 271, lpMultiply, sRange, -1, 10 );
         }
 
         private void btnSetupStep4Out_Click( object sender, System.Windows.RoutedEventArgs e )
@@ -674,7 +674,7 @@ namespace XProtocol.DetailView
             string sUnit = "Bar";
             string sRange = $"{Res2Str( "range" )}:-1.00~10.00{sUnit}";
 
-            SetupControllerValue( sender, sUnit, 272, 100, sRange, -1, 10 );
+            SetupControllerValue( sender, sUnit, 272, lpMultiply, sRange, -1, 10 );
         }
 
         private void btnSetupMinimumTime_Click( object sender, System.Windows.RoutedEventArgs e )
