@@ -271,11 +271,13 @@ namespace XProtocol.DetailView {
             strValue = value.ToString() + "A";
             UpdateTextBlock(txtSetupAmperCorrection, strValue);
 
-            convIndex = Util.CalAddress.mGetConverterAddressPos(262 + nOffset) + 1;
-            if (data[convIndex] == 0)
+            convIndex = Util.CalAddress.mGetConverterAddressPos(262 + nOffset);
+            Util.CalAddress.mSet2ByteData(data, tmp, convIndex);
+            uValue = BitConverter.ToUInt16(tmp, 0);
+            if (uValue == 0)
                 strValue = Res2Str("unused");
             else
-                strValue = data[convIndex].ToString() + Res2Str("sec");
+                strValue = uValue.ToString() + Res2Str("sec");
             UpdateTextBlock(txtSetupHalonTime, strValue);
 
             convIndex = Util.CalAddress.mGetConverterAddressPos(263 + nOffset) + 1;
@@ -527,7 +529,7 @@ namespace XProtocol.DetailView {
             UpdateTextBlock(txtSetupAo3, strValue);
 
             convIndex = Util.CalAddress.mGetConverterAddressPos(290 + nOffset) + 1;
-            Util.CalAddress.mSet2ByteData(data, tmp, convIndex);
+            Util.CalAddress.mSet2ByteData(data, tmp, convIndex - 1);
             uValue = BitConverter.ToUInt16(tmp, 0);
             if (uValue == 0)
                 strValue = Res2Str("cooling_prop");
@@ -664,9 +666,8 @@ namespace XProtocol.DetailView {
                 strValue = Res2Str("integral_shift");
             UpdateTextBlock(txtSetupHumidSwitching, strValue);
 
-            // Unlike the other delays, the humidify delay is read as a 16-bit word starting at
-            // position + 1.
-            convIndex = Util.CalAddress.mGetConverterAddressPos(307 + nOffset) + 1;
+            // Unlike the other delays, the humidify delay is read as a 16-bit word.
+            convIndex = Util.CalAddress.mGetConverterAddressPos(307 + nOffset);
             Util.CalAddress.mSet2ByteData(data, tmp, convIndex);
             uValue = BitConverter.ToUInt16(tmp, 0);
             if (uValue == 0)
