@@ -355,8 +355,8 @@ namespace XProtocol.DetailView
 				ShowControl(txtWarnV23toV25LP1Unstable, true);
 				ShowControl(txtWarnV23toV25LP2Unstable, true);
 
-				SetLEDForWarning(data[43], 8, imgWarnDefrostSensor);	//제상온도
-				SetLEDForWarning(data[43], 8, imgWarnDefrostSensor);
+				SetLEDForWarning(data[43], 16, imgWarnV23toV25LP1Unstable);	// LP 불안정
+				SetLEDForWarning(data[43], 32, imgWarnV23toV25LP2Unstable);	// LP 불안정
 
 				// For the other protocol keys, bit 0x80 of byte 58 chooses which remote-stop
 				// indicator style is used for the same byte 52 bit.
