@@ -62,6 +62,7 @@ namespace XProtocol.FPContainer
                 {
                     if (each.Value.Enabled) nEnabled++;
                 }
+                keyContainer.Width = new GridLength(nEnabled, GridUnitType.Star);
             }
         }
 
