@@ -123,10 +123,9 @@ namespace XProtocol.FPContainer
             // overlap. Later canvas children draw on top, so this is the panel the user sees.
             foreach (FloorPlanPanel p in panels.Reverse<FloorPlanPanel>())
             {
-                // The hit rectangle uses OriginLeft/OriginTop, not X/Y. These values are refreshed
-                // on select and after each drag or resize, so they match the panel's resting
-                // position.
-                Rect rect = new Rect(new Point(p.OriginLeft, p.OriginTop), new Size(p.Width, p.Height));
+                // The hit rectangle uses the panel's current canvas position, so it also matches
+                // panels that have never been selected.
+                Rect rect = new Rect(new Point(Canvas.GetLeft(p), Canvas.GetTop(p)), new Size(p.Width, p.Height));
                 if( rect.Contains(pt) ) {
                     panel = p; break;
                 }
@@ -691,13 +690,14 @@ namespace XProtocol.FPContainer
             if (!IsMovablePanel) return;
             FloorPlanPanel panel = sender as FloorPlanPanel;
             if (panel == null) return;
-            // All panels on the plate are resized, not only the selected ones. Nothing is saved
-            // here.
+            // All panels on the plate are resized, not only the selected ones. Each resized panel
+            // is saved.
             foreach (FloorPlanPanel p in panels)
             {
                 if (panel == p) continue;
                 p.Width = panel.Width;
                 p.Height = panel.Height;
+                UpdatePanelInfo(p);
             }
         }
 
