@@ -115,6 +115,12 @@ namespace XProtocol.FPContainer.Panels
             {
                 // nFlipPointer always points at the entry to show on this tick; the loop below
                 // moves it on to the next enabled entry after the flip has started.
+                int nSearch = 0;
+                while (ValueList.ElementAt(nFlipPointer).Value.Enabled == false && nSearch < ValueList.Count())
+                {
+                    nFlipPointer = (nFlipPointer + 1) % ValueList.Count();
+                    nSearch++;
+                }
                 KeyValuePair<ushort, TrendItem> key = ValueList.ElementAt(nFlipPointer);
                 if (key.Value.Enabled == false) return;
 
