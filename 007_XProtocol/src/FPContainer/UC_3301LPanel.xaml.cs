@@ -33,6 +33,12 @@ namespace XProtocol.FPContainer
             InitializeComponent();
             Loaded += (s, e) =>
             {
+                if (flipTimer != null)
+                {
+                    flipTimer.Start();
+                    return;
+                }
+
                 Color[] aar = new Color[] { Color.FromRgb(0xFF, 0xA1, 0x00) };
 
                 rtgraph_col1 = new ObservableCollection<RealtimeGraphItem>();
