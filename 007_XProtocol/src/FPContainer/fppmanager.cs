@@ -104,7 +104,7 @@ namespace XProtocol.FPContainer
             {
                 do
                 {
-                    dest_path_filename = dest_path + "\\" + RegenFileName(dest_filename);
+                    dest_path_filename = dest_path + "\\" + RegenFileName(Path.GetFileName(dest_path_filename));
 
                     dest_fInfo = new FileInfo(dest_path_filename);
                 }
@@ -131,8 +131,8 @@ namespace XProtocol.FPContainer
             {
                 Random random = new Random();
                 // Next(1, 100) yields 1 to 99, padded to three digits. For example, "plan.png"
-                // with 7 becomes "plan_007.png". The suffix is always applied to the original
-                // name, so suffixes never pile up.
+                // with 7 becomes "plan_007.png". The suffix is applied to the name passed in, so
+                // a caller retrying with a suffixed name gets a longer, fresh name.
                 int rand = random.Next(1, 100);
 
                 ret = string.Format("{0}_{1:D3}.{2}", filename.Substring(0, dot), rand, filename.Substring(dot + 1));
@@ -376,9 +376,11 @@ namespace XProtocol.FPContainer
                     for (int i = 0; i < list.Count; ++i)
                     {
                         // Every child of the root is taken as a plan. A missing key, name or src
-                        // attribute throws, which stops the load, but plans added before that
-                        // point remain.
+                        // attribute throws, which skips that plan, and the load goes on with the
+                        // next one.
                         XmlNode fpContainer = list[i];
+                        try
+                        {
                         if (fpContainer != null)
                         {
                             XmlNode fpKey = fpContainer.Attributes.GetNamedItem("key");
@@ -392,11 +394,16 @@ namespace XProtocol.FPContainer
 
                             //FP 추가
                             FPContainer fp = new FPContainer(key, name, src);
-                            // A duplicate key throws ArgumentException and ends the load.
+                            // A duplicate key throws ArgumentException and skips that plan.
                             FPContainerList.Add(key, fp);
 
                             //FP의 컨버터 또는 컨트롤러 추가
                             LoadFPPForController(fp, fpContainer);
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            Util.Logging.PrintLog("LoadFPPInfo step1 : " + ex.Message);
                         }
                     }
                 }
@@ -429,7 +436,7 @@ namespace XProtocol.FPContainer
 
                     // The converter id must fit a ushort (0–65535) and the controller id a byte
                     // (0–255). A value out of range throws OverflowException, which aborts the
-                    // rest of the load.
+                    // rest of this plan's panels.
                     UpdateFPPInfo(fp.Key, 
                             Convert.ToUInt16(converter_id.Value), 
                             Convert.ToByte(controller_id.Value), 
