@@ -71,7 +71,7 @@ namespace XProtocol.FPPProcess
                 // including 0x80 are tested against the byte after it. Any set bit under the mask
                 // turns the output on.
                 if (item.Bit > 0x80)
-                    bValue = (packet[ConvertPos] & item.Bit) > 0;
+                    bValue = (packet[ConvertPos] & (item.Bit >> 8)) > 0;
                 else
                     bValue = (packet[ConvertPos + 1] & item.Bit) > 0;
 
