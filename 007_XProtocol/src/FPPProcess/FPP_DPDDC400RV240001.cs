@@ -142,7 +142,7 @@ namespace XProtocol.FPPProcess
                 // Masks above 0x80 are tested against the byte at ConvertPos, and smaller masks
                 // against the next byte. Any set bit turns the output on.
                 if (item.Bit > 0x80)
-                    bValue = (packet[ConvertPos] & item.Bit) > 0;
+                    bValue = (packet[ConvertPos] & (item.Bit >> 8)) > 0;
                 else
                     bValue = (packet[ConvertPos + 1] & item.Bit) > 0;
 
