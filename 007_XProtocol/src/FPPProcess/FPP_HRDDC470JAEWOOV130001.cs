@@ -87,16 +87,18 @@ namespace XProtocol.FPPProcess
                 switch(item.Address)
                 {
                     case 218:
-                        // A zero low byte of word 313 disables 218. A non-zero low byte writes the
-                        // value but does not call SetValueEnable, so the enabled state stays as it
-                        // was.
+                        // A zero low byte of word 313 disables 218. A non-zero low byte enables 218
+                        // and writes the value.
                         adr = CalAddress.mGetConverterAddressPos(313);
                         if (packet[adr + 1] == 0)
                         {
                             panel.SetValueEnable(item.Address, false);
                         }
                         else
+                        {
+                            panel.SetValueEnable(item.Address, true);
                             panel.UpdateValue(item.Address, string.Format("{0:F1}", val * item.Multiply));
+                        }
                         break;
 
                     case 219:
@@ -107,7 +109,10 @@ namespace XProtocol.FPPProcess
                             panel.SetValueEnable(item.Address, false);
                         }
                         else
+                        {
+                            panel.SetValueEnable(item.Address, true);
                             panel.UpdateValue(item.Address, string.Format("{0:F1}", val * item.Multiply));
+                        }
                         break;
 
                     case 220:
@@ -118,7 +123,10 @@ namespace XProtocol.FPPProcess
                             panel.SetValueEnable(item.Address, false);
                         }
                         else
+                        {
+                            panel.SetValueEnable(item.Address, true);
                             panel.UpdateValue(item.Address, string.Format("{0:F1}", val * item.Multiply));
+                        }
                         break;
 
                     case 221:
@@ -129,7 +137,10 @@ namespace XProtocol.FPPProcess
                             panel.SetValueEnable(item.Address, false);
                         }
                         else
+                        {
+                            panel.SetValueEnable(item.Address, true);
                             panel.UpdateValue(item.Address, string.Format("{0:F1}", val * item.Multiply));
+                        }
                         break;
 
                     default:
