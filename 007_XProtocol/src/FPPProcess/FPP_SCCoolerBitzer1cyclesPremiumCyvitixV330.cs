@@ -61,7 +61,7 @@ namespace XProtocol.FPPProcess
                 // Masks above 0x80 are tested against the register's first byte, and all others
                 // (0x80 included) against its second byte. Any set masked bit counts as on.
                 if (output.Bit > 0x80)
-                    sw = (packet[tmpAddressPos] & output.Bit) > 0;
+                    sw = (packet[tmpAddressPos] & (output.Bit >> 8)) > 0;
                 else
                     sw = (packet[tmpAddressPos + 1] & output.Bit) > 0;
 
@@ -182,6 +182,7 @@ namespace XProtocol.FPPProcess
                         }
                         else
                         {
+                            panel.SetValueEnable(trend.Address, true);
                             panel.SetValueName(226, "MP");
                             panel.UpdateValue(trend.Address, string.Format("{0:F1}", tmpValue * trend.Multiply));
                         }
