@@ -102,12 +102,12 @@ namespace XProtocol.FPPProcess
             {
                 pos = CalAddress.mGetConverterAddressPos((int)item.Address);
 
-                // For indexes up to 128, Index 1 tests bit 0 of the low byte of the state word at
+                // For indexes up to 8, Index 1 tests bit 0 of the low byte of the state word at
                 // 220. For example, Index 3 uses mask 0x04.
-                if (item.Index <= 128)
+                if (item.Index <= 8)
                     isOn = ((packet[statePos + 1] >> item.Index - 1) & 0x0001) > 0 ? true : false;
                 else
-                    isOn = ((packet[statePos + 0] >> item.Index-1) & 0x0001) > 0 ? true : false;
+                    isOn = ((packet[statePos + 0] >> item.Index - 9) & 0x0001) > 0 ? true : false;
 
                 // A set state bit shows state 2 and takes precedence over the output's own bit,
                 // which then yields 0 or 1.
@@ -118,7 +118,7 @@ namespace XProtocol.FPPProcess
                     if (item.Bit <= 128)
                         bitvalue = (packet[pos + 1] & item.Bit) > 0 ? 1 : 0;
                     else
-                        bitvalue = (packet[pos + 0] & item.Bit) > 0 ? 1 : 0;
+                        bitvalue = (packet[pos + 0] & (item.Bit >> 8)) > 0 ? 1 : 0;
 
                     statePanel.SetOutputState2(item.Index, bitvalue);
                 }
