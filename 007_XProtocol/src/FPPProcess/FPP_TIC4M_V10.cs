@@ -67,7 +67,7 @@ namespace XProtocol.FPPProcess
                 if (item.Bit <= 128)
                     isOn = (packet[pos + 1] & item.Bit) > 0 ? true : false;
                 else
-                    isOn = (packet[pos + 0] & item.Bit) > 0 ? true : false;
+                    isOn = (packet[pos + 0] & (item.Bit >> 8)) > 0 ? true : false;
 
                 panel.SetOutputState(item.Index , isOn);
 
