@@ -62,13 +62,13 @@ namespace XProtocol.FPPProcess
                         b[0] = packet[pos + 1];
                         b[1] = packet[pos];
                         number = BitConverter.ToInt16(b, 0);
-                        panel.UpdateValue(t.Address, string.Format("{0:F" + 1 + "}", (number * t.Multiply)));
+                        panel.UpdateValue(222, string.Format("{0:F" + 1 + "}", (number * t.Multiply)));
 
                         pos = Util.CalAddress.mGetConverterAddressPos(223);
                         b[0] = packet[pos + 1];
                         b[1] = packet[pos];
                         number = BitConverter.ToInt16(b, 0);
-                        panel.UpdateValue(t.Address, string.Format("{0:F" + 1 + "}", (number * t.Multiply)));
+                        panel.UpdateValue(223, string.Format("{0:F" + 1 + "}", (number * t.Multiply)));
                         break;
 
                     default:
