@@ -122,7 +122,7 @@ namespace XProtocol.ProcessProtocol
                 items.Add(30, "SPG2 통신");
             if ((nAlarm & 0b00000000_00001000) > 0)
                 items.Add(31, "유량계 통신");
-            if ((nAlarm & 0b00000000_00001000) > 0)
+            if ((nAlarm & 0b00000000_00010000) > 0)
                 items.Add(32, "전력량계 통신");
 
             // The return value is the number of active alarms: 0 when every checked bit is clear.
@@ -144,10 +144,10 @@ namespace XProtocol.ProcessProtocol
         //경보발생정보 체크 
         public bool CheckControllerIsWarning(Common.Controller controller, byte[] data)
         {
-            // Four bytes from the position of register 336 cover registers 336 and 337. Any
-            // non-zero bit in either word counts as a warning; register 338 is not checked here.
+            // Six bytes from the position of register 336 cover registers 336 to 338. Any
+            // non-zero bit in these words counts as a warning.
             int pos = Util.CalAddress.mGetConverterAddressPos(336);
-            if (data[pos] > 0 || data[pos + 1] > 0 || data[pos + 2] > 0 || data[pos + 3] > 0)
+            if (data[pos] > 0 || data[pos + 1] > 0 || data[pos + 2] > 0 || data[pos + 3] > 0 || data[pos + 4] > 0 || data[pos + 5] > 0)
                 return true;
             return false;
         }
@@ -1167,7 +1167,7 @@ namespace XProtocol.ProcessProtocol
         //로그페이지 출력폭 리턴
         public int GetPrintPageWidth()
         {
-            return 840;
+            return 910;
         }
 
         //로그데이터 출력
