@@ -129,9 +129,9 @@ namespace XProtocol.ProcessProtocol
         {
             int data_idx = CalAddress.mGetConverterAddressPos(336);
 
-            // Any nonzero byte in the four bytes starting at register 336 counts as a warning, so
+            // Any nonzero byte in the six bytes starting at register 336 counts as a warning, so
             // this also reports bits that CheckWarningData does not map to a named item.
-            if (data[data_idx] > 0 || data[data_idx + 1] > 0 || data[data_idx + 2] > 0 || data[data_idx + 3] > 0)  return true;
+            if (data[data_idx] > 0 || data[data_idx + 1] > 0 || data[data_idx + 2] > 0 || data[data_idx + 3] > 0 || data[data_idx + 4] > 0 || data[data_idx + 5] > 0)  return true;
             else return false;
         }
 
@@ -244,7 +244,7 @@ namespace XProtocol.ProcessProtocol
         }
 
         /// <summary>
-        /// Each controller block takes thirteen columns starting at datum, and datum is advanced
+        /// Each controller block takes fourteen columns starting at datum, and datum is advanced
         /// only when layout and data succeed, so a failed block is overwritten by the next one.
         /// </summary>
         public bool ExcelPrintData(ExcelWorksheet ws, ref int datum, Controller controller, Dictionary<ushort, LogValue[]> log)
@@ -253,7 +253,7 @@ namespace XProtocol.ProcessProtocol
             {
                 ExcelBaseLayout(ws, datum, controller.Name);
                 ExcelPrintData(ws, datum, log);
-                datum += 13;
+                datum += 14;
             }
             catch
             {
@@ -1098,7 +1098,7 @@ namespace XProtocol.ProcessProtocol
 
         public int GetPrintPageWidth()
         {
-            return 840;
+            return 70 * 14;
         }
 
         public void PrintLogData(Graphics g, Controller controller, Dictionary<ushort, LogValue[]> logValues, int leftOffset, int PageNo)
