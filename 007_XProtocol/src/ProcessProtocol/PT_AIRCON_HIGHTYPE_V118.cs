@@ -427,6 +427,7 @@ namespace XProtocol.ProcessProtocol
             // Slot 2 only accumulates while recent_data[14] equals 1. Any other value resets its
             // count, so the next qualifying sample seeds the slot again and the earlier samples
             // are dropped.
+            val = controller.recent_data[14] * 0.1; //전류
             if (controller.recent_data[14] == 1)
             {
                 if (controller.loggingDataForStatus[2].count == 0)
