@@ -340,9 +340,9 @@ namespace XProtocol.ProcessProtocol
                 ExcelBaseLayoutForDaily(worksheet, datum, controller.Name);
                 ExcelPrintDataForDaily(worksheet, datum, log);
 
-                // Each controller's block takes a fixed span, so the next block starts 14 further
+                // Each controller's block takes four columns, so the next block starts 4 further
                 // on.
-                datum += 14;
+                datum += 4;
             }
             catch
             {
