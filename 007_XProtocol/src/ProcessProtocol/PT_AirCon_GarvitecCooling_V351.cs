@@ -762,7 +762,7 @@ namespace XProtocol.ProcessProtocol
         /// </summary>
         public int GetPrintPageWidth()
         {
-            return 200;
+            return 250;
         }
 
         /// <summary>
