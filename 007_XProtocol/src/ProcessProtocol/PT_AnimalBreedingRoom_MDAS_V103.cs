@@ -918,11 +918,11 @@ namespace XProtocol.ProcessProtocol
             // Register 236 holds the measurement-enable flags for the tile display.
             int flag = Util.CalAddress.mGetConverterAddrToUInt16(packet, (236));
             bool useMeasureHumi = (flag & 0x01) > 0;    // 습도 측정 유무
-            bool useMeasureCO2 = (flag & 0x01) > 0;     // CO2 측정 유무
+            bool useMeasureCO2 = (flag & 0x02) > 0;     // CO2 측정 유무
             bool useMeasureDiff = (flag & 0x01) > 0;    // 차압 측정 유무
             bool useMeasureVelocity = (flag & 0x01) > 0;    // 풍속 측정 유무
             bool useMeasureAmmonia = (flag & 0x01) > 0; // 암모니아 측정 유무
-            bool useMeasureNH3 = (flag & 0x01) > 0;     // NH3 측정 유무
+            bool useMeasureNH3 = (flag & 0x20) > 0;     // NH3 측정 유무
 
             flag = Util.CalAddress.mGetConverterAddrToUInt16(packet, 319);
             // A nonzero register 319 switches the tile's first two values to the outside
