@@ -319,7 +319,7 @@ namespace XProtocol.ProcessProtocol
             if ((error & 0x0200) > 0) items.Add(22, "CFM2");
             if ((error & 0x0400) > 0) items.Add(23, Res2Str("cascade_over_cooling"));
             if ((error & 0x0800) > 0) items.Add(24, Res2Str("low_step_op_low_limit"));
-            if ((error & 0x1000) > 0) items.Add(25, Res2Str("high_step_op_sensor"));
+            if ((error & 0x1000) > 0) items.Add(25, Res2Str("high_step_op_low_limit"));
 
             error = mGetConverterAddrToUInt16(data, 246);
             if ((error & 0x0001) > 0) items.Add(26, Res2Str("low_step_low_press_low_limit"));
