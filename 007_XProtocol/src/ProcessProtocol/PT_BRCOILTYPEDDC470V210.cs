@@ -345,7 +345,7 @@ namespace XProtocol.ProcessProtocol
             if ((value & 0x0800) > 0)   //11
                 items.Add(24, Res2Str("low_step_op_low_limit"));
             if ((value & 0x1000) > 0)   //12
-                items.Add(25, Res2Str("high_step_op_sensor"));
+                items.Add(25, Res2Str("high_step_op_low_limit"));
 
             // Third alarm word, address 246. Only bits 0–3 are decoded, as keys 26–29.
             value = CalAddress.mGetConverterAddrToUInt16(data, 246);
