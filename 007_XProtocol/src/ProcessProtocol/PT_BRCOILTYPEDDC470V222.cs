@@ -284,7 +284,7 @@ namespace XProtocol.ProcessProtocol
             if ((status & 0x800) != 0)
                 items.Add(24, Res2Str("low_step_op_low_limit"));
             if ((status & 0x1000) != 0)
-                items.Add(25, Res2Str("high_step_op_sensor"));
+                items.Add(25, Res2Str("high_step_op_low_limit"));
 
             status = CalAddress.mGetConverterAddrToUInt16(data, 246);
             if ((status & 0x1) != 0)
