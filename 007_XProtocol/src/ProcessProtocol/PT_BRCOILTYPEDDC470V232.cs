@@ -440,7 +440,7 @@ namespace XProtocol.ProcessProtocol
             if ((wdata & 0x0800) > 0)
                 items.Add(24, Res2Str("low_step_op_low_limit"));
             if ((wdata & 0x1000) > 0)
-                items.Add(25, Res2Str("high_step_op_sensor"));
+                items.Add(25, Res2Str("high_step_op_low_limit"));
 
             // Only the low four bits of register 246 are mapped.
             wdata = mGetConverterAddrToUInt16(data, 246);
