@@ -812,12 +812,12 @@ namespace XProtocol.ProcessProtocol
         public Common.ExcelDraw.ExcelTrendGroup ExcelExportTemplate(Controller controller)
         {
             Common.ExcelDraw.ExcelTrenditems[] paramSheet = {
-                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("water_outlet_temper"),218) { horizontalWidth=10 },
-                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("inlet_water_temper"),219) { horizontalWidth=10 },
-                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("oa_sensor"),220) { horizontalWidth=10 },
-                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("gas_sensor"),221) { horizontalWidth=10 },
-                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("discharge1_sensor"),222) { horizontalWidth=10 },
-                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("discharge2_sensor"),223) { horizontalWidth=10 }
+                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("water_outlet_temper"),216) { horizontalWidth=10 },
+                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("inlet_water_temper"),217) { horizontalWidth=10 },
+                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("oa_sensor"),218) { horizontalWidth=10 },
+                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("gas_sensor"),219) { horizontalWidth=10 },
+                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("discharge1_sensor"),220) { horizontalWidth=10 },
+                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("discharge2_sensor"),221) { horizontalWidth=10 }
             };
 
             Common.ExcelDraw.ExcelTrendGroup excelDrawInfo = new Common.ExcelDraw.ExcelTrendGroup(controller.Name, paramSheet);
@@ -1667,11 +1667,11 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].bSet)
                             {
-                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
+                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 300, topOffset, 50, 20, mSFAlignmentCenter);
                             }
                             else
                             {
-                                g.DrawRectangle(Pens.Black, leftOffset + 250, topOffset, 50, 20);
+                                g.DrawRectangle(Pens.Black, leftOffset + 300, topOffset, 50, 20);
                             }
 
                             topOffset += 20;
@@ -1683,10 +1683,11 @@ namespace XProtocol.ProcessProtocol
             {
                 for (int i = 0; i < recordCountPerPage; i++)
                 {
-                    g.DrawRectangle(Pens.Black, leftOffset + 250, topOffset, 50, 20);
+                    g.DrawRectangle(Pens.Black, leftOffset + 300, topOffset, 50, 20);
                     topOffset += 20;
                 }
             }
+            topOffset = topOffsetBackup;
             if (logValues.ContainsKey(222))
             {
                 LogValue[] values = null;
@@ -1698,11 +1699,11 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].bSet)
                             {
-                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
+                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 350, topOffset, 50, 20, mSFAlignmentCenter);
                             }
                             else
                             {
-                                g.DrawRectangle(Pens.Black, leftOffset + 250, topOffset, 50, 20);
+                                g.DrawRectangle(Pens.Black, leftOffset + 350, topOffset, 50, 20);
                             }
 
                             topOffset += 20;
@@ -1714,10 +1715,11 @@ namespace XProtocol.ProcessProtocol
             {
                 for (int i = 0; i < recordCountPerPage; i++)
                 {
-                    g.DrawRectangle(Pens.Black, leftOffset + 250, topOffset, 50, 20);
+                    g.DrawRectangle(Pens.Black, leftOffset + 350, topOffset, 50, 20);
                     topOffset += 20;
                 }
             }
+            topOffset = topOffsetBackup;
             if (logValues.ContainsKey(233))
             {
                 LogValue[] values = null;
@@ -1729,11 +1731,11 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].bSet)
                             {
-                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
+                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 400, topOffset, 50, 20, mSFAlignmentCenter);
                             }
                             else
                             {
-                                g.DrawRectangle(Pens.Black, leftOffset + 250, topOffset, 50, 20);
+                                g.DrawRectangle(Pens.Black, leftOffset + 400, topOffset, 50, 20);
                             }
 
                             topOffset += 20;
@@ -1745,10 +1747,11 @@ namespace XProtocol.ProcessProtocol
             {
                 for (int i = 0; i < recordCountPerPage; i++)
                 {
-                    g.DrawRectangle(Pens.Black, leftOffset + 250, topOffset, 50, 20);
+                    g.DrawRectangle(Pens.Black, leftOffset + 400, topOffset, 50, 20);
                     topOffset += 20;
                 }
             }
+            topOffset = topOffsetBackup;
             if (logValues.ContainsKey(234))
             {
                 LogValue[] values = null;
@@ -1760,11 +1763,11 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].bSet)
                             {
-                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
+                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 450, topOffset, 50, 20, mSFAlignmentCenter);
                             }
                             else
                             {
-                                g.DrawRectangle(Pens.Black, leftOffset + 250, topOffset, 50, 20);
+                                g.DrawRectangle(Pens.Black, leftOffset + 450, topOffset, 50, 20);
                             }
 
                             topOffset += 20;
@@ -1776,10 +1779,11 @@ namespace XProtocol.ProcessProtocol
             {
                 for (int i = 0; i < recordCountPerPage; i++)
                 {
-                    g.DrawRectangle(Pens.Black, leftOffset + 250, topOffset, 50, 20);
+                    g.DrawRectangle(Pens.Black, leftOffset + 450, topOffset, 50, 20);
                     topOffset += 20;
                 }
             }
+            topOffset = topOffsetBackup;
             if (logValues.ContainsKey(235))
             {
                 LogValue[] values = null;
@@ -1791,11 +1795,11 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].bSet)
                             {
-                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
+                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 500, topOffset, 50, 20, mSFAlignmentCenter);
                             }
                             else
                             {
-                                g.DrawRectangle(Pens.Black, leftOffset + 250, topOffset, 50, 20);
+                                g.DrawRectangle(Pens.Black, leftOffset + 500, topOffset, 50, 20);
                             }
 
                             topOffset += 20;
@@ -1807,11 +1811,12 @@ namespace XProtocol.ProcessProtocol
             {
                 for (int i = 0; i < recordCountPerPage; i++)
                 {
-                    g.DrawRectangle(Pens.Black, leftOffset + 250, topOffset, 50, 20);
+                    g.DrawRectangle(Pens.Black, leftOffset + 500, topOffset, 50, 20);
                     topOffset += 20;
                 }
             }
 
+            topOffset = topOffsetBackup;
             if (logValues.ContainsKey(236))
             {
                 LogValue[] values = null;
@@ -1823,11 +1828,11 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].bSet)
                             {
-                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
+                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 550, topOffset, 50, 20, mSFAlignmentCenter);
                             }
                             else
                             {
-                                g.DrawRectangle(Pens.Black, leftOffset + 250, topOffset, 50, 20);
+                                g.DrawRectangle(Pens.Black, leftOffset + 550, topOffset, 50, 20);
                             }
 
                             topOffset += 20;
@@ -1839,7 +1844,7 @@ namespace XProtocol.ProcessProtocol
             {
                 for (int i = 0; i < recordCountPerPage; i++)
                 {
-                    g.DrawRectangle(Pens.Black, leftOffset + 250, topOffset, 50, 20);
+                    g.DrawRectangle(Pens.Black, leftOffset + 550, topOffset, 50, 20);
                     topOffset += 20;
                 }
             }
