@@ -822,7 +822,7 @@ namespace XProtocol.ProcessProtocol
             if (result == 1)
             {
                 result = CalAddress.mGetConverterAddrToInt16(packet, 0x00DD);
-                item.Value2Current = string.Format("{0:F1}%", result * 0.1);
+                item.Value2Current = string.Format("{0:F1}℃", result * 0.1);
                 item.IsShowValue2 = true;
             }
             else
