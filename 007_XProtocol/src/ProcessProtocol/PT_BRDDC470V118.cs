@@ -328,10 +328,10 @@ namespace XProtocol.ProcessProtocol
 		/// </summary>
 		public void TrendDataLogging(Controller controller)
 		{
-			// The mask 100 is decimal (0x64), so this tests bits 2, 5 and 6 of element 44. When
-			// any is set, slots 0 and 1 take elements 24 and 25 instead of 18 and 19, yet both
-			// cases feed the same trend addresses 218 and 219.
-			if ((controller.recent_data[44] & 100) > 0)
+			// The mask 0x100 tests bit 8 of element 44. When it is set, slots 0 and 1 take
+			// elements 24 and 25 instead of 18 and 19, yet both cases feed the same trend
+			// addresses 218 and 219.
+			if ((controller.recent_data[44] & 0x100) > 0)
 			{
 				double num = (double)controller.recent_data[24] * 0.1;
 				// A count of zero marks an empty slot, so the first sample seeds max, min and sum
@@ -563,7 +563,7 @@ namespace XProtocol.ProcessProtocol
 			TrendLogItems trendLogItems = new TrendLogItems(controller);
 			// Both branches add the same items; the mode test only mirrors the one in
 			// TrendDataLogging.
-			if ((controller.recent_data[44] & 100) > 0)
+			if ((controller.recent_data[44] & 0x100) > 0)
 			{
 				if (controller.loggingDataForStatus[0].count > 0)
 				{
