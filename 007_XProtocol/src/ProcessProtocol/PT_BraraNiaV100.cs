@@ -908,16 +908,16 @@ namespace XProtocol.ProcessProtocol
 						controlMessage = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("summer"));
 					else if(value == 2)
 						controlMessage = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("season1"));
-					else if(value == 2)
+					else if(value == 3)
 						controlMessage = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("season2"));
-					else if(value == 2)
+					else if(value == 4)
 						controlMessage = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("winter"));
 					//알람
-					else if(value == 2)
+					else if(value == 5)
 						controlMessage = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("high_humi"));	// alarm state
-					else if(value == 2)
+					else if(value == 6)
 						controlMessage = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("blackout"));	// alarm state
-					else if(value == 2)
+					else if(value == 7)
 						controlMessage = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("fire"));	// alarm state
 					break;
 				}
