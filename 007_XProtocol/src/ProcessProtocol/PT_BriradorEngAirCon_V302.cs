@@ -107,9 +107,9 @@ namespace XProtocol.ProcessProtocol
                 new MeasurementItem { Address = 275, Name = Res2Str("sensor1_humi"), Unit = "%", Multiply = 1, SettingAddress = 200, UseSettingValue = false },
                 new MeasurementItem { Address = 276, Name = Res2Str("sensor2_temper"), Unit = "℃", Multiply = 0.1, SettingAddress = 200, UseSettingValue = false },
                 new MeasurementItem { Address = 277, Name = Res2Str("sensor2_humi"), Unit = "%", Multiply = 1, SettingAddress = 200, UseSettingValue = false },
-                new MeasurementItem { Address = 278, Name = Res2Str("sensor3_temper"), Unit = "℃", Multiply = 1, SettingAddress = 200, UseSettingValue = false },
+                new MeasurementItem { Address = 278, Name = Res2Str("sensor3_temper"), Unit = "℃", Multiply = 0.1, SettingAddress = 200, UseSettingValue = false },
                 new MeasurementItem { Address = 279, Name = Res2Str("sensor3_humi"), Unit = "%", Multiply = 1, SettingAddress = 200, UseSettingValue = false },
-                new MeasurementItem { Address = 280, Name = Res2Str("sensor4_temper"), Unit = "℃", Multiply = 1, SettingAddress = 200, UseSettingValue = false },
+                new MeasurementItem { Address = 280, Name = Res2Str("sensor4_temper"), Unit = "℃", Multiply = 0.1, SettingAddress = 200, UseSettingValue = false },
                 new MeasurementItem { Address = 281, Name = Res2Str("sensor4_humi"), Unit = "%", Multiply = 1, SettingAddress = 200, UseSettingValue = false },
             };
         }
