@@ -111,8 +111,8 @@ namespace XProtocol.ProcessProtocol
         /// <returns></returns>
         public bool CheckControllerIsWarning(Controller controller, byte[] data)
         {
-            // Any non-zero value in byte 28 counts as a warning, whichever bits are set.
-            if (data[28] > 0)
+            // Any non-zero value in the alarm word at address 212 counts as a warning, whichever bits are set.
+            if (CalAddress.mGetConverterAddrToUInt16(data, 212) > 0)
                 return true;
             else
                 return false;
