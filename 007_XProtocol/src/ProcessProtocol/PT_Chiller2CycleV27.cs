@@ -428,7 +428,7 @@ namespace XProtocol.ProcessProtocol
                                 cellPos = ExcelCellBase.GetAddress(i + 7, idx);
                                 SetExcelText(ws, cellPos, 8.0f, "", false, ref BaseProcessProtocolData.excelFontColor,
                                     ref BaseProcessProtocolData.excelCellColor2, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center,
-                                    values[i].guide);
+                                    values[i].avg);
                             }
                         }
                     }
@@ -447,8 +447,8 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (values[i].bSet)
                             {
-                                // The second row writes each entry's avg field, while the first
-                                // row above writes its guide field.
+                                // The second row writes each entry's avg field, as the first
+                                // row above does.
                                 cellPos = ExcelCellBase.GetAddress(i + 7, idx);
                                 SetExcelText(ws, cellPos, 8.0f, "", false, ref BaseProcessProtocolData.excelFontColor,
                                     ref BaseProcessProtocolData.excelCellColor2, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center,
@@ -624,9 +624,9 @@ namespace XProtocol.ProcessProtocol
                         {
                             if (values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].bSet)
                             {
-                                // The second column prints each entry's guide field, while the
-                                // first column above prints its avg field.
-                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].guide.ToString(),
+                                // The second column prints each entry's avg field, as the
+                                // first column above does.
+                                DrawTextWithRect(values[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(),
                                                 g, mTimeFont, leftOffset + 50, topOffset, 50, 20, mSFAlignmentCenter);
                             }
                             else
