@@ -609,9 +609,9 @@ namespace XProtocol.ProcessProtocol
 
         public void RunControl(Common.Controller controller, bool bRun)
         {
-            // Run and stop are bit 1 of address 217, sent through the protocol manager with Run
+            // Run and stop are bit 0 of address 215, sent through the protocol manager with Run
             // and Stop as the labels for the two states.
-            XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 217, 1, bRun, "Run", "Stop");//운전:정지
+            XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 215, 1, bRun, "Run", "Stop");//운전:정지
         }
 
         public void SetClock(Controller controller)
