@@ -407,7 +407,7 @@ namespace XProtocol.ProcessProtocol
 
             items.Clear();
             items.Add(Res2Str("temper"));
-            items.Add(Res2Str("humi"));
+            items.Add("실온온도");
 
             return (from item in items select item).Count();
         }
@@ -523,9 +523,9 @@ namespace XProtocol.ProcessProtocol
         //XProtocolManager.cs -> ChangeBit
         public void RunControl(Controller controller, bool bRun)
         {
-            // The run command sets or clears bit 1 of register alarm_1 through ChangeBit, logged
+            // The run command sets or clears bit 0 of register init_bit through ChangeBit, logged
             // as "Run" or "Stop".
-            XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), (ushort)Address.alarm_1, 1, bRun, "Run", "Stop");
+            XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), (ushort)Address.init_bit, 1, bRun, "Run", "Stop");
         }
         public void SetClock(Controller controller)
         {/* 사용안됨(현 상위 프로토콜에서 사용하지 않음) */}
