@@ -123,9 +123,10 @@ namespace XProtocol.ProcessProtocol
             // item addr 218
             addr = CalAddress.mGetConverterAddressPos(218);
 
-            // Only the byte holding alarms 0-7 is tested, so low water level, op alarm and int
-            // alarm (bits of data[addr]) alone do not mark the controller as warning.
+            // The byte holding alarms 0-7 is tested, then low water level, op alarm and int
+            // alarm (bits of data[addr]).
             if (data[addr + 1] > 0) return true;
+            if ((data[addr] & 0x07) > 0) return true;
 
             return false;
         }
