@@ -340,13 +340,13 @@ namespace XProtocol.ProcessProtocol
         }
 
         /// <summary>
-        /// Any nonzero byte among the three bytes starting at register 245 counts as a warning,
+        /// Any nonzero byte among the four bytes starting at register 245 counts as a warning,
         /// even one whose bit has no name in CheckWarningData.
         /// </summary>
         public bool CheckControllerIsWarning(Common.Controller controller, byte[] data)
         {
             int baseAddress = Util.CalAddress.mGetConverterAddressPos(245);
-            if (data[baseAddress + 0] > 0 || data[baseAddress + 1] > 0 || data[baseAddress + 2] > 0) return true;
+            if (data[baseAddress + 0] > 0 || data[baseAddress + 1] > 0 || data[baseAddress + 2] > 0 || data[baseAddress + 3] > 0) return true;
 
             return false;
         }
