@@ -413,9 +413,9 @@ namespace XProtocol.ProcessProtocol
         public bool CheckControllerIsWarning(Common.Controller controller, byte[] data)
         {
             int pos = Util.CalAddress.mGetConverterAddressPos(245);
-            // This also tests data[pos+2], the first byte of register 246. So a set bit there
-            // counts as a warning even though CheckWarningData lists only the low byte of 246.
-            if (data[pos] > 0 || data[pos + 1] > 0 || data[pos + 2] > 0)
+            // This also tests data[pos+2] and data[pos+3], the high and low bytes of register
+            // 246; CheckWarningData lists the low byte of that register.
+            if (data[pos] > 0 || data[pos + 1] > 0 || data[pos + 2] > 0 || data[pos + 3] > 0)
                 return true;
 
             return false;
