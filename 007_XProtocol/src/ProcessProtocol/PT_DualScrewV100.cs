@@ -141,29 +141,30 @@ namespace XProtocol.ProcessProtocol
 
             items.Clear();
 
+            // Bits as DV_DualScrewV100 shows them; each alarm has its own key.
             ushort index = 94;
-            if ((data[index] & 0x02) > 0) items.Add(0, Res2Str("set_hp"));
-            if ((data[index] & 0x04) > 0) items.Add(1, Res2Str("lp_set"));
-            if ((data[index] & 0x10) > 0) items.Add(2, Res2Str("condenser_fan"));
-            if ((data[index] & 0x40) > 0) items.Add(4, Res2Str("water_flow"));
-            if ((data[index] & 0x80) > 0) items.Add(5, Res2Str("alarm_comp"));
-            if ((data[index] & 0x10) > 0) items.Add(2, Res2Str("dp_alarm"));
-            if ((data[index] & 0x40) > 0) items.Add(4, Res2Str("lp_input"));
-            if ((data[index] & 0x80) > 0) items.Add(5, Res2Str("hp_input"));
+            if ((data[index] & 0x01) > 0) items.Add(0, Res2Str("set_hp"));
+            if ((data[index] & 0x02) > 0) items.Add(1, Res2Str("lp_set"));
+            if ((data[index] & 0x04) > 0) items.Add(2, Res2Str("condenser_fan"));
+            if ((data[index] & 0x08) > 0) items.Add(4, Res2Str("water_flow"));
+            if ((data[index] & 0x10) > 0) items.Add(5, Res2Str("alarm_comp"));
+            if ((data[index] & 0x20) > 0) items.Add(3, Res2Str("dp_alarm"));
+            if ((data[index] & 0x40) > 0) items.Add(10, Res2Str("lp_input"));
+            if ((data[index] & 0x80) > 0) items.Add(11, Res2Str("hp_input"));
 
             index = 93;
             if ((data[index] & 0x01) > 0) items.Add(6, Res2Str("oil_level"));
             if ((data[index] & 0x02) > 0) items.Add(7, Res2Str("alarm_rp"));
             if ((data[index] & 0x04) > 0) items.Add(8, Res2Str("discharge_high_temp"));
             if ((data[index] & 0x08) > 0) items.Add(9, Res2Str("pump_alarm"));
-            if ((data[index] & 0x04) > 0) items.Add(8, Res2Str("oil_accum"));
-            if ((data[index] & 0x08) > 0) items.Add(9, Res2Str("lp_unstable_alarm"));
+            if ((data[index] & 0x10) > 0) items.Add(12, Res2Str("oil_accum"));
+            if ((data[index] & 0x20) > 0) items.Add(13, Res2Str("lp_unstable_alarm"));
 
             index = 96;
-            if ((data[index] & 0x01) > 0) items.Add(6, Res2Str("lp_sensor"));
-            if ((data[index] & 0x02) > 0) items.Add(7, Res2Str("hp_sensor"));
-            if ((data[index] & 0x04) > 0) items.Add(8, Res2Str("check_mp_sensor"));
-            if ((data[index] & 0x08) > 0) items.Add(9, Res2Str("discharge_temper_sensor"));
+            if ((data[index] & 0x01) > 0) items.Add(14, Res2Str("lp_sensor"));
+            if ((data[index] & 0x02) > 0) items.Add(15, Res2Str("hp_sensor"));
+            if ((data[index] & 0x04) > 0) items.Add(16, Res2Str("check_mp_sensor"));
+            if ((data[index] & 0x20) > 0) items.Add(17, Res2Str("discharge_temper_sensor"));
 
             return items.Count();
         }
@@ -978,8 +979,8 @@ namespace XProtocol.ProcessProtocol
             bArray[1] = packet[43];
             c = BitConverter.ToInt16(bArray, 0);
 
-            // Low pressure uses tenths only when byte 92 equals 1, and hundredths otherwise.
-            if (controller.recent_data[92] == 1)
+            // Low pressure uses hundredths only when byte 92 equals 2, and tenths otherwise.
+            if (controller.recent_data[92] != 2)
                 item.Value1Current = string.Format("{0:F1}bar", c * 0.1);
             else
                 item.Value1Current = string.Format("{0:F2}bar", c * 0.01);
