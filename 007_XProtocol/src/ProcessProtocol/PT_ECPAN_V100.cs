@@ -138,7 +138,7 @@ namespace XProtocol.ProcessProtocol
       if ((warning & 0x0080) > 0)
         items.Add(29, "GROUP D EC팬6");
 
-      if ((data[60] & 0x0200) > 0)
+      if ((CalAddress.mGetConverterAddrToUInt16(data, 0x0104) & 0x0200) > 0)
         items.Add(100, Res2Str("test_mode"));
 
       return items.Count();
