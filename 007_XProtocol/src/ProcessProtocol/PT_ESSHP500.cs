@@ -1320,7 +1320,7 @@ namespace XProtocol.ProcessProtocol
 
             if ((packet[ai + 1] & (1 << 7)) > 0)
             {
-                value = CalAddress.mGetConverterAddrToInt16(packet, 230);
+                value = CalAddress.mGetConverterAddrToInt16(packet, 220);
                 item.Value2Current = string.Format("{0:F1}℃", value * 0.1);
                 item.IsShowValue2 = true;
             }
