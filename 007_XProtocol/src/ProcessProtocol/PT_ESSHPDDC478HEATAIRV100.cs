@@ -201,9 +201,9 @@ namespace XProtocol.ProcessProtocol
             if ((data[pos + 1] & 0x04) > 0)
                 items.Add(17, Res2Str("freeze"));
             if ((data[pos + 1] & 0x08) > 0)
-                items.Add(18, "OCS");
+                items.Add(38, "OCS");
             if ((data[pos + 1] & 0x10) > 0)
-                items.Add(19, "COMP2");
+                items.Add(39, "COMP2");
 
             pos = CalAddress.mGetConverterAddressPos(300);
             if ((data[pos + 1] & 0x01) > 0)
