@@ -285,8 +285,8 @@ namespace XProtocol.ProcessProtocol
             pos = Util.CalAddress.mGetConverterAddressPos(299);
             if ((data[pos + 1] & 0x01) > 0) items.Add(15, Res2Str("lp"));
             if ((data[pos + 1] & 0x04) > 0) items.Add(17, Res2Str("freeze"));
-            if ((data[pos + 1] & 0x08) > 0) items.Add(18, "OCS");
-            if ((data[pos + 1] & 0x10) > 0) items.Add(19, "COMP2");
+            if ((data[pos + 1] & 0x08) > 0) items.Add(38, "OCS");
+            if ((data[pos + 1] & 0x10) > 0) items.Add(39, "COMP2");
 
 
             // Register 300 holds one alarm bit for each analogue input and each MC-8NT port.
