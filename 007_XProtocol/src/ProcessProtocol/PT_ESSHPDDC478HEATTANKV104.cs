@@ -271,7 +271,7 @@ namespace XProtocol.ProcessProtocol
             if ((data[startPos + 1] & 0x01) > 0) items.Add(15, Res2Str("lp"));
             if ((data[startPos + 1] & 0x02) > 0) items.Add(16, Res2Str("emergency_hp"));
             if ((data[startPos + 1] & 0x04) > 0) items.Add(17, Res2Str("freeze"));
-            if ((data[startPos + 1] & 0x08) > 0) items.Add(18, "OCS");
+            if ((data[startPos + 1] & 0x08) > 0) items.Add(38, "OCS");
 
             startPos = Util.CalAddress.mGetConverterAddressPos( 300);
             if ((data[startPos + 1] & 0x01) > 0) items.Add(18, "AI1");
