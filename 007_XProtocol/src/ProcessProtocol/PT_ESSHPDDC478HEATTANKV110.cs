@@ -186,7 +186,7 @@ namespace XProtocol.ProcessProtocol
             if ((data[pos + 0] & 0x04) > 0) items.Add(10, Res2Str("cold_water_outlet_high_temp")); // 냉수 출구 온도 과온
 
             if ((data[pos + 0] & 0x08) > 0) items.Add(11, Res2Str("defrost_unstable"));    // 제상 불안정
-            if ((data[pos + 0] & 0x10) > 0) items.Add(11, Res2Str("lp_unstable"));    // 저압 불안정
+            if ((data[pos + 0] & 0x10) > 0) items.Add(39, Res2Str("lp_unstable"));    // 저압 불안정
 
             if ((data[pos + 0] & 0x20) > 0) items.Add(12, Res2Str("oa_inhale_temp_diff"));    // 외기-흡입 온도차
 
@@ -201,7 +201,7 @@ namespace XProtocol.ProcessProtocol
             if ((data[pos + 1] & 0x01) > 0) items.Add(15, Res2Str("lp"));    // 저압
             if ((data[pos + 1] & 0x02) > 0) items.Add(16, Res2Str("emergency_hp"));    // 긴급 고압
             if ((data[pos + 1] & 0x04) > 0) items.Add(17, Res2Str("freeze"));    // 동파
-            if ((data[pos + 1] & 0x08) > 0) items.Add(18, "OCS");    // OCS
+            if ((data[pos + 1] & 0x08) > 0) items.Add(38, "OCS");    // OCS
 
             pos = CalAddress.mGetConverterAddressPos(300); // Error Word#5
             if ((data[pos + 1] & 0x01) > 0) items.Add(18, "AI1"); // AI1 연결 불량
