@@ -136,7 +136,7 @@ namespace XProtocol.ProcessProtocol
         }
         /// <summary>
         /// Returns -1 when items is null, otherwise the number of active faults. Keys 0-11 come
-        /// from the register at 0xf6; the register at 0xf7 then uses keys 0-3 again.
+        /// from the register at 0xf6; the register at 0xf7 then uses keys 12-15.
         /// </summary>
         public int CheckWarningData(Controller controller, byte[] data, Dictionary<int, string> items)
         {
@@ -162,10 +162,10 @@ namespace XProtocol.ProcessProtocol
             if ((data[realAddr + 0] & 0x80) > 0)     items.Add(11, "급탕대류순환펌프EOCR");
 
             realAddr = CalAddress.mGetConverterAddressPos(0xf7);
-            if ((data[realAddr + 1] & 0x01) > 0)     items.Add(0, "FCU냉방순환펌프EOCR");
-            if ((data[realAddr + 1] & 0x02) > 0)     items.Add(1, "바닥난방순환펌프EOCR");
-            if ((data[realAddr + 1] & 0x04) > 0)     items.Add(2, "폐수수중펌프1EOCR");
-            if ((data[realAddr + 1] & 0x08) > 0)     items.Add(3, "폐수수중펌프2EOCR");
+            if ((data[realAddr + 1] & 0x01) > 0)     items.Add(12, "FCU냉방순환펌프EOCR");
+            if ((data[realAddr + 1] & 0x02) > 0)     items.Add(13, "바닥난방순환펌프EOCR");
+            if ((data[realAddr + 1] & 0x04) > 0)     items.Add(14, "폐수수중펌프1EOCR");
+            if ((data[realAddr + 1] & 0x08) > 0)     items.Add(15, "폐수수중펌프2EOCR");
 
             return items.Count();
         }
