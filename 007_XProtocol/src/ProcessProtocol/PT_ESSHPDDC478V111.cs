@@ -888,7 +888,7 @@ namespace XProtocol.ProcessProtocol
             ExcelPrintLogValues(ws, logValues, 220, curY++, false);
             ExcelPrintLogValues(ws, logValues, 229, curY++, false);
             ExcelPrintLogValues(ws, logValues, 230, curY++, false);
-            ExcelPrintLogValues(ws, logValues, 238, curY++, false);
+            ExcelPrintLogValues(ws, logValues, 231, curY++, false);
             ExcelPrintLogValues(ws, logValues, 239, curY++, false);
             ExcelPrintLogValues(ws, logValues, 240, curY++, false);
         }
