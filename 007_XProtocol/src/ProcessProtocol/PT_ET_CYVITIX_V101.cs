@@ -1324,13 +1324,13 @@ namespace XProtocol.ProcessProtocol
             DrawTextWithRect(controller.Name, g, mControllerNameFont, leftOffset, y, width, 30, mSFAlignmentCenter);
             y += 30;
             DrawTextWithRect(Res2Str("control_temper"), g, mNormalFont, leftOffset, y, 100, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("control_humi"), g, mNormalFont, leftOffset + 100, y, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("temper1"), g, mNormalFont, leftOffset + 150, y, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("humi1"), g, mNormalFont, leftOffset + 200, y, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("temper2"), g, mNormalFont, leftOffset + 250, y, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("humi2"), g, mNormalFont, leftOffset + 300, y, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("discharge1"), g, mNormalFont, leftOffset + 350, y, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("discharge2"), g, mNormalFont, leftOffset + 400, y, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("control_humi"), g, mNormalFont, leftOffset + 100, y, 100, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("temper1"), g, mNormalFont, leftOffset + 200, y, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("humi1"), g, mNormalFont, leftOffset + 250, y, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("temper2"), g, mNormalFont, leftOffset + 300, y, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("humi2"), g, mNormalFont, leftOffset + 350, y, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("discharge1"), g, mNormalFont, leftOffset + 400, y, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("discharge2"), g, mNormalFont, leftOffset + 450, y, 50, 20, mSFAlignmentCenter);
 
             y += 20;
             DrawTextWithRect(Res2Str("setting"), g, mTimeFont, leftOffset, y, 50, 20, mSFAlignmentCenter);
