@@ -1255,13 +1255,13 @@ namespace XProtocol.ProcessProtocol
             top += 30;
 
             this.DrawTextWithRect(Res2Str("control_temper"), g, mNormalFont, leftOffset, top, 100, 20, mSFAlignmentCenter);
-            this.DrawTextWithRect(Res2Str("control_humi"), g, mNormalFont, leftOffset + 100, top, 50, 20, mSFAlignmentCenter);
-            this.DrawTextWithRect(Res2Str("temper1"), g, mNormalFont, leftOffset + 150, top, 50, 20, mSFAlignmentCenter);
-            this.DrawTextWithRect(Res2Str("humi1"), g, mNormalFont, leftOffset + 200, top, 50, 20, mSFAlignmentCenter);
-            this.DrawTextWithRect(Res2Str("temper2"), g, mNormalFont, leftOffset + 250, top, 50, 20, mSFAlignmentCenter);
-            this.DrawTextWithRect(Res2Str("humi2"), g, mNormalFont, leftOffset + 300, top, 50, 20, mSFAlignmentCenter);
-            this.DrawTextWithRect(Res2Str("discharge1"), g, mNormalFont, leftOffset + 350, top, 50, 20, mSFAlignmentCenter);
-            this.DrawTextWithRect(Res2Str("discharge2"), g, mNormalFont, leftOffset + 400, top, 50, 20, mSFAlignmentCenter);
+            this.DrawTextWithRect(Res2Str("control_humi"), g, mNormalFont, leftOffset + 100, top, 100, 20, mSFAlignmentCenter);
+            this.DrawTextWithRect(Res2Str("temper1"), g, mNormalFont, leftOffset + 200, top, 50, 20, mSFAlignmentCenter);
+            this.DrawTextWithRect(Res2Str("humi1"), g, mNormalFont, leftOffset + 250, top, 50, 20, mSFAlignmentCenter);
+            this.DrawTextWithRect(Res2Str("temper2"), g, mNormalFont, leftOffset + 300, top, 50, 20, mSFAlignmentCenter);
+            this.DrawTextWithRect(Res2Str("humi2"), g, mNormalFont, leftOffset + 350, top, 50, 20, mSFAlignmentCenter);
+            this.DrawTextWithRect(Res2Str("discharge1"), g, mNormalFont, leftOffset + 400, top, 50, 20, mSFAlignmentCenter);
+            this.DrawTextWithRect(Res2Str("discharge2"), g, mNormalFont, leftOffset + 450, top, 50, 20, mSFAlignmentCenter);
 
             top += 20;
             this.DrawTextWithRect(Res2Str("setting"), g, mTimeFont, leftOffset, top, 50, 20, mSFAlignmentCenter);
