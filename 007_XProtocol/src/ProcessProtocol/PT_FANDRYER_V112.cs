@@ -139,8 +139,8 @@ namespace XProtocol.ProcessProtocol
 
         public bool CheckControllerIsWarning(Common.Controller controller, byte[] data)
         {
-            int nPos = Util.CalAddress.mGetConverterAddressPos(220);
-            // Any nonzero bit in either byte of the 220 word counts as a warning; no single bit is
+            int nPos = Util.CalAddress.mGetConverterAddressPos(232);
+            // Any nonzero bit in either byte of the 232 word counts as a warning; no single bit is
             // singled out.
             if (data[nPos] > 0 || data[nPos + 1] > 0)
                 return true;
