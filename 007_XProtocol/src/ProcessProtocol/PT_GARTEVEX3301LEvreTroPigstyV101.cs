@@ -480,6 +480,7 @@ namespace XProtocol.ProcessProtocol
             DrawTextWithRect("배관온도", g, mNormalFont, leftOffset + 100, currpos, 50, 20, mSFAlignmentCenter);
 
             currpos += 20;
+            int rowStart = currpos;
 
             if (logValues.ContainsKey(212))
             {
@@ -519,6 +520,7 @@ namespace XProtocol.ProcessProtocol
                 }
             }
 
+            currpos = rowStart;
             if (logValues.ContainsKey(214))
             {
                 LogValue[] values = null;
