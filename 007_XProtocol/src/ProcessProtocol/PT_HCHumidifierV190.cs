@@ -609,8 +609,8 @@ namespace XProtocol.ProcessProtocol
             DrawTextWithRect(controller.Name, g, mControllerNameFont, leftOffset, nTop, width, 30, mSFAlignmentCenter);
 
             nTop += 30;
-            DrawTextWithRect("전류", g, mNormalFont, leftOffset, nTop, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("humi"), g, mNormalFont, leftOffset + 50, nTop, 100, 20, mSFAlignmentCenter);
+            DrawTextWithRect("전류", g, mNormalFont, leftOffset, nTop, 100, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("humi"), g, mNormalFont, leftOffset + 100, nTop, 100, 20, mSFAlignmentCenter);
 
             nTop += 20;
             DrawTextWithRect(Res2Str("setting"), g, mTimeFont, leftOffset, nTop, 50, 20, mSFAlignmentCenter);
