@@ -397,7 +397,7 @@ namespace XProtocol.ProcessProtocol
             int row = datum2 + 1;
             datum2 = row;
             baseCell = OfficeOpenXml.ExcelCellBase.GetAddress(col, row,
-                                                              col + 1, datum2 += 1);
+                                                              col, datum2 += 1);
             ws.Cells[baseCell].Merge = true;
             SetExcelText(ws, baseCell, 10.0f, "", false, ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor4, OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous,
                                        OfficeOpenXml.Style.ExcelVerticalAlignment.Center, "습도");
