@@ -433,7 +433,7 @@ namespace XProtocol.ProcessProtocol
 
             col1 = 5;
             row1 = row1 + 1;
-            col2 = col1 + 1;
+            col2 = col1;
             row2 = row1 + 1;
             cell = ExcelCellBase.GetAddress(col1, row1, col2, row2);
             ws.Cells[cell].Merge = true;
