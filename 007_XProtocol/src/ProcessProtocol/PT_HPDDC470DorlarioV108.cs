@@ -191,9 +191,9 @@ namespace XProtocol.ProcessProtocol {
 
             // Register 239 holds the three probe faults for the measurements at 231..233.
             ushort value = CalAddress.mGetConverterAddrToUInt16(data, 239);
-            if ((value & 0x1) > 0) items.Add(0, Res2Str("cascade_temp_sensor"));
-            if ((value >> 1 & 0x1) > 0) items.Add(1, Res2Str("room_temp_sensor2"));
-            if ((value >> 2 & 0x1) > 0) items.Add(2, Res2Str("defrost_temper_sensor"));
+            if ((value & 0x1) > 0) items.Add(31, Res2Str("cascade_temp_sensor"));
+            if ((value >> 1 & 0x1) > 0) items.Add(32, Res2Str("room_temp_sensor2"));
+            if ((value >> 2 & 0x1) > 0) items.Add(33, Res2Str("defrost_temper_sensor"));
 
 
             // Register 245: bits 0..13 are alarms, bits 14 and 15 are the probe faults for 218 and
