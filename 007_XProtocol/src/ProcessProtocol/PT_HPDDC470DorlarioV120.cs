@@ -243,9 +243,9 @@ namespace XProtocol.ProcessProtocol
             // Register 239 bits 0..2 are sensor faults. Register 245 covers 16 alarms, and
             // register 246 continues the numbering from 16.
             UInt16 warnningCode = CalAddress.mGetConverterAddrToUInt16(data, 239);
-            if ((warnningCode & 0x0001) > 0) items.Add(0, Res2Str("cascade_temp_sensor"));
-            if ((warnningCode & 0x0002) > 0) items.Add(1, Res2Str("room_temp_sensor2"));
-            if ((warnningCode & 0x0004) > 0) items.Add(2, Res2Str("defrost_temper_sensor"));
+            if ((warnningCode & 0x0001) > 0) items.Add(31, Res2Str("cascade_temp_sensor"));
+            if ((warnningCode & 0x0002) > 0) items.Add(32, Res2Str("room_temp_sensor2"));
+            if ((warnningCode & 0x0004) > 0) items.Add(33, Res2Str("defrost_temper_sensor"));
             warnningCode = CalAddress.mGetConverterAddrToUInt16(data, 245);
             if ((warnningCode & 0x0001) > 0) items.Add(0, Res2Str("comp_high_temper"));
             if ((warnningCode & 0x0002) > 0) items.Add(1, Res2Str("int_high_temper"));
