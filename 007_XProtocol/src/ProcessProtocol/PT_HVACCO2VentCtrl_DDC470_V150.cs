@@ -1098,7 +1098,7 @@ namespace XProtocol.ProcessProtocol
             return newItems;
         }
         /// <summary>
-        /// The block for this controller starts at column datum. Afterwards datum moves 12 columns
+        /// The block for this controller starts at column datum. Afterwards datum moves 14 columns
         /// on for the next controller. If either step throws, false is returned and datum is left
         /// unchanged.
         /// </summary>
@@ -1109,7 +1109,7 @@ namespace XProtocol.ProcessProtocol
                 ExcelBaseLayout(worksheet, datum, controller.Name);
                 ExcelPrintData(worksheet, datum, log);
 
-                datum += 12;
+                datum += 14;
             }
             catch
             {
@@ -1126,11 +1126,11 @@ namespace XProtocol.ProcessProtocol
 
             ExcelDraw.ExcelTrenditems[] items = new ExcelDraw.ExcelTrenditems[2];
 
-            items[0] = new ExcelDraw.ExcelTrenditems(Res2Str("temper"), new ExcelDraw.ExcelTrenditem[] { new ExcelDraw.ExcelTrenditem(Res2Str("setting"), 0xD3, true),
-                                                                                                                                              new ExcelDraw.ExcelTrenditem(Res2Str("measure"), 0xD3, false) });
+            items[0] = new ExcelDraw.ExcelTrenditems(Res2Str("temper"), new ExcelDraw.ExcelTrenditem[] { new ExcelDraw.ExcelTrenditem(Res2Str("setting"), 0xD5, true),
+                                                                                                                                              new ExcelDraw.ExcelTrenditem(Res2Str("measure"), 0xD5, false) });
 
-            items[1] = new ExcelDraw.ExcelTrenditems(Res2Str("humi"), new ExcelDraw.ExcelTrenditem[] { new ExcelDraw.ExcelTrenditem(Res2Str("setting"), 0xD4, true),
-                                                                                                                                                new ExcelDraw.ExcelTrenditem(Res2Str("measure"), 0xD4, false) });
+            items[1] = new ExcelDraw.ExcelTrenditems(Res2Str("humi"), new ExcelDraw.ExcelTrenditem[] { new ExcelDraw.ExcelTrenditem(Res2Str("setting"), 0xD6, true),
+                                                                                                                                                new ExcelDraw.ExcelTrenditem(Res2Str("measure"), 0xD6, false) });
 
             ExcelDraw.ExcelTrendGroup group = new ExcelDraw.ExcelTrendGroup(deviceName, items);
 
