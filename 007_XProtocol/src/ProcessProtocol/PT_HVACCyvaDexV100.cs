@@ -58,7 +58,7 @@ namespace XProtocol.ProcessProtocol
             // using by 354
             _mi.Add(new MeasurementItem
             {
-                Address = 221, Name = Res2Str("zone_b_temp"), Unit = "℃", Multiply = 0.01,
+                Address = 221, Name = Res2Str("zone_b_temp"), Unit = "℃", Multiply = 0.1,
                 CheckUsing = true, UseAddress = 354, UseValue = 1   // 1 : Used
             });
             _mi.Add(new MeasurementItem
@@ -825,8 +825,8 @@ namespace XProtocol.ProcessProtocol
             item.IsShowValue2 = CalAddress.mGetConverterAddrToInt16(packet, 354) > 0;
             if (item.IsShowValue2)
             {
-                // The second tile shows the control values at 230/231 rather than zone B at
-                // 221/222. Both are scaled at 0.1 here, while zone B temperature uses 0.01 in _mi.
+                // The second tile shows the values at 230/231, gated by register 354 as on the
+                // floor plan panel. Both are scaled at 0.1 here.
                 item.Value2Current = string.Format("{0:F1}℃ / {1:F1}%",
                     CalAddress.mGetConverterAddrToInt16(packet, 230) * 0.1,
                     CalAddress.mGetConverterAddrToInt16(packet, 231) * 0.1
