@@ -632,8 +632,8 @@ namespace XProtocol.ProcessProtocol
 
         /// <summary>
         /// Builds one trend log from the buffered samples and then empties the buffer, so each call
-        /// covers the period since the previous call. Slots with count 0 add no item. Slots 10 and
-        /// 11 are filled by TrendDataLogging but not read here.
+        /// covers the period since the previous call. Slots with count 0 add no item. Slots 2 and
+        /// 3 are not filled by TrendDataLogging and are not read here.
         /// </summary>
         public TrendLogItems SummaryTrendData(Controller controller)
         {
@@ -671,28 +671,6 @@ namespace XProtocol.ProcessProtocol
                 log.AddTrendItem((ushort)214, max, avg, min, (double)controller.recent_data[60] * 0.1, true);
             }
 
-            if (controller.loggingDataForStatus[2].count > 0)
-            {
-                max = controller.loggingDataForStatus[2].max;
-                max = Math.Round(max, 1);
-                min = controller.loggingDataForStatus[2].min;
-                min = Math.Round(min, 1);
-                avg = (double)controller.loggingDataForStatus[2].sum / (double)controller.loggingDataForStatus[2].count;
-                avg = Math.Round(avg, 1);
-                log.AddTrendItem((ushort)222, max, avg, min, 0, false);
-            }
-
-            if (controller.loggingDataForStatus[3].count > 0)
-            {
-                max = controller.loggingDataForStatus[3].max;
-                max = Math.Round(max, 1);
-                min = controller.loggingDataForStatus[3].min;
-                min = Math.Round(min, 1);
-                avg = (double)controller.loggingDataForStatus[3].sum / (double)controller.loggingDataForStatus[3].count;
-                avg = Math.Round(avg, 1);
-                log.AddTrendItem((ushort)223, max, avg, min, 0, false);
-            }
-
             if (controller.loggingDataForStatus[4].count > 0)
             {
                 max = controller.loggingDataForStatus[4].max;
@@ -701,7 +679,7 @@ namespace XProtocol.ProcessProtocol
                 min = Math.Round(min, 1);
                 avg = (double)controller.loggingDataForStatus[4].sum / (double)controller.loggingDataForStatus[4].count;
                 avg = Math.Round(avg, 1);
-                log.AddTrendItem((ushort)230, max, avg, min, 0, false);
+                log.AddTrendItem((ushort)222, max, avg, min, 0, false);
             }
 
             if (controller.loggingDataForStatus[5].count > 0)
@@ -712,7 +690,7 @@ namespace XProtocol.ProcessProtocol
                 min = Math.Round(min, 1);
                 avg = (double)controller.loggingDataForStatus[5].sum / (double)controller.loggingDataForStatus[5].count;
                 avg = Math.Round(avg, 1);
-                log.AddTrendItem((ushort)231, max, avg, min, 0, false);
+                log.AddTrendItem((ushort)223, max, avg, min, 0, false);
             }
 
             if (controller.loggingDataForStatus[6].count > 0)
@@ -723,7 +701,7 @@ namespace XProtocol.ProcessProtocol
                 min = Math.Round(min, 1);
                 avg = (double)controller.loggingDataForStatus[6].sum / (double)controller.loggingDataForStatus[6].count;
                 avg = Math.Round(avg, 1);
-                log.AddTrendItem((ushort)232, max, avg, min, 0, false);
+                log.AddTrendItem((ushort)230, max, avg, min, 0, false);
             }
 
             if (controller.loggingDataForStatus[7].count > 0)
@@ -734,7 +712,7 @@ namespace XProtocol.ProcessProtocol
                 min = Math.Round(min, 1);
                 avg = (double)controller.loggingDataForStatus[7].sum / (double)controller.loggingDataForStatus[7].count;
                 avg = Math.Round(avg, 1);
-                log.AddTrendItem((ushort)233, max, avg, min, 0, false);
+                log.AddTrendItem((ushort)231, max, avg, min, 0, false);
             }
 
             if (controller.loggingDataForStatus[8].count > 0)
@@ -745,7 +723,7 @@ namespace XProtocol.ProcessProtocol
                 min = Math.Round(min, 1);
                 avg = (double)controller.loggingDataForStatus[8].sum / (double)controller.loggingDataForStatus[8].count;
                 avg = Math.Round(avg, 1);
-                log.AddTrendItem((ushort)234, max, avg, min, 0, false);
+                log.AddTrendItem((ushort)232, max, avg, min, 0, false);
             }
 
             if (controller.loggingDataForStatus[9].count > 0)
@@ -755,6 +733,28 @@ namespace XProtocol.ProcessProtocol
                 min = controller.loggingDataForStatus[9].min;
                 min = Math.Round(min, 1);
                 avg = (double)controller.loggingDataForStatus[9].sum / (double)controller.loggingDataForStatus[9].count;
+                avg = Math.Round(avg, 1);
+                log.AddTrendItem((ushort)233, max, avg, min, 0, false);
+            }
+
+            if (controller.loggingDataForStatus[10].count > 0)
+            {
+                max = controller.loggingDataForStatus[10].max;
+                max = Math.Round(max, 1);
+                min = controller.loggingDataForStatus[10].min;
+                min = Math.Round(min, 1);
+                avg = (double)controller.loggingDataForStatus[10].sum / (double)controller.loggingDataForStatus[10].count;
+                avg = Math.Round(avg, 1);
+                log.AddTrendItem((ushort)234, max, avg, min, 0, false);
+            }
+
+            if (controller.loggingDataForStatus[11].count > 0)
+            {
+                max = controller.loggingDataForStatus[11].max;
+                max = Math.Round(max, 1);
+                min = controller.loggingDataForStatus[11].min;
+                min = Math.Round(min, 1);
+                avg = (double)controller.loggingDataForStatus[11].sum / (double)controller.loggingDataForStatus[11].count;
                 avg = Math.Round(avg, 1);
                 log.AddTrendItem((ushort)235, max, avg, min, 0, false);
             }
