@@ -527,9 +527,9 @@ namespace XProtocol.ProcessProtocol
 
                 ExcelPrintDataForDaily(worksheet, datum, log);
 
-                // One daily block is 13 rows (datum to datum+12), so datum moves on to the next
+                // One daily block is 14 rows (datum to datum+13), so datum moves on to the next
                 // controller's block.
-                datum = datum + 13;
+                datum = datum + 14;
             }
             catch (Exception)
             {
