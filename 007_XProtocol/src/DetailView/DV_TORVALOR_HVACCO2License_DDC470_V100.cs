@@ -500,9 +500,8 @@ namespace XProtocol.DetailView
         private void btnDefrostSetupAlarmDelay_Click(object sender, RoutedEventArgs e)
         {
             string range = string.Format("{0} : 1~240{1}", Res2Str("range"), Res2Str("minute"));
-            // Here the "unused" check reads recent_data[203], not the index the plus-200 pattern
-            // would give for address 287.
-            SetupControllerValue_SingleMatchedValue(Res2Str("high_temper_alarm_delay_after_defrost"), txtDefrostSetupAlarmDelay.Text, Res2Str("minute"), 287, 1, range, 1, 240, false, 0, Res2Str("unused"), controller.recent_data[203] == 0);
+            // The "unused" check reads recent_data[87], the value at address 287.
+            SetupControllerValue_SingleMatchedValue(Res2Str("high_temper_alarm_delay_after_defrost"), txtDefrostSetupAlarmDelay.Text, Res2Str("minute"), 287, 1, range, 1, 240, false, 0, Res2Str("unused"), controller.recent_data[87] == 0);
         }
 
         private void btnDefrostSetupDefrostStartTemper_Click(object sender, RoutedEventArgs e)
