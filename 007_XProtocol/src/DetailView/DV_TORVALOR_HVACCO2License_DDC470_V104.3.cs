@@ -369,9 +369,8 @@ namespace XProtocol.DetailView
         {
             string szRange = Res2Str("range") + " : 1~240" + Res2Str("minute");
 
-            // This pairing breaks the +200 pattern used elsewhere: register 287 is written, but
-            // its "unused" state is read from recent_data[203].
-            SetupControllerValue_SingleMatchedValue(Res2Str("high_temper_alarm_delay_after_defrost"), txtDefrostSetupAlarmDelay.Text, Res2Str("minute"), 287, 1.0, szRange, 1.0, 240.0, false, 0.0, Res2Str("unused"), (controller.recent_data[203] == 0));
+            // Register 287 is written, and its "unused" state is read from recent_data[87].
+            SetupControllerValue_SingleMatchedValue(Res2Str("high_temper_alarm_delay_after_defrost"), txtDefrostSetupAlarmDelay.Text, Res2Str("minute"), 287, 1.0, szRange, 1.0, 240.0, false, 0.0, Res2Str("unused"), (controller.recent_data[87] == 0));
         }
 
         private void btnDefrostSetupDefrostStartTemper_Click(object sender, RoutedEventArgs e)
