@@ -1199,7 +1199,7 @@ namespace XProtocol.DetailView
         {
             // The material setting is compared with -501 in raw units, the same "not used" value
             // that UpdateUI checks at data[31..32].
-            this.SetupControllerValue_SingleMatchedValue("품온설정", txtSetupMaterialTemper.Text, "℃", 0xd6, 1, "범위:-50.0~150.0℃", -50, 150, false, -501, Res2Str("unused"), controller.recent_data[14] == -501);
+            this.SetupControllerValue_SingleMatchedValue("품온설정", txtSetupMaterialTemper.Text, "℃", 0xd6, 10, "범위:-50.0~150.0℃", -50, 150, false, -501, Res2Str("unused"), controller.recent_data[14] == -501);
         }
 
         private void btnSetupDischargeSensor_Click(object sender, RoutedEventArgs e)
