@@ -875,7 +875,7 @@ namespace XProtocol.DetailView
             {
                 // Only the first option (for example 0 meaning unused) is passed as the one
                 // special value besides the numeric range. The last argument tells whether the
-                // current raw value is 0.
+                // current raw value equals that option's key.
                 if (mbi.dataOptions != null && mbi.dataOptions.Count > 0)
                 {
                     Dictionary<int, string>.Enumerator enumerator = mbi.dataOptions.GetEnumerator();
@@ -884,7 +884,7 @@ namespace XProtocol.DetailView
                         maxMinStr = GetRange(mbi.min, mbi.max, mbi.multy, mbi.unit);
                         SetupControllerValue_SingleMatchedValue(sender, GetUnit(mbi.unit), addr,
                             GetMulty(mbi.multy), maxMinStr, mbi.min / GetMulty(mbi.multy), mbi.max / GetMulty(mbi.multy), false,
-                            enumerator.Current.Key, enumerator.Current.Value, controller.recent_data[addr - 200] == 0);
+                            enumerator.Current.Key, enumerator.Current.Value, controller.recent_data[addr - 200] == enumerator.Current.Key);
                     }
                 }
                 else
