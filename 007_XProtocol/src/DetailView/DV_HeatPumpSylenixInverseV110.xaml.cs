@@ -909,14 +909,14 @@ namespace XProtocol.DetailView
             string sRange = string.Format("{0}:-20.0~80.0℃", Res2Str("range"));
             // The lower bound -20.1 lets the dialog accept the -201 unused marker one tenth below
             // the shown range of -20.0; register 0x113 = 275 maps to recent_data[75].
-            SetupControllerValue_SingleMatchedValue(sender, sUnitRange, 0x113, 10, sRange, -20.1, 80, true, 0, Res2Str("unused"), controller.recent_data[75] == -201);
+            SetupControllerValue_SingleMatchedValue(sender, sUnitRange, 0x113, 10, sRange, -20.1, 80, true, -201, Res2Str("unused"), controller.recent_data[75] == -201);
         }
 
         private void btnSetupMaxTemp_Click(object sender, RoutedEventArgs e)
         {
             string sUnitRange = "℃";
             string sRange = string.Format("{0}:-20.0~80.0℃", Res2Str("range"));
-            SetupControllerValue_SingleMatchedValue(sender, sUnitRange, 0x114, 10, sRange, -20.1, 80, true, 0, Res2Str("unused"), controller.recent_data[76] == -201);
+            SetupControllerValue_SingleMatchedValue(sender, sUnitRange, 0x114, 10, sRange, -20.1, 80, true, -201, Res2Str("unused"), controller.recent_data[76] == -201);
         }
 
         private void btnSetupMinHumi_Click(object sender, RoutedEventArgs e)
