@@ -4559,9 +4559,8 @@ namespace XProtocol.DetailView.Models
             this.PT1 = double.NaN;
             this.PT2 = double.NaN;
             this.NTC = double.NaN;
-            // AI1 and CurAI1 are handled differently: AI1 is reset here, but CurAI1 is not, so its
-            // last text stays until the next decode in illumination or insolation mode.
             this.AI1 = 0;
+            this.CurAI1 = string.Empty;
             this.SRQ = 0;
             this.Temp = double.NaN;
             this.Humi = double.NaN;
@@ -4851,6 +4850,7 @@ namespace XProtocol.DetailView.Models
             this.Heating_Hotwater_Temp4Step = string.Empty;
             this.Heating_Hotwater_Temp5Step = string.Empty;
             this.Heating_Hotwater_Temp6Step = string.Empty;
+            this.Gamwoodetection_State = false;
 
             // The setters raise no notifications, so without this call the cleared values would
             // not show in the bound view.
