@@ -843,6 +843,7 @@ namespace XProtocol.DetailView.Models {
             this.PT2 = (double.NaN);
             this.NTC = (double.NaN);
             this.AI1 = 0;
+            this.CurAI1 = string.Empty;
             this.SRQ = 0;
             this.Temp = (double.NaN);
             this.Humi = (double.NaN);
