@@ -296,7 +296,7 @@ namespace XProtocol.ProcessProtocol
             }
             if (cond_u_cnt > 0)
             {
-                for (int i = 0; i < cond_u_cnt; i++)
+                for (int i = 0; i < cond_u_cnt && air_u_cnt + i < unit_names.Length; i++)
                 {
                     unit_names[air_u_cnt + i] = string.Format("P/C{0}", i + 1);
                     unit_cnt++;
