@@ -397,7 +397,7 @@ namespace XProtocol.ProcessProtocol
             // CheckWarningData gives no text. So this can be true while the alarm list is empty.
             int val1 = Util.CalAddress.mGetConverterAddrToInt16(data, 245);
             int val2 = Util.CalAddress.mGetConverterAddrToInt16(data, 246);
-            return (val1 > 0 || val2 > 0);
+            return (val1 != 0 || val2 != 0);
         }
 
         /// <summary>
