@@ -440,7 +440,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtHumiProportion, string.Format("{0}%", nVal));
 
             // 제습단수 배분율
-            nVal = CalAddress.mGetConverterAddrToUInt16(data, 238);
+            nVal = CalAddress.mGetConverterAddrToUInt16(data, 239);
             UpdateTextBlock(txtDehumiProportion, string.Format("{0}%", nVal));
 
             by = CalAddress.mGetConverterAddrToLowByte(data, 244);         // 멈춤/운전 상태
