@@ -387,7 +387,7 @@ namespace XProtocol.ProcessProtocol
             int Alarm2 = CalAddress.mGetConverterAddrToInt16(data, 246);
             // The unit counts as warning whenever any bit in either alarm word is set, even bits
             // that CheckWarningData does not name.
-            return (Alarm1 > 0 || Alarm2 > 0);
+            return (Alarm1 != 0 || Alarm2 != 0);
         }
 
         /// <summary>
