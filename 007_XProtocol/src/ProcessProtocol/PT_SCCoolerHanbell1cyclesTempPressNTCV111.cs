@@ -383,9 +383,9 @@ namespace XProtocol.ProcessProtocol
             int addr2 = Util.CalAddress.mGetConverterAddrToInt16(data, 262);
             int addr3 = Util.CalAddress.mGetConverterAddrToInt16(data, 263);
 
-            // The result is true when register 261 or 262 is above zero, or when 263 is above
-            // zero, so any one of the three alarm words being set raises the warning.
-            return !(addr1 <= 0 && addr2 <= 0) || addr3 > 0;
+            // The result is true when register 261, 262 or 263 is nonzero, so any one of the
+            // three alarm words being set raises the warning.
+            return !(addr1 == 0 && addr2 == 0) || addr3 != 0;
         }
         public void TrendDataLogging(Common.Controller controller)
         {
