@@ -676,7 +676,7 @@ namespace XProtocol.ProcessProtocol
 
             // Any nonzero bit in either alarm register counts as a warning, including bits that
             // CheckWarningData does not decode.
-            return (i > 0 || j > 0) ? true : false;
+            return (i != 0 || j != 0) ? true : false;
         }
 
 
