@@ -489,9 +489,8 @@ namespace XProtocol.ProcessProtocol
           alarm1 = CalAddress.mGetConverterAddrToInt16(data, 245);
           alarm2 = CalAddress.mGetConverterAddrToInt16(data, 246);
 
-          // Both registers are read as signed values, so an alarm word with only its top bit set
-          // reads as negative and does not count as a warning here.
-          return ((alarm1 > 0) || (alarm2 > 0));
+          // Any set bit in either alarm register counts as a warning.
+          return ((alarm1 != 0) || (alarm2 != 0));
         }
 
         public void TrendDataLogging(Common.Controller controller)
