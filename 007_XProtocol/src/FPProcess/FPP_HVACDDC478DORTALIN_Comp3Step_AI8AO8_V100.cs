@@ -133,7 +133,7 @@ namespace XProtocol.FPPProcess
                 // packet[pos + 1].
                 pos = Util.CalAddress.mGetConverterAddressPos((int)t.Address);
                 if (t.Bit > 0x80)
-                    isOn = (packet[pos] & t.Bit) > 0;
+                    isOn = (packet[pos] & (t.Bit >> 8)) > 0;
                 else
                     isOn = (packet[pos + 1] & t.Bit) > 0;
                 
