@@ -278,7 +278,7 @@ namespace XProtocol.ProcessProtocol
             if ((jValue & 0x0200) > 0) items.Add(22, "CFM2");   //"저단.No.2팬 CFM 고풍량 검지"
             if ((jValue & 0x0400) > 0) items.Add(23, Res2Str("cascade_over_cooling"));   //"저단측 증발과냉각"
             if ((jValue & 0x0800) > 0) items.Add(24, Res2Str("low_step_op_low_limit"));   //"저단 OP 하한"
-            if ((jValue & 0x1000) > 0) items.Add(25, Res2Str("high_step_op_sensor"));   //"고단 OP 하한"
+            if ((jValue & 0x1000) > 0) items.Add(25, Res2Str("high_step_op_low_limit"));   //"고단 OP 하한"
 
             // Register 246 uses only its low four bits here.
             jValue = CalAddress.mGetConverterAddrToUInt16(data, 246); // 고단 에러차트
