@@ -370,7 +370,7 @@ namespace XProtocol.ProcessProtocol
             if ((address & 0x0800) > 0)
                 items.Add(24, Res2Str("low_step_op_low_limit"));
             if ((address & 0x1000) > 0)
-                items.Add(25, Res2Str("high_step_op_sensor"));
+                items.Add(25, Res2Str("high_step_op_low_limit"));
 
             address = Util.CalAddress.mGetConverterAddrToUInt16(data, 246);
 
