@@ -382,9 +382,7 @@ namespace XProtocol.ProcessProtocol
             if ((usData & 0x0200) > 0) items.Add(22, "CFM2");
             if ((usData & 0x0400) > 0) items.Add(23, Res2Str("cascade_over_cooling"));
             if ((usData & 0x0800) > 0) items.Add(24, Res2Str("low_step_op_low_limit"));
-            // Keys 21 and 25 share the same text resource, so two different error bits can show
-            // the same label.
-            if ((usData & 0x1000) > 0) items.Add(25, Res2Str("high_step_op_sensor"));
+            if ((usData & 0x1000) > 0) items.Add(25, Res2Str("high_step_op_low_limit"));
 
             usData = CalAddress.mGetConverterAddrToUInt16(data, 246 ); // Alarm
             if ((usData & 0x0001) > 0) items.Add(26, Res2Str("low_step_low_press_low_limit"));
