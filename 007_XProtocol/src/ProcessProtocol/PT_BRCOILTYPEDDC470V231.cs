@@ -375,9 +375,7 @@ namespace XProtocol.ProcessProtocol
             if ((value & 0x0200) > 0) items.Add(22, "CFM2");
             if ((value & 0x0400) > 0) items.Add(23, Res2Str("cascade_over_cooling"));
             if ((value & 0x0800) > 0) items.Add(24, Res2Str("low_step_op_low_limit"));
-            // Index 25 reuses the same text key as index 21. The keys differ, so Add does not
-            // throw.
-            if ((value & 0x1000) > 0) items.Add(25, Res2Str("high_step_op_sensor"));
+            if ((value & 0x1000) > 0) items.Add(25, Res2Str("high_step_op_low_limit"));
 
             value = Util.CalAddress.mGetConverterAddrToUInt16(data, 246);
             if ((value & 0x0001) > 0) items.Add(26, Res2Str("low_step_low_press_low_limit"));
