@@ -384,7 +384,8 @@ namespace XProtocol.ProcessProtocol
 
             if (data[index]  > 0 ||
                 data[index + 1] > 0 ||
-                data[index + 2]  > 0)
+                data[index + 2]  > 0 ||
+                data[index + 3] > 0)
                 return true;
             
             return false;
