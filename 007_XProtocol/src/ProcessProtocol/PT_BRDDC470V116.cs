@@ -260,7 +260,7 @@ namespace XProtocol.ProcessProtocol
 
             // The mask picks which pair of temperatures goes into slots 0 and 1 for this sample:
             // registers 24 and 25 when it matches, otherwise 18 and 19.
-            if ((controller.recent_data[44] & 0x64) > 0)        // circulation_pump1 or circulation_pump2
+            if ((controller.recent_data[44] & 0x100) > 0)       // mode_control, as UpdateUIForControllerItem
             {
                 // R134 Water Outlet Temper (Value 1)
                 value = controller.recent_data[24] * 0.1;
@@ -430,7 +430,7 @@ namespace XProtocol.ProcessProtocol
             // and the row order of the daily report. Changing one means changing all four.
             Common.TrendLogItems items = new Common.TrendLogItems(controller);
             // water_outlet_temper
-            if ((controller.recent_data[44] & 0x64) > 0)        // circulation_pump1 or circulation_pump2
+            if ((controller.recent_data[44] & 0x100) > 0)       // mode_control, as UpdateUIForControllerItem
             {
                 //  134
                 if (controller.loggingDataForStatus[0].count > 0)
