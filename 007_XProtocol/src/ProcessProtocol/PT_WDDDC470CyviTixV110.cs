@@ -1214,14 +1214,14 @@ namespace XProtocol.ProcessProtocol
             topOffset += 30;
 
             DrawTextWithRect(Res2Str("control_temper"), g, mNormalFont, leftOffset, topOffset, 100, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("control_humi"), g, mNormalFont, leftOffset + 100, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("temper1"), g, mNormalFont, leftOffset + 150, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("humi1"), g, mNormalFont, leftOffset + 200, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("temper2"), g, mNormalFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("humi2"), g, mNormalFont, leftOffset + 300, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("discharge1"), g, mNormalFont, leftOffset + 350, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("discharge2"), g, mNormalFont, leftOffset + 400, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect("과냉", g, mNormalFont, leftOffset + 450, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("control_humi"), g, mNormalFont, leftOffset + 100, topOffset, 100, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("temper1"), g, mNormalFont, leftOffset + 200, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("humi1"), g, mNormalFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("temper2"), g, mNormalFont, leftOffset + 300, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("humi2"), g, mNormalFont, leftOffset + 350, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("discharge1"), g, mNormalFont, leftOffset + 400, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("discharge2"), g, mNormalFont, leftOffset + 450, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect("과냉", g, mNormalFont, leftOffset + 500, topOffset, 50, 20, mSFAlignmentCenter);
 
 
             topOffset += 20;
