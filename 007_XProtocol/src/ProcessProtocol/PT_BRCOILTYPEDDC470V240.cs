@@ -356,9 +356,8 @@ namespace XProtocol.ProcessProtocol
 			if ((addr & 0x0200) > 0) items.Add(22, "CFM2");
 			if ((addr & 0x0400) > 0) items.Add(23, Res2Str("cascade_over_cooling"));
 			if ((addr & 0x0800) > 0) items.Add(24, Res2Str("low_step_op_low_limit"));
-			// Key 25 reuses the "high_step_op_sensor" text already used by key 21. Bits 13 to 15
-			// of this register add no item.
-			if ((addr & 0x1000) > 0) items.Add(25, Res2Str("high_step_op_sensor"));
+			// Bits 13 to 15 of this register add no item.
+			if ((addr & 0x1000) > 0) items.Add(25, Res2Str("high_step_op_low_limit"));
 
 			// 277 ｱﾗｰﾑ㊲ b13 低段高低圧制御異常 <--
 			// 278 ｱﾗｰﾑ㊳ b14 低段高低圧制御異常 <--
