@@ -440,7 +440,7 @@ namespace XProtocol.ProcessProtocol
             if ((saveDataForWarning2 & 0x800) > 0)
                 items.Add(24, Res2Str("low_step_op_low_limit"));
             if ((saveDataForWarning2 & 0x1000) > 0)
-                items.Add(25, Res2Str("high_step_op_sensor"));
+                items.Add(25, Res2Str("high_step_op_low_limit"));
 
             if ((saveDataForWarning3 & 0x01) > 0)
                 items.Add(26, Res2Str("low_step_low_press_low_limit"));
