@@ -1169,7 +1169,7 @@ namespace XProtocol.DetailView.Models
         /// "M", anything else none). Example: sData 2305 with usData 0x0101 gives 230.5 and prefix
         /// "K", so "230.5KV" for suffix "V".
         /// </summary>
-        string FormatData(short sData, ushort usData, string suffix)
+        string FormatData(long sData, ushort usData, string suffix)
         {
             string prefix = "";
 
@@ -1178,21 +1178,21 @@ namespace XProtocol.DetailView.Models
             int flag = (usData & 0x0F00) >> 8; 
             int scale = (usData & 0x000F); 
 
-            // The value is widened to float before division so the decimal shift keeps its
+            // The value is widened to double before division so the decimal shift keeps its
             // fraction; integer division would drop it (2305 / 10 would give 230).
-            float dataF32 = sData * 1;
+            double dataF64 = sData;
 
             if (flag == 1)
             {
-                dataF32 /= 10;
+                dataF64 /= 10;
             }
             else if (flag == 2)
             {
-                dataF32 /= 100;
+                dataF64 /= 100;
             }
             else if (flag == 3)
             {
-                dataF32 /= 1000;
+                dataF64 /= 1000;
             }
 
             // The prefix only labels the magnitude; the number itself is not multiplied by 1000 or
@@ -1206,34 +1206,9 @@ namespace XProtocol.DetailView.Models
                 prefix = "M";
             }
 
-            // No format specifier is used, so float rounding shows through (for example 0.3 can
+            // No format specifier is used, so double rounding shows through (for example 0.3 can
             // print as 0.3 or as a longer digit string) and the text follows the current culture's
             // decimal separator.
-            return String.Format("{0}{1}{2}", dataF32, prefix, suffix);
-        }
-
-        /// <summary>
-        /// Same scaling and prefix rules as FormatData, for a value wider than 16 bits.
-        /// </summary>
-        private string FormatLongData(long lData, ushort usData, string suffix)
-        {
-            string prefix = "";
-            int flag = (usData & 0x0F00) >> 8;
-            int scale = (usData & 0x000F);
-            double dataF64 = lData;
-
-            if (flag == 1)
-                dataF64 /= 10;
-            else if (flag == 2)
-                dataF64 /= 100;
-            else if (flag == 3)
-                dataF64 /= 1000;
-
-            if (scale == 1)
-                prefix = "K";
-            else if (scale == 2)
-                prefix = "M";
-
             return String.Format("{0}{1}{2}", dataF64, prefix, suffix);
         }
 
@@ -2443,7 +2418,7 @@ namespace XProtocol.DetailView.Models
             // Both words are taken as unsigned, so the 32-bit total is kept whole before it is
             // formatted.
             long totalValue = ((long)(ushort)hi << 16) | (ushort)lo;
-            _WattMeter_TotalEffectivePower = FormatLongData(totalValue, Util.CalAddress.mGetConverterAddrToUInt16(data, 531), "Wh");
+            _WattMeter_TotalEffectivePower = FormatData(totalValue, Util.CalAddress.mGetConverterAddrToUInt16(data, 531), "Wh");
             #endregion
             #endregion
             // An empty property name tells WPF bindings that every property may have changed. This

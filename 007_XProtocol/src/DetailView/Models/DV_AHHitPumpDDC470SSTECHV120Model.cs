@@ -2241,16 +2241,16 @@ namespace XProtocol.DetailView.Models
         /// the decimal shift and bits 0 to 3 give the unit prefix. For example, sData 2305 with
         /// usData 0x0101 gives scale 1 and unit 1, so the result is "230.5KV".
         /// </summary>
-        private string FormatData(short sData, ushort usData, string suffix)
+        private string FormatData(long sData, ushort usData, string suffix)
         {
             string sign = "";
             // A scale outside 1 to 3, including 0, leaves the raw value unscaled.
             int scale = (usData & 0x0F00) >> 8;
             int unit = (usData & 0x000F);
 
-            // The value is converted to float before dividing so the decimals survive. Integer
+            // The value is converted to double before dividing so the decimals survive. Integer
             // division would drop them.
-            float fData = (float)sData;
+            double fData = sData;
 
 
             if (scale == 1) fData /= 10.0f;
@@ -2262,29 +2262,10 @@ namespace XProtocol.DetailView.Models
             if (unit == 1) sign = "K";
             else if (unit == 2) sign = "M";
 
-            // The float uses default formatting, so the number of decimals follows the value
+            // The double uses default formatting, so the number of decimals follows the value
             // rather than the scale. For example, 2300 at scale 1 shows as "230V", not "230.0V".
             return String.Format("{0}{1}{2}", fData, sign, suffix );
 
-        }
-        /// <summary>
-        /// Applies the same scale and unit rules as FormatData to a 32-bit reading.
-        /// </summary>
-        private string FormatTotal(uint uData, ushort usData, string suffix)
-        {
-            string sign = "";
-            int scale = (usData & 0x0F00) >> 8;
-            int unit = (usData & 0x000F);
-            double dData = (double)uData;
-
-            if (scale == 1) dData /= 10.0;
-            else if (scale == 2) dData /= 100.0;
-            else if (scale == 3) dData /= 1000.0;
-
-            if (unit == 1) sign = "K";
-            else if (unit == 2) sign = "M";
-
-            return String.Format("{0}{1}{2}", dData, sign, suffix);
         }
         /// <summary>
         /// Decodes the register block into the display fields, addressing each value by register
@@ -3317,7 +3298,7 @@ namespace XProtocol.DetailView.Models
             uint result = ((uint)(ushort)t1 << 16) | (ushort)t2;
             // Active power and total energy take their scale and unit from register 519. The
             // voltages and currents use register 518.
-            _WattMeter_TotalEffectivePower = FormatTotal(result, Util.CalAddress.mGetConverterAddrToUInt16(data, 519), "Wh");
+            _WattMeter_TotalEffectivePower = FormatData(result, Util.CalAddress.mGetConverterAddrToUInt16(data, 519), "Wh");
             #endregion
 
             // An empty property name tells WPF bindings that every property changed. This is why
