@@ -367,7 +367,7 @@ namespace XProtocol.ProcessProtocol
             AccumTrend(controller, 13, 0.1, 0);
             AccumTrend(controller, 14, 0.1, 1);
 
-            if ((CalAddress.mGetConverterAddressPos(353) & 0x01) > 0)
+            if ((controller.recent_data[153] & 0x01) > 0)
             {
                 AccumTrend(controller, 30, 0.1, 2);
                 AccumTrend(controller, 31, 0.1, 3);
@@ -378,7 +378,7 @@ namespace XProtocol.ProcessProtocol
                 InitTrend(controller, 3);
             }
 
-            if ((CalAddress.mGetConverterAddressPos(353) & 0x01) > 0)
+            if ((controller.recent_data[153] & 0x02) > 0)
             {
                 AccumTrend(controller, 32, 0.1, 4);
                 AccumTrend(controller, 33, 0.1, 5);
@@ -389,7 +389,7 @@ namespace XProtocol.ProcessProtocol
                 InitTrend(controller, 5);
             }
 
-            if ((CalAddress.mGetConverterAddressPos(353) & 0x01) > 0)
+            if ((controller.recent_data[153] & 0x04) > 0)
             {
                 AccumTrend(controller, 34, 0.1, 6);
                 AccumTrend(controller, 35, 0.1, 7);
