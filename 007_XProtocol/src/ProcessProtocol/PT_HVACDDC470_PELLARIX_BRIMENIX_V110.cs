@@ -388,13 +388,13 @@ namespace XProtocol.ProcessProtocol
 
         #region 추이로깅
         /// <summary>
-        /// Each sensor pair is gathered only while its enable setting has a position. Otherwise the
+        /// Each sensor pair is gathered only while its enable setting is nonzero. Otherwise the
         /// running trend for that slot is reset, so values left over from a sensor that was
         /// switched off are not carried on.
         /// </summary>
         public void TrendDataLogging(Common.Controller controller)
         {
-            if (Util.CalAddress.mGetConverterAddressPos(367) > 0)
+            if (controller.recent_data[167] != 0)
             {
                 // The trend slots come in pairs: an even slot holds temperature and the odd slot
                 // after it holds humidity. The 0.1 scale turns raw tenths into units, for example
@@ -409,7 +409,7 @@ namespace XProtocol.ProcessProtocol
                 InitTrend(controller, 1);
             }
 
-            if (Util.CalAddress.mGetConverterAddressPos(368) > 0)
+            if (controller.recent_data[168] != 0)
             {
                 AccumTrend(controller, 14, 0.1, 2); // Indoor Upper 온도
                 AccumTrend(controller, 18, 0.1, 3); // Indoor Upper 습도
@@ -420,7 +420,7 @@ namespace XProtocol.ProcessProtocol
                 InitTrend(controller, 3);
             }
 
-            if (Util.CalAddress.mGetConverterAddressPos(369) > 0)
+            if (controller.recent_data[169] != 0)
             {
                 AccumTrend(controller, 15, 0.1, 4); // Indoor Lower 온도
                 AccumTrend(controller, 19, 0.1, 5); // Indoor Lower 습도
@@ -431,7 +431,7 @@ namespace XProtocol.ProcessProtocol
                 InitTrend(controller, 5);
             }
 
-            if (Util.CalAddress.mGetConverterAddressPos(370) > 0)
+            if (controller.recent_data[170] != 0)
             {
                 AccumTrend(controller, 16, 0.1, 6); // SA 온도
                 AccumTrend(controller, 20, 0.1, 7); // SA 습도
@@ -470,7 +470,7 @@ namespace XProtocol.ProcessProtocol
 
         #region Excel 로깅/출력
         /// <summary>
-        /// One controller block is 8 columns wide, so datum moves by 8 only when the whole block is
+        /// One controller block is 10 columns wide, so datum moves by 10 only when the whole block is
         /// written. On any exception it returns false and leaves datum unchanged.
         /// </summary>
         public bool ExcelPrintData(ExcelWorksheet worksheet, ref int datum, Common.Controller controller, Dictionary<ushort, Common.LogValue[]> log)
@@ -480,7 +480,7 @@ namespace XProtocol.ProcessProtocol
                 ExcelBaseLayoutForDaily(worksheet, datum, controller.Name);
                 ExcelPrintDataForDaily(worksheet, datum, log);
 
-                datum += 8;
+                datum += 10;
             }
             catch
             {
@@ -526,9 +526,9 @@ namespace XProtocol.ProcessProtocol
             this.SetExcelText(ws, range, 10F, "", false, ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor3,
                                 OfficeOpenXml.Style.ExcelHorizontalAlignment.CenterContinuous, OfficeOpenXml.Style.ExcelVerticalAlignment.Center, Res2Str("ra_temp"));
 
-            // The RA temperature and humidity take 2 columns each. The four other pairs take 1
-            // column each and are merged down rows 5 to 6. That gives 2 + 2 + 6 = 10 headers
-            // across 8 columns, which matches the step sizes in ExcelPrintDataForDaily.
+            // The RA temperature and humidity take 2 columns each. The three other pairs take 1
+            // column each and are merged down rows 5 to 6. That gives 2 + 2 + 6 = 10 columns
+            // for the 8 items, which matches the step sizes in ExcelPrintDataForDaily.
             int row = 5;
             int start = idx + 1;
             idx = start + 1;
