@@ -868,7 +868,7 @@ namespace XProtocol.ProcessProtocol
 
         public int GetPrintPageWidth()
         { 
-            return 750;
+            return 800;
         }
         /// <summary>
         /// Column widths follow the sheet: temperature and humidity each take 100 (setting +
