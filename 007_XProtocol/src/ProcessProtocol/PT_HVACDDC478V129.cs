@@ -469,9 +469,9 @@ namespace XProtocol.ProcessProtocol
                 controller.loggingDataForStatus[3].count = 0;
             }
 
-            // Slots 4 and 5 both depend on flag 153, slots 6 and 7 on 154, and slots 8 and 9 on
-            // 155. Flag 155 also controls the AI3 slot 2.
-            if (controller.recent_data[153] > 0 )  // 공조 OA 센서
+            // Slots 4 and 5 both depend on flag 157 (OA), slots 6 and 7 on 158 (EA), and slots 8
+            // and 9 on 159 (MIX), the sensor flags that UpdateUIForControllerItem also reads.
+            if (controller.recent_data[157] > 0 )  // 공조 OA 센서
             {
                 value = controller.recent_data[30] * 0.1;       // OA 온도
                 if (controller.loggingDataForStatus[4].count == 0)
@@ -494,7 +494,7 @@ namespace XProtocol.ProcessProtocol
                 controller.loggingDataForStatus[4].count = 0;
             }
 
-            if (controller.recent_data[153] > 0)  // 공조 OA 센서
+            if (controller.recent_data[157] > 0)  // 공조 OA 센서
             {
                 value = controller.recent_data[31] * 0.1;       // OA 습도
                 if (controller.loggingDataForStatus[5].count == 0)
@@ -517,7 +517,7 @@ namespace XProtocol.ProcessProtocol
                 controller.loggingDataForStatus[5].count = 0;
             }
 
-            if (controller.recent_data[154] > 0)  // 공조 EA 센서
+            if (controller.recent_data[158] > 0)  // 공조 EA 센서
             {
                 value = controller.recent_data[32] * 0.1;       // EA 온도
                 if (controller.loggingDataForStatus[6].count == 0)
@@ -540,7 +540,7 @@ namespace XProtocol.ProcessProtocol
                 controller.loggingDataForStatus[6].count = 0;
             }
 
-            if (controller.recent_data[154] > 0)  // 공조 EA 센서
+            if (controller.recent_data[158] > 0)  // 공조 EA 센서
             {
                 value = controller.recent_data[33] * 0.1;       // EA 습도
                 if (controller.loggingDataForStatus[7].count == 0)
@@ -563,7 +563,7 @@ namespace XProtocol.ProcessProtocol
                 controller.loggingDataForStatus[7].count = 0;
             }
 
-            if (controller.recent_data[155] > 0)  // 공조 MIX 센서
+            if (controller.recent_data[159] > 0)  // 공조 MIX 센서
             {
                 value = controller.recent_data[34] * 0.1;       // MIX 온도
                 if (controller.loggingDataForStatus[8].count == 0)
@@ -585,7 +585,7 @@ namespace XProtocol.ProcessProtocol
                 controller.loggingDataForStatus[8].count = 0;
             }
 
-            if (controller.recent_data[155] > 0)  // 공조 MIX 센서
+            if (controller.recent_data[159] > 0)  // 공조 MIX 센서
             {
                 value = controller.recent_data[35] * 0.1;       // MIX 습도
                 if (controller.loggingDataForStatus[9].count == 0)
