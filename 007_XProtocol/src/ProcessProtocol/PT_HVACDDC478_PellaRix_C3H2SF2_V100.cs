@@ -410,7 +410,10 @@ namespace XProtocol.ProcessProtocol
                 }
                 else
                 {
-                    AccumTrend(controller, item.Address - 200, item.Multiply, idx);
+                    if (item.UseReplaceAddr && controller.recent_data[item.ReplaceCheckAddr - 200] == item.ReplaceValue)
+                        AccumTrend(controller, item.ReplaceAddr - 200, item.Multiply, idx);
+                    else
+                        AccumTrend(controller, item.Address - 200, item.Multiply, idx);
                 }
 
                 // idx advances even for skipped items, so the trend slots stay aligned with _mi.
