@@ -228,7 +228,7 @@ namespace XProtocol.ProcessProtocol
                 items.Add(6, "저온");
 
             if (((address >> 9) & 0x01) > 0)
-                items.Add(7, "고습");
+                items.Add(7, "고온");
 
             if (((address >> 10) & 0x01) > 0)
                 items.Add(8, "저습");
