@@ -1049,9 +1049,9 @@ namespace XProtocol.ProcessProtocol {
 
             nVal = CalAddress.mGetConverterAddrToInt16(packet, 230);
             item.Value2Current = string.Format("{0:F1}℃", nVal * 0.1);
-            // Registers 353–355 decide whether the outside, exhaust and mix values are shown. Zero
+            // Registers 355–357 decide whether the outside, exhaust and mix values are shown. Zero
             // hides the value. The high bit is ignored when reading them.
-            UInt16 uVal = CalAddress.mGetConverterAddrToUInt16IgnoreHighBit(packet, 353);
+            UInt16 uVal = CalAddress.mGetConverterAddrToUInt16IgnoreHighBit(packet, 355);
             if (uVal == 0)
                 item.IsShowValue2 = false;
             else
@@ -1059,7 +1059,7 @@ namespace XProtocol.ProcessProtocol {
 
             nVal = CalAddress.mGetConverterAddrToInt16(packet, 232);
             item.Value3Current = string.Format("{0:F1}℃", nVal * 0.1);
-            uVal = CalAddress.mGetConverterAddrToUInt16IgnoreHighBit(packet, 354);
+            uVal = CalAddress.mGetConverterAddrToUInt16IgnoreHighBit(packet, 356);
             if (uVal == 0)
                 item.IsShowValue3 = false;
             else
@@ -1067,7 +1067,7 @@ namespace XProtocol.ProcessProtocol {
 
             nVal = CalAddress.mGetConverterAddrToInt16(packet, 234);
             item.Value4Current = string.Format("{0:F1}℃", nVal * 0.1);
-            uVal = CalAddress.mGetConverterAddrToUInt16IgnoreHighBit(packet, 355);
+            uVal = CalAddress.mGetConverterAddrToUInt16IgnoreHighBit(packet, 357);
             if (uVal == 0)
                 item.IsShowValue4 = false;
             else
