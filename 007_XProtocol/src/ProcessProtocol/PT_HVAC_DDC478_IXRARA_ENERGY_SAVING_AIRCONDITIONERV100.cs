@@ -721,7 +721,7 @@ namespace XProtocol.ProcessProtocol
         public XControls.ControllerItem GetControllerItem(Controller controller)
         {
             return new XControls.ControllerItem(controller.ConverterID, controller.ID, controller.Name,
-            Res2Str("oa"), "", Res2Str("sa"), "", Res2Str("ea"), "", Res2Str("sa"), "",
+            Res2Str("oa"), "", Res2Str("sa"), "", Res2Str("RA"), "", Res2Str("ea"), "",
                 4, false, false, false);
         }
 
