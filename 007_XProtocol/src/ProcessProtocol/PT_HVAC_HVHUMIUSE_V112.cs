@@ -1087,9 +1087,9 @@ namespace XProtocol.ProcessProtocol
             {
                 Int16 int16_temp = mGetConverterAddrToInt16(packet, 230);
                 item.Value2Current = string.Format("{0:F1}℃", int16_temp * 0.1);
-                // Each extra reading shows only while its enable register (353, 354, 355) is
+                // Each extra reading shows only while its enable register (354, 355, 356) is
                 // non-zero. The high bit is ignored in that test.
-                if(mGetConverterAddrToUInt16IgnoreHighBit(packet, 353) == 0)
+                if(mGetConverterAddrToUInt16IgnoreHighBit(packet, 354) == 0)
                     item.IsShowValue2 = false;
                 else
                     item.IsShowValue2 = true;
@@ -1098,7 +1098,7 @@ namespace XProtocol.ProcessProtocol
             {
                 Int16 int16_temp = mGetConverterAddrToInt16(packet, 232);
                 item.Value3Current = string.Format("{0:F1}℃", int16_temp * 0.1);
-                if (mGetConverterAddrToUInt16IgnoreHighBit(packet, 354) == 0)
+                if (mGetConverterAddrToUInt16IgnoreHighBit(packet, 355) == 0)
                     item.IsShowValue3 = false;
                 else
                     item.IsShowValue3 = true;
@@ -1107,7 +1107,7 @@ namespace XProtocol.ProcessProtocol
             {
                 Int16 int16_temp = mGetConverterAddrToInt16(packet, 234);
                 item.Value4Current = string.Format("{0:F1}℃", int16_temp * 0.1);
-                if (mGetConverterAddrToUInt16IgnoreHighBit(packet, 355) == 0)
+                if (mGetConverterAddrToUInt16IgnoreHighBit(packet, 356) == 0)
                     item.IsShowValue4 = false;
                 else
                     item.IsShowValue4 = true;
