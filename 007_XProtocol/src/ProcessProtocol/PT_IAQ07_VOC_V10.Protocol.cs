@@ -527,7 +527,7 @@ namespace XProtocol.ProcessProtocol
 
             value = CalAddress.mGetConverterAddrToUInt16(data, 226);
 
-            if ((value & 0x0001) > 0) items.Add(00, "SGP30");
+            if ((value & 0x0001) > 0) items.Add(16, "SGP30");
 
             return items.Count;
         }
