@@ -1092,7 +1092,7 @@ namespace XProtocol.ProcessProtocol
 
         public int GetPrintPageWidth()
         {
-            return 990;
+            return 1080;
         }
 
         /// <summary>
