@@ -185,10 +185,11 @@ namespace XProtocol.ProcessProtocol
         public bool CheckControllerIsWarning(Controller controller, byte[] data)
         {
             int warnaddr = CalAddress.mGetConverterAddressPos(241);
+            int warnaddr2 = CalAddress.mGetConverterAddressPos(242);
             // Any nonzero byte in the two alarm registers counts as a warning, including bits that
             // CheckWarningData does not name, so the warning lamp can be on while the item list is
             // empty.
-            if (data[warnaddr] > 0 || data[warnaddr + 1] > 0 || data[warnaddr + 2] > 0) return true;
+            if (data[warnaddr] > 0 || data[warnaddr + 1] > 0 || data[warnaddr2] > 0 || data[warnaddr2 + 1] > 0) return true;
 
             return false;
         }
