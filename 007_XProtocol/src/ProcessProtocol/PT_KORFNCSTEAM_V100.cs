@@ -195,9 +195,12 @@ namespace XProtocol.ProcessProtocol
         {
             int pos = Util.CalAddress.mGetConverterAddressPos(241);
 
-            // Any nonzero byte in the three bytes starting at the alarm word's position counts as
-            // a warning, so this can be true even when CheckWarningData lists no item.
-            if (data[pos] > 0 || data[pos + 1] > 0 || data[pos + 2] > 0)
+            int pos2 = Util.CalAddress.mGetConverterAddressPos(242);
+
+            // Any nonzero byte in the three bytes starting at the alarm word's position, or in the
+            // low byte of the second alarm word, counts as a warning, so this can be true even
+            // when CheckWarningData lists no item.
+            if (data[pos] > 0 || data[pos + 1] > 0 || data[pos + 2] > 0 || data[pos2 + 1] > 0)
                 return true;
 
             return false;
