@@ -488,7 +488,7 @@ namespace XProtocol.ProcessProtocol
             // Illumination covers two columns, point and point+1, in row 5 only. Row 6 below it is
             // split into setting and measure.
             address = ExcelCellBase.GetAddress(5, point,
-                6, point + 1);
+                5, point + 1);
             ws.Cells[address].Merge = true;
             base.SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3,
                 ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("illumination"));
