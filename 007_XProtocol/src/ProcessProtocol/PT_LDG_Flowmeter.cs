@@ -428,7 +428,7 @@ namespace XProtocol.ProcessProtocol
             SetExcelText(ws, strCell, 10, "", false, ref excelFontColor, ref excelCellColor3, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("flow"));
 
             today = datum+1;
-            strCell = ExcelCellBase.GetAddress(5, datum, 6, today);
+            strCell = ExcelCellBase.GetAddress(5, today, 6, today);
             ws.Cells[strCell].Merge = true;
             SetExcelText(ws, strCell, 10, "", false, ref excelFontColor, ref excelCellColor4, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("total_flow"));
 
