@@ -681,7 +681,7 @@ namespace XProtocol.ProcessProtocol
         }
 
         /// <summary>
-        /// Reads the 4-bit unit field at bit_shift in recent_data[30]. Bits 0 to 1 give ℃ and take
+        /// Reads the 4-bit unit field at bit_shift in value. Bits 0 to 1 give ℃ and take
         /// precedence over bit 2 (bar), which takes precedence over bit 3 (V). For example, a field
         /// of 0x5 gives ℃, 0x4 gives bar, and 0 gives no unit.
         /// </summary>
@@ -689,7 +689,7 @@ namespace XProtocol.ProcessProtocol
         {
             int i;
 
-            i = (controller.recent_data[30] >> bit_shift) & 0x0f;
+            i = (value >> bit_shift) & 0x0f;
             if ((i & 0x3) > 0)//℃
                 return "℃";
             else if ((i & 0x4) > 0)//bar
@@ -906,6 +906,7 @@ namespace XProtocol.ProcessProtocol
                     models.Add("S6", objects.GetValue("S6").ToString());
                     models.Add("S7", objects.GetValue("S7").ToString());
                     models.Add("S8", objects.GetValue("S8").ToString());
+                    controller.additional_List.Add(key, models);
                 }
             }
             else if (key == "stall_type")
