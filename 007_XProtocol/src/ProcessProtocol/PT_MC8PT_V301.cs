@@ -973,6 +973,7 @@ namespace XProtocol.ProcessProtocol
                     addList.Add("S6", json.GetValue("S6").ToString());
                     addList.Add("S7", json.GetValue("S7").ToString());
                     addList.Add("S8", json.GetValue("S8").ToString());
+                    UpdateDictionaryValue(controller.additional_List, key, addList);
                 }
             }
         }
