@@ -174,7 +174,7 @@ namespace XProtocol.ProcessProtocol
             index++;
 
             // The fan-output reading is logged every time, even while the sensor fault is set.
-            value = controller.recent_data[10] * 0.1;
+            value = controller.recent_data[10];
             controller.loggingDataForStatus[index].AddValue(value, true);
         }
 
