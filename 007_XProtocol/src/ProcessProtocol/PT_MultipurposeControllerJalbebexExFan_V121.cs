@@ -165,7 +165,7 @@ namespace XProtocol.ProcessProtocol
             i++;
 
             //배기률
-            value = controller.recent_data[10] * 0.1;
+            value = controller.recent_data[10];
             controller.loggingDataForStatus[i].AddValue(value, true);
 
             return;
@@ -604,8 +604,8 @@ namespace XProtocol.ProcessProtocol
             }            
             
             value = Util.CalAddress.mGetConverterAddrToInt16(packet, 0xD2);
-            // Fan output is shown as a whole percentage, with no scaling. The trend log, by
-            // contrast, scales the raw byte by 0.1.
+            // Fan output is shown as a whole percentage, with no scaling. The trend log also
+            // keeps the raw byte unscaled.
             item.Value2Current = string.Format("{0}%", value);    
             item.IsRunning = controller.IsRunning;
             item.IsWarning = controller.IsWarning;
