@@ -615,21 +615,21 @@ namespace XProtocol.ProcessProtocol
 
 
         /// <summary>
-        /// Trend export columns for sensors 1-8. Their addresses are 240-247, not the 209-216 used
-        /// for daily logging.
+        /// Trend export columns for sensors 1-8. They use addresses 209-216, the same as daily
+        /// logging.
         /// </summary>
         public ExcelTrendGroup ExcelExportTemplate(Controller controller)
         {
                         Dictionary<String, String> tmpDevices = (Dictionary<String, String>)(controller.additional_List["MC8PT"]);
             ExcelTrendGroup tempTrendGroup = new ExcelTrendGroup(controller.Name, new ExcelTrenditems[] {
-                new ExcelTrenditems(tmpDevices["S1"],240) {horizontalWidth=10},
-                    new ExcelTrenditems(tmpDevices["S2"],241) {horizontalWidth=10},
-                    new ExcelTrenditems(tmpDevices["S3"],242) {horizontalWidth=10},
-                    new ExcelTrenditems(tmpDevices["S4"],243) {horizontalWidth=10},
-                    new ExcelTrenditems(tmpDevices["S5"],244) {horizontalWidth=10},
-                    new ExcelTrenditems(tmpDevices["S6"],245) {horizontalWidth=10},
-                    new ExcelTrenditems(tmpDevices["S7"],246) {horizontalWidth=10},
-                    new ExcelTrenditems(tmpDevices["S8"],247) {horizontalWidth=10}
+                new ExcelTrenditems(tmpDevices["S1"],209) {horizontalWidth=10},
+                    new ExcelTrenditems(tmpDevices["S2"],210) {horizontalWidth=10},
+                    new ExcelTrenditems(tmpDevices["S3"],211) {horizontalWidth=10},
+                    new ExcelTrenditems(tmpDevices["S4"],212) {horizontalWidth=10},
+                    new ExcelTrenditems(tmpDevices["S5"],213) {horizontalWidth=10},
+                    new ExcelTrenditems(tmpDevices["S6"],214) {horizontalWidth=10},
+                    new ExcelTrenditems(tmpDevices["S7"],215) {horizontalWidth=10},
+                    new ExcelTrenditems(tmpDevices["S8"],216) {horizontalWidth=10}
             });
             return tempTrendGroup;
         }
