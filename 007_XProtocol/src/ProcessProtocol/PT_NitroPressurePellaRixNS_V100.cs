@@ -118,8 +118,8 @@ namespace XProtocol.ProcessProtocol
         {
             if (bUse)
             {
-                // Raw register values are in tenths; for example, 75 becomes 7.5.
-                double d = (double)controller.recent_data[data_index] * 0.1;
+                // Raw pressure values are in tenths; for example, 75 becomes 7.5. Concentration is raw ppm.
+                double d = (double)controller.recent_data[data_index] * (data_index == 12 ? 1.0 : 0.1);
 
                 // The first sample seeds max, min and sum, so they never start from leftover
                 // values.
@@ -320,11 +320,11 @@ namespace XProtocol.ProcessProtocol
             if (logValues == null)
                 return;
 
-            int tagRow = 0;
+            int tagRow = datum - 1;
             string address = string.Empty;
 
-            // tagRow starts at 1, not at datum, so the values are written to rows 1 and 2 whatever
-            // datum the layout used.
+            // tagRow starts one above datum, so the values are written to rows datum and datum+1,
+            // matching the layout.
             tagRow++;
 
             LogValue[] values;
