@@ -642,9 +642,9 @@ namespace XProtocol.ProcessProtocol
                 item1.EQPCode = ICTData.EQPCODE.ES01;
                 item1.EQPName = controller.Name;
                 item1.EQPNo = string.Format("{0}-{1}", controller.ConverterID, controller.ID);
-                // Temperature and humidity come from registers 252 and 253, not from 233 and 234
-                // where the trend log reads them.
-                item1.Val1 = string.Format("{0:F1}", controller.recent_data[52] * 0.1);
+                // Temperature and humidity come from registers 233 and 234, where the trend log
+                // reads them.
+                item1.Val1 = string.Format("{0:F1}", controller.recent_data[33] * 0.1);
                 item1.Time = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
                 if (controller.additional_List.ContainsKey("stall_type")) item1.StallTypeCode = (string)controller.additional_List["stall_type"];
@@ -655,7 +655,7 @@ namespace XProtocol.ProcessProtocol
                 item2.EQPCode = ICTData.EQPCODE.ES02;
                 item2.EQPName = controller.Name;
                 item2.EQPNo = string.Format("{0}-{1}", controller.ConverterID, controller.ID);
-                item2.Val1 = string.Format("{0:F1}", controller.recent_data[53] * 0.1);
+                item2.Val1 = string.Format("{0:F1}", controller.recent_data[34] * 0.1);
                 item2.Time = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
                 if (controller.additional_List.ContainsKey("stall_type")) item2.StallTypeCode = (string)controller.additional_List["stall_type"];
