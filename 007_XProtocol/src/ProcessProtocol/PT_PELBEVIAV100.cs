@@ -71,39 +71,39 @@ namespace XProtocol.ProcessProtocol
             // this packet.
             items.Clear();
 
-            // Each fault word is compared for equality, not tested bit by bit, so a word with two
-            // fault bits set matches none of the cases and adds no entry.
+            // Each fault bit is tested separately, so a word with several fault bits set adds an
+            // entry for each of them.
             UInt16 HiWord = CalAddress.mGetConverterAddrToUInt16(data, 0, 0);
 
-            if (HiWord == 0x0002)
+            if ((HiWord & 0x0002) != 0)
                 items.Add((int)KE_DIVERSE_FAULT.DIVERSE_FAULT_CHW1, "CTCH-01 / FAULT");
-            if (HiWord == 0x0020)
+            if ((HiWord & 0x0020) != 0)
                 items.Add((int)KE_DIVERSE_FAULT.DIVERSE_FAULT_CHW1_SB, "CTCH-SB / FAULT");
-            if (HiWord == 0x0200)
+            if ((HiWord & 0x0200) != 0)
                 items.Add((int)KE_DIVERSE_FAULT.DIVERSE_FAULT_CHW2, "CTCH-02 / FAULT");
-            if (HiWord == 0x2000)
+            if ((HiWord & 0x2000) != 0)
                 items.Add((int)KE_DIVERSE_FAULT.DIVERSE_FAULT_SEU1, "SEU-01 / FAULT");
 
             // The second word holds the overheat, pump-trip and boiler faults; 0x0200 here means a
             // pump trip, while the same value in the first word means CTCH-02.
             HiWord = CalAddress.mGetConverterAddrToUInt16(data, 1, 0);
 
-            if (HiWord == 0x0040)
+            if ((HiWord & 0x0040) != 0)
                 items.Add((int)KE_DIVERSE_FAULT.DIVERSE_FAULT_OVERTEMP, Res2Str("over_temp"));
 
-            if (HiWord == 0x0080)
+            if ((HiWord & 0x0080) != 0)
                 items.Add((int)KE_DIVERSE_FAULT.DIVERSE_FAULT_HPump_A_Trip, Res2Str("hotwater_circulation_pumpa_trip"));
 
-            if (HiWord == 0x0100)
+            if ((HiWord & 0x0100) != 0)
                 items.Add((int)KE_DIVERSE_FAULT.DIVERSE_FAULT_HPump_B_Trip, Res2Str("hotwater_circulation_pumpb_trip"));
 
-            if (HiWord == 0x0200)
+            if ((HiWord & 0x0200) != 0)
                 items.Add((int)KE_DIVERSE_FAULT.DIVERSE_FAULT_CPump_Trip, Res2Str("convection_circulation_pump_trip"));
 
-            if (HiWord == 0x0400)
+            if ((HiWord & 0x0400) != 0)
                 items.Add((int)KE_DIVERSE_FAULT.DIVERSE_FAULT_BOILER1, Res2Str("boiler1_fault"));
 
-            if (HiWord == 0x0800)
+            if ((HiWord & 0x0800) != 0)
                 items.Add((int)KE_DIVERSE_FAULT.DIVERSE_FAULT_BOILER2, Res2Str("boiler2_fault"));
 
             return items.Count();
@@ -124,8 +124,8 @@ namespace XProtocol.ProcessProtocol
             UInt16 HiWord_0 = CalAddress.mGetConverterAddrToUInt16(data, 0, 0);
             UInt16 HiWord_1 = CalAddress.mGetConverterAddrToUInt16(data, 1, 0);
 
-            if (HiWord_0 == 0x0002 || HiWord_0 == 0x0020 || HiWord_0 == 0x0200 || HiWord_0 == 0x2000 ||
-                HiWord_1 == 0x0040 || HiWord_1 == 0x0080 || HiWord_1 == 0x0100 || HiWord_1 == 0x0200 || HiWord_1 == 0x0400 || HiWord_1 == 0x0800)
+            if ((HiWord_0 & (0x0002 | 0x0020 | 0x0200 | 0x2000)) != 0 ||
+                (HiWord_1 & (0x0040 | 0x0080 | 0x0100 | 0x0200 | 0x0400 | 0x0800)) != 0)
                 return true;
             else
                 return false;
