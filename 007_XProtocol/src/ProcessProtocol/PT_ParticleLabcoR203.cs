@@ -615,10 +615,10 @@ namespace XProtocol.ProcessProtocol
             bool bDrawRect = false;
 
             // bDrawRect is false here, so leftOffset advances by 50 between the two item columns.
-            PrintLogDataItem(g, 200, logValues, leftOffset, nTop, bDrawRect, PageNo);
+            PrintLogDataItem(g, 2, logValues, leftOffset, nTop, bDrawRect, PageNo);
             leftOffset += (bDrawRect ? 100 : 50);
             bDrawRect = false;
-            PrintLogDataItem(g, 201, logValues, leftOffset, nTop, bDrawRect, PageNo);
+            PrintLogDataItem(g, 4, logValues, leftOffset, nTop, bDrawRect, PageNo);
         }
         public BaseDetailView GetDetailView(Controller controller)
         {
