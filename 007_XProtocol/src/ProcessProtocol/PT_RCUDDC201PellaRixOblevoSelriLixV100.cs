@@ -304,12 +304,12 @@ namespace XProtocol.ProcessProtocol
 
             if (controller.recent_data[15] == 1)
             {
-                // Flag 82 set means DP arrives in whole units; otherwise it is in hundredths, e.g.
+                // Flag 59 set means DP arrives in whole units; otherwise it is in hundredths, e.g.
                 // 125 gives 1.25.
-                if (controller.recent_data[82] == 1)
-                    value = controller.recent_data[98];
+                if (controller.recent_data[59] == 1)
+                    value = controller.recent_data[82];
                 else
-                    value = controller.recent_data[98] * 0.01;
+                    value = controller.recent_data[82] * 0.01;
 
                 if (controller.loggingDataForStatus[2].count == 0)
                 {
@@ -430,7 +430,7 @@ namespace XProtocol.ProcessProtocol
                 avgValue = Math.Round(avgValue, 1);
 
                 double setValue = 0;
-                // The DP set value is scaled by recent_data[59], not by flag 82 used while
+                // The DP set value is scaled by recent_data[59], the same flag used while
                 // logging; 150 gives 150 when the flag is 1 and 1.50 otherwise.
                 if (controller.recent_data[59] == 1)
                     setValue = controller.recent_data[5];
