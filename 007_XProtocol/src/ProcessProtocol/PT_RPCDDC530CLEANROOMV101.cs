@@ -322,6 +322,8 @@ namespace XProtocol.ProcessProtocol
         {
             int addressPos;
             double buf;
+            // Pressure scale from this controller's own unit register (address 311).
+            double multi = controller.recent_data[111] == 0 ? 0.01 : 0.1;
             // PV_1
             if ((controller.recent_data[104] & 0x0010) > 0)
             {
@@ -368,8 +370,7 @@ namespace XProtocol.ProcessProtocol
             //Pressure1
             if ((controller.recent_data[104] & 0x0001) > 0)
             {
-                // The pressure scale comes from the shared multi field, so a period logged under
-                // one unit and summarised under another mixes scales.
+                // The pressure scale follows this controller's unit, read from recent_data[111].
                 buf = (double)controller.recent_data[11] * multi;
                 if (controller.loggingDataForStatus[2].count == 0)
                 {
@@ -446,9 +447,9 @@ namespace XProtocol.ProcessProtocol
             double max = 0.0;
             double min = 0.0;
             double avg = 0.0;
-            // Scale 0.1 (Pa) gives one decimal; 0.01 (mmAq) gives two, so 1.255 stays 1.26 instead
-            // of 1.3.
-            int decimals = multi == 0.1 ? 1 : 2;
+            // This controller's unit (recent_data[111]): Pa (scale 0.1) gives one decimal; mmAq
+            // (scale 0.01) gives two, so 1.255 stays 1.26 instead of 1.3.
+            int decimals = controller.recent_data[111] == 0 ? 2 : 1;
             TrendLogItems items = new TrendLogItems(controller);
 
             if (controller.loggingDataForStatus[0].count > 0)
@@ -994,8 +995,8 @@ namespace XProtocol.ProcessProtocol
         /// <summary>
         /// These fields live on the singleton, so they are shared by every controller using this
         /// protocol. Each call to UpdateUIForControllerItem overwrites them from that controller's
-        /// packet. TrendDataLogging, SummaryTrendData and GetControllerItem then use whatever the
-        /// last packet set.
+        /// packet. GetControllerItem then uses whatever the last packet set; TrendDataLogging and
+        /// SummaryTrendData read each controller's own unit.
         /// </summary>
         string unit = "mmAq";
         double multi = 0.1;
