@@ -751,7 +751,7 @@ namespace XProtocol.ProcessProtocol
 
 			tempValue = CalAddress.mGetConverterAddrToInt16(packet, 228);
 			double DoubleValue;
-			// packet[96] is the byte form of word 48, so it is the same scale selector that
+			// packet[96] is the low byte of word 46, so it is the same scale selector that
 			// TrendDataLogging reads as recent_data[46]. For example, a raw 150 shows as "1.50bar"
 			// when it is 0 and "15.0bar" otherwise.
 			if (packet[96] == 0)
