@@ -899,6 +899,8 @@ namespace XProtocol.ProcessProtocol
                         }
                     }
                 }
+                else
+                    startCol += guide[i] ? 2 : 1;
             }
         }
 
