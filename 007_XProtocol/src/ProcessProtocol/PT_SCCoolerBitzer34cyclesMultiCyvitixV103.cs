@@ -313,129 +313,138 @@ namespace XProtocol.ProcessProtocol
             if ((data[address] & 0x80) > 0)
                 items.Add(32, "1호기-오일고온점검");
             address = 212;
-            // Units 2 and 3 reuse the same keys as unit 1. Dictionary.Add throws ArgumentException
-            // if the same warning is active on two units at once, for example bit 0x02 at offsets
-            // 208 and 212 together.
+            // Units 2 and 3 reuse the same keys as unit 1. When the same warning is active on more
+            // than one unit, for example bit 0x02 at offsets 208 and 212 together, AddWarning joins
+            // the texts under that key.
             if ((data[address] & 0x02) > 0)
-                items.Add(1, "2호기-콤프점검");
+                AddWarning(items, 1, "2호기-콤프점검");
             if ((data[address] & 0x04) > 0)
-                items.Add(2, "2호기-저압입력점검");
+                AddWarning(items, 2, "2호기-저압입력점검");
             if ((data[address] & 0x08) > 0)
-                items.Add(3, "2호기-고압입력점검");
+                AddWarning(items, 3, "2호기-고압입력점검");
             if ((data[address] & 0x10) > 0)
-                items.Add(4, "2호기-INT점검");
+                AddWarning(items, 4, "2호기-INT점검");
             if ((data[address] & 0x20) > 0)
-                items.Add(5, "2호기-오일흐름/MPV점검");
+                AddWarning(items, 5, "2호기-오일흐름/MPV점검");
             if ((data[address] & 0x40) > 0)
-                items.Add(6, "2호기-오일레벨점검");
+                AddWarning(items, 6, "2호기-오일레벨점검");
             if ((data[address] & 0x80) > 0)
-                items.Add(7, "2호기-오일차압점검");
+                AddWarning(items, 7, "2호기-오일차압점검");
             // Units 2 and 3 check only bits 0x01, 0x20, 0x40 and 0x80 of this byte. Bits 0x02 to
             // 0x10 are never reported for them.
             address = 211;
             if ((data[address] & 0x01) > 0)
-                items.Add(8, "2호기-역상점검");            
+                AddWarning(items, 8, "2호기-역상점검");
             if ((data[address] & 0x20) > 0)
-                items.Add(13, "2호기-저압불안정점검");
+                AddWarning(items, 13, "2호기-저압불안정점검");
             if ((data[address] & 0x40) > 0)
-                items.Add(14, "2호기-고압점검");
+                AddWarning(items, 14, "2호기-고압점검");
             if ((data[address] & 0x80) > 0)
-                items.Add(15, "2호기-차압점검");
+                AddWarning(items, 15, "2호기-차압점검");
             address = 214;
             if ((data[address] & 0x01) > 0)
-                items.Add(16, "2호기-저압센서점검");
+                AddWarning(items, 16, "2호기-저압센서점검");
             if ((data[address] & 0x02) > 0)
-                items.Add(17, "2호기-고압센서점검");
+                AddWarning(items, 17, "2호기-고압센서점검");
             if ((data[address] & 0x04) > 0)
-                items.Add(18, "2호기-유압센서점검");
+                AddWarning(items, 18, "2호기-유압센서점검");
             if ((data[address] & 0x08) > 0)
-                items.Add(20, "2호기-토출센서점검");
+                AddWarning(items, 20, "2호기-토출센서점검");
             if ((data[address] & 0x10) > 0)
-                items.Add(21, "2호기-제어센서점검");
+                AddWarning(items, 21, "2호기-제어센서점검");
             if ((data[address] & 0x20) > 0)
-                items.Add(22, "2호기-오일센서점검");
+                AddWarning(items, 22, "2호기-오일센서점검");
             if ((data[address] & 0x40) > 0)
-                items.Add(23, "2호기-흡입센서점검");
+                AddWarning(items, 23, "2호기-흡입센서점검");
             if ((data[address] & 0x80) > 0)
-                items.Add(24, "2호기-전류센서점검");
+                AddWarning(items, 24, "2호기-전류센서점검");
             address = 213;
             if ((data[address] & 0x01) > 0)
-                items.Add(25, "2호기-토출고온점검");
+                AddWarning(items, 25, "2호기-토출고온점검");
             if ((data[address] & 0x02) > 0)
-                items.Add(26, "2호기-오일팬점검");
+                AddWarning(items, 26, "2호기-오일팬점검");
             if ((data[address] & 0x04) > 0)
-                items.Add(27, "2호기-저온점검");
+                AddWarning(items, 27, "2호기-저온점검");
             if ((data[address] & 0x08) > 0)
-                items.Add(28, "2호기-고온점검");
+                AddWarning(items, 28, "2호기-고온점검");
             if ((data[address] & 0x10) > 0)
-                items.Add(29, "2호기-저압점검");
+                AddWarning(items, 29, "2호기-저압점검");
             if ((data[address] & 0x20) > 0)
-                items.Add(30, "2호기-슬레이브통신에러");
+                AddWarning(items, 30, "2호기-슬레이브통신에러");
             if ((data[address] & 0x40) > 0)
-                items.Add(31, "2호기-과냉점검");
+                AddWarning(items, 31, "2호기-과냉점검");
             if ((data[address] & 0x80) > 0)
-                items.Add(32, "2호기-오일고온점검");
+                AddWarning(items, 32, "2호기-오일고온점검");
             address = 216;
             if ((data[address] & 0x02) > 0)
-                items.Add(1, "3호기-콤프점검");
+                AddWarning(items, 1, "3호기-콤프점검");
             if ((data[address] & 0x04) > 0)
-                items.Add(2, "3호기-저압입력점검");
+                AddWarning(items, 2, "3호기-저압입력점검");
             if ((data[address] & 0x08) > 0)
-                items.Add(3, "3호기-고압입력점검");
+                AddWarning(items, 3, "3호기-고압입력점검");
             if ((data[address] & 0x10) > 0)
-                items.Add(4, "3호기-INT점검");
+                AddWarning(items, 4, "3호기-INT점검");
             if ((data[address] & 0x20) > 0)
-                items.Add(5, "3호기-오일흐름/MPV점검");
+                AddWarning(items, 5, "3호기-오일흐름/MPV점검");
             if ((data[address] & 0x40) > 0)
-                items.Add(6, "3호기-오일레벨점검");
+                AddWarning(items, 6, "3호기-오일레벨점검");
             if ((data[address] & 0x80) > 0)
-                items.Add(7, "3호기-오일차압점검");
+                AddWarning(items, 7, "3호기-오일차압점검");
             address = 215;
             if ((data[address] & 0x01) > 0)
-                items.Add(8, "3호기-역상점검");
+                AddWarning(items, 8, "3호기-역상점검");
             if ((data[address] & 0x20) > 0)
-                items.Add(13, "3호기-저압불안정점검");
+                AddWarning(items, 13, "3호기-저압불안정점검");
             if ((data[address] & 0x40) > 0)
-                items.Add(14, "3호기-고압점검");
+                AddWarning(items, 14, "3호기-고압점검");
             if ((data[address] & 0x80) > 0)
-                items.Add(15, "3호기-차압점검");
+                AddWarning(items, 15, "3호기-차압점검");
             address = 218;
             if ((data[address] & 0x01) > 0)
-                items.Add(16, "3호기-저압센서점검");
+                AddWarning(items, 16, "3호기-저압센서점검");
             if ((data[address] & 0x02) > 0)
-                items.Add(17, "3호기-고압센서점검");
+                AddWarning(items, 17, "3호기-고압센서점검");
             if ((data[address] & 0x04) > 0)
-                items.Add(18, "3호기-유압센서점검");
+                AddWarning(items, 18, "3호기-유압센서점검");
             if ((data[address] & 0x08) > 0)
-                items.Add(20, "3호기-토출센서점검");
+                AddWarning(items, 20, "3호기-토출센서점검");
             if ((data[address] & 0x10) > 0)
-                items.Add(21, "3호기-제어센서점검");
+                AddWarning(items, 21, "3호기-제어센서점검");
             if ((data[address] & 0x20) > 0)
-                items.Add(22, "3호기-오일센서점검");
+                AddWarning(items, 22, "3호기-오일센서점검");
             if ((data[address] & 0x40) > 0)
-                items.Add(23, "3호기-흡입센서점검");
+                AddWarning(items, 23, "3호기-흡입센서점검");
             if ((data[address] & 0x80) > 0)
-                items.Add(24, "3호기-전류센서점검");
+                AddWarning(items, 24, "3호기-전류센서점검");
             address = 217;
             if ((data[address] & 0x01) > 0)
-                items.Add(25, "3호기-토출고온점검");
+                AddWarning(items, 25, "3호기-토출고온점검");
             if ((data[address] & 0x02) > 0)
-                items.Add(26, "3호기-오일팬점검");
+                AddWarning(items, 26, "3호기-오일팬점검");
             if ((data[address] & 0x04) > 0)
-                items.Add(27, "3호기-저온점검");
+                AddWarning(items, 27, "3호기-저온점검");
             if ((data[address] & 0x08) > 0)
-                items.Add(28, "3호기-고온점검");
+                AddWarning(items, 28, "3호기-고온점검");
             if ((data[address] & 0x10) > 0)
-                items.Add(29, "3호기-저압점검");
+                AddWarning(items, 29, "3호기-저압점검");
             if ((data[address] & 0x20) > 0)
-                items.Add(30, "3호기-슬레이브통신에러");
+                AddWarning(items, 30, "3호기-슬레이브통신에러");
             if ((data[address] & 0x40) > 0)
-                items.Add(31, "3호기-과냉점검");
+                AddWarning(items, 31, "3호기-과냉점검");
             if ((data[address] & 0x80) > 0)
-                items.Add(32, "3호기-오일고온점검");
+                AddWarning(items, 32, "3호기-오일고온점검");
 
             // The return value is the number of distinct active keys, not the number of set bits.
             return items.Count();
+        }
+
+        private static void AddWarning(Dictionary<int, string> items, int key, string text)
+        {
+            string existing;
+            if (items.TryGetValue(key, out existing))
+                items[key] = existing + ", " + text;
+            else
+                items.Add(key, text);
         }
 
         /// <summary>
@@ -458,11 +467,13 @@ namespace XProtocol.ProcessProtocol
         /// </summary>
         public bool CheckControllerIsWarning(Controller controller, byte[] data)
         {
-            // Any nonzero byte across three consecutive registers starting at 302 (six bytes)
+            // Any nonzero byte across six consecutive registers starting at 302 (twelve bytes)
             // marks the controller as warning, whatever the individual bits mean.
             int index = Util.CalAddress.mGetConverterAddressPos(302);
             if (data[index] > 0 || data[index + 1] > 0 ||  data[index + 2] > 0 ||
-                data[index + 3] > 0 || data[index + 4] > 0 || data[index + 5] > 0)
+                data[index + 3] > 0 || data[index + 4] > 0 || data[index + 5] > 0 ||
+                data[index + 6] > 0 || data[index + 7] > 0 || data[index + 8] > 0 ||
+                data[index + 9] > 0 || data[index + 10] > 0 || data[index + 11] > 0)
                 return true;
 
             return false;
@@ -1240,8 +1251,8 @@ namespace XProtocol.ProcessProtocol
                 ExcelBaseLayout_Daily(worksheet, datum, controller.Name);
                 ExcelPrintData_Daily(worksheet, datum, log);
 
-                // Advances the caller's base position for the next controller block by 8.
-                datum += 8;
+                // Advances the caller's base position for the next controller block by 24.
+                datum += 24;
             }
             catch
             {
