@@ -515,201 +515,208 @@ namespace XProtocol.ProcessProtocol
             if ((data[val] & 0x80) > 0)
                 items.Add(32, "1호기-오일고온점검");
 
-            // Units 2 to 4 reuse keys 1 to 31 that unit 1 already added. Dictionary.Add throws
-            // ArgumentException when the same fault bit is set on more than one unit, so the keys
-            // would need to be made unique per unit before several units can report faults at the
-            // same time.
+            // Units 2 to 4 reuse keys 1 to 31 that unit 1 already added. When the same fault bit
+            // is set on more than one unit, AddWarning joins the texts under that one key.
             val = 262;
             if ((data[val] & 2) > 0)
-                items.Add(1, "2호기-콤프점검");
+                AddWarning(items, 1, "2호기-콤프점검");
             if ((data[val] & 4) > 0)
-                items.Add(2, "2호기-저압입력점검");
+                AddWarning(items, 2, "2호기-저압입력점검");
             if ((data[val] & 8) > 0)
-                items.Add(3, "2호기-고압입력점검");
+                AddWarning(items, 3, "2호기-고압입력점검");
             if ((data[val] & 0x10) > 0)
-                items.Add(4, "2호기-INT점검");
+                AddWarning(items, 4, "2호기-INT점검");
             if ((data[val] & 0x20) > 0)
-                items.Add(5, "2호기-오일흐름/MPV점검");
+                AddWarning(items, 5, "2호기-오일흐름/MPV점검");
             if ((data[val] & 0x40) > 0)
-                items.Add(6, "2호기-오일레벨점검");
+                AddWarning(items, 6, "2호기-오일레벨점검");
             if ((data[val] & 0x80) > 0)
-                items.Add(7, "2호기-오일차압점검");
+                AddWarning(items, 7, "2호기-오일차압점검");
 
             // Bits 2 to 16 are not checked for units 2 to 4, so those units report fewer faults
             // than unit 1.
             val = 261;
             if ((data[val] & 1) > 0)
-                items.Add(8, "2호기-역상점검");
+                AddWarning(items, 8, "2호기-역상점검");
 
             if ((data[val] & 0x20) > 0)
-                items.Add(13, "2호기-저압불안정점검");
+                AddWarning(items, 13, "2호기-저압불안정점검");
             if ((data[val] & 0x40) > 0)
-                items.Add(14, "2호기-고압점검");
+                AddWarning(items, 14, "2호기-고압점검");
             if ((data[val] & 0x80) > 0)
-                items.Add(15, "2호기-차압점검");
+                AddWarning(items, 15, "2호기-차압점검");
 
             val = 264;
             if ((data[val] & 1) > 0)
-                items.Add(16, "2호기-저압센서점검");
+                AddWarning(items, 16, "2호기-저압센서점검");
             if ((data[val] & 2) > 0)
-                items.Add(17, "2호기-고압센서점검");
+                AddWarning(items, 17, "2호기-고압센서점검");
             if ((data[val] & 4) > 0)
-                items.Add(18, "2호기-유압센서점검");
+                AddWarning(items, 18, "2호기-유압센서점검");
 
             if ((data[val] & 8) > 0)
-                items.Add(20, "2호기-토출센서점검");
+                AddWarning(items, 20, "2호기-토출센서점검");
             if ((data[val] & 0x10) > 0)
-                items.Add(21, "2호기-제어센서점검");
+                AddWarning(items, 21, "2호기-제어센서점검");
             if ((data[val] & 0x20) > 0)
-                items.Add(22, "2호기-오일센서점검");
+                AddWarning(items, 22, "2호기-오일센서점검");
             if ((data[val] & 0x40) > 0)
-                items.Add(23, "2호기-흡입센서점검");
+                AddWarning(items, 23, "2호기-흡입센서점검");
             if ((data[val] & 0x80) > 0)
-                items.Add(24, "2호기-전류센서점검");
+                AddWarning(items, 24, "2호기-전류센서점검");
 
             val = 263;
             if ((data[val] & 1) > 0)
-                items.Add(25, "2호기-토출고온점검");
+                AddWarning(items, 25, "2호기-토출고온점검");
             if ((data[val] & 2) > 0)
-                items.Add(26, "2호기-오일팬점검");
+                AddWarning(items, 26, "2호기-오일팬점검");
             if ((data[val] & 4) > 0)
-                items.Add(27, "2호기-저온점검");
+                AddWarning(items, 27, "2호기-저온점검");
             if ((data[val] & 8) > 0)
-                items.Add(28, "2호기-고온점검");
+                AddWarning(items, 28, "2호기-고온점검");
             if ((data[val] & 0x10) > 0)
-                items.Add(29, "2호기-저압점검");
+                AddWarning(items, 29, "2호기-저압점검");
             if ((data[val] & 0x20) > 0)
-                items.Add(30, "2호기-슬레이브통신에러");
+                AddWarning(items, 30, "2호기-슬레이브통신에러");
 
             // For units 2 to 4, bit 0x40 is skipped and bit 0x80 maps to key 31. Unit 1 uses key
             // 32 for the same bit.
             if ((data[val] & 0x80) > 0)
-                items.Add(31, "2호기-오일고온점검");
+                AddWarning(items, 31, "2호기-오일고온점검");
 
             val = 266;
             if ((data[val] & 2) > 0)
-                items.Add(1, "3호기-콤프점검");
+                AddWarning(items, 1, "3호기-콤프점검");
             if ((data[val] & 4) > 0)
-                items.Add(2, "3호기-저압입력점검");
+                AddWarning(items, 2, "3호기-저압입력점검");
             if ((data[val] & 8) > 0)
-                items.Add(3, "3호기-고압입력점검");
+                AddWarning(items, 3, "3호기-고압입력점검");
             if ((data[val] & 0x10) > 0)
-                items.Add(4, "3호기-INT점검");
+                AddWarning(items, 4, "3호기-INT점검");
             if ((data[val] & 0x20) > 0)
-                items.Add(5, "3호기-오일흐름/MPV점검");
+                AddWarning(items, 5, "3호기-오일흐름/MPV점검");
             if ((data[val] & 0x40) > 0)
-                items.Add(6, "3호기-오일레벨점검");
+                AddWarning(items, 6, "3호기-오일레벨점검");
             if ((data[val] & 0x80) > 0)
-                items.Add(7, "3호기-오일차압점검");
+                AddWarning(items, 7, "3호기-오일차압점검");
 
             val = 265;
             if ((data[val] & 1) > 0)
-                items.Add(8, "3호기-역상점검");
+                AddWarning(items, 8, "3호기-역상점검");
             if ((data[val] & 32) > 0)
-                items.Add(13, "3호기-저압불안정점검");
+                AddWarning(items, 13, "3호기-저압불안정점검");
             if ((data[val] & 0x40) > 0)
-                items.Add(14, "3호기-고압점검");
+                AddWarning(items, 14, "3호기-고압점검");
             if ((data[val] & 0x80) > 0)
-                items.Add(15, "3호기-차압점검");
+                AddWarning(items, 15, "3호기-차압점검");
 
             val = 268;
             if ((data[val] & 1) > 0)
-                items.Add(16, "3호기-저압센서점검");
+                AddWarning(items, 16, "3호기-저압센서점검");
             if ((data[val] & 2) > 0)
-                items.Add(17, "3호기-고압센서점검");
+                AddWarning(items, 17, "3호기-고압센서점검");
             if ((data[val] & 4) > 0)
-                items.Add(18, "3호기-유압센서점검");
+                AddWarning(items, 18, "3호기-유압센서점검");
 
             if ((data[val] & 8) > 0)
-                items.Add(20, "3호기-토출센서점검");
+                AddWarning(items, 20, "3호기-토출센서점검");
             if ((data[val] & 0x10) > 0)
-                items.Add(21, "3호기-제어센서점검");
+                AddWarning(items, 21, "3호기-제어센서점검");
             if ((data[val] & 0x20) > 0)
-                items.Add(22, "3호기-오일센서점검");
+                AddWarning(items, 22, "3호기-오일센서점검");
             if ((data[val] & 0x40) > 0)
-                items.Add(23, "3호기-흡입센서점검");
+                AddWarning(items, 23, "3호기-흡입센서점검");
             if ((data[val] & 0x80) > 0)
-                items.Add(24, "3호기-전류센서점검");
+                AddWarning(items, 24, "3호기-전류센서점검");
 
             val = 267;
             if ((data[val] & 1) > 0)
-                items.Add(25, "3호기-토출고온점검");
+                AddWarning(items, 25, "3호기-토출고온점검");
             if ((data[val] & 2) > 0)
-                items.Add(26, "3호기-오일팬점검");
+                AddWarning(items, 26, "3호기-오일팬점검");
             if ((data[val] & 4) > 0)
-                items.Add(27, "3호기-저온점검");
+                AddWarning(items, 27, "3호기-저온점검");
             if ((data[val] & 8) > 0)
-                items.Add(28, "3호기-고온점검");
+                AddWarning(items, 28, "3호기-고온점검");
             if ((data[val] & 0x10) > 0)
-                items.Add(29, "3호기-저압점검");
+                AddWarning(items, 29, "3호기-저압점검");
             if ((data[val] & 0x20) > 0)
-                items.Add(30, "3호기-슬레이브통신에러");
+                AddWarning(items, 30, "3호기-슬레이브통신에러");
             if ((data[val] & 0x80) > 0)
-                items.Add(31, "3호기-오일고온점검");
+                AddWarning(items, 31, "3호기-오일고온점검");
 
             val = 270;
             if ((data[val] & 2) > 0)
-                items.Add(1, "4호기-콤프점검");
+                AddWarning(items, 1, "4호기-콤프점검");
             if ((data[val] & 4) > 0)
-                items.Add(2, "4호기-저압입력점검");
+                AddWarning(items, 2, "4호기-저압입력점검");
             if ((data[val] & 8) > 0)
-                items.Add(3, "4호기-고압입력점검");
+                AddWarning(items, 3, "4호기-고압입력점검");
             if ((data[val] & 0x10) > 0)
-                items.Add(4, "4호기-INT점검");
+                AddWarning(items, 4, "4호기-INT점검");
             if ((data[val] & 0x20) > 0)
-                items.Add(5, "4호기-오일흐름/MPV점검");
+                AddWarning(items, 5, "4호기-오일흐름/MPV점검");
             if ((data[val] & 0x40) > 0)
-                items.Add(6, "4호기-오일레벨점검");
+                AddWarning(items, 6, "4호기-오일레벨점검");
             if ((data[val] & 0x80) > 0)
-                items.Add(7, "4호기-오일차압점검");
+                AddWarning(items, 7, "4호기-오일차압점검");
 
             val = 269;
             if ((data[val] & 1) > 0)
-                items.Add(8, "4호기-역상점검");
+                AddWarning(items, 8, "4호기-역상점검");
 
             if ((data[val] & 0x20) > 0)
-                items.Add(13, "4호기-저압불안정점검");
+                AddWarning(items, 13, "4호기-저압불안정점검");
             if ((data[val] & 0x40) > 0)
-                items.Add(14, "4호기-고압점검");
+                AddWarning(items, 14, "4호기-고압점검");
             if ((data[val] & 0x80) > 0)
-                items.Add(15, "4호기-차압점검");
+                AddWarning(items, 15, "4호기-차압점검");
 
             val = 272;
             if ((data[val] & 1) > 0)
-                items.Add(16, "4호기-저압센서점검");
+                AddWarning(items, 16, "4호기-저압센서점검");
             if ((data[val] & 2) > 0)
-                items.Add(17, "4호기-고압센서점검");
+                AddWarning(items, 17, "4호기-고압센서점검");
             if ((data[val] & 4) > 0)
-                items.Add(18, "4호기-유압센서점검");
+                AddWarning(items, 18, "4호기-유압센서점검");
 
             if ((data[val] & 8) > 0)
-                items.Add(20, "4호기-토출센서점검");
+                AddWarning(items, 20, "4호기-토출센서점검");
             if ((data[val] & 0x10) > 0)
-                items.Add(21, "4호기-제어센서점검");
+                AddWarning(items, 21, "4호기-제어센서점검");
             if ((data[val] & 0x20) > 0)
-                items.Add(22, "4호기-오일센서점검");
+                AddWarning(items, 22, "4호기-오일센서점검");
             if ((data[val] & 0x40) > 0)
-                items.Add(23, "4호기-흡입센서점검");
+                AddWarning(items, 23, "4호기-흡입센서점검");
             if ((data[val] & 0x80) > 0)
-                items.Add(24, "4호기-전류센서점검");
+                AddWarning(items, 24, "4호기-전류센서점검");
 
             val = 271;
             if ((data[val] & 1) > 0)
-                items.Add(25, "4호기-토출고온점검");
+                AddWarning(items, 25, "4호기-토출고온점검");
             if ((data[val] & 2) > 0)
-                items.Add(26, "4호기-오일팬점검");
+                AddWarning(items, 26, "4호기-오일팬점검");
             if ((data[val] & 4) > 0)
-                items.Add(27, "4호기-저온점검");
+                AddWarning(items, 27, "4호기-저온점검");
             if ((data[val] & 8) > 0)
-                items.Add(28, "4호기-고온점검");
+                AddWarning(items, 28, "4호기-고온점검");
             if ((data[val] & 0x10) > 0)
-                items.Add(29, "4호기-저압점검");
+                AddWarning(items, 29, "4호기-저압점검");
             if ((data[val] & 0x20) > 0)
-                items.Add(30, "4호기-슬레이브통신에러");
+                AddWarning(items, 30, "4호기-슬레이브통신에러");
             if ((data[val] & 0x80) > 0)
-                items.Add(31, "4호기-오일고온점검");
+                AddWarning(items, 31, "4호기-오일고온점검");
 
             return items.Count();
+        }
+
+        private static void AddWarning(Dictionary<int, string> items, int key, string text)
+        {
+            string prev;
+            if (items.TryGetValue(key, out prev))
+                items[key] = prev + ", " + text;
+            else
+                items.Add(key, text);
         }
 
         /// <summary>
@@ -731,11 +738,12 @@ namespace XProtocol.ProcessProtocol
         public bool CheckControllerIsWarning(Controller controller, byte[] data)
         {
             int pos;
-            // Six bytes starting at register 327 cover three registers. Any nonzero bit in them
-            // counts as a warning.
+            // Sixteen bytes starting at register 327 cover the eight fault registers of units 1
+            // to 4 (327-334). Any nonzero bit in them counts as a warning.
             pos = CalAddress.mGetConverterAddressPos(327);
-            if (data[pos] > 0 || data[pos + 1] > 0 || data[pos + 2] > 0 || data[pos + 3] > 0 || data[pos + 4] > 0 || data[pos + 5] > 0)
-                return true;
+            for (int i = 0; i < 16; i++)
+                if (data[pos + i] > 0)
+                    return true;
             return false;
         }
 
@@ -1728,7 +1736,7 @@ namespace XProtocol.ProcessProtocol
         }
 
         /// <summary>
-        /// On success the column anchor moves right by 8 for the next block. Any exception is
+        /// On success the column anchor moves right by 28 for the next block. Any exception is
         /// swallowed and reported as false, and in that case datum is left unchanged.
         /// </summary>
         public bool ExcelPrintData(ExcelWorksheet worksheet, ref int datum, Controller controller, Dictionary<ushort, LogValue[]> log)
@@ -1737,10 +1745,9 @@ namespace XProtocol.ProcessProtocol
             {
                 ExcelBaseLayout_Daily(worksheet, datum, controller.Name);
                 ExcelPrintData_Daily(worksheet, datum, log);
-                // A block is 28 columns wide (datum to datum + 27), but the anchor only moves by
-                // 8, so the next controller's block overlaps this one unless the caller adjusts
-                // the anchor.
-                datum += 8;
+                // A block is 28 columns wide (datum to datum + 27), so the anchor moves by 28 and
+                // the next controller's block starts right after this one.
+                datum += 28;
 
             }
             catch
