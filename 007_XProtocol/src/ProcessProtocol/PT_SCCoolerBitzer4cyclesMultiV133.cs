@@ -285,6 +285,7 @@ namespace XProtocol.ProcessProtocol
 				return -1;
 
 			items.Clear();
+			Dictionary<int, string> result = items;
 
 			// 고장 Bit 0 - 7
 			ushort ptr = 256 + 2;
@@ -363,6 +364,7 @@ namespace XProtocol.ProcessProtocol
 			if ((data[ptr] & 0x80) > 0)
 				items.Add(32, "1호기-오일고온점검");
 
+			items = new Dictionary<int, string>();
 			// 2호기 고장 Bit 0 - 7
 			ptr = 260 + 2;
 			if ((data[ptr] & 0x02) > 0)
@@ -427,6 +429,8 @@ namespace XProtocol.ProcessProtocol
 			if ((data[ptr] & 0x80) > 0)
 				items.Add(31, "2호기-오일고온점검");
 
+			MergeWarnings(result, items);
+			items = new Dictionary<int, string>();
 			// 3호기 고장 Bit 0 - 7
 			ptr = 264 + 2;
 			if ((data[ptr] & 0x02) > 0)
@@ -491,6 +495,8 @@ namespace XProtocol.ProcessProtocol
 			if ((data[ptr] & 0x80) > 0)
 				items.Add(31, "3호기-오일고온점검");
 
+			MergeWarnings(result, items);
+			items = new Dictionary<int, string>();
 			// 4호기 고장 Bit 0 - 7
 			ptr = 268 + 2;
 			if ((data[ptr] & 0x02) > 0)
@@ -555,7 +561,20 @@ namespace XProtocol.ProcessProtocol
 			if ((data[ptr] & 0x80) > 0)
 				items.Add(31, "4호기-오일고온점검");
 
-			return items.Count();
+			MergeWarnings(result, items);
+			return result.Count();
+		}
+
+		private static void MergeWarnings(Dictionary<int, string> target, Dictionary<int, string> source)
+		{
+			foreach (KeyValuePair<int, string> kv in source)
+			{
+				string text;
+				if (target.TryGetValue(kv.Key, out text))
+					target[kv.Key] = text + ", " + kv.Value;
+				else
+					target.Add(kv.Key, kv.Value);
+			}
 		}
 
 
@@ -578,14 +597,15 @@ namespace XProtocol.ProcessProtocol
 
 
 		/// <summary>
-		/// Any nonzero byte in the six bytes starting at register 327 counts as a warning. Six
-		/// bytes is three registers.
+		/// Any nonzero byte in the sixteen bytes starting at register 327 counts as a warning.
+		/// Sixteen bytes is eight registers, 327-334.
 		/// </summary>
 		public bool CheckControllerIsWarning(Control controller, byte[] data)
 		{
 			int ptr = CalAddress.mGetConverterAddressPos(327);
-			if (data[ptr] > 0 || data[ptr + 1] > 0 || data[ptr + 2] > 0 || data[ptr + 3] > 0 || data[ptr + 4] > 0 || data[ptr + 5] > 0)
-				return true;
+			for (int i = 0; i < 16; i++)
+				if (data[ptr + i] > 0)
+					return true;
 
 			return false;
 		}
@@ -1450,7 +1470,7 @@ namespace XProtocol.ProcessProtocol
 
 
 		/// <summary>
-		/// Writes this controller's daily block starting at column datum, then advances datum by 8
+		/// Writes this controller's daily block starting at column datum, then advances datum by 28
 		/// for the next block. Any exception returns false, and datum is left unchanged.
 		/// </summary>
 		public bool ExcelPrintData(ExcelWorksheet worksheet, ref int datum, Control controller, Dictionary<ushort, LogValue[]> log)
@@ -1460,7 +1480,7 @@ namespace XProtocol.ProcessProtocol
 				ExcelBaseLayout_Daily(worksheet, datum, controller.Name);
 				ExcelPrintData_Daily(worksheet, datum, log);
 
-				datum += 8;
+				datum += 28;
 			}
 			catch
 			{
