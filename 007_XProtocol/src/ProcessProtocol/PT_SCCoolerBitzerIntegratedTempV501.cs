@@ -58,7 +58,7 @@ namespace XProtocol.ProcessProtocol
             AlarmItems ai_253 = new AlarmItems(253);
             ai_253.AddItem(0, 0, Res2Str("hp"));
             ai_253.AddItem(1, 1, Res2Str("discharge_high_temp"));
-            // AddItem takes the report index first and the bit number second. The index becomes
+            // AddItem takes the bit number first and the report index second. The index becomes
             // the dictionary key in CheckWarningData, so it must be unique within this list.
             ai_253.AddItem(2, 2, "INT");
             ai_253.AddItem(3, 3, Res2Str("oil_circulation"));
@@ -69,11 +69,10 @@ namespace XProtocol.ProcessProtocol
             ai_253.AddItem(8, 8, Res2Str("air_blower"));
             ai_253.AddItem(9, 9, Res2Str("supercooling"));
             ai_253.AddItem(10, 10, Res2Str("oil_temp_sensor"));
-            // From here on, index and bit differ. Index 12 reads bit 11, and index 13 reads bit
-            // 10, the same bit as index 10. Whenever bit 10 is set, both index 10 and index 13 are
-            // reported.
+            // Bit 12 (WFS) reports as index 11 and bit 13 (discharge sensor) as index 13, apart
+            // from the oil temperature sensor's index 10.
             ai_253.AddItem(12, 11, "WFS");
-            ai_253.AddItem(13, 10, Res2Str("discharge_temper_sensor"));
+            ai_253.AddItem(13, 13, Res2Str("discharge_temper_sensor"));
             _alarm_items.Add(ai_253);
         }
         #endregion
