@@ -293,10 +293,10 @@ namespace XProtocol.ProcessProtocol
         {
             double value;
             int loggingDataIndex = 0;
-            // The LP resolution flag in recent_data[45] picks the divisor. A raw 123 becomes 12.3
-            // by default, or 1.23 when the flag is 1.
+            // The LP sensor range setting in recent_data[45] picks the divisor. A raw 123 becomes
+            // 1.23 when the setting is zero (-1~9Bar), or 12.3 otherwise.
             var lp_decimal_place = 10.0;
-            if (controller.recent_data[45] == 1)
+            if (controller.recent_data[45] == 0)
             {
                 lp_decimal_place = 100.0;
             }
@@ -381,10 +381,10 @@ namespace XProtocol.ProcessProtocol
             double logAvg = 0d;
             TrendLogItems trendLog = new TrendLogItems(controller);
 
-            // LP is rounded to two decimals when the high-resolution flag is set, matching the
+            // LP is rounded to two decimals when the LP sensor range setting is zero, matching the
             // divisor of 100 used while logging. The other channels always keep one decimal.
             int decimalPlus = 1;
-            if (controller.recent_data[45] == 1)
+            if (controller.recent_data[45] == 0)
             {
                 decimalPlus = 2;
             }
