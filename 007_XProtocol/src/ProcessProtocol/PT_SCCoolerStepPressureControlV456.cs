@@ -244,10 +244,10 @@ namespace XProtocol.ProcessProtocol
             double val;
             double unit = 10;
 
-            // When recent_data[45] is 1 the low pressure is stored with two decimals, so a raw 350
+            // When recent_data[45] is 0 the low pressure is stored with two decimals, so a raw 350
             // becomes 3.50 instead of 35.0. SummaryTrendData keys its rounding on the same flag,
             // and the two must stay in step.
-            if( controller.recent_data[45] == 1)
+            if( controller.recent_data[45] == 0)
             {
                 unit = 100;
             }
@@ -347,7 +347,7 @@ namespace XProtocol.ProcessProtocol
             // TrendDataLogging: two decimals for the 0.01 scale and one for the 0.1 scale.
             int precision = 1;
 
-            if (controller.recent_data[45] == 1)
+            if (controller.recent_data[45] == 0)
             {
                 precision = 2;
             }
