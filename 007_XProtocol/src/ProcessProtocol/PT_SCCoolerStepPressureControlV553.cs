@@ -200,7 +200,7 @@ namespace XProtocol.ProcessProtocol
             double PV;
 
             double dividedPoint = 10f;
-            if (controller.recent_data[45] == 1)
+            if (controller.recent_data[45] == 0)
             {
                 dividedPoint = 100f;
             }
@@ -274,7 +274,7 @@ namespace XProtocol.ProcessProtocol
             Common.TrendLogItems trendLog = new Common.TrendLogItems(controller);
 
             int dividedPoint = 1;
-            if (controller.recent_data[45] == 1)
+            if (controller.recent_data[45] == 0)
             {
                 dividedPoint = 2;
             }
