@@ -263,10 +263,10 @@ namespace XProtocol.ProcessProtocol
             double temp;
             double divide = 10.0;
 
-            // When recent_data[45] is 1, LP is kept to two decimals, e.g. raw 345 / 100 = 3.45.
+            // When recent_data[45] is 0, LP is kept to two decimals, e.g. raw 345 / 100 = 3.45.
             // Otherwise it uses one decimal, e.g. 345 / 10 = 34.5. SummaryTrendData rounds LP with
             // the same switch.
-            if (controller.recent_data[45] == 1)
+            if (controller.recent_data[45] == 0)
             {
                 divide = 100.0;
             }
@@ -375,7 +375,7 @@ namespace XProtocol.ProcessProtocol
             Common.TrendLogItems logItems = new Common.TrendLogItems(controller);
             int round = 1;
 
-            if (controller.recent_data[45] == 1)
+            if (controller.recent_data[45] == 0)
             {
                 // Two decimals for LP only, matching the divide-by-100 case in TrendDataLogging.
                 round = 2;
