@@ -1286,13 +1286,13 @@ namespace XProtocol.ProcessProtocol
 
             DrawTextWithRect(Res2Str("temper"), g, mNormalFont, leftOffset, topOffset, 50, 20, mSFAlignmentCenter);
             DrawTextWithRect(Res2Str("humi"), g, mNormalFont, leftOffset + 50, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect("감시1온도", g, mNormalFont, leftOffset + 100, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect("감시1습도", g, mNormalFont, leftOffset + 150, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect("감시2온도", g, mNormalFont, leftOffset + 200, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect("감시2습도", g, mNormalFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect("차압1", g, mNormalFont, leftOffset + 300, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("dp2"), g, mNormalFont, leftOffset + 350, topOffset, 50, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("discharge_temper"), g, mNormalFont, leftOffset + 400, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("discharge_temper"), g, mNormalFont, leftOffset + 100, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect("차압1", g, mNormalFont, leftOffset + 150, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("dp2"), g, mNormalFont, leftOffset + 200, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect("감시1온도", g, mNormalFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect("감시1습도", g, mNormalFont, leftOffset + 300, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect("감시2온도", g, mNormalFont, leftOffset + 350, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect("감시2습도", g, mNormalFont, leftOffset + 400, topOffset, 50, 20, mSFAlignmentCenter);
             topOffset += 20;
 
             DrawTextWithRect(Res2Str("measure"), g, mTimeFont, leftOffset, topOffset, 50, 20, mSFAlignmentCenter);
