@@ -187,9 +187,9 @@ namespace XProtocol.ProcessProtocol
                 {
                     if (value > controller.loggingDataForStatus[logItemIndex].max) controller.loggingDataForStatus[logItemIndex].max = value;
                     if (value < controller.loggingDataForStatus[logItemIndex].min) controller.loggingDataForStatus[logItemIndex].min = value;
-                    controller.loggingDataForStatus[logItemIndex].sum = value;
+                    controller.loggingDataForStatus[logItemIndex].sum += value;
                 }
-                controller.loggingDataForStatus[logItemIndex].count = 1;
+                controller.loggingDataForStatus[logItemIndex].count++;
                 logItemIndex++;
             }
 
@@ -206,9 +206,9 @@ namespace XProtocol.ProcessProtocol
                 {
                     if (value > controller.loggingDataForStatus[logItemIndex].max) controller.loggingDataForStatus[logItemIndex].max = value;
                     if (value < controller.loggingDataForStatus[logItemIndex].min) controller.loggingDataForStatus[logItemIndex].min = value;
-                    controller.loggingDataForStatus[logItemIndex].sum = value;
+                    controller.loggingDataForStatus[logItemIndex].sum += value;
                 }
-                controller.loggingDataForStatus[logItemIndex].count = 1;
+                controller.loggingDataForStatus[logItemIndex].count++;
                 logItemIndex++;
             }
 
@@ -228,9 +228,9 @@ namespace XProtocol.ProcessProtocol
                 {
                     if (value > controller.loggingDataForStatus[logItemIndex].max) controller.loggingDataForStatus[logItemIndex].max = value;
                     if (value < controller.loggingDataForStatus[logItemIndex].min) controller.loggingDataForStatus[logItemIndex].min = value;
-                    controller.loggingDataForStatus[logItemIndex].sum = value;
+                    controller.loggingDataForStatus[logItemIndex].sum += value;
                 }
-                controller.loggingDataForStatus[logItemIndex].count = 1;
+                controller.loggingDataForStatus[logItemIndex].count++;
             }
             else
                 controller.loggingDataForStatus[logItemIndex].count = 0;
@@ -250,9 +250,9 @@ namespace XProtocol.ProcessProtocol
                 {
                     if (value > controller.loggingDataForStatus[logItemIndex].max) controller.loggingDataForStatus[logItemIndex].max = value;
                     if (value < controller.loggingDataForStatus[logItemIndex].min) controller.loggingDataForStatus[logItemIndex].min = value;
-                    controller.loggingDataForStatus[logItemIndex].sum = value;
+                    controller.loggingDataForStatus[logItemIndex].sum += value;
                 }
-                controller.loggingDataForStatus[logItemIndex].count = 1;
+                controller.loggingDataForStatus[logItemIndex].count++;
                 logItemIndex++;
             }
 
@@ -268,9 +268,9 @@ namespace XProtocol.ProcessProtocol
                 {
                     if (value > controller.loggingDataForStatus[logItemIndex].max) controller.loggingDataForStatus[logItemIndex].max = value;
                     if (value < controller.loggingDataForStatus[logItemIndex].min) controller.loggingDataForStatus[logItemIndex].min = value;
-                    controller.loggingDataForStatus[logItemIndex].sum = value;
+                    controller.loggingDataForStatus[logItemIndex].sum += value;
                 }
-                controller.loggingDataForStatus[logItemIndex].count = 1;
+                controller.loggingDataForStatus[logItemIndex].count++;
                 logItemIndex++;
             }
 
@@ -286,9 +286,9 @@ namespace XProtocol.ProcessProtocol
                 {
                     if (value > controller.loggingDataForStatus[logItemIndex].max) controller.loggingDataForStatus[logItemIndex].max = value;
                     if (value < controller.loggingDataForStatus[logItemIndex].min) controller.loggingDataForStatus[logItemIndex].min = value;
-                    controller.loggingDataForStatus[logItemIndex].sum = value;
+                    controller.loggingDataForStatus[logItemIndex].sum += value;
                 }
-                controller.loggingDataForStatus[logItemIndex].count = 1;
+                controller.loggingDataForStatus[logItemIndex].count++;
                 logItemIndex++;
             }
         }
