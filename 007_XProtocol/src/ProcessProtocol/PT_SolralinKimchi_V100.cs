@@ -149,15 +149,15 @@ namespace XProtocol.ProcessProtocol
             if ((data[addr+1] & 0x40) > 0) items.Add(6, "FCU3");
             if ((data[addr+1] & 0x80) > 0) items.Add(7, "FCU4");
 
-            // The sensor byte reuses keys 1 to 7 already used by the output byte. A sensor bit and
-            // its matching output bit therefore land on the same dictionary key when both are set.
-            if ((data[addr] & 0x01) > 0) items.Add(1, Res2Str("fcu1_sensor"));
-            if ((data[addr] & 0x02) > 0) items.Add(2, Res2Str("fcu2_sensor"));
-            if ((data[addr] & 0x04) > 0) items.Add(3, Res2Str("fcu3_sensor"));
-            if ((data[addr] & 0x08) > 0) items.Add(4, Res2Str("fcu4_sensor"));
-            if ((data[addr] & 0x10) > 0) items.Add(5, Res2Str("exhaust_1_humidity"));
-            if ((data[addr] & 0x20) > 0) items.Add(6, Res2Str("exhaust_2_humidity"));
-            if ((data[addr] & 0x40) > 0) items.Add(7, Res2Str("exhaust_3_humidity"));
+            // The sensor byte uses keys 8 to 14, after the output byte's keys 0 to 7, so every
+            // active bit gets its own dictionary key.
+            if ((data[addr] & 0x01) > 0) items.Add(8, Res2Str("fcu1_sensor"));
+            if ((data[addr] & 0x02) > 0) items.Add(9, Res2Str("fcu2_sensor"));
+            if ((data[addr] & 0x04) > 0) items.Add(10, Res2Str("fcu3_sensor"));
+            if ((data[addr] & 0x08) > 0) items.Add(11, Res2Str("fcu4_sensor"));
+            if ((data[addr] & 0x10) > 0) items.Add(12, Res2Str("exhaust_1_humidity"));
+            if ((data[addr] & 0x20) > 0) items.Add(13, Res2Str("exhaust_2_humidity"));
+            if ((data[addr] & 0x40) > 0) items.Add(14, Res2Str("exhaust_3_humidity"));
 
             // Number of active alarm entries. Zero means no alarm bit is set.
             return items.Count();
@@ -187,22 +187,22 @@ namespace XProtocol.ProcessProtocol
         {
             // Each FCU trend channel is accumulated only while its enable bit in the address 246
             // usage mask is set. Otherwise its buffer is reset. Raw values are scaled by 0.1.
-            if ((CalAddress.mGetConverterAddressPos(246) & 0x01) > 0) AccumTrend(controller, 68, 0.1, 0);
+            if ((controller.recent_data[46] & 0x01) > 0) AccumTrend(controller, 68, 0.1, 0);
             else InitTrend(controller, 0);
 
-            if ((CalAddress.mGetConverterAddressPos(246) & 0x02) > 0) AccumTrend(controller, 69, 0.1, 1);
+            if ((controller.recent_data[46] & 0x02) > 0) AccumTrend(controller, 69, 0.1, 1);
             else InitTrend(controller, 1);
 
-            if ((CalAddress.mGetConverterAddressPos(246) & 0x04) > 0) AccumTrend(controller, 70, 0.1, 2);
+            if ((controller.recent_data[46] & 0x04) > 0) AccumTrend(controller, 70, 0.1, 2);
             else InitTrend(controller, 2);
 
-            if ((CalAddress.mGetConverterAddressPos(246) & 0x08) > 0) AccumTrend(controller, 71, 0.1, 3);
+            if ((controller.recent_data[46] & 0x08) > 0) AccumTrend(controller, 71, 0.1, 3);
             else InitTrend(controller, 3);
 
 
             // Each exhaust pairs a temperature channel (indexes 4 to 6) with a humidity channel
             // (indexes 7 to 9). Both are accumulated or reset together under the address 245 mask.
-            if ((CalAddress.mGetConverterAddressPos(245) & 0x01) > 0) 
+            if ((controller.recent_data[45] & 0x01) > 0) 
             {
                 AccumTrend(controller, 74, 0.1, 4);
                 AccumTrend(controller, 77, 0.1, 7);
@@ -213,7 +213,7 @@ namespace XProtocol.ProcessProtocol
                 InitTrend(controller, 7);
             }
 
-            if ((CalAddress.mGetConverterAddressPos(245) & 0x01) > 0)
+            if ((controller.recent_data[45] & 0x02) > 0)
             {
                 AccumTrend(controller, 75, 0.1, 5);
                 AccumTrend(controller, 78, 0.1, 8);
@@ -224,7 +224,7 @@ namespace XProtocol.ProcessProtocol
                 InitTrend(controller, 8);
             }
 
-            if ((CalAddress.mGetConverterAddressPos(245) & 0x01) > 0)
+            if ((controller.recent_data[45] & 0x04) > 0)
             {
                 AccumTrend(controller, 76, 0.1, 6);
                 AccumTrend(controller, 79, 0.1, 9);
