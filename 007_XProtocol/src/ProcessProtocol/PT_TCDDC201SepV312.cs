@@ -508,7 +508,7 @@ namespace XProtocol.ProcessProtocol
                 data.EQPCode = ICTData.EQPCODE.ES01;
                 data.EQPName = controller.Name;
                 data.EQPNo = string.Format("{0}-{1}", controller.ConverterID, controller.ID);
-                data.Val1 = string.Format("{0:F1}", controller.recent_data[17] * 0.1);      // Current Temper
+                data.Val1 = string.Format("{0:F1}", controller.recent_data[58] * 0.1);      // Current Temper
                 data.Val2 = string.Format("{0:F1}", controller.recent_data[0] * 0.1);       // Set Temper
                 data.Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 if (controller.additional_List.ContainsKey("stall_type"))
