@@ -104,7 +104,7 @@ namespace XProtocol.ProcessProtocol
                     break;
                 case 236://배기 토출 보정온도
                 case 237://유량 설정 온도
-                    if (value == -30.1)
+                    if (value != -30.1)
                         result = string.Format("{0} {1} : {2}{3}", itemName, Res2Str("changed"), value, itemUnit);
                     else
                         result = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("unused"));
