@@ -228,12 +228,12 @@ namespace XProtocol.ProcessProtocol
 
 		public Common.ExcelDraw.ExcelTrendGroup ExcelExportTemplate(Common.Controller controller)
 		{
-			// The trend chart takes the set series from 0xE9 (233) and the measured series from
-			// 0xC8 (200).
+			// The trend chart takes both the set series and the measured series from the trend
+			// item logged at 0xE9 (233).
 			var trendGroup = new Common.ExcelDraw.ExcelTrendGroup(controller.Name
 				, new ExcelDraw.ExcelTrenditems(Res2Str("temper")
 				, new ExcelDraw.ExcelTrenditem(Res2Str("setting"), 0xE9, true)
-				, new ExcelDraw.ExcelTrenditem(Res2Str("measure"), 0xC8, true)));
+				, new ExcelDraw.ExcelTrenditem(Res2Str("measure"), 0xE9, false)));
 
 			return trendGroup;
 		}
