@@ -258,7 +258,7 @@ namespace XProtocol.ProcessProtocol
 			ExcelTrendGroup etg = new ExcelTrendGroup(controller.Name,
 			                                          new ExcelTrenditems[] { new ExcelTrenditems(Res2Str("temper"), new ExcelTrenditem[]{
 			                                          	new ExcelTrenditem(Res2Str("setting"), 233, true),
-			                                          	new ExcelTrenditem(Res2Str("measure"), 200, true),
+			                                          	new ExcelTrenditem(Res2Str("measure"), 233, false),
 			                                          }) }
 			                                         );
 			return etg;
