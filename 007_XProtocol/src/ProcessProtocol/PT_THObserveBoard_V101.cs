@@ -924,6 +924,8 @@ namespace XProtocol.ProcessProtocol
           valueDict.Add("S6", valueItem.GetValue("S6").ToString());
           valueDict.Add("S7", valueItem.GetValue("S7").ToString());
           valueDict.Add("S8", valueItem.GetValue("S8").ToString());
+
+          this.UpdateDictionaryValue(controller.additional_List, key, valueDict);
         }
 
       }
