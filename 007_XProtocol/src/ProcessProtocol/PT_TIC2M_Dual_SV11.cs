@@ -466,12 +466,12 @@ namespace XProtocol.ProcessProtocol
         #region  로그정보 인쇄
         public int GetPrintPageWidth()
         {
-            return 100;
+            return 200;
         }
 
         /// <summary>
-        /// Both columns are drawn from the same starting y. The header spans 200 units, twice what
-        /// GetPrintPageWidth reports.
+        /// Both columns are drawn from the same starting y, across the 200 units GetPrintPageWidth
+        /// reports.
         /// </summary>
         public void PrintLogData(System.Drawing.Graphics g, Common.Controller controller, Dictionary<UInt16, Common.LogValue[]> logValues, int leftOffset, int PageNo)
         {
@@ -495,7 +495,7 @@ namespace XProtocol.ProcessProtocol
 
             // Resets y so outlet rows line up beside inlet rows rather than below them.
             yStartPos = startYPos;
-            PrintLogDataItem(g, 210, logValues, leftOffset, yStartPos, true, PageNo);
+            PrintLogDataItem(g, 210, logValues, leftOffset + 100, yStartPos, true, PageNo);
         }
         #endregion  로그정보 인쇄
         public XProtocol.DetailView.BaseDetailView GetDetailView(Common.Controller controller)
