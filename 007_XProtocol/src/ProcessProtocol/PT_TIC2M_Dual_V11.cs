@@ -525,7 +525,7 @@ namespace XProtocol.ProcessProtocol
 
         public int GetPrintPageWidth()
         {
-            return 100;
+            return 200;
         }
 
         public void PrintLogData(System.Drawing.Graphics g, Controller controller, Dictionary<ushort, LogValue[]> logValues, int leftOffset, int PageNo)
@@ -556,7 +556,7 @@ namespace XProtocol.ProcessProtocol
             PrintLogDataItem(g, 209, logValues, leftOffset, startY, true, PageNo);
 
             startY = logStartY;
-            PrintLogDataItem(g, 210, logValues, leftOffset, startY, true, PageNo);
+            PrintLogDataItem(g, 210, logValues, leftOffset + 100, startY, true, PageNo);
         }
 
         public DetailView.BaseDetailView GetDetailView(Controller controller)
