@@ -214,7 +214,7 @@ namespace XProtocol.ProcessProtocol
                         new ExcelTrenditem(Res2Str("setting"), 0x00D1, true),
                         new ExcelTrenditem(Res2Str("measure"), 0x00D1, false)
                 ),
-                new ExcelTrenditems(Res2Str("defrost_temper"), 0xDB)
+                new ExcelTrenditems(Res2Str("defrost_temper"), 0x00D2)
             );
             return result;
         }
