@@ -297,9 +297,9 @@ namespace XProtocol.ProcessProtocol
 
         public void TrendDataLogging(Controller controller)
         {
-            // recent_data holds raw values in tenths. Index 55 (0x37) is the same setting value
-            // that ExportICTData sends as Val1. For example, a raw value of -185 is logged as
-            // -18.5.
+            // recent_data holds raw values in tenths. Index 55 (0x37) is register 255, the internal
+            // (measured) temperature the detail view shows. For example, a raw value of -185 is
+            // logged as -18.5.
             double setting = controller.recent_data[55] * 0.1;
 
             // The first sample seeds max, min and sum. Comparing against the initial zeros would
@@ -342,8 +342,8 @@ namespace XProtocol.ProcessProtocol
                 avg = (double)controller.loggingDataForStatus[0].sum / controller.loggingDataForStatus[0].count;
                 avg = Math.Round(avg, 1);
 
-                // The summary covers the logged setting value. The last argument pair passes the
-                // current raw measure at index 0 in tenths.
+                // The summary covers the logged measured value. The last argument pair passes the
+                // current raw set temperature at index 0 (register 200) in tenths.
                 items.AddTrendItem(0x00ff, max, avg, min, controller.recent_data[0] * 0.1, true);
             }
 
