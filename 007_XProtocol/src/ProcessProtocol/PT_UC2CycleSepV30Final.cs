@@ -624,7 +624,7 @@ namespace XProtocol.ProcessProtocol
                     EQPName = controller.Name,
                     EQPNo = $"{controller.ConverterID}-{controller.ID}",
 
-                    Val1 = $"{controller.recent_data[0x37] * 0.1:F1}",
+                    Val1 = $"{controller.recent_data[21] * 0.1:F1}",
                     Val2 = $"{controller.recent_data[0x00] * 0.1:F1}",
                     Time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
                 };
