@@ -515,7 +515,7 @@ namespace XProtocol.ProcessProtocol
                 new ExcelDraw.ExcelTrenditem(this.Res2Str("measure"), 280, false)
             }),
             /* 3 */new ExcelDraw.ExcelTrenditems(this.Res2Str("average_sensor_value"), new ExcelDraw.ExcelTrenditem[]{
-                new ExcelDraw.ExcelTrenditem(this.Res2Str("measure"), 280, false)
+                new ExcelDraw.ExcelTrenditem(this.Res2Str("measure"), 295, false)
             }),
             };
 
@@ -819,7 +819,7 @@ namespace XProtocol.ProcessProtocol
 
         public int GetPrintPageWidth()
         {
-            return 300;
+            return 350;
         }
 
         public void PrintLogData(Graphics g, Controller controller, Dictionary<ushort, LogValue[]> logValues, int leftOffset, int PageNo)
@@ -835,7 +835,7 @@ namespace XProtocol.ProcessProtocol
             DrawTextWithRect(this.Res2Str("unit1_temper"), g, mNormalFont, leftOffset, topOffset, 100, 20, mSFAlignmentCenter);
             DrawTextWithRect(this.Res2Str("unit2_temper"), g, mNormalFont, leftOffset + 100, topOffset, 100, 20, mSFAlignmentCenter);
             DrawTextWithRect(this.Res2Str("humi"), g, mNormalFont, leftOffset + 200, topOffset, 100, 20, mSFAlignmentCenter);
-            DrawTextWithRect(this.Res2Str("average_sensor_value"), g, mNormalFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(this.Res2Str("average_sensor_value"), g, mNormalFont, leftOffset + 300, topOffset, 50, 20, mSFAlignmentCenter);
             topOffset += 20;
 
             DrawTextWithRect(this.Res2Str("setting"), g, mTimeFont, leftOffset, topOffset, 50, 20, mSFAlignmentCenter);
@@ -851,14 +851,15 @@ namespace XProtocol.ProcessProtocol
             bool isBigData = true;
 
             PrintLogDataItem(g, 276, logValues, leftOffset, topOffset, isBigData, PageNo);
-            // Each two-column item moves the left edge 100 pixels. The humidity and average items
-            // are printed from the same left offset.
+            // Each two-column item moves the left edge 100 pixels. The average item is printed
+            // after the humidity item.
             leftOffset += isBigData ? 100 : 50;
             isBigData = true;
             PrintLogDataItem(g, 277, logValues, leftOffset, topOffset, isBigData, PageNo);
             leftOffset += isBigData ? 100 : 50;
             isBigData = true;
             PrintLogDataItem(g, 280, logValues, leftOffset, topOffset, isBigData, PageNo);
+            leftOffset += isBigData ? 100 : 50;
             isBigData = false;
             PrintLogDataItem(g, 295, logValues, leftOffset, topOffset, isBigData, PageNo);
         }
