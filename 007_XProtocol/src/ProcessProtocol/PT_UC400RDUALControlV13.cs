@@ -829,7 +829,7 @@ namespace XProtocol.ProcessProtocol
         #region Print Method
         public int GetPrintPageWidth()
         {
-            return 300;
+            return 350;
         }
         /// <summary>
         /// Each temperature or humidity group is 100 wide, split into a 50-wide setting column and
@@ -845,7 +845,7 @@ namespace XProtocol.ProcessProtocol
             DrawTextWithRect(Res2Str("unit1_temper"), g, mNormalFont, leftOffset, topOffset, 100, 20, mSFAlignmentCenter);
             DrawTextWithRect(Res2Str("unit2_temper"), g, mNormalFont, leftOffset + 100, topOffset, 100, 20, mSFAlignmentCenter);
             DrawTextWithRect(Res2Str("humi"), g, mNormalFont, leftOffset + 200, topOffset, 100, 20, mSFAlignmentCenter);
-            DrawTextWithRect(Res2Str("average_sensor_value"), g, mNormalFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
+            DrawTextWithRect(Res2Str("average_sensor_value"), g, mNormalFont, leftOffset + 300, topOffset, 50, 20, mSFAlignmentCenter);
 
             topOffset = topOffset + 20;
             DrawTextWithRect(Res2Str("setting"), g, mTimeFont, leftOffset, topOffset, 50, 20, mSFAlignmentCenter);
@@ -867,6 +867,7 @@ namespace XProtocol.ProcessProtocol
             leftOffset = leftOffset + (isSettingValue ? 100 : 50);
             isSettingValue = true;
             PrintLogDataItem(g, 280, logValues, leftOffset, topOffset, isSettingValue, PageNo);
+            leftOffset = leftOffset + (isSettingValue ? 100 : 50);
 
             isSettingValue = false;
             PrintLogDataItem(g, 295, logValues, leftOffset, topOffset, isSettingValue, PageNo);
