@@ -890,11 +890,11 @@ namespace XProtocol.ProcessProtocol
 
     public int GetPrintPageWidth()
     {
-      return 300;
+      return 350;
     }
 
     /// <summary>
-    /// Prints one controller column, 300 units wide. The pairs are 100 wide (setting and measure at
+    /// Prints one controller column, 350 units wide. The pairs are 100 wide (setting and measure at
     /// 50 each), and the title row sits 70 units from the top.
     /// </summary>
     public void PrintLogData(Graphics g, Controller controller, Dictionary<ushort, LogValue[]> logValues
@@ -911,7 +911,7 @@ namespace XProtocol.ProcessProtocol
       DrawTextWithRect(Res2Str("unit1_temper"), g, mNormalFont, leftOffset, topOffset, 100, 20, mSFAlignmentCenter);
       DrawTextWithRect(Res2Str("unit2_temper"), g, mNormalFont, leftOffset + 100, topOffset, 100, 20, mSFAlignmentCenter);
       DrawTextWithRect(Res2Str("humi"), g, mNormalFont, leftOffset + 200, topOffset, 100, 20, mSFAlignmentCenter);
-      DrawTextWithRect(Res2Str("average_sensor_value"), g, mNormalFont, leftOffset + 250, topOffset, 50, 20, mSFAlignmentCenter);
+      DrawTextWithRect(Res2Str("average_sensor_value"), g, mNormalFont, leftOffset + 300, topOffset, 50, 20, mSFAlignmentCenter);
       topOffset += 20;
 
 
@@ -943,6 +943,7 @@ namespace XProtocol.ProcessProtocol
       // (3)
       valueAvg = true;
       PrintLogDataItem(g, 280, logValues, leftOffset, topOffset, valueAvg, PageNo);
+      leftOffset += (valueAvg ? 100 : 50);
 
       // (4)
       valueAvg = false;
