@@ -916,7 +916,7 @@ namespace XProtocol.ProcessProtocol
         }
         public void RunControl(Controller controller, Boolean bRun)
         {
-            // Sets or clears bit 1 of register 244. The text and the two labels name the action in
+            // Sets or clears bit 0 of register 244. The text and the two labels name the action in
             // the change log.
             XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 244, 1, bRun, "Run", "Stop");
         }
