@@ -1246,7 +1246,7 @@ namespace XProtocol.ProcessProtocol
 						{
 							if(items[j + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].bSet)
 							{
-								DrawTextWithRect(items[j + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].guide.ToString(), g, mTimeFont, leftOffset + 200, top, 50, 20, mSFAlignmentCenter);
+								DrawTextWithRect(items[j + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 200, top, 50, 20, mSFAlignmentCenter);
 							}
 							else
 							{
@@ -1281,7 +1281,7 @@ namespace XProtocol.ProcessProtocol
 						{
 							if(items[j + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].bSet)
 							{
-								DrawTextWithRect(items[j + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].guide.ToString(), g, mTimeFont, leftOffset + 200, top, 50, 20, mSFAlignmentCenter);
+								DrawTextWithRect(items[j + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 200, top, 50, 20, mSFAlignmentCenter);
 							}
 							else
 							{
@@ -1316,7 +1316,7 @@ namespace XProtocol.ProcessProtocol
 						{
 							if(items[j + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].bSet)
 							{
-								DrawTextWithRect(items[j + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].guide.ToString(), g, mTimeFont, leftOffset + 200, top, 50, 20, mSFAlignmentCenter);
+								DrawTextWithRect(items[j + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 200, top, 50, 20, mSFAlignmentCenter);
 							}
 							else
 							{
