@@ -872,9 +872,9 @@ namespace XProtocol.ProcessProtocol
 						{
 							if (tmp[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].bSet)
 							{
-								// The defrost column prints guide here, while the Excel export
-								// writes avg for the same address.
-								DrawTextWithRect(tmp[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].guide.ToString(), g, mTimeFont, leftOffset + 200, top_offset, 50, 20, mSFAlignmentCenter);
+								// The defrost column prints avg here, as the Excel export
+								// does for the same address.
+								DrawTextWithRect(tmp[i + PageNo * DAILY_REPORT_RECORD_COUNT_PER_PAGE].avg.ToString(), g, mTimeFont, leftOffset + 200, top_offset, 50, 20, mSFAlignmentCenter);
 							}
 							else
 							{
