@@ -383,8 +383,8 @@ namespace XProtocol.ProcessProtocol
             cellAddress = ExcelCellBase.GetAddress(6, endRow);
             SetExcelText(ws, cellAddress, 10.0F, string.Empty, false, ref excelFontColor, ref excelCellColor5,
                          ExcelHorizontalAlignment.Center, ExcelVerticalAlignment.Center, Res2Str("setting"));
-            // ws.Column takes a column number, but here it gets the row number endRow, so which
-            // column is narrowed depends on where this block starts on the sheet.
+            // GetAddress takes (row, column), so endRow here is the block's first column, datum;
+            // the setting and measure caption columns are the ones narrowed.
             ws.Column(endRow).Width = 6.63;
 
             cellAddress = ExcelCellBase.GetAddress(6, endRow + 1);
