@@ -212,14 +212,14 @@ namespace XProtocol.ProcessProtocol
             if ((data[posOffset + 0] & 0x01) > 0) items.Add(6, Res2Str("pump_alarm"));                     //PUMP 이상
             if ((data[posOffset + 0] & 0x02) > 0) items.Add(7, Res2Str("alarm_rp"));                       //알람 동동관 이상
             if ((data[posOffset + 0] & 0x04) > 0) items.Add(8, Res2Str("int_alarm"));                      //INT 이상
-            // Keys 8 through 13 all test the same mask 0x04 on the first byte, so when that bit is
-            // set all six entries are added together and the returned count jumps by six.
-            if ((data[posOffset + 0] & 0x04) > 0) items.Add(9, Res2Str("supercooling_alarm"));             //과냉각기 이상
-            if ((data[posOffset + 0] & 0x04) > 0) items.Add(10, Res2Str("op_alarm"));                      //OP 이상
+            // Keys 9 through 13 take the remaining bits of the first byte, 0x08 up to 0x80, one
+            // bit per alarm.
+            if ((data[posOffset + 0] & 0x08) > 0) items.Add(9, Res2Str("supercooling_alarm"));             //과냉각기 이상
+            if ((data[posOffset + 0] & 0x10) > 0) items.Add(10, Res2Str("op_alarm"));                      //OP 이상
 
-            if ((data[posOffset + 0] & 0x04) > 0) items.Add(11, Res2Str("alarm_low_temper"));              //저온이상
-            if ((data[posOffset + 0] & 0x04) > 0) items.Add(12, Res2Str("alarm_high_temper"));             //고온이상
-            if ((data[posOffset + 0] & 0x04) > 0) items.Add(13, Res2Str("lp_unstable"));                   //LP 불안정       
+            if ((data[posOffset + 0] & 0x20) > 0) items.Add(11, Res2Str("alarm_low_temper"));              //저온이상
+            if ((data[posOffset + 0] & 0x40) > 0) items.Add(12, Res2Str("alarm_high_temper"));             //고온이상
+            if ((data[posOffset + 0] & 0x80) > 0) items.Add(13, Res2Str("lp_unstable"));                   //LP 불안정       
 
             return items.Count();
         }
