@@ -429,7 +429,7 @@ namespace XProtocol.ProcessProtocol
         }
 
         /// <summary>
-        /// Writes one controller's block into the daily sheet. datum is advanced by 3 only on
+        /// Writes one controller's block into the daily sheet. datum is advanced by 4 only on
         /// success, and any exception returns false with datum unchanged.
         /// </summary>
         public bool ExcelPrintData(ExcelWorksheet worksheet, ref int datum, Controller controller, Dictionary<ushort, LogValue[]> log)
@@ -438,7 +438,7 @@ namespace XProtocol.ProcessProtocol
             {
                 ExcelBaseLayoutForUCDW201_20Daily(worksheet, datum, controller.Name);
                 ExcelPrintDataForUCDW201_20Daily(worksheet, datum, log);
-                datum += 3;
+                datum += 4;
             }
             catch
             {
