@@ -902,7 +902,7 @@ namespace XProtocol.ProcessProtocol
 
             string cell = string.Empty;
             // row is used as a column index. It starts one past datum, at the temperature measure
-            // column, and moves one column per group.
+            // column, and then moves to the first column of each later group.
             int row = datum;
             row++;
             LogValue[] log;
@@ -979,7 +979,7 @@ namespace XProtocol.ProcessProtocol
                                     log[i].guide);
 
                                 // Humidity is the second two-column group. Its measure goes one
-                                // column to the right of its setting, and row then moves on by one
+                                // column to the right of its setting, and row then moves on by two
                                 // for monitor 1.
                                 cell = ExcelCellBase.GetAddress(i + 7, row + 1);
                                 SetExcelText(
@@ -1000,7 +1000,7 @@ namespace XProtocol.ProcessProtocol
             }          
 
             // 감시1	 
-            row++;
+            row += 2;
             if (logValues.ContainsKey(276))
             {
                 log = null;
