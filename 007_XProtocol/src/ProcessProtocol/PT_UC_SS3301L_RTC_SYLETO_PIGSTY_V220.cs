@@ -58,8 +58,8 @@ namespace XProtocol.ProcessProtocol
 
             _mi = new List<MeasurementItem>();
             // The raw temperature is in tenths of a degree. A raw value of 253 is shown as 25.3℃.
-            // The set point is read from register 200 because SettingAddress is 200.
-            _mi.Add(new MeasurementItem() { Address = 233, Name = Res2Str("temper"), Unit = "℃", Multiply = 0.1, SettingAddress = 200, UseSettingValue = true });
+            // The set point is read from register 201 because SettingAddress is 201.
+            _mi.Add(new MeasurementItem() { Address = 233, Name = Res2Str("temper"), Unit = "℃", Multiply = 0.1, SettingAddress = 201, UseSettingValue = true });
         }
 
         /// <summary>
