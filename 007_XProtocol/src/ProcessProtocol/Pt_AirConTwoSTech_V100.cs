@@ -353,7 +353,7 @@ namespace XProtocol.ProcessProtocol
                 new ExcelDraw.ExcelTrenditems(Res2Str("temper"), new ExcelDraw.ExcelTrenditem[]
                 {
                     new ExcelDraw.ExcelTrenditem(Res2Str("setting"), 258, true),
-                    new ExcelDraw.ExcelTrenditem(Res2Str("measure"), 200, true)
+                    new ExcelDraw.ExcelTrenditem(Res2Str("measure"), 258, false)
                 }),
                 new ExcelDraw.ExcelTrenditems(Res2Str("sa_temper"), 259) { horizontalWidth = 10 }
             });
