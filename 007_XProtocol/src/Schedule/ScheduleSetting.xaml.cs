@@ -97,6 +97,10 @@ namespace XProtocol.Schedule
             var newrow = (sWeekday + dt.Day - 1) / 7;
             var newcol = (sWeekday + dt.Day - 1) % 7;
 
+            if (prevHighlighted.IsSet && (prevHighlighted.Row != newrow || prevHighlighted.Col != newcol || prevHighlighted.Step != step))
+            {
+                Model.UpdateControlledTime(prevHighlighted.Row, prevHighlighted.Col, prevHighlighted.Step - 1, false);
+            }
             Model.UpdateControlledTime(newrow, newcol, step - 1, true);
             prevHighlighted.IsSet = true;
             prevHighlighted.Row = newrow;
