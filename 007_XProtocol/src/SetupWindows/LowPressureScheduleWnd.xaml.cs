@@ -64,10 +64,13 @@ namespace XProtocol.SetupWindows
             Step1Min = step1Min.Value;
             Step2Hour = step2Hour.Value;
             Step2Min = step2Min.Value;
-            // Converts with the current culture; text that does not parse throws here, before
+            // Converts with the current culture; text that does not parse returns here, before
             // DialogResult is set, leaving the dialog open.
-            Step1Temper = Convert.ToDouble(txtStep1Temper.Text);
-            Step2Temper = Convert.ToDouble(txtStep2Temper.Text);
+            Double temper1, temper2;
+            if (!Double.TryParse(txtStep1Temper.Text, out temper1) || !Double.TryParse(txtStep2Temper.Text, out temper2))
+                return;
+            Step1Temper = temper1;
+            Step2Temper = temper2;
 
             DialogResult = true;
             Close();
