@@ -333,7 +333,7 @@ namespace XProtocol.SetupWindows.MushrommStorage_V230
             // CO2 is written unscaled in PPM, in the third register of the step.
             UInt16 address = (UInt16)(cmbStep.SelectedIndex * 5 + 339 + 2);
             string sOldValue = btnSetCO2.Content.ToString();
-            string itemName = String.Format("{0}[{1}{2}]", Res2Str("set_humi"), cmbStep.SelectedIndex + 1, Res2Str("step_2"));
+            string itemName = String.Format("{0}[{1}{2}]", "CO2", cmbStep.SelectedIndex + 1, Res2Str("step_2"));
             string sRange = String.Format("{0}:0~10000PPM", Res2Str("range"));
 
             XProtocolManager.Instance().ChangeControllerSetup(controller, itemName, sOldValue, "PPM", address, 1.0, sRange, 0.0, 10000.0);
@@ -343,7 +343,7 @@ namespace XProtocol.SetupWindows.MushrommStorage_V230
         {
             UInt16 address = (UInt16)(cmbStep.SelectedIndex * 5 + 339 + 3);
             string sOldValue = btnSetDay.Content.ToString();
-            string itemName = String.Format("{0}[{1}{2}]", Res2Str("set_humi"), cmbStep.SelectedIndex + 1, Res2Str("step_2"));
+            string itemName = String.Format("{0}[{1}{2}]", Res2Str("days"), cmbStep.SelectedIndex + 1, Res2Str("step_2"));
             string sRange = String.Format("{0}:0~99" + Res2Str("days"), Res2Str("range"));
 
             XProtocolManager.Instance().ChangeControllerSetup(controller, itemName, sOldValue, Res2Str("days"), address, 1.0, sRange, 0.0, 99.0);
