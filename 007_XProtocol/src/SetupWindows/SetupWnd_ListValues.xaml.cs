@@ -55,6 +55,9 @@ namespace XProtocol.SetupWindows
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
+            // The list is not editable, so OK waits until an item is picked.
+            if (cmbValues.SelectedValue == null)
+                return;
             ValueIndex = (int)cmbValues.SelectedValue;
             NewItem = cmbValues.Text;
             this.DialogResult = true;
