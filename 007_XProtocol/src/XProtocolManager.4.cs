@@ -761,7 +761,7 @@ namespace XProtocol
                     else
                     {
                         strValue = wnd.NewValue;
-                        newValue = Convert.ToDouble(strValue);
+                        newValue = Convert.ToDouble(strValue, System.Globalization.CultureInfo.InvariantCulture);
                         newValue *= multiply;
                     }
                     

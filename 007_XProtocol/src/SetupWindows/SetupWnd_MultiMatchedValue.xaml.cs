@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -162,6 +163,11 @@ namespace XProtocol.SetupWindows
         {
             if (rdoMatched.IsChecked.Value)
             {
+                if (cmbMatchedValue.SelectedValue == null)
+                {
+                    MessageBox.Show(Res2Str("type_value"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
                 // ValueIndex changes only in matched mode. In range mode it keeps the value it was
                 // given, and the result is carried by NewValue alone.
                 ValueIndex = (int)cmbMatchedValue.SelectedValue;
@@ -181,7 +187,7 @@ namespace XProtocol.SetupWindows
                 {
                     // Any conversion failure, such as "." alone, is logged and shown, and the
                     // dialog stays open.
-                    dblValue = Convert.ToDouble(txtNewValue.Text.Trim());
+                    dblValue = Convert.ToDouble(txtNewValue.Text.Trim(), CultureInfo.InvariantCulture);
                 }
                 catch (Exception ex)
                 {
