@@ -61,8 +61,14 @@ namespace XProtocol.SetupWindows
             Step1Min = step1Min.Value;
             Step2Hour = step2Hour.Value;
             Step2Min = step2Min.Value;
-            Step1Temper = System.Convert.ToDouble(txtStep1Temper.Text);
-            Step2Temper = System.Convert.ToDouble(txtStep2Temper.Text);
+            double step1Temper, step2Temper;
+            if (!double.TryParse(txtStep1Temper.Text, out step1Temper) ||
+                !double.TryParse(txtStep2Temper.Text, out step2Temper))
+            {
+                return;
+            }
+            Step1Temper = step1Temper;
+            Step2Temper = step2Temper;
 
             DialogResult = true;
             Close();
