@@ -38,7 +38,7 @@ namespace XProtocol
                 // the cache must be current or other flags may be overwritten.
                 if (SetValueForController(controller, address1, a, itemName, "", 1, 0))
                 {
-                    String msg = String.Format("{0} {1}", itemName, bOn ? offStr : onStr);
+                    String msg = String.Format("{0} {1}", itemName, bOn ? onStr : offStr);
                     InsertControllingData(controller.ConverterID, controller.ID, address1, msg);
 
                     ret = true;
@@ -65,7 +65,7 @@ namespace XProtocol
 
                 if (SetValueForController(controller, address2, a, itemName, "", 1, 0))
                 {
-                    String msg = String.Format("{0} {1}", itemName, bOn ? offStr : onStr);
+                    String msg = String.Format("{0} {1}", itemName, bOn ? onStr : offStr);
                     InsertControllingData(controller.ConverterID, controller.ID, address2, msg);
 
                     ret = true;
@@ -104,7 +104,7 @@ namespace XProtocol
 
                 if (SetValueForController(controller, address, a, itemName, "", 1, 0))
                 {
-                    String msg = String.Format("{0} {1}",itemName,bOn ? offStr : onStr);
+                    String msg = String.Format("{0} {1}",itemName,bOn ? onStr : offStr);
                     InsertControllingData(controller.ConverterID, controller.ID, address, msg);
 
                     ret = true;
