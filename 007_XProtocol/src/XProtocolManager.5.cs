@@ -521,9 +521,10 @@ namespace XProtocol
                             returnValue = true;
                         }
                     }
-                    returnValue = true;
-
-                    MessageBox.Show(Res2Str("applied"), Res2Str("msg"), MessageBoxButton.OK, MessageBoxImage.Information);
+                    if (returnValue == true)
+                        MessageBox.Show(Res2Str("applied"), Res2Str("msg"), MessageBoxButton.OK, MessageBoxImage.Information);
+                    else
+                        MessageBox.Show(DisplayErrMsg, Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
                 }
             }
             catch (Exception ex)
@@ -564,9 +565,10 @@ namespace XProtocol
                             returnValue = true;
                         }
                     }
-                    returnValue = true;
-
-                    MessageBox.Show(Res2Str("applied"), Res2Str("msg"), MessageBoxButton.OK, MessageBoxImage.Information);
+                    if (returnValue == true)
+                        MessageBox.Show(Res2Str("applied"), Res2Str("msg"), MessageBoxButton.OK, MessageBoxImage.Information);
+                    else
+                        MessageBox.Show(DisplayErrMsg, Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
                 }
             }
             catch (Exception ex)
@@ -612,9 +614,10 @@ namespace XProtocol
                             InsertControllingData(controller.ConverterID, controller.ID, houraddress, comment);
                             returnValue = true;
                         }
-                        returnValue = true;
-
-                        MessageBox.Show(Res2Str("applied"), Res2Str("msg"), MessageBoxButton.OK, MessageBoxImage.Information);
+                        if (returnValue == true)
+                            MessageBox.Show(Res2Str("applied"), Res2Str("msg"), MessageBoxButton.OK, MessageBoxImage.Information);
+                        else
+                            MessageBox.Show(DisplayErrMsg, Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
                     }
                 }
             }
