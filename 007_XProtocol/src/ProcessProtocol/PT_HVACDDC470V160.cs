@@ -953,7 +953,7 @@ namespace XProtocol.ProcessProtocol
 
         public int GetPrintPageWidth()
         {
-            return 750;
+            return 800;
         }
 
 
