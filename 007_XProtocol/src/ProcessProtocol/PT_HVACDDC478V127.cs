@@ -411,7 +411,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             // OA Temper
-            if (controller.recent_data[153] > 0)
+            if (controller.recent_data[157] > 0)
             {
                 value = controller.recent_data[30] * 0.1;
                 if (controller.loggingDataForStatus[(int)TRENDITEM.XP_TR_OAT].count == 0)
@@ -434,7 +434,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             // OA Humi
-            if (controller.recent_data[153] > 0)
+            if (controller.recent_data[157] > 0)
             {
                 value = controller.recent_data[31] * 0.1;
                 if (controller.loggingDataForStatus[(int)TRENDITEM.XP_TR_OAH].count == 0)
@@ -457,7 +457,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             // EA Temper
-            if (controller.recent_data[154] > 0)
+            if (controller.recent_data[158] > 0)
             {
                 value = controller.recent_data[32] * 0.1;
                 if (controller.loggingDataForStatus[(int)TRENDITEM.XP_TR_EAT].count == 0)
@@ -480,7 +480,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             // EA Humi
-            if (controller.recent_data[154] > 0)
+            if (controller.recent_data[158] > 0)
             {
                 value = controller.recent_data[33] * 0.1;
                 if (controller.loggingDataForStatus[(int)TRENDITEM.XP_TR_EAH].count == 0)
@@ -503,7 +503,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             // Mix Temper 
-            if (controller.recent_data[155] > 0)
+            if (controller.recent_data[159] > 0)
             {
                 value = controller.recent_data[34] * 0.1;
                 if (controller.loggingDataForStatus[(int)TRENDITEM.XP_TR_MIXT].count == 0)
@@ -526,7 +526,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             // Mix Humi
-            if (controller.recent_data[155] > 0)
+            if (controller.recent_data[159] > 0)
             {
                 value = controller.recent_data[35] * 0.1;
                 if (controller.loggingDataForStatus[(int)TRENDITEM.XP_TR_MIXH].count == 0)
