@@ -408,7 +408,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             // oa_temper
-            if (controller.recent_data[153] > 0)
+            if (controller.recent_data[157] > 0)
             {
                 value = ((double)controller.recent_data[30]) * 0.1;
                 if (controller.loggingDataForStatus[4].count == 0)
@@ -431,7 +431,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             // oa_humi
-            if (controller.recent_data[153] > 0)
+            if (controller.recent_data[157] > 0)
             {
                 value = ((double)controller.recent_data[31]) * 0.1;
                 if (controller.loggingDataForStatus[5].count == 0)
@@ -454,7 +454,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             // ea_temper
-            if (controller.recent_data[154] > 0)
+            if (controller.recent_data[158] > 0)
             {
                 value = ((double)controller.recent_data[32]) * 0.1;
                 if (controller.loggingDataForStatus[6].count == 0)
@@ -477,7 +477,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             // ea_humi
-            if (controller.recent_data[154] > 0)
+            if (controller.recent_data[158] > 0)
             {
                 value = ((double)controller.recent_data[33]) * 0.1;
                 if (controller.loggingDataForStatus[7].count == 0)
@@ -500,7 +500,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             // mix_temper
-            if (controller.recent_data[155] > 0)
+            if (controller.recent_data[159] > 0)
             {
                 value = ((double)controller.recent_data[34]) * 0.1;
                 if (controller.loggingDataForStatus[8].count == 0)
@@ -523,7 +523,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             // mix_humi
-            if (controller.recent_data[155] > 0)
+            if (controller.recent_data[159] > 0)
             {
                 value = ((double)controller.recent_data[35]) * 0.1;
                 if (controller.loggingDataForStatus[9].count == 0)
