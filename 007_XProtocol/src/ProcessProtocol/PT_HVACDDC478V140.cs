@@ -538,7 +538,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             //OA 온도
-            if (controller.recent_data[153] > 0)//standby가 아니면
+            if (controller.recent_data[157] > 0)//standby가 아니면
             {
                 temp = controller.recent_data[30] * 0.1;
                 if (controller.loggingDataForStatus[4].count == 0)
@@ -562,7 +562,7 @@ namespace XProtocol.ProcessProtocol
 
 
             //OA 습도
-            if (controller.recent_data[153] > 0)//standby가 아니면
+            if (controller.recent_data[157] > 0)//standby가 아니면
             {
                 temp = controller.recent_data[31] * 0.1;
                 if (controller.loggingDataForStatus[5].count == 0)
@@ -585,7 +585,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             //EA 온도
-            if (controller.recent_data[154] > 0)//standby가 아니면
+            if (controller.recent_data[158] > 0)//standby가 아니면
             {
                 temp = controller.recent_data[32] * 0.1;
                 if (controller.loggingDataForStatus[6].count == 0)
@@ -608,7 +608,7 @@ namespace XProtocol.ProcessProtocol
             }
             
             //EA 습도
-            if (controller.recent_data[154] > 0)//standby가 아니면
+            if (controller.recent_data[158] > 0)//standby가 아니면
             {
                 temp = controller.recent_data[33] * 0.1;
                 if (controller.loggingDataForStatus[7].count == 0)
@@ -631,7 +631,7 @@ namespace XProtocol.ProcessProtocol
             }
 
             //혼합온도
-            if (controller.recent_data[155] > 0)//standby가 아니면
+            if (controller.recent_data[159] > 0)//standby가 아니면
             {
                 temp = controller.recent_data[34] * 0.1;
                 if (controller.loggingDataForStatus[8].count == 0)
@@ -655,7 +655,7 @@ namespace XProtocol.ProcessProtocol
             
 
             //혼합습도
-            if (controller.recent_data[155] > 0)//standby가 아니면
+            if (controller.recent_data[159] > 0)//standby가 아니면
             {
                 temp = controller.recent_data[35] * 0.1;
                 if (controller.loggingDataForStatus[9].count == 0)
