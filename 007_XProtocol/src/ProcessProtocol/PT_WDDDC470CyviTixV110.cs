@@ -637,7 +637,7 @@ namespace XProtocol.ProcessProtocol
             return tem_items;
         }
         /// <summary>
-        /// Each controller takes a block of 10 worksheet columns starting at datum. datum advances
+        /// Each controller takes a block of 11 worksheet columns starting at datum. datum advances
         /// only when the layout and the data were both written. On an exception the method returns
         /// false and leaves datum unchanged, so the next controller reuses the same columns.
         /// </summary>
@@ -647,7 +647,7 @@ namespace XProtocol.ProcessProtocol
             {
                 ExcelBaseLayout(worksheet, datum, controller.Name);
                 ExcelPrintData(worksheet, datum, log);
-                datum += 10;
+                datum += 11;
             }
             catch
             {
@@ -658,7 +658,7 @@ namespace XProtocol.ProcessProtocol
         /// <summary>
         /// The nine entries must stay in the same order as the trend slots, GetTrendDataItems and
         /// GetTrendDataItemAddress. The two control entries map to two report columns each, so
-        /// together the entries fill the 10 columns per controller.
+        /// together the entries fill the 11 columns per controller.
         /// </summary>
         public ExcelDraw.ExcelTrendGroup ExcelExportTemplate(Controller controller)
         {
@@ -705,7 +705,7 @@ namespace XProtocol.ProcessProtocol
             row++;
             // The two control items span two columns each: control temperature over datum..datum+1
             // and control humidity over datum+2..datum+3. The seven single items follow in
-            // datum+4..datum+9. This must match the column pairs written in ExcelPrintData.
+            // datum+4..datum+10. This must match the column pairs written in ExcelPrintData.
             addr = ExcelCellBase.GetAddress(5, datum, 5, row);
             ws.Cells[addr].Merge = true;
             SetExcelText(ws, addr, 10, "", false, ref excelFontColor, ref excelCellColor3, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("control_temper"));
@@ -1200,7 +1200,7 @@ namespace XProtocol.ProcessProtocol
         }
         public int GetPrintPageWidth()
         {
-            return 500;
+            return 550;
         }
         /// <summary>
         /// Each value column is 50 units wide. The two control items take 100 each for setting plus
