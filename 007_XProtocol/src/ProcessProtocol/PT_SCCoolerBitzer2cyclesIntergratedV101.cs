@@ -882,6 +882,8 @@ namespace XProtocol.ProcessProtocol
                         }
                     }
                 }
+                else
+                    col += bUsed[i] ? 2 : 1;
             }
         }
 
