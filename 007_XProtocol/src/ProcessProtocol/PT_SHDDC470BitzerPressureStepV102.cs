@@ -391,11 +391,11 @@ namespace XProtocol.ProcessProtocol
                     controller.loggingDataForStatus[w].max = fValue;
                 if (fValue < controller.loggingDataForStatus[w].min)
                     controller.loggingDataForStatus[w].min = fValue;
-                // sum holds the latest value and count is set to 1. The average that
-                // SummaryTrendData computes is therefore the last sample taken.
-                controller.loggingDataForStatus[w].sum = fValue;
+                // sum adds up every sample and count counts them, so SummaryTrendData averages
+                // the whole interval.
+                controller.loggingDataForStatus[w].sum += fValue;
             }
-            controller.loggingDataForStatus[w].count = 1;
+            controller.loggingDataForStatus[w].count++;
             w++;
 
             // Slots 1 to 6 are logged only while their enable word (recent_data 104 to 109) is
@@ -416,9 +416,9 @@ namespace XProtocol.ProcessProtocol
                         controller.loggingDataForStatus[w].max = fValue;
                     if (fValue < controller.loggingDataForStatus[w].min)
                         controller.loggingDataForStatus[w].min = fValue;
-                    controller.loggingDataForStatus[w].sum = fValue;
+                    controller.loggingDataForStatus[w].sum += fValue;
                 }
-                controller.loggingDataForStatus[w].count = 1;
+                controller.loggingDataForStatus[w].count++;
             }
             else
                 controller.loggingDataForStatus[w].count = 0;
@@ -439,9 +439,9 @@ namespace XProtocol.ProcessProtocol
                         controller.loggingDataForStatus[w].max = fValue;
                     if (fValue < controller.loggingDataForStatus[w].min)
                         controller.loggingDataForStatus[w].min = fValue;
-                    controller.loggingDataForStatus[w].sum = fValue;
+                    controller.loggingDataForStatus[w].sum += fValue;
                 }
-                controller.loggingDataForStatus[w].count = 1;
+                controller.loggingDataForStatus[w].count++;
             }
             else
                 controller.loggingDataForStatus[w].count = 0;
@@ -462,9 +462,9 @@ namespace XProtocol.ProcessProtocol
                         controller.loggingDataForStatus[w].max = fValue;
                     if (fValue < controller.loggingDataForStatus[w].min)
                         controller.loggingDataForStatus[w].min = fValue;
-                    controller.loggingDataForStatus[w].sum = fValue;
+                    controller.loggingDataForStatus[w].sum += fValue;
                 }
-                controller.loggingDataForStatus[w].count = 1;
+                controller.loggingDataForStatus[w].count++;
             }
             else
                 controller.loggingDataForStatus[w].count = 0;
@@ -485,9 +485,9 @@ namespace XProtocol.ProcessProtocol
                         controller.loggingDataForStatus[w].max = fValue;
                     if (fValue < controller.loggingDataForStatus[w].min)
                         controller.loggingDataForStatus[w].min = fValue;
-                    controller.loggingDataForStatus[w].sum = fValue;
+                    controller.loggingDataForStatus[w].sum += fValue;
                 }
-                controller.loggingDataForStatus[w].count = 1;
+                controller.loggingDataForStatus[w].count++;
             }
             else
                 controller.loggingDataForStatus[w].count = 0;
@@ -508,9 +508,9 @@ namespace XProtocol.ProcessProtocol
                         controller.loggingDataForStatus[w].max = fValue;
                     if (fValue < controller.loggingDataForStatus[w].min)
                         controller.loggingDataForStatus[w].min = fValue;
-                    controller.loggingDataForStatus[w].sum = fValue;
+                    controller.loggingDataForStatus[w].sum += fValue;
                 }
-                controller.loggingDataForStatus[w].count = 1;
+                controller.loggingDataForStatus[w].count++;
             }
             else
                 controller.loggingDataForStatus[w].count = 0;
@@ -531,9 +531,9 @@ namespace XProtocol.ProcessProtocol
                         controller.loggingDataForStatus[w].max = fValue;
                     if (fValue < controller.loggingDataForStatus[w].min)
                         controller.loggingDataForStatus[w].min = fValue;
-                    controller.loggingDataForStatus[w].sum = fValue;
+                    controller.loggingDataForStatus[w].sum += fValue;
                 }
-                controller.loggingDataForStatus[w].count = 1;
+                controller.loggingDataForStatus[w].count++;
             }
             else
                 controller.loggingDataForStatus[w].count = 0;
