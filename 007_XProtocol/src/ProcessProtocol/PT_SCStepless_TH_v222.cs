@@ -939,8 +939,8 @@ namespace XProtocol.ProcessProtocol
               item.IsShowValue1 = false;
             }
 
-            //Hp(234)
-            convertedAddr = CalAddress.mGetConverterAddrToInt16(packet, 234);
+            //Hp(324)
+            convertedAddr = CalAddress.mGetConverterAddrToInt16(packet, 324);
 
             if (convertedAddr > 0)
             {
