@@ -816,9 +816,8 @@ namespace XProtocol.ProcessProtocol
                 #endregion
 
                 #region chwtr 1
-                // The HP display is gated by register 234, not by a register in the 32x flag
-                // range.
-                chwatrSet = CalAddress.mGetConverterAddrToInt16(packet, 234);
+                // The HP display is gated by the HP sensor used flag at register 324.
+                chwatrSet = CalAddress.mGetConverterAddrToInt16(packet, 324);
                 if (chwatrSet > 0)
                 {
                     item.IsShowValue2 = true;
