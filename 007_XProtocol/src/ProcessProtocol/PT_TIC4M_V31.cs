@@ -249,7 +249,7 @@ namespace XProtocol.ProcessProtocol
                                                         new Common.ExcelDraw.ExcelTrenditem(Res2Str("setting"), (ushort)AddressOfStatus.TIC_TEMP_SET, true),
                                                         new Common.ExcelDraw.ExcelTrenditem(Res2Str("measure"), (ushort)AddressOfStatus.TIC_TEMP_SET, false)
                                                     }),
-                                                    new Common.ExcelDraw.ExcelTrenditems(Res2Str("defrost_temper"), (ushort)219)
+                                                    new Common.ExcelDraw.ExcelTrenditems(Res2Str("defrost_temper"), (ushort)AddressOfStatus.TIC_TEMP_DEFROST_MEASURE)
                                                 }
                                                 );
    
