@@ -767,6 +767,19 @@ namespace XProtocol.ProcessProtocol
             controller.loggingDataForStatus[log_index].count++;
         }
 
+        /// <summary>
+        /// Adds a warning text under key. A key already present, such as the same fault on another
+        /// unit, gets the text appended after a comma instead of Add throwing.
+        /// </summary>
+        protected static void AddWarning(Dictionary<int, string> items, int key, string text)
+        {
+            string existing;
+            if (items.TryGetValue(key, out existing))
+                items[key] = existing + ", " + text;
+            else
+                items.Add(key, text);
+        }
+
 
         /// <summary>
         /// Reads a float from the byte buffer in the given word and byte order, then adds it to the

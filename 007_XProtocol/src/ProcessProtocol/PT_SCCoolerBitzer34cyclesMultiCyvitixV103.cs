@@ -438,15 +438,6 @@ namespace XProtocol.ProcessProtocol
             return items.Count();
         }
 
-        private static void AddWarning(Dictionary<int, string> items, int key, string text)
-        {
-            string existing;
-            if (items.TryGetValue(key, out existing))
-                items[key] = existing + ", " + text;
-            else
-                items.Add(key, text);
-        }
-
         /// <summary>
         /// 현재 제어기가 가동중인지 판단한다. (UpdateFloorPlanPanel/UpdateUIForControllerItem 보다 앞서 호출됨)
         /// </summary>

@@ -710,15 +710,6 @@ namespace XProtocol.ProcessProtocol
             return items.Count();
         }
 
-        private static void AddWarning(Dictionary<int, string> items, int key, string text)
-        {
-            string prev;
-            if (items.TryGetValue(key, out prev))
-                items[key] = prev + ", " + text;
-            else
-                items.Add(key, text);
-        }
-
         /// <summary>
         /// Bit 0 of the low byte of register 335 is the run flag. This is the same register and bit
         /// that RunControl writes.

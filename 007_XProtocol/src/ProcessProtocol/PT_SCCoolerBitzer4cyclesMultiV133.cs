@@ -568,13 +568,7 @@ namespace XProtocol.ProcessProtocol
 		private static void MergeWarnings(Dictionary<int, string> target, Dictionary<int, string> source)
 		{
 			foreach (KeyValuePair<int, string> kv in source)
-			{
-				string text;
-				if (target.TryGetValue(kv.Key, out text))
-					target[kv.Key] = text + ", " + kv.Value;
-				else
-					target.Add(kv.Key, kv.Value);
-			}
+				AddWarning(target, kv.Key, kv.Value);
 		}
 
 
