@@ -5,7 +5,7 @@ using static XProtocol.DetailView.DetailViewLayout;
 namespace XProtocol.DetailView
 {
     /// <summary>
-    /// Puts the controls created in DV_HVACCO2VentCtrl_DDC470_V151.5.xaml.cs into the panels the
+    /// Puts the controls created in DV_HVACCO2VentCtrl_DDC470_V151.Controls.cs into the panels the
     /// XAML names. Init calls it once, before ConnectEvents.
     /// </summary>
     public partial class DV_HVACCO2VentCtrl_DDC470_V151 : BaseDetailView
