@@ -1,7 +1,7 @@
 namespace XProtocol.DetailView
 {
     // This view has no XAML: its named controls are created by InitializeLayout in
-    // DV_TORVALOR_HVACCO2License_DDC470_V104.4.xaml.cs. InitializeComponent, which the
+    // DV_TORVALOR_HVACCO2License_DDC470_V104.Layout.cs. InitializeComponent, which the
     // constructors call, runs it.
     public partial class DV_TORVALOR_HVACCO2License_DDC470_V104
     {
