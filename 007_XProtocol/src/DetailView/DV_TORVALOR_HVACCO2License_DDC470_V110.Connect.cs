@@ -5,7 +5,7 @@ using static XProtocol.DetailView.DetailViewLayout;
 
 namespace XProtocol.DetailView
 {
-    // This view has no XAML: its controls are the fields created in DV_TORVALOR_HVACCO2License_DDC470_V110.7.xaml.cs.
+    // This view has no XAML: its controls are the fields created in DV_TORVALOR_HVACCO2License_DDC470_V110.Controls.cs.
     // PlaceControls puts them into the view, as a XAML file would: each setup button carries the
     // title and value TextBlocks BaseDetailView's sender-taking helpers read, and the view's
     // Resources get the HVACStateON/HVACStateOFF styles Init reads.
