@@ -7,7 +7,7 @@ using static XProtocol.DetailView.DetailViewLayout;
 namespace XProtocol.DetailView
 {
     // This view has no XAML: its named controls are the fields created in
-    // DV_UCDDC530THPV100.6.xaml.cs. InitializeComponent, which the constructors call, places them
+    // DV_UCDDC530THPV100.Controls.cs. InitializeComponent, which the constructors call, places them
     // in the view (PlaceControls) and attaches their handlers there (as
     // DV_TORVALOR_HVACCO2License_DDC470_V110 does); with no markup there is nothing for Connect to
     // hook up. PlaceControls builds what a XAML file would: each setup button carries the title
