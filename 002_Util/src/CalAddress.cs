@@ -537,8 +537,8 @@ namespace Util
         {
 	        byte[] array = new byte[2];
 	        array = System.BitConverter.GetBytes(value);
-	        buffer[offset] = (byte)array[1];
-	        buffer[offset+1] = (byte)array[0];
+	        buffer[offset] = array[1];
+	        buffer[offset+1] = array[0];
         }
     }
 }

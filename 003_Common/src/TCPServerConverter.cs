@@ -163,7 +163,7 @@ namespace Common
             // on to polling without adding a delay.
             if (exist)
             {
-                System.Threading.Thread.Sleep((int)PollingCycle);
+                System.Threading.Thread.Sleep(PollingCycle);
             }
 
             return ret;
@@ -272,7 +272,7 @@ namespace Common
 
             // This sleep runs even when nothing was sent, which keeps the loop from spinning when
             // the polling list is empty or no device is connected.
-            System.Threading.Thread.Sleep((int)PollingCycle);
+            System.Threading.Thread.Sleep(PollingCycle);
 
             return ret;
         }

@@ -122,7 +122,7 @@ namespace Common.Virtual
         {
             Byte[] sbyBuffer = new byte[5];
             sbyBuffer[0] = id;
-            sbyBuffer[1] = (byte)((int)0x80 | function_code);
+            sbyBuffer[1] = (byte)(0x80 | function_code);
             sbyBuffer[2] = exception_code;
 
             // 마지막 두바이트 (CRC 값을 대입함
