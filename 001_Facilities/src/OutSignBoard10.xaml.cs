@@ -43,7 +43,7 @@ namespace Facilities
         /// dependency properties, changes made from code or by a subscriber reach XAML bindings.
         /// </summary>
         public static readonly DependencyProperty IsOut1Property =
-            DependencyProperty.Register("IsOut1", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata((int)0));
+            DependencyProperty.Register("IsOut1", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata(0));
 
         public int IsOut1
         {
@@ -52,7 +52,7 @@ namespace Facilities
         }
 
         public static readonly DependencyProperty IsOut2Property =
-            DependencyProperty.Register("IsOut2", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata((int)0));
+            DependencyProperty.Register("IsOut2", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata(0));
 
         public int IsOut2
         {
@@ -61,7 +61,7 @@ namespace Facilities
         }
 
         public static readonly DependencyProperty IsOut3Property =
-            DependencyProperty.Register("IsOut3", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata((int)0));
+            DependencyProperty.Register("IsOut3", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata(0));
 
         public int IsOut3
         {
@@ -70,7 +70,7 @@ namespace Facilities
         }
 
         public static readonly DependencyProperty IsOut4Property =
-            DependencyProperty.Register("IsOut4", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata((int)0));
+            DependencyProperty.Register("IsOut4", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata(0));
 
         public int IsOut4
         {
@@ -79,7 +79,7 @@ namespace Facilities
         }
 
         public static readonly DependencyProperty IsOut5Property =
-            DependencyProperty.Register("IsOut5", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata((int)0));
+            DependencyProperty.Register("IsOut5", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata(0));
 
         public int IsOut5
         {
@@ -88,7 +88,7 @@ namespace Facilities
         }
 
         public static readonly DependencyProperty IsOut6Property =
-            DependencyProperty.Register("IsOut6", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata((int)0));
+            DependencyProperty.Register("IsOut6", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata(0));
 
         public int IsOut6
         {
@@ -97,7 +97,7 @@ namespace Facilities
         }
 
         public static readonly DependencyProperty IsOut7Property =
-            DependencyProperty.Register("IsOut7", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata((int)0));
+            DependencyProperty.Register("IsOut7", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata(0));
 
         public int IsOut7
         {
@@ -106,7 +106,7 @@ namespace Facilities
         }
 
         public static readonly DependencyProperty IsOut8Property =
-            DependencyProperty.Register("IsOut8", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata((int)0));
+            DependencyProperty.Register("IsOut8", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata(0));
 
         public int IsOut8
         {
@@ -115,7 +115,7 @@ namespace Facilities
         }
 
         public static readonly DependencyProperty IsOut9Property =
-            DependencyProperty.Register("IsOut9", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata((int)0));
+            DependencyProperty.Register("IsOut9", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata(0));
 
         public int IsOut9
         {
@@ -124,7 +124,7 @@ namespace Facilities
         }
 
         public static readonly DependencyProperty IsOut10Property =
-            DependencyProperty.Register("IsOut10", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata((int)0));
+            DependencyProperty.Register("IsOut10", typeof(int), typeof(OutSignBoard10), new FrameworkPropertyMetadata(0));
 
         public int IsOut10
         {

@@ -16,7 +16,7 @@ namespace HVACControlLibrary
   public partial class BrireRixDamper2 : HVACControl, IComponentConnector
   {
     private double mValue;
-    public static readonly DependencyProperty OpenValueProperty = DependencyProperty.Register(nameof (OpenValue), typeof (bool), typeof (BrireRixDamper2), (PropertyMetadata) new FrameworkPropertyMetadata(new PropertyChangedCallback(BrireRixDamper2.OnOpenValuePropertyChanged)));
+    public static readonly DependencyProperty OpenValueProperty = DependencyProperty.Register(nameof (OpenValue), typeof (bool), typeof (BrireRixDamper2), new FrameworkPropertyMetadata(new PropertyChangedCallback(BrireRixDamper2.OnOpenValuePropertyChanged)));
     private Point ptCenter;
     private double initValue = 45.0;
 
@@ -28,7 +28,7 @@ namespace HVACControlLibrary
       }
       set
       {
-        this.SetValue(BrireRixDamper2.OpenValueProperty, (object) value);
+        this.SetValue(BrireRixDamper2.OpenValueProperty, value);
       }
     }
 

@@ -14,7 +14,7 @@ namespace HVACControlLibrary
 {
   public partial class BrireRixFan2 : HVACControl, IComponentConnector
   {
-    public static readonly DependencyProperty IsRunProperty = DependencyProperty.Register(nameof (IsRun), typeof (bool), typeof (BrireRixFan2), (PropertyMetadata) new FrameworkPropertyMetadata(new PropertyChangedCallback(BrireRixFan2.OnIsRunPropertyChanged)));
+    public static readonly DependencyProperty IsRunProperty = DependencyProperty.Register(nameof (IsRun), typeof (bool), typeof (BrireRixFan2), new FrameworkPropertyMetadata(new PropertyChangedCallback(BrireRixFan2.OnIsRunPropertyChanged)));
     private Storyboard sbRun;
     private bool bRun;
 
@@ -26,7 +26,7 @@ namespace HVACControlLibrary
       }
       set
       {
-        this.SetValue(BrireRixFan2.IsRunProperty, (object) value);
+        this.SetValue(BrireRixFan2.IsRunProperty, value);
       }
     }
 
@@ -44,7 +44,7 @@ namespace HVACControlLibrary
     public BrireRixFan2()
     {
       this.InitializeComponent();
-      this.sbRun = (Storyboard) this.Resources[(object) "sb_Run"];
+      this.sbRun = (Storyboard) this.Resources["sb_Run"];
     }
 
     public override void Run()

@@ -11,7 +11,7 @@ namespace HVACControlLibrary
   public partial class CoolingComp : HVACControl, IComponentConnector
   {
     private CoolingCompModel model;
-    public static readonly DependencyProperty IsOnProperty = DependencyProperty.Register(nameof (IsOn), typeof (bool), typeof (CoolingComp), (PropertyMetadata) new FrameworkPropertyMetadata((object) false, new PropertyChangedCallback(CoolingComp.OnIsOnPropertyChanged)));
+    public static readonly DependencyProperty IsOnProperty = DependencyProperty.Register(nameof (IsOn), typeof (bool), typeof (CoolingComp), new FrameworkPropertyMetadata(false, new PropertyChangedCallback(CoolingComp.OnIsOnPropertyChanged)));
 
     public bool IsOn
     {
@@ -21,7 +21,7 @@ namespace HVACControlLibrary
       }
       set
       {
-        this.SetValue(CoolingComp.IsOnProperty, (object) value);
+        this.SetValue(CoolingComp.IsOnProperty, value);
       }
     }
 
@@ -35,7 +35,7 @@ namespace HVACControlLibrary
     public CoolingComp()
     {
       this.InitializeComponent();
-      this.model = this.Resources[(object) "model"] as CoolingCompModel;
+      this.model = this.Resources["model"] as CoolingCompModel;
     }
 
   }

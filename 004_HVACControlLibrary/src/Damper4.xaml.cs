@@ -11,7 +11,7 @@ namespace HVACControlLibrary
   public partial class Damper4 : HVACControl, IComponentConnector
   {
     private Damper4Model model;
-    public static readonly DependencyProperty OpeningRateProperty = DependencyProperty.Register(nameof (OpeningRate), typeof (int), typeof (Damper4), (PropertyMetadata) new FrameworkPropertyMetadata((object) 0, new PropertyChangedCallback(Damper4.OnOpeningRatePropertyChanged)));
+    public static readonly DependencyProperty OpeningRateProperty = DependencyProperty.Register(nameof (OpeningRate), typeof (int), typeof (Damper4), new FrameworkPropertyMetadata(0, new PropertyChangedCallback(Damper4.OnOpeningRatePropertyChanged)));
 
     public int OpeningRate
     {
@@ -21,7 +21,7 @@ namespace HVACControlLibrary
       }
       set
       {
-        this.SetValue(Damper4.OpeningRateProperty, (object) value);
+        this.SetValue(Damper4.OpeningRateProperty, value);
       }
     }
 
@@ -35,7 +35,7 @@ namespace HVACControlLibrary
     public Damper4()
     {
       this.InitializeComponent();
-      this.model = this.Resources[(object) "model"] as Damper4Model;
+      this.model = this.Resources["model"] as Damper4Model;
     }
 
   }

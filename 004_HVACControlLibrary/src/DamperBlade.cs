@@ -45,7 +45,7 @@ namespace HVACControlLibrary
         {
             // Target angle in degrees, e.g. 50 gives 45 and 100 gives 90; initValue is the angle
             // for 0.
-            double animateTo = 0.9 * (double)value + initValue;
+            double animateTo = 0.9 * value + initValue;
             // Skipping an unchanged target keeps a repeated value from replaying the turn.
             if (mValue != animateTo)
             {

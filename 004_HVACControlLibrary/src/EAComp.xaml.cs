@@ -11,7 +11,7 @@ namespace HVACControlLibrary
   public partial class EAComp : HVACControl, IComponentConnector
   {
     private CoolingCompModel model;
-    public static readonly DependencyProperty IsOnProperty = DependencyProperty.Register(nameof (IsOn), typeof (bool), typeof (EAComp), (PropertyMetadata) new FrameworkPropertyMetadata((object) false, new PropertyChangedCallback(EAComp.OnIsOnPropertyChanged)));
+    public static readonly DependencyProperty IsOnProperty = DependencyProperty.Register(nameof (IsOn), typeof (bool), typeof (EAComp), new FrameworkPropertyMetadata(false, new PropertyChangedCallback(EAComp.OnIsOnPropertyChanged)));
 
     public bool IsOn
     {
@@ -21,7 +21,7 @@ namespace HVACControlLibrary
       }
       set
       {
-        this.SetValue(EAComp.IsOnProperty, (object) value);
+        this.SetValue(EAComp.IsOnProperty, value);
       }
     }
 
@@ -35,7 +35,7 @@ namespace HVACControlLibrary
     public EAComp()
     {
       this.InitializeComponent();
-      this.model = this.Resources[(object) "model"] as CoolingCompModel;
+      this.model = this.Resources["model"] as CoolingCompModel;
     }
 
   }

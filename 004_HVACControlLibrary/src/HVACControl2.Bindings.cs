@@ -76,295 +76,295 @@ namespace HVACControlLibrary
 
         public object MotionValueDI90
         {
-            get { return (object)GetValue(MotionValueDI90Property); }
+            get { return GetValue(MotionValueDI90Property); }
             set { SetValue(MotionValueDI90Property, value); }
         }
 
         public object MotionValueDI91
         {
-            get { return (object)GetValue(MotionValueDI91Property); }
+            get { return GetValue(MotionValueDI91Property); }
             set { SetValue(MotionValueDI91Property, value); }
         }
 
         public object MotionValueDI100
         {
-            get { return (object)GetValue(MotionValueDI100Property); }
+            get { return GetValue(MotionValueDI100Property); }
             set { SetValue(MotionValueDI100Property, value); }
         }
 
         public object MotionValueDI101
         {
-            get { return (object)GetValue(MotionValueDI101Property); }
+            get { return GetValue(MotionValueDI101Property); }
             set { SetValue(MotionValueDI101Property, value); }
         }
 
         public object MotionValueDI102
         {
-            get { return (object)GetValue(MotionValueDI102Property); }
+            get { return GetValue(MotionValueDI102Property); }
             set { SetValue(MotionValueDI102Property, value); }
         }
 
         public object MotionValueDI103
         {
-            get { return (object)GetValue(MotionValueDI103Property); }
+            get { return GetValue(MotionValueDI103Property); }
             set { SetValue(MotionValueDI103Property, value); }
         }
 
         public object MotionValueDI104
         {
-            get { return (object)GetValue(MotionValueDI104Property); }
+            get { return GetValue(MotionValueDI104Property); }
             set { SetValue(MotionValueDI104Property, value); }
         }
 
         public object MotionValueDI105
         {
-            get { return (object)GetValue(MotionValueDI105Property); }
+            get { return GetValue(MotionValueDI105Property); }
             set { SetValue(MotionValueDI105Property, value); }
         }
 
         public object MotionValueDI106
         {
-            get { return (object)GetValue(MotionValueDI106Property); }
+            get { return GetValue(MotionValueDI106Property); }
             set { SetValue(MotionValueDI106Property, value); }
         }
 
         public object MotionValueDI107
         {
-            get { return (object)GetValue(MotionValueDI107Property); }
+            get { return GetValue(MotionValueDI107Property); }
             set { SetValue(MotionValueDI107Property, value); }
         }
 
         public object MotionValueDI108
         {
-            get { return (object)GetValue(MotionValueDI108Property); }
+            get { return GetValue(MotionValueDI108Property); }
             set { SetValue(MotionValueDI108Property, value); }
         }
 
         public object MotionValueDI109
         {
-            get { return (object)GetValue(MotionValueDI109Property); }
+            get { return GetValue(MotionValueDI109Property); }
             set { SetValue(MotionValueDI109Property, value); }
         }
 
         public object MotionValueDI110
         {
-            get { return (object)GetValue(MotionValueDI110Property); }
+            get { return GetValue(MotionValueDI110Property); }
             set { SetValue(MotionValueDI110Property, value); }
         }
 
         public object MotionValueDI113
         {
-            get { return (object)GetValue(MotionValueDI113Property); }
+            get { return GetValue(MotionValueDI113Property); }
             set { SetValue(MotionValueDI113Property, value); }
         }
 
         public object MotionValueDO9
         {
-            get { return (object)GetValue(MotionValueDO9Property); }
+            get { return GetValue(MotionValueDO9Property); }
             set { SetValue(MotionValueDO9Property, value); }
         }
 
         public object MotionValueDO8
         {
-            get { return (object)GetValue(MotionValueDO8Property); }
+            get { return GetValue(MotionValueDO8Property); }
             set { SetValue(MotionValueDO8Property, value); }
         }
 
         public object MotionValueDO5
         {
-            get { return (object)GetValue(MotionValueDO5Property); }
+            get { return GetValue(MotionValueDO5Property); }
             set { SetValue(MotionValueDO5Property, value); }
         }
 
         public object MotionValueDO4
         {
-            get { return (object)GetValue(MotionValueDO4Property); }
+            get { return GetValue(MotionValueDO4Property); }
             set { SetValue(MotionValueDO4Property, value); }
         }
 
         public object MotionValueDO7
         {
-            get { return (object)GetValue(MotionValueDO7Property); }
+            get { return GetValue(MotionValueDO7Property); }
             set { SetValue(MotionValueDO7Property, value); }
         }
 
         public object MotionValueDO6
         {
-            get { return (object)GetValue(MotionValueDO6Property); }
+            get { return GetValue(MotionValueDO6Property); }
             set { SetValue(MotionValueDO6Property, value); }
         }
 
         public object MotionValueDO3
         {
-            get { return (object)GetValue(MotionValueDO3Property); }
+            get { return GetValue(MotionValueDO3Property); }
             set { SetValue(MotionValueDO3Property, value); }
         }
 
         public object MotionValueDO11
         {
-            get { return (object)GetValue(MotionValueDO11Property); }
+            get { return GetValue(MotionValueDO11Property); }
             set { SetValue(MotionValueDO11Property, value); }
         }
 
         public object MotionValueDO10
         {
-            get { return (object)GetValue(MotionValueDO10Property); }
+            get { return GetValue(MotionValueDO10Property); }
             set { SetValue(MotionValueDO10Property, value); }
         }
 
         public object MotionValue_SecondOpenDamper
         {
-            get { return (object)GetValue(MotionValue_SecondOpenDamperProperty); }
+            get { return GetValue(MotionValue_SecondOpenDamperProperty); }
             set { SetValue(MotionValue_SecondOpenDamperProperty, value); }
         }
 
         public object MotionValue_SecondHotWavier
         {
-            get { return (object)GetValue(MotionValue_SecondHotWavierProperty); }
+            get { return GetValue(MotionValue_SecondHotWavierProperty); }
             set { SetValue(MotionValue_SecondHotWavierProperty, value); }
         }
 
         public object MotionValue_SecondPumpStart
         {
-            get { return (object)GetValue(MotionValue_SecondPumpStartProperty); }
+            get { return GetValue(MotionValue_SecondPumpStartProperty); }
             set { SetValue(MotionValue_SecondPumpStartProperty, value); }
         }
 
         public object MotionValue_SecondHalonLamp1
         {
-            get { return (object)GetValue(MotionValue_SecondHalonLamp1Property); }
+            get { return GetValue(MotionValue_SecondHalonLamp1Property); }
             set { SetValue(MotionValue_SecondHalonLamp1Property, value); }
         }
 
         public object MotionValue_SecondHalonLamp2
         {
-            get { return (object)GetValue(MotionValue_SecondHalonLamp2Property); }
+            get { return GetValue(MotionValue_SecondHalonLamp2Property); }
             set { SetValue(MotionValue_SecondHalonLamp2Property, value); }
         }
 
         public object MotionValue_OsType_COMP_1
         {
-            get { return (object)GetValue(MotionValue_OsType_COMP_1Property); }
+            get { return GetValue(MotionValue_OsType_COMP_1Property); }
             set { SetValue(MotionValue_OsType_COMP_1Property, value); }
         }
 
         public object MotionValue_OsType_COMP_2
         {
-            get { return (object)GetValue(MotionValue_OsType_COMP_2Property); }
+            get { return GetValue(MotionValue_OsType_COMP_2Property); }
             set { SetValue(MotionValue_OsType_COMP_2Property, value); }
         }
 
         public object MotionValue_OsType_COMP_3
         {
-            get { return (object)GetValue(MotionValue_OsType_COMP_3Property); }
+            get { return GetValue(MotionValue_OsType_COMP_3Property); }
             set { SetValue(MotionValue_OsType_COMP_3Property, value); }
         }
 
         public object MotionValue_SecondHumi
         {
-            get { return (object)GetValue(MotionValue_SecondHumiProperty); }
+            get { return GetValue(MotionValue_SecondHumiProperty); }
             set { SetValue(MotionValue_SecondHumiProperty, value); }
         }
 
         public object MotionValue_SecondHeat
         {
-            get { return (object)GetValue(MotionValue_SecondHeatProperty); }
+            get { return GetValue(MotionValue_SecondHeatProperty); }
             set { SetValue(MotionValue_SecondHeatProperty, value); }
         }
 
         public object MotionValue_SecondCool
         {
-            get { return (object)GetValue(MotionValue_SecondCoolProperty); }
+            get { return GetValue(MotionValue_SecondCoolProperty); }
             set { SetValue(MotionValue_SecondCoolProperty, value); }
         }
 
         public object MotionValue_Direction
         {
-            get { return (object)GetValue(MotionValue_DirectionProperty); }
+            get { return GetValue(MotionValue_DirectionProperty); }
             set { SetValue(MotionValue_DirectionProperty, value); }
         }
 
         public object MotionValue_OA_PERCENT
         {
-            get { return (object)GetValue(MotionValue_OA_PERCENTProperty); }
+            get { return GetValue(MotionValue_OA_PERCENTProperty); }
             set { SetValue(MotionValue_OA_PERCENTProperty, value); }
         }
 
         public object MotionValue_EA_PERCENT
         {
-            get { return (object)GetValue(MotionValue_EA_PERCENTProperty); }
+            get { return GetValue(MotionValue_EA_PERCENTProperty); }
             set { SetValue(MotionValue_EA_PERCENTProperty, value); }
         }
 
         public object MotionValue_RA_PERCENT
         {
-            get { return (object)GetValue(MotionValue_RA_PERCENTProperty); }
+            get { return GetValue(MotionValue_RA_PERCENTProperty); }
             set { SetValue(MotionValue_RA_PERCENTProperty, value); }
         }
 
         public object MotionValue_SA_PERCENT
         {
-            get { return (object)GetValue(MotionValue_SA_PERCENTProperty); }
+            get { return GetValue(MotionValue_SA_PERCENTProperty); }
             set { SetValue(MotionValue_SA_PERCENTProperty, value); }
         }
 
         public object MotionValue_SF_PERCENT
         {
-            get { return (object)GetValue(MotionValue_SF_PERCENTProperty); }
+            get { return GetValue(MotionValue_SF_PERCENTProperty); }
             set { SetValue(MotionValue_SF_PERCENTProperty, value); }
         }
 
         public object MotionValue_RF_PERCENT
         {
-            get { return (object)GetValue(MotionValue_RF_PERCENTProperty); }
+            get { return GetValue(MotionValue_RF_PERCENTProperty); }
             set { SetValue(MotionValue_RF_PERCENTProperty, value); }
         }
 
         public object MotionValue_MF_PERCENT
         {
-            get { return (object)GetValue(MotionValue_MF_PERCENTProperty); }
+            get { return GetValue(MotionValue_MF_PERCENTProperty); }
             set { SetValue(MotionValue_MF_PERCENTProperty, value); }
         }
 
         public object MotionValue_WarningMinute
         {
-            get { return (object)GetValue(MotionValue_WarningMinuteProperty); }
+            get { return GetValue(MotionValue_WarningMinuteProperty); }
             set { SetValue(MotionValue_WarningMinuteProperty, value); }
         }
 
         public object MotionValue_S_MIN_MID
         {
-            get { return (object)GetValue(MotionValue_S_MIN_MIDProperty); }
+            get { return GetValue(MotionValue_S_MIN_MIDProperty); }
             set { SetValue(MotionValue_S_MIN_MIDProperty, value); }
         }
 
         public object MotionValue_H_HEA_MID
         {
-            get { return (object)GetValue(MotionValue_H_HEA_MIDProperty); }
+            get { return GetValue(MotionValue_H_HEA_MIDProperty); }
             set { SetValue(MotionValue_H_HEA_MIDProperty, value); }
         }
 
         public object MotionValue_COMP1_RUNTIME
         {
-            get { return (object)GetValue(MotionValue_COMP1_RUNTIMEProperty); }
+            get { return GetValue(MotionValue_COMP1_RUNTIMEProperty); }
             set { SetValue(MotionValue_COMP1_RUNTIMEProperty, value); }
         }
 
         public object MotionValue_COMP2_RUNTIME
         {
-            get { return (object)GetValue(MotionValue_COMP2_RUNTIMEProperty); }
+            get { return GetValue(MotionValue_COMP2_RUNTIMEProperty); }
             set { SetValue(MotionValue_COMP2_RUNTIMEProperty, value); }
         }
 
         public object MotionValue_COMP3_RUNTIME
         {
-            get { return (object)GetValue(MotionValue_COMP3_RUNTIMEProperty); }
+            get { return GetValue(MotionValue_COMP3_RUNTIMEProperty); }
             set { SetValue(MotionValue_COMP3_RUNTIMEProperty, value); }
         }
 
         public object MotionValue_ANALOG_USE
         {
-            get { return (object)GetValue(MotionValue_ANALOG_USEProperty); }
+            get { return GetValue(MotionValue_ANALOG_USEProperty); }
             set { SetValue(MotionValue_ANALOG_USEProperty, value); }
         }
     }

@@ -14,7 +14,7 @@ namespace HVACControlLibrary
 {
   public partial class PelbeviaFan : HVACControl, IComponentConnector
   {
-    public static readonly DependencyProperty IsRunProperty = DependencyProperty.Register(nameof (IsRun), typeof (bool), typeof (PelbeviaFan), (PropertyMetadata) new FrameworkPropertyMetadata(new PropertyChangedCallback(PelbeviaFan.OnIsRunPropertyChanged)));
+    public static readonly DependencyProperty IsRunProperty = DependencyProperty.Register(nameof (IsRun), typeof (bool), typeof (PelbeviaFan), new FrameworkPropertyMetadata(new PropertyChangedCallback(PelbeviaFan.OnIsRunPropertyChanged)));
     private Storyboard sbRun;
     private bool bRun;
 
@@ -26,7 +26,7 @@ namespace HVACControlLibrary
       }
       set
       {
-        this.SetValue(PelbeviaFan.IsRunProperty, (object) value);
+        this.SetValue(PelbeviaFan.IsRunProperty, value);
       }
     }
 
@@ -44,7 +44,7 @@ namespace HVACControlLibrary
     public PelbeviaFan()
     {
       this.InitializeComponent();
-      this.sbRun = (Storyboard) this.Resources[(object) "sb_Run"];
+      this.sbRun = (Storyboard) this.Resources["sb_Run"];
     }
 
     public override void Run()
