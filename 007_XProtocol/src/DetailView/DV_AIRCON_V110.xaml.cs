@@ -1156,14 +1156,14 @@ namespace XProtocol.DetailView
             {
                 while (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)rtgraph_col1[0];
+                    RealtimeGraphItem item = rtgraph_col1[0];
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60) rtgraph_col1.RemoveAt(0);
                     else break;
                 }
 
                 while (rtgraph_col2.Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)rtgraph_col2[0];
+                    RealtimeGraphItem item = rtgraph_col2[0];
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60) rtgraph_col2.RemoveAt(0);
                     else break;
                 }
@@ -1171,7 +1171,7 @@ namespace XProtocol.DetailView
                 // TIME 이 역전된 상황에 Data 는 추가하지 않는다. => 실시간 그래프가 동작하지 않기 때문.
                 if (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)rtgraph_col1[rtgraph_col1.Count - 1];
+                    RealtimeGraphItem item = rtgraph_col1[rtgraph_col1.Count - 1];
                     if (dtNow <= item.Date) return;
                 }
 

@@ -1432,7 +1432,7 @@ namespace XProtocol.DetailView
         {
             // Power and defrost both write register 242, so a controller is required before any
             // write is attempted.
-            if ((controller as Controller) == null)
+            if (controller == null)
             {
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -1446,7 +1446,7 @@ namespace XProtocol.DetailView
 
         private void imgDefrost_MouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if ((controller as Controller) == null)
+            if (controller == null)
             {
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

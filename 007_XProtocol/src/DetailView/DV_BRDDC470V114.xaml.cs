@@ -192,13 +192,13 @@ namespace XProtocol.DetailView
             {
                 newValue_str = Res2Str("cooling_mode");
                 bCooling = true;
-                UpdateAnimation((BaseAnimation)ani, "BluePipeVisible", true);
+                UpdateAnimation(ani, "BluePipeVisible", true);
             }
             else
             {
                 newValue_str = Res2Str("heating_mode");
                 bCooling = false;
-                UpdateAnimation((BaseAnimation)ani, "BluePipeVisible", false);
+                UpdateAnimation(ani, "BluePipeVisible", false);
             }
 
             UpdateTextBlock(txtRunMode, newValue_str);
@@ -221,55 +221,55 @@ namespace XProtocol.DetailView
 
             if ((data[18] & 0x1) > 0)
             {
-                UpdateAnimation((BaseAnimation)ani, "Pump", true);
-                UpdateAnimation((BaseAnimation)ani, "PinkPipe", true);
+                UpdateAnimation(ani, "Pump", true);
+                UpdateAnimation(ani, "PinkPipe", true);
             }
             else
             {
-                UpdateAnimation((BaseAnimation)ani, "Pump", false);
-                UpdateAnimation((BaseAnimation)ani, "PinkPipe", false);
+                UpdateAnimation(ani, "Pump", false);
+                UpdateAnimation(ani, "PinkPipe", false);
             }
 
             if ((data[18] & 0x20) > 0)
             {
-                UpdateAnimation((BaseAnimation)ani, "Comp1", true);
+                UpdateAnimation(ani, "Comp1", true);
                 if (bCooling)
-                    UpdateAnimation((BaseAnimation)ani, "HiBluePipe", true);
+                    UpdateAnimation(ani, "HiBluePipe", true);
                 else
-                    UpdateAnimation((BaseAnimation)ani, "HiRedPipe", true);
+                    UpdateAnimation(ani, "HiRedPipe", true);
             }
             else
             {
-                UpdateAnimation((BaseAnimation)ani, "Comp1", false);
+                UpdateAnimation(ani, "Comp1", false);
                 if (bCooling)
-                    UpdateAnimation((BaseAnimation)ani, "HiBluePipe", false);
+                    UpdateAnimation(ani, "HiBluePipe", false);
                 else
-                    UpdateAnimation((BaseAnimation)ani, "HiRedPipe", false);
+                    UpdateAnimation(ani, "HiRedPipe", false);
             }
 
             if ((data[18] & 0x40) > 0)
-                UpdateAnimation((BaseAnimation)ani, "Comp2", true);
+                UpdateAnimation(ani, "Comp2", true);
             else
-                UpdateAnimation((BaseAnimation)ani, "Comp2", false);
+                UpdateAnimation(ani, "Comp2", false);
 
             if ((data[18] & 0x80) > 0)
-                UpdateAnimation((BaseAnimation)ani, "Fan", true);
+                UpdateAnimation(ani, "Fan", true);
             else
-                UpdateAnimation((BaseAnimation)ani, "Fan", false);
+                UpdateAnimation(ani, "Fan", false);
 
             if (((data[18] & 0x40) > 0) || ((data[20] & 0x02) > 0))
             {
                 if (bCooling)
-                    UpdateAnimation((BaseAnimation)ani, "LowBluePipe", true);
+                    UpdateAnimation(ani, "LowBluePipe", true);
                 else
-                    UpdateAnimation((BaseAnimation)ani, "LowRedPipe", true);
+                    UpdateAnimation(ani, "LowRedPipe", true);
             }
             else
             {
                 if (bCooling)
-                    UpdateAnimation((BaseAnimation)ani, "LowBluePipe", false);
+                    UpdateAnimation(ani, "LowBluePipe", false);
                 else
-                    UpdateAnimation((BaseAnimation)ani, "LowRedPipe", false);
+                    UpdateAnimation(ani, "LowRedPipe", false);
             }
 
             SetImagePowerButton(imgPower, data[92], 1);

@@ -97,7 +97,7 @@ namespace XProtocol.DetailView
         {
             // WPF controls may only be changed on their own dispatcher thread. Calls from other
             // threads are queued with BeginInvoke, not run immediately.
-            if ((toggle as XOnOffToggle).CheckAccess())
+            if (toggle.CheckAccess())
                 UpdateXOnOffToggleCall(toggle, bValue);
             else
                 toggle.Dispatcher.BeginInvoke(new UpdateXOnOffToggleDelegate(UpdateXOnOffToggleCall), toggle, bValue);

@@ -334,7 +334,7 @@ namespace XProtocol.DetailView
         {
             // The parameterless constructor never sets controller, so the power toggle is refused
             // until one is assigned.
-            if ((Object)controller == null)
+            if (controller == null)
             {
                 MessageBox.Show(Res2Str("control_invalid_controller"), Res2Str("error"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;

@@ -1295,7 +1295,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col1.Count > 0)
                     {
-                        RealtimeGraphItem item = (RealtimeGraphItem)rtgraph_col1[0];
+                        RealtimeGraphItem item = rtgraph_col1[0];
 
                         if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col1.RemoveAt(0);
@@ -1310,7 +1310,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col2.Count > 0)
                     {
-                        RealtimeGraphItem item = (RealtimeGraphItem)rtgraph_col2[0];
+                        RealtimeGraphItem item = rtgraph_col2[0];
 
                         if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col2.RemoveAt(0);

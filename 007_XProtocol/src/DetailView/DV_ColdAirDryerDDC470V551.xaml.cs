@@ -1228,7 +1228,7 @@ namespace XProtocol.DetailView
 				// seconds is removed.
 				while (rtgraph_col1.Count > 0)
 				{
-					item = (RealtimeGraphItem)rtgraph_col1[0];
+					item = rtgraph_col1[0];
 					if ((DateTime.Now - item.Date).TotalSeconds <= (XProtocolManager.Instance().RealtimeGraphWidth * 60))
 						break;
 
@@ -1236,7 +1236,7 @@ namespace XProtocol.DetailView
 				}
 				while (rtgraph_col2.Count > 0)
 				{
-					item = (RealtimeGraphItem)rtgraph_col2[0];
+					item = rtgraph_col2[0];
 					if ((DateTime.Now - item.Date).TotalSeconds <= (XProtocolManager.Instance().RealtimeGraphWidth * 60))
 						break;
 
@@ -1247,7 +1247,7 @@ namespace XProtocol.DetailView
 				// This keeps the X values strictly increasing.
 				if (rtgraph_col1.Count > 0)
 				{
-					item = (RealtimeGraphItem)rtgraph_col1[rtgraph_col1.Count - 1];
+					item = rtgraph_col1[rtgraph_col1.Count - 1];
 					if (now <= item.Date) // 과거값은 스킵
 						return;
 				}

@@ -147,7 +147,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col1.Count > 0)
                     {
-                        RealtimeGraphItem x = (RealtimeGraphItem)rtgraph_col1[0];
+                        RealtimeGraphItem x = rtgraph_col1[0];
                         if ((DateTime.Now - x.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth*60)
                             rtgraph_col1.RemoveAt(0);
                         else
@@ -162,7 +162,7 @@ namespace XProtocol.DetailView
                 }
                 if (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem gi = (RealtimeGraphItem)rtgraph_col1[rtgraph_col1.Count - 1];
+                    RealtimeGraphItem gi = rtgraph_col1[rtgraph_col1.Count - 1];
                     // A point is dropped when the clock has not moved past the last point, which
                     // keeps the x values strictly increasing for the date axis.
                     if (_now <= gi.Date) return;
@@ -185,7 +185,7 @@ namespace XProtocol.DetailView
                 gauge.CurrentValueTextUnit = unit;
             }
             else
-                Application.Current.Dispatcher.BeginInvoke((Delegate)(new Action<HVACControlLibrary.CircularGaugeControl, double,string>(SetGaguge)), new object[] { gauge, value, unit });
+                Application.Current.Dispatcher.BeginInvoke((new Action<HVACControlLibrary.CircularGaugeControl, double,string>(SetGaguge)), new object[] { gauge, value, unit });
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace XProtocol.DetailView
 
             if (wnd.ShowDialog() == true)
             {
-                ((Dictionary<string, object>)this.controller.additional_List)[key] = wnd.NewItem;
+                (this.controller.additional_List)[key] = wnd.NewItem;
 
                 if (XProtocolManager.Instance().SetupChangeAdditionalInfo(this.controller, key))
                 {
@@ -262,7 +262,7 @@ namespace XProtocol.DetailView
 
             if (wnd.ShowDialog() == true)
             {
-                ((Dictionary<string, object>)this.controller.additional_List)[key] = wnd.ValueIndex;
+                (this.controller.additional_List)[key] = wnd.ValueIndex;
 
                 if (XProtocolManager.Instance().SetupChangeAdditionalInfo(this.controller, key))
                 {

@@ -37,7 +37,7 @@ namespace XProtocol.DetailView
             // Throws InvalidCastException unless additional_List is a Dictionary<string, object>
             // whose "DRPUMP" entry is a Dictionary<string, string>. Throws KeyNotFoundException if
             // that entry is absent.
-            names = (Dictionary<string, string>)((Dictionary<string, object>)controller.additional_List)["DRPUMP"];
+            names = (Dictionary<string, string>)(controller.additional_List)["DRPUMP"];
             Init();
 
             UpdateTextBlock(txtDetailController, controller.Name); //header controller name

@@ -1197,7 +1197,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col1.Count > 0)
                     {
-                        RealtimeGraphItem ri = (RealtimeGraphItem)rtgraph_col1[0];
+                        RealtimeGraphItem ri = rtgraph_col1[0];
                         if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60) //너무과거기록
                             rtgraph_col1.RemoveAt(0);
                         else
@@ -1213,7 +1213,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col2.Count > 0)
                     {
-                        RealtimeGraphItem ri = (RealtimeGraphItem)rtgraph_col2[0];
+                        RealtimeGraphItem ri = rtgraph_col2[0];
                         if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col2.RemoveAt(0);
                         else
@@ -1229,7 +1229,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col3.Count > 0)
                     {
-                        RealtimeGraphItem ri = (RealtimeGraphItem)rtgraph_col3[0];
+                        RealtimeGraphItem ri = rtgraph_col3[0];
                         if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col3.RemoveAt(0);
                         else
@@ -1245,7 +1245,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col4.Count > 0)
                     {
-                        RealtimeGraphItem ri = (RealtimeGraphItem)rtgraph_col4[0];
+                        RealtimeGraphItem ri = rtgraph_col4[0];
                         if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col4.RemoveAt(0);
                         else
@@ -1261,7 +1261,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col5.Count > 0)
                     {
-                        RealtimeGraphItem ri = (RealtimeGraphItem)rtgraph_col5[0];
+                        RealtimeGraphItem ri = rtgraph_col5[0];
                         if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col5.RemoveAt(0);
                         else
@@ -1277,7 +1277,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col6.Count > 0)
                     {
-                        RealtimeGraphItem ri = (RealtimeGraphItem)rtgraph_col6[0];
+                        RealtimeGraphItem ri = rtgraph_col6[0];
                         if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col6.RemoveAt(0);
                         else
@@ -1293,7 +1293,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col7.Count > 0)
                     {
-                        RealtimeGraphItem ri = (RealtimeGraphItem)rtgraph_col7[0];
+                        RealtimeGraphItem ri = rtgraph_col7[0];
                         if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col7.RemoveAt(0);
                         else
@@ -1309,7 +1309,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col8.Count > 0)
                     {
-                        RealtimeGraphItem ri = (RealtimeGraphItem)rtgraph_col8[0];
+                        RealtimeGraphItem ri = rtgraph_col8[0];
                         if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col8.RemoveAt(0);
                         else
@@ -1325,7 +1325,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col9.Count > 0)
                     {
-                        RealtimeGraphItem ri = (RealtimeGraphItem)rtgraph_col9[0];
+                        RealtimeGraphItem ri = rtgraph_col9[0];
                         if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col9.RemoveAt(0);
                         else
@@ -1341,7 +1341,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col10.Count > 0)
                     {
-                        RealtimeGraphItem ri = (RealtimeGraphItem)rtgraph_col10[0];
+                        RealtimeGraphItem ri = rtgraph_col10[0];
                         if ((DateTime.Now - ri.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col10.RemoveAt(0);
                         else
@@ -1357,7 +1357,7 @@ namespace XProtocol.DetailView
                 // series 1 is checked, because it is always appended whenever any series is.
                 if (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem ri = ((RealtimeGraphItem)rtgraph_col1[rtgraph_col1.Count - 1]);
+                    RealtimeGraphItem ri = (rtgraph_col1[rtgraph_col1.Count - 1]);
                     if (dt <= ri.Date) return;
                 }
                 rtgraph_col1.Add(new RealtimeGraphItem { Date = dt, Rate = value1 });

@@ -305,7 +305,7 @@ namespace XProtocol.DetailView
             if (bCmd)
                 value |= bit_mask;
             System.Console.WriteLine(value_low);
-            string message = string.Format("{0} : {1}", (string)Res2Str("defrost"), (bCmd ? Res2Str("run") : Res2Str("stop")));
+            string message = string.Format("{0} : {1}", Res2Str("defrost"), (bCmd ? Res2Str("run") : Res2Str("stop")));
 
             // The fourth and fifth arguments are passed through as given: 2 for this command and 1
             // or 0 for the new state. The message text is what SetValueForController receives for
@@ -353,7 +353,7 @@ namespace XProtocol.DetailView
             ushort value = (ushort)(value_low & ~bit_mask);
             if (bCmd)
                 value |= bit_mask;
-            string message = string.Format("{0} : {1}", (string)Res2Str("operation"), (bCmd ? Res2Str("run") : Res2Str("stop")));
+            string message = string.Format("{0} : {1}", Res2Str("operation"), (bCmd ? Res2Str("run") : Res2Str("stop")));
 
             if (SetValueForController(addr, value, message, 1, (bCmd ? 1 : 0)) == true)
             {
@@ -543,7 +543,7 @@ namespace XProtocol.DetailView
         private void btnOPCoolingOutputStartDelay_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("1~250", Res2Str("sec"));
-            string title = string.Format("{0} {1}", (string)Res2Str("cooling_run"), (string)Res2Str("output_delay"));
+            string title = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("output_delay"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Cooling_Output, Res2Str("sec"),
             402, 1, range, 1, (double)250, true, 0, Res2Str("unused"), controller.recent_data[202] == 0);
 
@@ -553,7 +553,7 @@ namespace XProtocol.DetailView
         private void btnOPCoolingOutputStopDelay_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("1~250", Res2Str("sec"));
-            string title = string.Format("{0} {1}", (string)Res2Str("cooling_run"), (string)Res2Str("output_stop_delay"));
+            string title = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("output_stop_delay"));
             ParameterSetupControllerValue(title, model.OP_Cooling_Output_Stop, Res2Str("sec"),
                                          405, 1, range, 1, 250);
 
@@ -564,7 +564,7 @@ namespace XProtocol.DetailView
         {
             string range = Range2Str("1~250", Res2Str("sec"));
 
-            string title = string.Format("{0} {1}", (string)Res2Str("cooling_run"), (string)Res2Str("comp_start_delay2"));
+            string title = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("comp_start_delay2"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Cooling_Comp, Res2Str("sec"),
             404, 1,  range, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[204] == 0);
 
@@ -574,7 +574,7 @@ namespace XProtocol.DetailView
         {
             string range = Range2Str("1~250", Res2Str("sec"));
 
-            string title = string.Format("{0} {1}", (string)Res2Str("cooling_run"), (string)Res2Str("comp_stop_delay"));
+            string title = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("comp_stop_delay"));
 
             ParameterSetupControllerValue(title, model.OP_Cooling_Comp_Stop, Res2Str("sec"),
             407, 1, range, 1, (double)250);
@@ -584,7 +584,7 @@ namespace XProtocol.DetailView
         {
             string range = Range2Str("1~250", Res2Str("sec"));
 
-            string title = string.Format("{0} {1}", (string)Res2Str("cooling_run"), (string)Res2Str("fan_start_delay"));
+            string title = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("fan_start_delay"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Cooling_Fan, Res2Str("sec"),
             403, 1, range, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[203] == 0);
 
@@ -594,7 +594,7 @@ namespace XProtocol.DetailView
         {
             string range = Range2Str("1~250", Res2Str("sec"));
 
-            string title = string.Format("{0} {1}", (string)Res2Str("cooling_run"), (string)Res2Str("fan_stop_delay"));
+            string title = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("fan_stop_delay"));
             ParameterSetupControllerValue(title, model.OP_Cooling_Fan_Stop, Res2Str("sec"),
             406, 1, range, 1, (double)250);
         }
@@ -606,35 +606,35 @@ namespace XProtocol.DetailView
         /// </summary>
         private void btnOPCoolingHPS_Click(object sender, RoutedEventArgs e)
         {
-            string title = string.Format("{0} HPS", (string)Res2Str("cooling_run"));
+            string title = string.Format("{0} HPS", Res2Str("cooling_run"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Cooling_HPS, "bar",
             408, 10, "-1.0~50.0bar", -1.0, 50.0, true, -11, Res2Str("unused"), controller.recent_data[208] == -11);
         }
 
         private void btnOPCoolingHPC_Click(object sender, RoutedEventArgs e)
         {
-            string title = string.Format("{0} HPC", (string)Res2Str("cooling_run"));
+            string title = string.Format("{0} HPC", Res2Str("cooling_run"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Cooling_HPC, "bar",
             409, 10, "-1.0~50.0bar", -1.0, 50.0, true, -11, Res2Str("unused"), controller.recent_data[209] == -11);
         }
 
         private void btnOPCoolingHPCDev_Click(object sender, RoutedEventArgs e)
         {
-            string title = string.Format("{0} {1}", (string)Res2Str("cooling_run"), (string)Res2Str("hpc_dev"));
+            string title = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("hpc_dev"));
             ParameterSetupControllerValue(title, model.OP_Cooling_HPC_Dev, "bar",
                                          411, 10, "1.0~30.0bar", 1.0, 30.0);
         }
 
         private void btnOPCoolingLPS_Click(object sender, RoutedEventArgs e)
         {
-            string title = string.Format("{0} LPS", (string)Res2Str("cooling_run"));
+            string title = string.Format("{0} LPS", Res2Str("cooling_run"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Cooling_LPS, "bar",
             410, 10, "-1.0~50.0bar", -1.0, 50.0, true, -11, Res2Str("unused"), controller.recent_data[210] == -11);
         }
 
         private void btnOPCoolingLPSDev_Click(object sender, RoutedEventArgs e)
         {
-            string title = string.Format("{0} {1}", (string)Res2Str("cooling_run"), (string)Res2Str("lps_dev"));
+            string title = string.Format("{0} {1}", Res2Str("cooling_run"), Res2Str("lps_dev"));
             ParameterSetupControllerValue(title, model.OP_Cooling_LPS_Dev, "bar",
                                          412, 10, "0.1~30.0bar", 0.1, 30.0);
         }
@@ -706,7 +706,7 @@ namespace XProtocol.DetailView
 
         private void btnOPHeatingHPC_Click(object sender, RoutedEventArgs e)
         {
-            string title = string.Format("{0} HPC", (string)Res2Str("heating_run"));
+            string title = string.Format("{0} HPC", Res2Str("heating_run"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Heating_HPC, "bar",
             398, 10, "-1.0~50.0bar", -1.0, 50.0, true, -11, Res2Str("unused"), controller.recent_data[198] == -11);
         }
@@ -819,7 +819,7 @@ namespace XProtocol.DetailView
         private void btnOPDefrostOutputStartDelay_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("1~250", Res2Str("sec"));
-            string title = string.Format("{0} {1}", (string)Res2Str("defrosting"), (string)Res2Str("output_delay"));
+            string title = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("output_delay"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Defrost_Output, Res2Str("sec"),
             424, 1, range, 1, (double)250, true, 0, Res2Str("unused"), controller.recent_data[224] == 0);
         }
@@ -827,7 +827,7 @@ namespace XProtocol.DetailView
         private void btnOPDefrostOutputStopDelay_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("1~250", Res2Str("sec"));
-            string title = string.Format("{0} {1}", (string)Res2Str("defrosting"), (string)Res2Str("output_stop_delay"));
+            string title = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("output_stop_delay"));
             ParameterSetupControllerValue(title, model.OP_Defrost_OutputStop, Res2Str("sec"),
                                          427, 1, range, 1, (double)250);
 
@@ -837,7 +837,7 @@ namespace XProtocol.DetailView
         private void btnOPDefrostCompDelay_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("1~250", Res2Str("sec"));
-            string title = string.Format("{0} {1}", (string)Res2Str("defrosting"), (string)Res2Str("comp_start_delay2"));
+            string title = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("comp_start_delay2"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Defrost_Comp, Res2Str("sec"),
             426, 1, range, 1, (double)250, true, 0, Res2Str("unused"), controller.recent_data[226] == 0);
 
@@ -847,7 +847,7 @@ namespace XProtocol.DetailView
         private void btnOPDefrostCompStopDelay_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("1~250", Res2Str("sec"));
-            string title = string.Format("{0} {1}", (string)Res2Str("defrosting"), (string)Res2Str("comp_stop_delay"));
+            string title = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("comp_stop_delay"));
             ParameterSetupControllerValue(title, model.OP_Defrost_Comp_Stop, Res2Str("sec"),
             429, 1, range, 1, (double)250);
         }
@@ -855,7 +855,7 @@ namespace XProtocol.DetailView
         private void btnOPDefrostFanDelay_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("1~250", Res2Str("sec"));
-            string title = string.Format("{0} {1}", (string)Res2Str("defrosting"), (string)Res2Str("fan_start_delay"));
+            string title = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("fan_start_delay"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Defrost_Fan, Res2Str("sec"),
             425, 1, range, 1, (double)250, true, 0, Res2Str("unused"), controller.recent_data[225] == 0);
 
@@ -865,42 +865,42 @@ namespace XProtocol.DetailView
         private void btnOPDefrostFanStopDelay_Click(object sender, RoutedEventArgs e)
         {
             string range = Range2Str("1~250", Res2Str("sec"));
-            string title = string.Format("{0} {1}", (string)Res2Str("defrosting"), (string)Res2Str("fan_stop_delay"));
+            string title = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("fan_stop_delay"));
             ParameterSetupControllerValue(title, model.OP_Defrost_Fan_Stop, Res2Str("sec"),
             428, 1, range, 1, (double)250);
         }
 
         private void btnOPDefrostHPS_Click(object sender, RoutedEventArgs e)
         {
-            string title = string.Format("{0} HPS", (string)Res2Str("defrosting"));
+            string title = string.Format("{0} HPS", Res2Str("defrosting"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Defrost_HPS, "bar",
             430, 10, "-1.0~50.0bar", -1.0, 50.0, true, -11, Res2Str("unused"), controller.recent_data[230] == -11);
         }
 
         private void btnOPDefrostHPC_Click(object sender, RoutedEventArgs e)
         {
-            string title = string.Format("{0} HPC", (string)Res2Str("defrosting"));
+            string title = string.Format("{0} HPC", Res2Str("defrosting"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Defrost_HPC, "bar",
             431, 10, "-1.0~50.0bar", -1.0, 50.0, true, -11, Res2Str("unused"), controller.recent_data[231] == -11);
         }
 
         private void btnOPDefrostHPCDev_Click(object sender, RoutedEventArgs e)
         {
-            string title = string.Format("{0} {1}", (string)Res2Str("defrosting"), (string)Res2Str("hpc_dev"));
+            string title = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("hpc_dev"));
             ParameterSetupControllerValue(title, model.OP_Defrost_HPC_Dev, "bar",
                                          433, 10, "1.0~30.0bar", 1.0, 30.0);
         }
 
         private void btnOPDefrostLPS_Click(object sender, RoutedEventArgs e)
         {
-            string title = string.Format("{0} LPS", (string)Res2Str("defrosting"));
+            string title = string.Format("{0} LPS", Res2Str("defrosting"));
             SetupControllerValue_SingleMatchedValue(title, model.OP_Defrost_LPS, "bar",
             432, 10, "-1.0~50.0bar", -1.0, 50.0, true, -11, Res2Str("unused"), controller.recent_data[232] == -11);
         }
 
         private void btnOPDefrostLPSDev_Click(object sender, RoutedEventArgs e)
         {
-            string title = string.Format("{0} {1}", (string)Res2Str("defrosting"), (string)Res2Str("lps_dev"));
+            string title = string.Format("{0} {1}", Res2Str("defrosting"), Res2Str("lps_dev"));
             ParameterSetupControllerValue(title, model.OP_Defrost_LPS_Dev, "bar",
                                          434, 10, "0.1~30.0bar", 0.1, 30.0);
         }
@@ -1946,11 +1946,11 @@ namespace XProtocol.DetailView
             string range = string.Empty;
             if (mul == 1.0)
             {
-                range = string.Format("{0} : {1} ~ {2}{3}", (string)Res2Str("range"), min, max, unit);
+                range = string.Format("{0} : {1} ~ {2}{3}", Res2Str("range"), min, max, unit);
             }
             else
             {
-                range = string.Format("{0} : {1:F1} ~ {2:F1}{3}", (string)Res2Str("range"), ((double)min / mul), ((double)max / mul), unit);
+                range = string.Format("{0} : {1:F1} ~ {2:F1}{3}", Res2Str("range"), ((double)min / mul), ((double)max / mul), unit);
             }
             return range;
         }

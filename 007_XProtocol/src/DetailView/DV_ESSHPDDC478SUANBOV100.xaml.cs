@@ -82,7 +82,7 @@ namespace XProtocol.DetailView
                             bStarted = false;
                             continue;
                         }
-                        ShowControl(tabitem as FrameworkElement, false);
+                        ShowControl(tabitem, false);
                     }
 
                     bCheckUserAuth = true;

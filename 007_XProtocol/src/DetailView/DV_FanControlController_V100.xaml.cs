@@ -112,7 +112,7 @@ namespace XProtocol.DetailView
             {
                 if (col.Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)col[0];
+                    RealtimeGraphItem item = col[0];
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                     {
                         col.RemoveAt(0);
@@ -142,7 +142,7 @@ namespace XProtocol.DetailView
                 // is dropped for all three series, which keeps X strictly increasing.
                 if (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)rtgraph_col1[rtgraph_col1.Count - 1];
+                    RealtimeGraphItem item = rtgraph_col1[rtgraph_col1.Count - 1];
                     if (now <= item.Date)
                     {
                         return;

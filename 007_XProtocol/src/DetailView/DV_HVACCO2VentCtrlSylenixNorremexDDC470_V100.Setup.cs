@@ -215,9 +215,9 @@ namespace XProtocol.DetailView
         private void SetHVACStateCall(Border bd, bool bHVACState)
         {
             if (bHVACState == true)
-                bd.Style = (Style)hvacOnStyle;
+                bd.Style = hvacOnStyle;
             else
-                bd.Style = (Style)hvacOffStyle;
+                bd.Style = hvacOffStyle;
         }
 		#endregion
 

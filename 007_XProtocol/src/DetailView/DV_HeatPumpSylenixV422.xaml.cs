@@ -682,7 +682,7 @@ namespace XProtocol.DetailView
                 // together and share timestamps.
                 if (rtgraph_col1.Count > 0)
                 {
-                    i = (RealtimeGraphItem)rtgraph_col1[rtgraph_col1.Count - 1];
+                    i = rtgraph_col1[rtgraph_col1.Count - 1];
                     // A new point is skipped when the clock has not moved past the last point, for
                     // example after a clock change backwards or two frames within the clock's
                     // resolution. This keeps X values strictly increasing.

@@ -540,7 +540,7 @@ namespace XProtocol.DetailView
                 // illumination points.
                 if (rtgraph_col1.Count > 0)
                 {
-                    selected = (RealtimeGraphItem)this.rtgraph_col1[rtgraph_col1.Count - 1];
+                    selected = this.rtgraph_col1[rtgraph_col1.Count - 1];
                     // Two polls in the same clock tick, or a clock set back, would add a point
                     // that does not move forward in X, so such a sample is dropped.
                     if (dt <= selected.Date) return;

@@ -42,7 +42,7 @@ namespace XProtocol.DetailView
         {
             InitializeComponent();
             controller = ctrl;
-            names = (Dictionary<string, object>)((Dictionary<string, object>)controller.additional_List)["LGINVERTER"];
+            names = (Dictionary<string, object>)(controller.additional_List)["LGINVERTER"];
             UpdateTextBlock(txtDetailController, controllerName);
             Init();
         }

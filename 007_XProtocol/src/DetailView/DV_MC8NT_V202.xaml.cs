@@ -58,7 +58,7 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtDetailController, controller.Name);
             // The additional_List entry keyed "MC8NT" must hold the sensor display names under
             // "S1".."S8". Init reads every one of them, so a missing key throws here.
-            names = (Dictionary<string, string>)((Dictionary<string, object>)controller.additional_List)["MC8NT"];
+            names = (Dictionary<string, string>)(controller.additional_List)["MC8NT"];
 
             Init();
         }

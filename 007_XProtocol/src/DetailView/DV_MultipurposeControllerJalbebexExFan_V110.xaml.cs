@@ -116,7 +116,7 @@ namespace XProtocol.DetailView
 
                     // The window is RealtimeGraphWidth minutes; for example, a width of 5 removes
                     // points older than 300 seconds.
-                    if (((TimeSpan)(DateTime.Now - item.Date)).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
+                    if (((DateTime.Now - item.Date)).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                         col.RemoveAt(0);
                     else
                         break;

@@ -51,7 +51,7 @@ namespace XProtocol.DetailView
             controller = ctrl;
             UpdateTextBlock(txtDetailController, controller.Name);
 
-            names = (Dictionary<string, string>)((Dictionary<string, object>)controller.additional_List)["MC8PT"];
+            names = (Dictionary<string, string>)(controller.additional_List)["MC8PT"];
 
             Init();
         }

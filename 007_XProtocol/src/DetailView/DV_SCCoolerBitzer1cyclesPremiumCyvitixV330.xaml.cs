@@ -1520,7 +1520,7 @@ namespace XProtocol.DetailView
         {
             // Only react to setup events raised for this view's own controller; the manager may
             // raise them for other controllers too.
-            if ((object)controller == sender)
+            if (controller == sender)
             {
                 // Choosing "record" for LP (269 = 1) forces AI7 back to LP (318 = 0). The reverse
                 // case below forces 269 to 0 when AI7 is switched to MP, so the two options are

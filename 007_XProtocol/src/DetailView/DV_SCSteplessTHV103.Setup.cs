@@ -92,7 +92,7 @@ namespace XProtocol.DetailView
                 // still inside the window. This leaves older points only at the front of the list.
                 while (rtgraph_col1.Count > 0)
                 {
-                    graph_obj = (RealtimeGraphItem)rtgraph_col1[0];
+                    graph_obj = rtgraph_col1[0];
                     if ((DateTime.Now - graph_obj.Date).TotalSeconds > max_graph_width)
                         rtgraph_col1.RemoveAt(0);
                     else
@@ -100,7 +100,7 @@ namespace XProtocol.DetailView
                 }
                 while (rtgraph_col2.Count > 0)
                 {
-                    graph_obj = (RealtimeGraphItem)rtgraph_col2[0];
+                    graph_obj = rtgraph_col2[0];
                     if ((DateTime.Now - graph_obj.Date).TotalSeconds > max_graph_width)
                         rtgraph_col2.RemoveAt(0);
                     else
@@ -108,7 +108,7 @@ namespace XProtocol.DetailView
                 }
                 while (rtgraph_col3.Count > 0)
                 {
-                    graph_obj = (RealtimeGraphItem)rtgraph_col3[0];
+                    graph_obj = rtgraph_col3[0];
                     if ((DateTime.Now - graph_obj.Date).TotalSeconds > max_graph_width)
                         rtgraph_col3.RemoveAt(0);
                     else
@@ -116,7 +116,7 @@ namespace XProtocol.DetailView
                 }
                 while (rtgraph_col4.Count > 0)
                 {
-                    graph_obj = (RealtimeGraphItem)rtgraph_col4[0];
+                    graph_obj = rtgraph_col4[0];
                     if ((DateTime.Now - graph_obj.Date).TotalSeconds > max_graph_width)
                         rtgraph_col4.RemoveAt(0);
                     else
@@ -124,7 +124,7 @@ namespace XProtocol.DetailView
                 }
                 while (rtgraph_col5.Count > 0)
                 {
-                    graph_obj = (RealtimeGraphItem)rtgraph_col5[0];
+                    graph_obj = rtgraph_col5[0];
                     if ((DateTime.Now - graph_obj.Date).TotalSeconds > max_graph_width)
                         rtgraph_col5.RemoveAt(0);
                     else
@@ -132,7 +132,7 @@ namespace XProtocol.DetailView
                 }
                 while (rtgraph_col6.Count > 0)
                 {
-                    graph_obj = (RealtimeGraphItem)rtgraph_col6[0];
+                    graph_obj = rtgraph_col6[0];
                     if ((DateTime.Now - graph_obj.Date).TotalSeconds > max_graph_width)
                         rtgraph_col6.RemoveAt(0);
                     else
@@ -140,7 +140,7 @@ namespace XProtocol.DetailView
                 }
                 while (rtgraph_col7.Count > 0)
                 {
-                    graph_obj = (RealtimeGraphItem)rtgraph_col7[0];
+                    graph_obj = rtgraph_col7[0];
                     if ((DateTime.Now - graph_obj.Date).TotalSeconds > max_graph_width)
                         rtgraph_col7.RemoveAt(0);
                     else
@@ -148,7 +148,7 @@ namespace XProtocol.DetailView
                 }
                 while (rtgraph_col8.Count > 0)
                 {
-                    graph_obj = (RealtimeGraphItem)rtgraph_col8[0];
+                    graph_obj = rtgraph_col8[0];
                     if ((DateTime.Now - graph_obj.Date).TotalSeconds > max_graph_width)
                         rtgraph_col8.RemoveAt(0);
                     else
@@ -156,7 +156,7 @@ namespace XProtocol.DetailView
                 }
                 while (rtgraph_col9.Count > 0)
                 {
-                    graph_obj = (RealtimeGraphItem)rtgraph_col9[0];
+                    graph_obj = rtgraph_col9[0];
                     if ((DateTime.Now - graph_obj.Date).TotalSeconds > max_graph_width)
                         rtgraph_col9.RemoveAt(0);
                     else
@@ -166,7 +166,7 @@ namespace XProtocol.DetailView
                 // point is not older than now, the whole sample is dropped for every series.
                 if (rtgraph_col1.Count > 0)
                 {
-                    graph_obj = (RealtimeGraphItem)rtgraph_col1[rtgraph_col1.Count - 1];
+                    graph_obj = rtgraph_col1[rtgraph_col1.Count - 1];
                     if (cur <= graph_obj.Date) return;
                 }
                 // Each bit of nShowGraph lets one group of series receive this sample. Bit 0x04

@@ -94,7 +94,7 @@ namespace XProtocol.DetailView
                 // are appended in time order, so stopping at the first recent point is enough.
                 while(rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)rtgraph_col1[0];
+                    RealtimeGraphItem item = rtgraph_col1[0];
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                         rtgraph_col1.RemoveAt(0);
                     else
@@ -102,7 +102,7 @@ namespace XProtocol.DetailView
                 }
                 while (rtgraph_col2.Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)rtgraph_col2[0];
+                    RealtimeGraphItem item = rtgraph_col2[0];
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                         rtgraph_col2.RemoveAt(0);
                     else
@@ -115,7 +115,7 @@ namespace XProtocol.DetailView
                 // length.
                 if (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)rtgraph_col1[rtgraph_col1.Count - 1];
+                    RealtimeGraphItem item = rtgraph_col1[rtgraph_col1.Count - 1];
                     if (cur_time <= item.Date) return;
                 }
                 rtgraph_col1.Add(new RealtimeGraphItem { Date = cur_time, Rate = model.Radon });

@@ -40,7 +40,7 @@ namespace XProtocol.DetailView
             controller = ctrl;
             // Only the reference is kept. The names are re-read on each UpdateUI, so changes to
             // that dictionary show up on the next refresh.
-            names = (Dictionary<string, string>)(((Dictionary<string, object>)controller.additional_List)["STATE"]);
+            names = (Dictionary<string, string>)((controller.additional_List)["STATE"]);
 
             UpdateTextBlock(txtDetailController, controllerName);
             ani.OnChangeOutSign += new Facilities.OutSignBoard10.ChangeOutSignEventHandler(ani_OnChangeOutSign);

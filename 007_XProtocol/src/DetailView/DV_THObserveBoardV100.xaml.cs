@@ -57,7 +57,7 @@ namespace XProtocol.DetailView
             // The controller's additional_List must hold a Dictionary<string,string> under "MC8PT"
             // with keys "S1".."S8". Every label, series name and setup dialog title below indexes
             // it directly, and a missing key throws KeyNotFoundException.
-            names = (Dictionary<string, string>)((Dictionary<string, object>)controller.additional_List)["MC8PT"];  // 빌드
+            names = (Dictionary<string, string>)(controller.additional_List)["MC8PT"];  // 빌드
 
             base.UpdateTextBlock(txtDetailController, controller.Name);
 
@@ -458,100 +458,100 @@ namespace XProtocol.DetailView
             DateTime dt = DateTime.Now;
             try
             {
-                while (((ObservableCollection<RealtimeGraphItem>)rtgraph_col1).Count > 0)
+                while ((rtgraph_col1).Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)((ObservableCollection<RealtimeGraphItem>)rtgraph_col1)[0];
+                    RealtimeGraphItem item = (rtgraph_col1)[0];
                     // Points older than the chart width are pruned from the front.
                     // RealtimeGraphWidth is in minutes, so a width of 10 keeps the last 600
                     // seconds. The loop stops at the first young point because points are only
                     // ever appended in time order.
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                     {
-                        ((ObservableCollection<RealtimeGraphItem>)rtgraph_col1).RemoveAt(0);
+                        (rtgraph_col1).RemoveAt(0);
                     }
                     else
                     {
                         break;
                     }
                 }
-                while (((ObservableCollection<RealtimeGraphItem>)rtgraph_col2).Count > 0)
+                while ((rtgraph_col2).Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)((ObservableCollection<RealtimeGraphItem>)rtgraph_col2)[0];
+                    RealtimeGraphItem item = (rtgraph_col2)[0];
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                     {
-                        ((ObservableCollection<RealtimeGraphItem>)rtgraph_col2).RemoveAt(0);
+                        (rtgraph_col2).RemoveAt(0);
                     }
                     else
                     {
                         break;
                     }
                 }
-                while (((ObservableCollection<RealtimeGraphItem>)rtgraph_col3).Count > 0)
+                while ((rtgraph_col3).Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)((ObservableCollection<RealtimeGraphItem>)rtgraph_col3)[0];
+                    RealtimeGraphItem item = (rtgraph_col3)[0];
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                     {
-                        ((ObservableCollection<RealtimeGraphItem>)rtgraph_col3).RemoveAt(0);
+                        (rtgraph_col3).RemoveAt(0);
                     }
                     else
                     {
                         break;
                     }
                 }
-                while (((ObservableCollection<RealtimeGraphItem>)rtgraph_col4).Count > 0)
+                while ((rtgraph_col4).Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)((ObservableCollection<RealtimeGraphItem>)rtgraph_col4)[0];
+                    RealtimeGraphItem item = (rtgraph_col4)[0];
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                     {
-                        ((ObservableCollection<RealtimeGraphItem>)rtgraph_col4).RemoveAt(0);
+                        (rtgraph_col4).RemoveAt(0);
                     }
                     else
                     {
                         break;
                     }
                 }
-                while (((ObservableCollection<RealtimeGraphItem>)rtgraph_col5).Count > 0)
+                while ((rtgraph_col5).Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)((ObservableCollection<RealtimeGraphItem>)rtgraph_col5)[0];
+                    RealtimeGraphItem item = (rtgraph_col5)[0];
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                     {
-                        ((ObservableCollection<RealtimeGraphItem>)rtgraph_col5).RemoveAt(0);
+                        (rtgraph_col5).RemoveAt(0);
                     }
                     else
                     {
                         break;
                     }
                 }
-                while (((ObservableCollection<RealtimeGraphItem>)rtgraph_col6).Count > 0)
+                while ((rtgraph_col6).Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)((ObservableCollection<RealtimeGraphItem>)rtgraph_col6)[0];
+                    RealtimeGraphItem item = (rtgraph_col6)[0];
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                     {
-                        ((ObservableCollection<RealtimeGraphItem>)rtgraph_col6).RemoveAt(0);
+                        (rtgraph_col6).RemoveAt(0);
                     }
                     else
                     {
                         break;
                     }
                 }
-                while (((ObservableCollection<RealtimeGraphItem>)rtgraph_col7).Count > 0)
+                while ((rtgraph_col7).Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)((ObservableCollection<RealtimeGraphItem>)rtgraph_col7)[0];
+                    RealtimeGraphItem item = (rtgraph_col7)[0];
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                     {
-                        ((ObservableCollection<RealtimeGraphItem>)rtgraph_col7).RemoveAt(0);
+                        (rtgraph_col7).RemoveAt(0);
                     }
                     else
                     {
                         break;
                     }
                 }
-                while (((ObservableCollection<RealtimeGraphItem>)rtgraph_col8).Count > 0)
+                while ((rtgraph_col8).Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)((ObservableCollection<RealtimeGraphItem>)rtgraph_col8)[0];
+                    RealtimeGraphItem item = (rtgraph_col8)[0];
                     if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                     {
-                        ((ObservableCollection<RealtimeGraphItem>)rtgraph_col8).RemoveAt(0);
+                        (rtgraph_col8).RemoveAt(0);
                     }
                     else
                     {
@@ -561,7 +561,7 @@ namespace XProtocol.DetailView
 
                 if (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)((ObservableCollection<RealtimeGraphItem>)rtgraph_col1)[((ObservableCollection<RealtimeGraphItem>)rtgraph_col1).Count - 1];
+                    RealtimeGraphItem item = (rtgraph_col1)[(rtgraph_col1).Count - 1];
                     // A sample is dropped for all eight channels when its timestamp is not later
                     // than the newest point already in channel 1. This keeps the X values strictly
                     // increasing if two queued calls land within the same clock tick.
@@ -569,21 +569,21 @@ namespace XProtocol.DetailView
                 }
 
                 if ((bShowValues & 0b00000001) > 0)
-                    ((ObservableCollection<RealtimeGraphItem>)rtgraph_col1).Add(new RealtimeGraphItem { Date = dt, Rate = value1 });
+                    (rtgraph_col1).Add(new RealtimeGraphItem { Date = dt, Rate = value1 });
                 if ((bShowValues & 0b00000010) > 0)
-                    ((ObservableCollection<RealtimeGraphItem>)rtgraph_col2).Add(new RealtimeGraphItem { Date = dt, Rate = value2 });
+                    (rtgraph_col2).Add(new RealtimeGraphItem { Date = dt, Rate = value2 });
                 if ((bShowValues & 0b00000100) > 0)
-                    ((ObservableCollection<RealtimeGraphItem>)rtgraph_col3).Add(new RealtimeGraphItem { Date = dt, Rate = value3 });
+                    (rtgraph_col3).Add(new RealtimeGraphItem { Date = dt, Rate = value3 });
                 if ((bShowValues & 0b00001000) > 0)
-                    ((ObservableCollection<RealtimeGraphItem>)rtgraph_col4).Add(new RealtimeGraphItem { Date = dt, Rate = value4 });
+                    (rtgraph_col4).Add(new RealtimeGraphItem { Date = dt, Rate = value4 });
                 if ((bShowValues & 0b00010000) > 0)
-                    ((ObservableCollection<RealtimeGraphItem>)rtgraph_col5).Add(new RealtimeGraphItem { Date = dt, Rate = value5 });
+                    (rtgraph_col5).Add(new RealtimeGraphItem { Date = dt, Rate = value5 });
                 if ((bShowValues & 0b00100000) > 0)
-                    ((ObservableCollection<RealtimeGraphItem>)rtgraph_col6).Add(new RealtimeGraphItem { Date = dt, Rate = value6 });
+                    (rtgraph_col6).Add(new RealtimeGraphItem { Date = dt, Rate = value6 });
                 if ((bShowValues & 0b01000000) > 0)
-                    ((ObservableCollection<RealtimeGraphItem>)rtgraph_col7).Add(new RealtimeGraphItem { Date = dt, Rate = value7 });
+                    (rtgraph_col7).Add(new RealtimeGraphItem { Date = dt, Rate = value7 });
                 if ((bShowValues & 0b10000000) > 0)
-                    ((ObservableCollection<RealtimeGraphItem>)rtgraph_col8).Add(new RealtimeGraphItem { Date = dt, Rate = value8 });
+                    (rtgraph_col8).Add(new RealtimeGraphItem { Date = dt, Rate = value8 });
             }
             catch (Exception)
             {

@@ -79,7 +79,7 @@ namespace XProtocol.DetailView
             controller = ctrl;
             
             controller = ctrl;
-            names = (Dictionary<string, string>)((Dictionary<string, object>)controller.additional_List)["MC8PT"];
+            names = (Dictionary<string, string>)(controller.additional_List)["MC8PT"];
            
             UpdateTextBlock(txtDetailController, controller.Name);
 

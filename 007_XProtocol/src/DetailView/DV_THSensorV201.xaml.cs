@@ -294,7 +294,7 @@ namespace XProtocol.DetailView
                 {
                     RealtimeGraphItem item = rtgraph_col1[0];
 
-                    if ((DateTime.Now - (DateTime)item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
+                    if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                         rtgraph_col1.RemoveAt(0);
                     else
                         break;
@@ -304,7 +304,7 @@ namespace XProtocol.DetailView
                 {
                     RealtimeGraphItem item = rtgraph_col2[0];
 
-                    if ((DateTime.Now - (DateTime)item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
+                    if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                         rtgraph_col2.RemoveAt(0);
                     else
                         break;

@@ -373,7 +373,7 @@ namespace XProtocol.DetailView
                 {
                     if (rtgraph_col1.Count > 0)
                     {
-                        RealtimeGraphItem item = (RealtimeGraphItem)rtgraph_col1[0];
+                        RealtimeGraphItem item = rtgraph_col1[0];
                         if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                             rtgraph_col1.RemoveAt(0);
                         else
@@ -385,7 +385,7 @@ namespace XProtocol.DetailView
 
                 if (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem item = (RealtimeGraphItem)rtgraph_col1[(rtgraph_col1.Count - 1)];
+                    RealtimeGraphItem item = rtgraph_col1[(rtgraph_col1.Count - 1)];
                     // A sample whose time is not later than the last point is skipped, which keeps
                     // the X values strictly increasing.
                     if (datetime <= item.Date)

@@ -636,7 +636,7 @@ namespace XProtocol.DetailView
                 // 일정 시간 이전 자료 삭제
                 while (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem tmp = (RealtimeGraphItem)rtgraph_col1[0];
+                    RealtimeGraphItem tmp = rtgraph_col1[0];
                     if ((DateTime.Now - tmp.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60)
                         rtgraph_col1.RemoveAt(0);
                     else
@@ -646,7 +646,7 @@ namespace XProtocol.DetailView
                 //마지막 시간보다 DateTime이 예전이면 skip
                 if (rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem tmp = (RealtimeGraphItem)rtgraph_col1[rtgraph_col1.Count - 1];
+                    RealtimeGraphItem tmp = rtgraph_col1[rtgraph_col1.Count - 1];
                     if (dt <= tmp.Date)
                         return;
                 }

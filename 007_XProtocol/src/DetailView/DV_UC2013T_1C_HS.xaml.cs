@@ -37,8 +37,8 @@ namespace XProtocol.DetailView
             this.rt_colors[1] = Color.FromRgb(0x4B, 0xFA, 0x06);
             this.rtgraph_col1 = new ObservableCollection<RealtimeGraphItem>();
             this.rtgraph_col2 = new ObservableCollection<RealtimeGraphItem>();
-            this.realtimePlotter.AddLineGraph(this.CreateRealtimeGraphDataSource(this.rtgraph_col1), (Color)this.rt_colors[0], (double)2, Res2Str("temper"));
-            this.realtimePlotter.AddLineGraph(this.CreateRealtimeGraphDataSource(this.rtgraph_col2), (Color)this.rt_colors[1], (double)2, Res2Str("humi"));
+            this.realtimePlotter.AddLineGraph(this.CreateRealtimeGraphDataSource(this.rtgraph_col1), this.rt_colors[0], (double)2, Res2Str("temper"));
+            this.realtimePlotter.AddLineGraph(this.CreateRealtimeGraphDataSource(this.rtgraph_col2), this.rt_colors[1], (double)2, Res2Str("humi"));
             this.realtimePlotter.NewLegend.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
         }
         protected EnumerableDataSource<RealtimeGraphItem> CreateRealtimeGraphDataSource(ObservableCollection<RealtimeGraphItem> rates)
@@ -352,7 +352,7 @@ namespace XProtocol.DetailView
                 {
                     if (this.rtgraph_col1.Count > 0)
                     {
-                        item = (RealtimeGraphItem)this.rtgraph_col1[0];
+                        item = this.rtgraph_col1[0];
                         if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60) this.rtgraph_col1.RemoveAt(0);
                         else break;
                     }
@@ -362,7 +362,7 @@ namespace XProtocol.DetailView
                 {
                     if (this.rtgraph_col2.Count > 0)
                     {
-                        item = (RealtimeGraphItem)this.rtgraph_col2[0];
+                        item = this.rtgraph_col2[0];
                         if ((DateTime.Now - item.Date).TotalSeconds > XProtocolManager.Instance().RealtimeGraphWidth * 60) this.rtgraph_col2.RemoveAt(0);
                         else break;
                     }
@@ -371,7 +371,7 @@ namespace XProtocol.DetailView
 
                 if (this.rtgraph_col1.Count > 0)
                 {
-                    item = (RealtimeGraphItem)this.rtgraph_col1[this.rtgraph_col1.Count - 1];
+                    item = this.rtgraph_col1[this.rtgraph_col1.Count - 1];
                     if (widthTime <= item.Date) return;
                 }
 

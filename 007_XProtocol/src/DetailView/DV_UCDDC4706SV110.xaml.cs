@@ -421,12 +421,12 @@ namespace XProtocol.DetailView
                         // The cooler control exists only after the ContentControl template is
                         // realised. A freshly swapped template may not be in the visual tree yet,
                         // so the search can return null.
-                        UnitCooler = FindVisualChildren<UnitCooler_6Step_Base>(bodyContent).FirstOrDefault(x => (x as UnitCooler_6Step_Base).Name.Equals("indi"));
+                        UnitCooler = FindVisualChildren<UnitCooler_6Step_Base>(bodyContent).FirstOrDefault(x => x.Name.Equals("indi"));
                     }
                     else
                     {
                         txtSetupTemper.Text = string.Format("{0}", Res2Str("avg"));
-                        UnitCooler = FindVisualChildren<UnitCooler_6Step_Base>(bodyContent).FirstOrDefault(x => (x as UnitCooler_6Step_Base).Name.Equals("avg"));
+                        UnitCooler = FindVisualChildren<UnitCooler_6Step_Base>(bodyContent).FirstOrDefault(x => x.Name.Equals("avg"));
                     }
 
                     // When no cooler control is found, this whole pass returns here. Settings,

@@ -35,42 +35,42 @@ namespace XProtocol.DetailView {
             // Two checks drive the "Defrost" animation: the forced-defrost bit 0x10 in the first
             // byte of 254, then the outputs in 207. The 207 check runs last, so its result is the
             // state the animation keeps.
-            if ((data[listPos] & 0x10) > 0) UpdateAnimation((Facilities.BaseAnimation)ani, "Defrost", true); else UpdateAnimation((Facilities.BaseAnimation)ani, "Defrost", false); // 順方向制霜
+            if ((data[listPos] & 0x10) > 0) UpdateAnimation(ani, "Defrost", true); else UpdateAnimation(ani, "Defrost", false); // 順方向制霜
             listPos = Util.CalAddress.mGetConverterAddressPos(207);
             // Bits 0x20 and 0x40 in the second byte of 207 are the heater and defrost outputs (see
             // DO1X). Either one marks defrost as active.
-            if ((data[listPos + 1] & 0x20) > 0 || (data[listPos + 1] & 0x40) > 0) UpdateAnimation((Facilities.BaseAnimation)ani, "Defrost", true);
-            else UpdateAnimation((Facilities.BaseAnimation)ani, "Defrost", false); // 역방향제상 or 고온제상
+            if ((data[listPos + 1] & 0x20) > 0 || (data[listPos + 1] & 0x40) > 0) UpdateAnimation(ani, "Defrost", true);
+            else UpdateAnimation(ani, "Defrost", false); // 역방향제상 or 고온제상
 
             listPos = Util.CalAddress.mGetConverterAddressPos(207);
-            if ((data[listPos + 1] & 0x01) > 0 || (data[listPos + 1] & 0x02) > 0 || (data[listPos + 1] & 0x04) > 0) UpdateAnimation((Facilities.BaseAnimation)ani, "Evaporator", true);
-            else UpdateAnimation((Facilities.BaseAnimation)ani, "Evaporator", false); // 송풍팬 1~3
+            if ((data[listPos + 1] & 0x01) > 0 || (data[listPos + 1] & 0x02) > 0 || (data[listPos + 1] & 0x04) > 0) UpdateAnimation(ani, "Evaporator", true);
+            else UpdateAnimation(ani, "Evaporator", false); // 송풍팬 1~3
 
             listPos = Util.CalAddress.mGetConverterAddressPos(207);
-            if ((data[listPos + 1] & 0x08) > 0) UpdateAnimation((Facilities.BaseAnimation)ani, "SolenoidValve", true);
-            else UpdateAnimation((Facilities.BaseAnimation)ani, "SolenoidValve", false); // 솔레노이드밸브
+            if ((data[listPos + 1] & 0x08) > 0) UpdateAnimation(ani, "SolenoidValve", true);
+            else UpdateAnimation(ani, "SolenoidValve", false); // 솔레노이드밸브
 
             listPos = Util.CalAddress.mGetConverterAddressPos(207);
             // The pipe animates when the solenoid valve (0x08) or the compressor (0x10) output is
             // on.
-            if ((data[listPos + 1] & 0x08) > 0 || (data[listPos + 1] & 0x10) > 0) UpdateAnimation((Facilities.BaseAnimation)ani, "Pipe", true);
-            else UpdateAnimation((Facilities.BaseAnimation)ani, "Pipe", false); // 배관
+            if ((data[listPos + 1] & 0x08) > 0 || (data[listPos + 1] & 0x10) > 0) UpdateAnimation(ani, "Pipe", true);
+            else UpdateAnimation(ani, "Pipe", false); // 배관
             // 압축기동작
             if ((data[listPos + 1] & 0x10) > 0) {
-                UpdateAnimation((Facilities.BaseAnimation)ani, "Compressor", true);
-                UpdateAnimation((Facilities.BaseAnimation)ani, "Condensor", true);
+                UpdateAnimation(ani, "Compressor", true);
+                UpdateAnimation(ani, "Condensor", true);
             } else {
-                UpdateAnimation((Facilities.BaseAnimation)ani, "Compressor", false);
-                UpdateAnimation((Facilities.BaseAnimation)ani, "Condensor", false);
+                UpdateAnimation(ani, "Compressor", false);
+                UpdateAnimation(ani, "Condensor", false);
             }
             listPos = Util.CalAddress.mGetConverterAddressPos(208);
             if ((data[listPos + 1] & 0x02) > 0 || (data[listPos + 1] & 0x04) > 0 || (data[listPos + 1] & 0x08) > 0)
-                UpdateAnimation((Facilities.BaseAnimation)ani, "Condensor", true); // 응축팬 1~3
-            else UpdateAnimation((Facilities.BaseAnimation)ani, "Condensor", false);
+                UpdateAnimation(ani, "Condensor", true); // 응축팬 1~3
+            else UpdateAnimation(ani, "Condensor", false);
 
             listPos = Util.CalAddress.mGetConverterAddressPos(208);
-            if ((data[listPos + 1] & 0x20) > 0) UpdateAnimation((Facilities.BaseAnimation)ani, "Door", true);
-            else UpdateAnimation((Facilities.BaseAnimation)ani, "Door", false); // 도어
+            if ((data[listPos + 1] & 0x20) > 0) UpdateAnimation(ani, "Door", true);
+            else UpdateAnimation(ani, "Door", false); // 도어
             #region DO1X // 송풍덤퍼1, 2, 3, 솔레노이드밸브, 압축기1, 히터1, 제상1, 가습
             listPos = Util.CalAddress.mGetConverterAddressPos(207);
             // Each lamp follows one bit of the output register's second byte. Bit 0x10 in register

@@ -360,16 +360,16 @@ namespace XProtocol.DetailView
                 // width of 10, anything older than 600 seconds is removed.
                 while (this.rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem cg_firstItem = (RealtimeGraphItem)this.rtgraph_col1[0];
+                    RealtimeGraphItem cg_firstItem = this.rtgraph_col1[0];
 
-                    if ((System.DateTime.Now - cg_firstItem.Date).TotalSeconds > ((XProtocolManager)XProtocolManager.Instance()).RealtimeGraphWidth * 60)
+                    if ((System.DateTime.Now - cg_firstItem.Date).TotalSeconds > (XProtocolManager.Instance()).RealtimeGraphWidth * 60)
                         this.rtgraph_col1.RemoveAt(0);
                     else
                         break;
                 }
                 if (this.rtgraph_col1.Count > 0)
                 {
-                    RealtimeGraphItem cgg = (RealtimeGraphItem)this.rtgraph_col1[this.rtgraph_col1.Count - 1];
+                    RealtimeGraphItem cgg = this.rtgraph_col1[this.rtgraph_col1.Count - 1];
                     // A sample with a time no later than the last point is discarded. This keeps X
                     // strictly increasing when two frames arrive within the same clock tick or the
                     // clock moves back.

@@ -942,7 +942,7 @@ namespace XProtocol.DetailView
             // recent_data[n] mirrors register 200+n, so [42] is the unit 1 sensor type from
             // register 242. Type 0 (NTC) limits the setpoint to ±40.0℃, and any other type allows
             // ±100.0℃.
-            if ((controller as Controller).recent_data[42] == (byte)0)
+            if (controller.recent_data[42] == (byte)0)
                 SetupControllerValue(sender as Button, "℃", 200, 10, string.Format("{0}{1}", Res2Str("range"), ":-40.0~40.0℃"), -40, 40);
             else
                 SetupControllerValue(sender as Button, "℃", 200, 10, string.Format("{0}{1}", Res2Str("range"), ":-100.0~100.0℃"), -100, 100);
@@ -956,7 +956,7 @@ namespace XProtocol.DetailView
         private void btnSetupTemper2_Click(object sender, RoutedEventArgs e)
         {
             // Same rule as for unit 1, using sensor type 2 from register 243 at recent_data[43].
-            if ((controller as Controller).recent_data[43] == (byte)0)            
+            if (controller.recent_data[43] == (byte)0)            
                 SetupControllerValue(sender as Button, "℃", 201, 10, string.Format("{0}{1}", Res2Str("range"), ":-40.0~40.0℃"), -40, 40);
             else
                 SetupControllerValue(sender as Button, "℃", 201, 10, string.Format("{0}{1}", Res2Str("range"), ":-100.0~100.0℃"), -100, 100);
@@ -982,24 +982,24 @@ namespace XProtocol.DetailView
             // A value of 0 is offered as a separate "unused" choice outside the 1~250 range. The
             // last argument tells the dialog whether the register currently holds that 0, read
             // from recent_data[6] for register 206.
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 206, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[6] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 206, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[6] == 0);
         }
 
         private void btnSetupStopDelay_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 207, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[7] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 207, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[7] == 0);
         }
 
         private void btnSetupCoolingDelay_Click(object sender, RoutedEventArgs e)
         {
             // The cooling delay allows up to 900 s, unlike the 250 s limit of the neighbouring
             // delays.
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 208, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~900", Res2Str("sec")), 1, 900, true, 0, Res2Str("unused"), (controller as Controller).recent_data[8] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 208, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~900", Res2Str("sec")), 1, 900, true, 0, Res2Str("unused"), controller.recent_data[8] == 0);
         }
 
         private void btnSetupCompDelay_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 209, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[9] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 209, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[9] == 0);
         }
 
         private void btnSetupPumpDown_Click(object sender, RoutedEventArgs e)
@@ -1007,7 +1007,7 @@ namespace XProtocol.DetailView
             // For pump down, the 0 choice is labelled "LP" rather than unused, matching how
             // UpdateUI shows a 0 in register 210.
             SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 210, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")),
-                1, 250, true, 0, "LP", (controller as Controller).recent_data[10] == 0);
+                1, 250, true, 0, "LP", controller.recent_data[10] == 0);
         }
 
         private void btnSetupAirblowType_Click(object sender, RoutedEventArgs e)
@@ -1017,7 +1017,7 @@ namespace XProtocol.DetailView
             lvi.Add(1, Res2Str("auto"));
             lvi.Add(2, Res2Str("switching"));
             // The current list selection comes from recent_data[11], which mirrors register 211.
-            SetupControllerListValue(sender as Button, (controller as Controller).recent_data[11], 211, true, lvi);
+            SetupControllerListValue(sender as Button, controller.recent_data[11], 211, true, lvi);
         }
 
         private void btnSetupFanSwitchingRun_Click(object sender, RoutedEventArgs e)
@@ -1041,7 +1041,7 @@ namespace XProtocol.DetailView
             lvi.Add(3, Res2Str("indivisual_control"));
             // Value 3 selects individual control. UpdateUI shows or hides the unit 2 setup buttons
             // depending on this register.
-            SetupControllerListValue(sender as Button, (controller as Controller).recent_data[15], 215, true, lvi);
+            SetupControllerListValue(sender as Button, controller.recent_data[15], 215, true, lvi);
         }
 
         private void btnSetupCompSwitching_Click(object sender, RoutedEventArgs e)
@@ -1051,7 +1051,7 @@ namespace XProtocol.DetailView
             lvi.Add(1, Res2Str("integral_shift"));
             // Register 255 is mirrored at recent_data[55]. These list labels differ from the ones
             // UpdateUI uses to display the same values.
-            SetupControllerListValue(sender as Button, (controller as Controller).recent_data[55], 255, true, lvi);
+            SetupControllerListValue(sender as Button, controller.recent_data[55], 255, true, lvi);
         }
 
         private void btnSetupHumiUsed_Click(object sender, RoutedEventArgs e)
@@ -1059,62 +1059,62 @@ namespace XProtocol.DetailView
             ListValueItems lvi = new ListValueItems();
             lvi.Add(0, Res2Str("unused"));
             lvi.Add(1, Res2Str("used"));
-            SetupControllerListValue(sender as Button, (controller as Controller).recent_data[56], 256, true, lvi);
+            SetupControllerListValue(sender as Button, controller.recent_data[56], 256, true, lvi);
         }
         private void btnSetupAlarmRemote_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 217, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[17] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 217, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[17] == 0);
         }
 
         private void btnSetupAlarmHumi_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 218, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[18] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 218, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[18] == 0);
         }
 
         private void btnSetupAlarmFan1_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 219, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[19] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 219, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[19] == 0);
         }
 
         private void btnSetupAlarmComp1_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 220, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[20] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 220, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[20] == 0);
         }
 
         private void btnSetupAlarmLP1_Click(object sender, RoutedEventArgs e)
         {
             // The LP 1 alarm allows up to 600 s, while LP 2 at register 226 is limited to 250 s.
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 225, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~600", Res2Str("sec")), 1, 600, true, 0, Res2Str("unused"), (controller as Controller).recent_data[25] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 225, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~600", Res2Str("sec")), 1, 600, true, 0, Res2Str("unused"), controller.recent_data[25] == 0);
         }
 
         private void btnSetupAlarmDefrost1_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 221, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[21] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 221, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[21] == 0);
         }
 
         private void btnSetupAlarmFan2_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 222, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[22] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 222, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[22] == 0);
         }
 
         private void btnSetupAlarmComp2_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 223, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[23] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 223, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[23] == 0);
         }
 
         private void btnSetupAlarmLP2_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 226, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[26] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 226, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[26] == 0);
         }
 
         private void btnSetupAlarmDefrost2_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 224, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[24] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 224, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[24] == 0);
         }
 
         private void btnSetupAlarmLPUnstable_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("count_per_hour"), 231, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~20", Res2Str("count_per_hour")), 1, 20, true, 0, Res2Str("unused"), (controller as Controller).recent_data[31] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("count_per_hour"), 231, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~20", Res2Str("count_per_hour")), 1, 20, true, 0, Res2Str("unused"), controller.recent_data[31] == 0);
         }
 
         private void btnSetupAlarmLowTemper1_Click(object sender, RoutedEventArgs e)
@@ -1122,12 +1122,12 @@ namespace XProtocol.DetailView
             // -1000 is the value that marks a temperature alarm as unused. In tenths it is
             // -100.0℃, just below the -99.9 lower limit, so it cannot be confused with a real
             // limit.
-            SetupControllerValue_SingleMatchedValue(sender as Button, "℃", 234, 10, string.Format("{0}{1}", Res2Str("range"), ":-99.9~100.0℃"), -99.9, 100.0, true, -1000, Res2Str("unused"), (controller as Controller).recent_data[34] == -1000);
+            SetupControllerValue_SingleMatchedValue(sender as Button, "℃", 234, 10, string.Format("{0}{1}", Res2Str("range"), ":-99.9~100.0℃"), -99.9, 100.0, true, -1000, Res2Str("unused"), controller.recent_data[34] == -1000);
         }
 
         private void btnSetupAlarmHighTemper1_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, "℃", 232, 10, string.Format("{0}{1}", Res2Str("range"), ":-99.9~100.0℃"), -99.9, 100.0, true, -1000, Res2Str("unused"), (controller as Controller).recent_data[32] == -1000);
+            SetupControllerValue_SingleMatchedValue(sender as Button, "℃", 232, 10, string.Format("{0}{1}", Res2Str("range"), ":-99.9~100.0℃"), -99.9, 100.0, true, -1000, Res2Str("unused"), controller.recent_data[32] == -1000);
         }
 
         private void btnSetupAlarmLowTemperDelay1_Click(object sender, RoutedEventArgs e)
@@ -1142,12 +1142,12 @@ namespace XProtocol.DetailView
 
         private void btnSetupAlarmLowTemper2_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, "℃", 235, 10, string.Format("{0}{1}", Res2Str("range"), ":-99.9~100.0℃"), -99.9, 100.0, true, -1000, Res2Str("unused"), (controller as Controller).recent_data[35] == -1000);
+            SetupControllerValue_SingleMatchedValue(sender as Button, "℃", 235, 10, string.Format("{0}{1}", Res2Str("range"), ":-99.9~100.0℃"), -99.9, 100.0, true, -1000, Res2Str("unused"), controller.recent_data[35] == -1000);
         }
 
         private void btnSetupAlarmHighTemper2_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, "℃", 233, 10, string.Format("{0}{1}", Res2Str("range"), ":-99.9~100.0℃"), -99.9, 100.0, true, -1000, Res2Str("unused"), (controller as Controller).recent_data[33] == -1000);
+            SetupControllerValue_SingleMatchedValue(sender as Button, "℃", 233, 10, string.Format("{0}{1}", Res2Str("range"), ":-99.9~100.0℃"), -99.9, 100.0, true, -1000, Res2Str("unused"), controller.recent_data[33] == -1000);
         }
 
         private void btnSetupAlarmLowTemperDelay2_Click(object sender, RoutedEventArgs e)
@@ -1167,7 +1167,7 @@ namespace XProtocol.DetailView
             lvi.Add(1, Res2Str("natural"));
             lvi.Add(2, Res2Str("heater"));
             lvi.Add(3, Res2Str("hotgas"));
-            SetupControllerListValue(sender as Button, (controller as Controller).recent_data[36], 236, true, lvi);
+            SetupControllerListValue(sender as Button, controller.recent_data[36], 236, true, lvi);
         }
 
         private void btnSetupDefrostCycle1_Click(object sender, RoutedEventArgs e)
@@ -1187,7 +1187,7 @@ namespace XProtocol.DetailView
             lvi.Add(1, Res2Str("natural"));
             lvi.Add(2, Res2Str("heater"));
             lvi.Add(3, Res2Str("hotgas"));
-            SetupControllerListValue(sender as Button, (controller as Controller).recent_data[37], 237, true, lvi);
+            SetupControllerListValue(sender as Button, controller.recent_data[37], 237, true, lvi);
         }
 
         private void btnSetupDefrostCycle2_Click(object sender, RoutedEventArgs e)
@@ -1203,12 +1203,12 @@ namespace XProtocol.DetailView
 
         private void btnSetupDefrostNFanDelay_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 253, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[53] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 253, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[53] == 0);
         }
 
         private void btnSetupDefrostNCoolingDelay_Click(object sender, RoutedEventArgs e)
         {
-            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 254, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), (controller as Controller).recent_data[54] == 0);
+            SetupControllerValue_SingleMatchedValue(sender as Button, Res2Str("sec"), 254, 1, string.Format("{0}{1}{2}", Res2Str("range"), ":1~250", Res2Str("sec")), 1, 250, true, 0, Res2Str("unused"), controller.recent_data[54] == 0);
         }
 
         private void btnSetupSensorType1_Click(object sender, RoutedEventArgs e)
@@ -1216,7 +1216,7 @@ namespace XProtocol.DetailView
             ListValueItems lvi = new ListValueItems();
             lvi.Add(0, "NTC");
             lvi.Add(1, "PT");
-            SetupControllerListValue(sender as Button, (controller as Controller).recent_data[42], 242, true, lvi);
+            SetupControllerListValue(sender as Button, controller.recent_data[42], 242, true, lvi);
         }
 
         private void btnSetupSensorType2_Click(object sender, RoutedEventArgs e)
@@ -1224,7 +1224,7 @@ namespace XProtocol.DetailView
             ListValueItems lvi = new ListValueItems();
             lvi.Add(0, "NTC");
             lvi.Add(1, "PT");
-            SetupControllerListValue(sender as Button, (controller as Controller).recent_data[43], 243, true, lvi);
+            SetupControllerListValue(sender as Button, controller.recent_data[43], 243, true, lvi);
         }
 
         private void btnSetupPTLowerLimit1_Click(object sender, RoutedEventArgs e)
@@ -1412,7 +1412,7 @@ namespace XProtocol.DetailView
             lvi.Add(0, Res2Str("sequencial_switching"));
             lvi.Add(1, Res2Str("integral_shift"));
             // Register 292 is mirrored at recent_data[92].
-            SetupControllerListValue(sender as Button, (controller as Controller).recent_data[92], 292, true, lvi);
+            SetupControllerListValue(sender as Button, controller.recent_data[92], 292, true, lvi);
         }
     }
 }

@@ -114,7 +114,7 @@ namespace XProtocol.DetailView
 
         public override void InitializeUI()
         {
-            (model as DV_WaterLevelControllerTorriMexOEMV100Model).Init();
+            model.Init();
         }
     }
 }

@@ -107,7 +107,7 @@ namespace XProtocol.FPContainer
 			if (this.ValueList.Count<KeyValuePair<ushort, FloorPlanPanel.TrendItem>>() >= 2)
 			{
 				KeyValuePair<ushort, FloorPlanPanel.TrendItem> keyValuePair = this.ValueList.ElementAt(this.nFlipPointer);
-				FloorPlanPanelItem2 floorPlanPanelItem2 = (FloorPlanPanelItem2)null;
+				FloorPlanPanelItem2 floorPlanPanelItem2 = null;
 				if (this.bFirst)
 					floorPlanPanelItem2 = this.front;
 				else
@@ -169,9 +169,9 @@ namespace XProtocol.FPContainer
 			// The face just filled always shrinks in and the other face shrinks out. bFirst is
 			// toggled afterwards so the next tick fills the face now hidden.
 			if (!this.bFirst)
-				this.FlipLayout((UIElement)this.front, (UIElement)this.back);
+				this.FlipLayout(this.front, this.back);
 			else
-				this.FlipLayout((UIElement)this.back, (UIElement)this.front);
+				this.FlipLayout(this.back, this.front);
 			this.bFirst = !this.bFirst;
 		}
 
@@ -182,18 +182,18 @@ namespace XProtocol.FPContainer
 			Storyboard storyboard = new Storyboard();
 			// The path is set on the storyboard, so both child animations inherit it and drive
 			// ScaleY of whichever element they target by name.
-			Storyboard.SetTargetProperty((DependencyObject)storyboard, new PropertyPath("(UIElement.RenderTransform).(ScaleTransform.ScaleY)"));
+			Storyboard.SetTargetProperty(storyboard, new PropertyPath("(UIElement.RenderTransform).(ScaleTransform.ScaleY)"));
 			// Fresh transforms replace any left frozen by the last run, so src starts fully shown
 			// and des starts collapsed to zero height.
-			src.RenderTransform = (Transform)new ScaleTransform(1.0, 1.0);
-			des.RenderTransform = (Transform)new ScaleTransform(1.0, 0.0);
+			src.RenderTransform = new ScaleTransform(1.0, 1.0);
+			des.RenderTransform = new ScaleTransform(1.0, 0.0);
 			// The elements are resolved by x:Name in this control's namescope, which is why Begin
 			// is called with this.
-			Storyboard.SetTargetName((DependencyObject)this.outAnimation, (src as FrameworkElement).Name);
-			Storyboard.SetTargetName((DependencyObject)this.inAnimation, (des as FrameworkElement).Name);
-			storyboard.Children.Add((Timeline)this.outAnimation);
-			storyboard.Children.Add((Timeline)this.inAnimation);
-			storyboard.Begin((FrameworkElement)this);
+			Storyboard.SetTargetName(this.outAnimation, (src as FrameworkElement).Name);
+			Storyboard.SetTargetName(this.inAnimation, (des as FrameworkElement).Name);
+			storyboard.Children.Add(this.outAnimation);
+			storyboard.Children.Add(this.inAnimation);
+			storyboard.Begin(this);
 		}
 
 		public override void SetSystemItem(int index, string name)
@@ -226,18 +226,18 @@ namespace XProtocol.FPContainer
 		{
 			if (e.Key != Key.Delete)
 				return;
-			this.CallOnDelete((object)this, (EventArgs)null);
+			this.CallOnDelete(this, null);
 			e.Handled = true;
 		}
 
 		private void UserControl_MouseEnter(object sender, MouseEventArgs e)
 		{
-			this.ToolTip = (object)this.CreateTooltip();
+			this.ToolTip = this.CreateTooltip();
 		}
 
 		private void UserControl_MouseLeave(object sender, MouseEventArgs e)
 		{
-			this.ToolTip = (object)null;
+			this.ToolTip = null;
 		}
 
 		/// <summary>
@@ -250,13 +250,13 @@ namespace XProtocol.FPContainer
 			{
 				Width = 200.0,
 				Height = 110.0,
-				Fill = (Brush)new VisualBrush((Visual)this)
+				Fill = new VisualBrush(this)
 			};
 		}
 
 		private void ctxSetSameSize_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnSetSizeLikeThis((object)this, (EventArgs)null);
+			this.CallOnSetSizeLikeThis(this, null);
 		}
 
 		private void ctxAlignLeft_Click(object sender, RoutedEventArgs e)
@@ -291,7 +291,7 @@ namespace XProtocol.FPContainer
 
 		private void UserControl_PreviewMouseDoubleClick(object sender, MouseButtonEventArgs e)
 		{
-			this.CallOnDoubleClick((object)this, (MouseEventArgs)null);
+			this.CallOnDoubleClick(this, null);
 		}
 	}
 }

@@ -364,7 +364,7 @@ namespace XProtocol.FPContainer
                 // press point.
                 foreach (FloorPlanPanel p in panels)
                 {
-                    panel = p as FloorPlanPanel;
+                    panel = p;
                     Rect rect_selection = new Rect(new Point(Canvas.GetLeft(selectionRect), Canvas.GetTop(selectionRect)), new Size(selectionRect.Width, selectionRect.Height));
                     // Panel bounds here come from X/Y, the values that drags, nudges and alignment
                     // keep updated.

@@ -123,21 +123,21 @@ namespace XProtocol.FPContainer
 								// (ordinal, case-sensitive). Any other text draws the inactive
 								// grey style.
 								this.Alarm1Text.FontWeight = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? FontWeights.Bold : FontWeights.Normal;
-								this.Alarm1Text.Foreground = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000")) : (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#6d6d6d"));
-								this.Alarm1.BorderBrush = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ed2424")) : (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#6d6d6d"));
-								this.Alarm1.Background = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ed2424")) : (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#CC000000"));
+								this.Alarm1Text.Foreground = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000")) : new SolidColorBrush((Color)ColorConverter.ConvertFromString("#6d6d6d"));
+								this.Alarm1.BorderBrush = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ed2424")) : new SolidColorBrush((Color)ColorConverter.ConvertFromString("#6d6d6d"));
+								this.Alarm1.Background = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ed2424")) : new SolidColorBrush((Color)ColorConverter.ConvertFromString("#CC000000"));
 								break;
 							case 3:
 								this.Alarm2Text.FontWeight = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? FontWeights.Bold : FontWeights.Normal;
-								this.Alarm2Text.Foreground = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000")) : (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#6d6d6d"));
-								this.Alarm2.BorderBrush = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ed2424")) : (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#6d6d6d"));
-								this.Alarm2.Background = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ed2424")) : (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#CC000000"));
+								this.Alarm2Text.Foreground = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000")) : new SolidColorBrush((Color)ColorConverter.ConvertFromString("#6d6d6d"));
+								this.Alarm2.BorderBrush = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ed2424")) : new SolidColorBrush((Color)ColorConverter.ConvertFromString("#6d6d6d"));
+								this.Alarm2.Background = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ed2424")) : new SolidColorBrush((Color)ColorConverter.ConvertFromString("#CC000000"));
 								break;
 							case 4:
 								this.Alarm3Text.FontWeight = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? FontWeights.Bold : FontWeights.Normal;
-								this.Alarm3Text.Foreground = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000")) : (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#6d6d6d"));
-								this.Alarm3.BorderBrush = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ed2424")) : (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#6d6d6d"));
-								this.Alarm3.Background = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ed2424")) : (Brush)new SolidColorBrush((Color)ColorConverter.ConvertFromString("#CC000000"));
+								this.Alarm3Text.Foreground = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000")) : new SolidColorBrush((Color)ColorConverter.ConvertFromString("#6d6d6d"));
+								this.Alarm3.BorderBrush = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ed2424")) : new SolidColorBrush((Color)ColorConverter.ConvertFromString("#6d6d6d"));
+								this.Alarm3.Background = string.Equals(this.sensorInfoArray2[index2].Value, "True") ? new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ed2424")) : new SolidColorBrush((Color)ColorConverter.ConvertFromString("#CC000000"));
 								break;
 						}
 					}
@@ -190,10 +190,10 @@ namespace XProtocol.FPContainer
 					control.Height = new GridLength(0.0);
 			}
 			else
-				control.Dispatcher.BeginInvoke((Delegate)new HV_LGAIRCONV100.ShowButtonDelegate(this.ShowGrid), new object[2]
+				control.Dispatcher.BeginInvoke(new HV_LGAIRCONV100.ShowButtonDelegate(this.ShowGrid), new object[2]
 				{
-					(object) control,
-					(object) b
+					control,
+					b
 				});
 		}
 
@@ -201,18 +201,18 @@ namespace XProtocol.FPContainer
 		{
 			if (e.Key != Key.Delete)
 				return;
-			this.CallOnDelete((object)this, (EventArgs)null);
+			this.CallOnDelete(this, null);
 			e.Handled = true;
 		}
 
 		private void UserControl_MouseEnter(object sender, MouseEventArgs e)
 		{
-			this.ToolTip = (object)this.CreateTooltip();
+			this.ToolTip = this.CreateTooltip();
 		}
 
 		private void UserControl_MouseLeave(object sender, MouseEventArgs e)
 		{
-			this.ToolTip = (object)null;
+			this.ToolTip = null;
 		}
 
 		private Rectangle CreateTooltip()
@@ -221,13 +221,13 @@ namespace XProtocol.FPContainer
 			{
 				Width = 230.0,
 				Height = 100.0,
-				Fill = (Brush)new VisualBrush((Visual)this)
+				Fill = new VisualBrush(this)
 			};
 		}
 
 		private void ctxSetSameSize_Click(object sender, RoutedEventArgs e)
 		{
-			this.CallOnSetSizeLikeThis((object)this, (EventArgs)null);
+			this.CallOnSetSizeLikeThis(this, null);
 		}
 
 		private void ctxAlignLeft_Click(object sender, RoutedEventArgs e)
@@ -262,7 +262,7 @@ namespace XProtocol.FPContainer
 
 		private void UserControl_PreviewMouseDoubleClick(object sender, MouseButtonEventArgs e)
 		{
-			this.CallOnDoubleClick((object)this, (MouseEventArgs)null);
+			this.CallOnDoubleClick(this, null);
 		}
 	}
 }

@@ -232,7 +232,7 @@ namespace XProtocol.FPContainer
             rect.Width = 300;
             rect.Height = 115;
 
-            VisualBrush vbrush = new VisualBrush(this as Visual);
+            VisualBrush vbrush = new VisualBrush(this);
 
             rect.Fill = vbrush;
 

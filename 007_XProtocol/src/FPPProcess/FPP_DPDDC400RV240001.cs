@@ -71,7 +71,7 @@ namespace XProtocol.FPPProcess
             // Dictionary<string, string>. Otherwise the cast throws InvalidCastException, or the
             // lookup throws KeyNotFoundException, before any trend value is updated. Every key
             // from S1 to S10 used below must be present. The list is read once per call.
-            Dictionary<string, string> NameList = (Dictionary<string, string>)((Dictionary<string, object>)controller.additional_List)["DRPUMP"];
+            Dictionary<string, string> NameList = (Dictionary<string, string>)(controller.additional_List)["DRPUMP"];
 
             foreach (ProtocolTrendItem item in tso.TrendList)
             {
@@ -132,7 +132,7 @@ namespace XProtocol.FPPProcess
             bool bValue = false;
             // This is the same list as in the trend update. A missing entry or a wrong type throws
             // before any output state is set.
-            Dictionary<string, string> NameList = (Dictionary<string, string>)((Dictionary<string, object>)controller.additional_List)["DRPUMP"];
+            Dictionary<string, string> NameList = (Dictionary<string, string>)(controller.additional_List)["DRPUMP"];
 
             // Output
             foreach (ProtocolOutputItem item in tso.OutputList)

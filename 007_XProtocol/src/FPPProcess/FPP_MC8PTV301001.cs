@@ -82,8 +82,8 @@ namespace XProtocol.FPPProcess
             // The protocol key picks the name table. The chosen entry must be a Dictionary<string,
             // string> with keys S1 to S8, or the cast or lookup throws before any value is
             // written.
-            if (Protocol.IsMC8NT(controller.ProtocolKey)) disName = (Dictionary<string, string>)((Dictionary<string, object>)controller.additional_List)["MC8NT"];
-            else disName = (Dictionary<string, string>)((Dictionary<string, object>)controller.additional_List)["MC8PT"];
+            if (Protocol.IsMC8NT(controller.ProtocolKey)) disName = (Dictionary<string, string>)(controller.additional_List)["MC8NT"];
+            else disName = (Dictionary<string, string>)(controller.additional_List)["MC8PT"];
             
             foreach (ProtocolTrendItem item in tso.TrendList)
             {

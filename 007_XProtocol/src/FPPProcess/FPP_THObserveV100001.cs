@@ -81,7 +81,7 @@ namespace XProtocol.FPPProcess
             // additional_List must be a Dictionary<string, object> whose "MC8PT" entry is a
             // Dictionary<string, string> with keys S1 to S8. If it is not, the cast or lookup
             // throws and no trend value is written.
-            Dictionary<string, string> disName = (Dictionary<string, string>)((Dictionary<string, object>)controller.additional_List)["MC8PT"];
+            Dictionary<string, string> disName = (Dictionary<string, string>)(controller.additional_List)["MC8PT"];
 
             foreach (ProtocolTrendItem item in tso.TrendList)
             {

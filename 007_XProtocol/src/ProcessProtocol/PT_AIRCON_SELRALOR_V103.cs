@@ -1173,7 +1173,7 @@ namespace XProtocol.ProcessProtocol
             string stall_type = "";
             // This seeds stall_type with an empty string so GetAdditionalData and ExportICTData
             // always find the key.
-            UpdateDictionaryValue(controller.additional_List, "stall_type", ((string)stall_type));
+            UpdateDictionaryValue(controller.additional_List, "stall_type", (stall_type));
         }
 
         /// <summary>

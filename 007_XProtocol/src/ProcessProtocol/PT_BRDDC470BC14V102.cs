@@ -812,12 +812,12 @@ namespace XProtocol.ProcessProtocol
         public Common.ExcelDraw.ExcelTrendGroup ExcelExportTemplate(Controller controller)
         {
             Common.ExcelDraw.ExcelTrenditems[] paramSheet = {
-                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("water_outlet_temper"),216) { horizontalWidth=10 },
-                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("inlet_water_temper"),217) { horizontalWidth=10 },
-                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("oa_sensor"),218) { horizontalWidth=10 },
-                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("gas_sensor"),219) { horizontalWidth=10 },
-                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("discharge1_sensor"),220) { horizontalWidth=10 },
-                new Common.ExcelDraw.ExcelTrenditems((string)Res2Str("discharge2_sensor"),221) { horizontalWidth=10 }
+                new Common.ExcelDraw.ExcelTrenditems(Res2Str("water_outlet_temper"),216) { horizontalWidth=10 },
+                new Common.ExcelDraw.ExcelTrenditems(Res2Str("inlet_water_temper"),217) { horizontalWidth=10 },
+                new Common.ExcelDraw.ExcelTrenditems(Res2Str("oa_sensor"),218) { horizontalWidth=10 },
+                new Common.ExcelDraw.ExcelTrenditems(Res2Str("gas_sensor"),219) { horizontalWidth=10 },
+                new Common.ExcelDraw.ExcelTrenditems(Res2Str("discharge1_sensor"),220) { horizontalWidth=10 },
+                new Common.ExcelDraw.ExcelTrenditems(Res2Str("discharge2_sensor"),221) { horizontalWidth=10 }
             };
 
             Common.ExcelDraw.ExcelTrendGroup excelDrawInfo = new Common.ExcelDraw.ExcelTrendGroup(controller.Name, paramSheet);

@@ -518,7 +518,7 @@ namespace XProtocol.ProcessProtocol
         {
             // Toggles bit 1 of the RunStop address; the "Run" and "Stop" labels describe the
             // change in the log.
-            XProtocolManager.Instance().ChangeBit((Common.Controller)controller, Res2Str("run_handling"), (ushort)ControllerAddress.PT_ChillerSS3301DFV101.RunStop, 1, bRun, "Run", "Stop");
+            XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), (ushort)ControllerAddress.PT_ChillerSS3301DFV101.RunStop, 1, bRun, "Run", "Stop");
         }
         public void SetClock(Controller controller)
         {

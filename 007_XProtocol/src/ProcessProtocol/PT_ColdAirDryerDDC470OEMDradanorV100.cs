@@ -50,7 +50,7 @@ namespace XProtocol.ProcessProtocol
                 }
             }
 
-            return _instance as PT_ColdAirDryerDDC470OEMDradanorV100;
+            return _instance;
         }
 
         /// <summary>                                                                

@@ -75,21 +75,21 @@ namespace XProtocol.ProcessProtocol
 
             // All settings are read by key from additional_List. A controller that has not been
             // through InitAdditionalData throws KeyNotFoundException here.
-            double multiply = Convert.ToDouble((controller.additional_List as Dictionary<string, object>)["Multiply"]);
-            double need = Convert.ToDouble((controller.additional_List as Dictionary<string, object>)["IsUsedLowDP"]);
+            double multiply = Convert.ToDouble(controller.additional_List["Multiply"]);
+            double need = Convert.ToDouble(controller.additional_List["IsUsedLowDP"]);
             if (need > 0.0)
             {
-                need = Convert.ToDouble((controller.additional_List as Dictionary<string, object>)["LowDP"]);
+                need = Convert.ToDouble(controller.additional_List["LowDP"]);
                 // Low alarm fires at or below the threshold, so a reading exactly equal to LowDP
                 // counts as an alarm. The raw value is scaled by Multiply before comparing, so
                 // LowDP is in display units.
                 if (controller.recent_data[0] * multiply <= need) items.Add(0, Res2Str("low_dp_alarm"));
             }
 
-            need = Convert.ToDouble((controller.additional_List as Dictionary<string, object>)["IsUsedHighDP"]);
+            need = Convert.ToDouble(controller.additional_List["IsUsedHighDP"]);
             if (need > 0.0)
             {
-                need = Convert.ToDouble((controller.additional_List as Dictionary<string, object>)["HighDP"]);
+                need = Convert.ToDouble(controller.additional_List["HighDP"]);
                 // High alarm fires at or above the threshold. Keys 0 and 1 are separate, so both
                 // alarms can be present at once if LowDP is not below HighDP.
                 if (controller.recent_data[0] * multiply >= need) items.Add(1, Res2Str("high_dp_alarm"));
@@ -107,11 +107,11 @@ namespace XProtocol.ProcessProtocol
         public bool CheckControllerIsWarning(Controller controller, byte[] data)
         {
             #region 경고상태
-            double multiply = Convert.ToDouble((controller.additional_List as Dictionary<string, object>)["Multiply"]);
-            double lowUse = Convert.ToDouble((controller.additional_List as Dictionary<string, object>)["IsUsedLowDP"]);
-            double highUse = Convert.ToDouble((controller.additional_List as Dictionary<string, object>)["IsUsedHighDP"]);
-            double low = Convert.ToDouble((controller.additional_List as Dictionary<string, object>)["LowDP"]);
-            double high = Convert.ToDouble((controller.additional_List as Dictionary<string, object>)["HighDP"]);
+            double multiply = Convert.ToDouble(controller.additional_List["Multiply"]);
+            double lowUse = Convert.ToDouble(controller.additional_List["IsUsedLowDP"]);
+            double highUse = Convert.ToDouble(controller.additional_List["IsUsedHighDP"]);
+            double low = Convert.ToDouble(controller.additional_List["LowDP"]);
+            double high = Convert.ToDouble(controller.additional_List["HighDP"]);
             // Same rule as CheckWarningData: a limit counts only while its IsUsed flag is above
             // zero, and equality with a limit counts as a warning.
             if ((controller.recent_data[0] * multiply <= low && lowUse > 0.0) || (controller.recent_data[0] * multiply >= high && highUse > 0.0)) return true;
@@ -124,7 +124,7 @@ namespace XProtocol.ProcessProtocol
         {
             #region 트랜드 데이터
             double trendData;
-            double multiply = Convert.ToDouble((controller.additional_List as Dictionary<string, object>)["Multiply"]);
+            double multiply = Convert.ToDouble(controller.additional_List["Multiply"]);
             // Decimal places come from the digit count of Multiply minus one: 0.1 becomes "01",
             // length 2, giving 1 place; 0.01 gives 2; 1 gives 0.
             int decimalSpot = multiply.ToString().Replace(".", "").Length - 1;
@@ -154,7 +154,7 @@ namespace XProtocol.ProcessProtocol
             double sum = 0.0;
             double avg = 0.0;
             double min = 0.0;
-            double multiply = Convert.ToDouble((controller.additional_List as Dictionary<string, object>)["Multiply"]);
+            double multiply = Convert.ToDouble(controller.additional_List["Multiply"]);
             int decimalSpot = multiply.ToString().Replace(".", "").Length - 1;
             TrendLogItems trendLog = new TrendLogItems(controller);
             // With no samples since the last summary, no trend item is added, and the empty
@@ -222,11 +222,11 @@ namespace XProtocol.ProcessProtocol
 
             row = datum;
             address = ExcelCellBase.GetAddress(4, datum, 4, row);
-            ((ExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", true, ref excelFontColor, ref excelCellColor, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, controllerName);
             row = datum;
             address = ExcelCellBase.GetAddress(5, datum, 6, row);
-            ((ExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("dp"));
             ws.Column((row + 1)).Width = 6.63;
 
@@ -243,13 +243,13 @@ namespace XProtocol.ProcessProtocol
             address = ExcelCellBase.GetAddress(5, datum,
                                 6,
                                 row);
-            ((ExcelRangeBase)ws.Cells[address]).Style.Border.Top.Style = ExcelBorderStyle.Thin;
-            ((ExcelRangeBase)ws.Cells[address]).Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Top.Style = ExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
 
             address = ExcelCellBase.GetAddress(5, datum,
                                149,
                                datum);
-            ((ExcelRangeBase)ws.Cells[address]).Style.Border.Right.Style = ExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Right.Style = ExcelBorderStyle.Thin;
 
             char startingPoint = Convert.ToChar(datum);
             for (int i = 0; i < (DAILY_REPORT_TOTAL_RECORD_COUNT - 1); i++)
@@ -257,7 +257,7 @@ namespace XProtocol.ProcessProtocol
                 address = ExcelCellBase.GetAddress(i + 7, datum,
                                 i + 7,
                                 startingPoint);
-                ((ExcelRangeBase)ws.Cells[address]).Style.Border.Bottom.Style = ExcelBorderStyle.Dotted;
+                (ws.Cells[address]).Style.Border.Bottom.Style = ExcelBorderStyle.Dotted;
             }
         }
         private void ExcelPrintDataForTHSensorDaily(ExcelWorksheet ws, int datum, Dictionary<ushort, LogValue[]> logValues)
@@ -433,8 +433,8 @@ namespace XProtocol.ProcessProtocol
         {
             byte[] val = new byte[2];
             short ivalue;
-            string unit = (string)((Dictionary<string, object>)controller.additional_List)["Unit"];
-            double multiply = Convert.ToDouble(((Dictionary<string, object>)controller.additional_List)["Multiply"]);
+            string unit = (string)(controller.additional_List)["Unit"];
+            double multiply = Convert.ToDouble((controller.additional_List)["Multiply"]);
 
             // The value is a big-endian signed 16-bit word in packet bytes 3 and 4. The bytes are
             // swapped into little-endian order for BitConverter. For example, 0x00 0x7B gives 123,
@@ -462,12 +462,12 @@ namespace XProtocol.ProcessProtocol
         public override void InitAdditionalData(Controller controller)
         {
             // Defaults are Multiply 0.1 in mmAq with both alarms disabled and both limits at 0.
-            UpdateDictionaryValue((controller.additional_List as Dictionary<string, object>), "Unit", "mmAq");
-            UpdateDictionaryValue((controller.additional_List as Dictionary<string, object>), "Multiply", 0.1);
-            UpdateDictionaryValue((controller.additional_List as Dictionary<string, object>), "IsUsedLowDP", 0);
-            UpdateDictionaryValue((controller.additional_List as Dictionary<string, object>), "IsUsedHighDP", 0);
-            UpdateDictionaryValue((controller.additional_List as Dictionary<string, object>), "LowDP", 0);
-            UpdateDictionaryValue((controller.additional_List as Dictionary<string, object>), "HighDP", 0);
+            UpdateDictionaryValue(controller.additional_List, "Unit", "mmAq");
+            UpdateDictionaryValue(controller.additional_List, "Multiply", 0.1);
+            UpdateDictionaryValue(controller.additional_List, "IsUsedLowDP", 0);
+            UpdateDictionaryValue(controller.additional_List, "IsUsedHighDP", 0);
+            UpdateDictionaryValue(controller.additional_List, "LowDP", 0);
+            UpdateDictionaryValue(controller.additional_List, "HighDP", 0);
         }
 
         public override void SetAdditionalData(Controller controller, String key, object data)
@@ -493,15 +493,15 @@ namespace XProtocol.ProcessProtocol
             }
             // Stores by overwrite-or-add, so setting a key a second time replaces its value and
             // never throws on a duplicate.
-            if ((controller.additional_List as Dictionary<string, object>).ContainsKey(key)) (controller.additional_List as Dictionary<string, object>)[key] = objdata;
-            else (controller.additional_List as Dictionary<string, object>).Add(key, objdata);
+            if (controller.additional_List.ContainsKey(key)) controller.additional_List[key] = objdata;
+            else controller.additional_List.Add(key, objdata);
         }
 
         public override String GetAdditionalData(Controller controller, String key)
         {
-            if ((controller.additional_List as Dictionary<string, object>).ContainsKey(key))
+            if (controller.additional_List.ContainsKey(key))
             {
-                object objdata = (controller.additional_List as Dictionary<string, object>)[key];
+                object objdata = controller.additional_List[key];
                 switch (key)
                 {
                     case "Unit":

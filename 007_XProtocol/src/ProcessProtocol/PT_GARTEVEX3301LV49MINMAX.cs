@@ -457,7 +457,7 @@ namespace XProtocol.ProcessProtocol
 
         public DetailView.BaseDetailView GetDetailView(Common.Controller controller)
         {
-            DetailView.BaseDetailView dv = new DetailView.DV_GARTEVEX3301LV49MINMAX(controller as Common.Controller, controller.Name);
+            DetailView.BaseDetailView dv = new DetailView.DV_GARTEVEX3301LV49MINMAX(controller, controller.Name);
             dv.InitializeUI();
             return dv;
         }

@@ -235,7 +235,7 @@ namespace XProtocol.ProcessProtocol
             MeasurementItem mitem = null;
             foreach (var item in _mi)
             {
-                mitem = item as MeasurementItem;
+                mitem = item;
                 CNT_MEASURE_ITEM += (mitem.UseSettingValue) ? 2 : 1;
             }
             // The total is the number of report rows minus one, so datum + CNT_MEASURE_ITEM is the
@@ -259,7 +259,7 @@ namespace XProtocol.ProcessProtocol
             row = datum;
             foreach (var item in _mi)
             {
-                mitem = item as MeasurementItem;
+                mitem = item;
                 // When the item has a setting value the name cell spans two rows, and the
                 // pre-increment moves row onto the second of them, so the row++ below lands on the
                 // next item's first row. With the single item here, the name is merged over rows
@@ -282,7 +282,7 @@ namespace XProtocol.ProcessProtocol
             row = datum;
             foreach (var item in _mi)
             {
-                mitem = item as MeasurementItem;
+                mitem = item;
                 if (mitem.UseSettingValue)
                 {
                     adr = ExcelCellBase.GetAddress(6, row);
@@ -343,7 +343,7 @@ namespace XProtocol.ProcessProtocol
             row = datum - 1;
             foreach (var item in _mi)
             {
-                mitem = item as MeasurementItem;
+                mitem = item;
                 if (mitem.UseSettingValue)
                     row += 2;
                 else row++;

@@ -1675,7 +1675,7 @@ namespace XProtocol.ProcessProtocol
         {
             // The cast is to the same Controller type, so c is null only when controller is null.
             // In that case c.Name throws.
-            Common.Controller c = controller as Controller;
+            Common.Controller c = controller;
             XProtocol.DetailView.BaseDetailView detailView = new DetailView.DV_HVACDDC470V123_2(c, c.Name);
             detailView.InitializeUI();
             return detailView;

@@ -51,7 +51,7 @@ namespace XProtocol.ProcessProtocol
         /// The volatile field makes the double-checked lock below publish a fully constructed
         /// instance to threads that read it without taking the lock.
         /// </summary>
-        static private volatile PT_HVACDDC470V150 _instance = (PT_HVACDDC470V150)null;
+        static private volatile PT_HVACDDC470V150 _instance = null;
         static private object syncRoot = new object();
 
         /// <summary>

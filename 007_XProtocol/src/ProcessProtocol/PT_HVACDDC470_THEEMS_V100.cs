@@ -491,7 +491,7 @@ namespace XProtocol.ProcessProtocol {
             // must stay in step with the 12 used in ExcelPrintData.
             row = datum + 11;
             address = mExcelCellBase.GetAddress(4, datum, 4, row);
-            ((mExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", true, ref excelFontColor, ref excelCellColor, mExcelHorizontalAlignment.CenterContinuous, mExcelVerticalAlignment.Center, controllerName);
 
             #region 1 번째 행
@@ -499,56 +499,56 @@ namespace XProtocol.ProcessProtocol {
             row++;
             // Temperature heading spans two columns, datum and datum+1, for setting and measure.
             address = mExcelCellBase.GetAddress(5, datum, 5, row);
-            ((mExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, mExcelHorizontalAlignment.CenterContinuous, mExcelVerticalAlignment.Center, Res2Str("temper"));
 
             col = 5; row = row + 1;
             // Arguments are evaluated left to right. The start column reads row as datum+2 before
             // the assignment moves row to datum+3, so humidity spans datum+2 to datum+3.
             address = mExcelCellBase.GetAddress(col, row, 5, row = row + 1);
-            ((mExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor4, mExcelHorizontalAlignment.CenterContinuous, mExcelVerticalAlignment.Center, Res2Str("humi"));
 
             col = 5; row = row + 1;
             // From here on, each single-value item is one column with rows 5 and 6 merged, so the
             // columns are datum+4 to datum+11.
             address = mExcelCellBase.GetAddress(col, row, 6, row);
-            ((mExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, mExcelHorizontalAlignment.CenterContinuous, mExcelVerticalAlignment.Center, Res2Str("oa_temper"));
 
             col = 5; row = row + 1;
             address = mExcelCellBase.GetAddress(col, row, 6, row);
-            ((mExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor4, mExcelHorizontalAlignment.CenterContinuous, mExcelVerticalAlignment.Center, Res2Str("oa_humi"));
 
             col = 5; row = row + 1;
             address = mExcelCellBase.GetAddress(col, row, 6, row);
-            ((mExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, mExcelHorizontalAlignment.CenterContinuous, mExcelVerticalAlignment.Center, Res2Str("ea_temper"));
 
             col = 5; row = row + 1;
             address = mExcelCellBase.GetAddress(col, row, 6, row);
-            ((mExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor4, mExcelHorizontalAlignment.CenterContinuous, mExcelVerticalAlignment.Center, Res2Str("ea_humi"));
 
             col = 5; row = row + 1;
             address = mExcelCellBase.GetAddress(col, row, 6, row);
-            ((mExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, mExcelHorizontalAlignment.CenterContinuous, mExcelVerticalAlignment.Center, Res2Str("mix_temp"));
 
             col = 5; row = row + 1;
             address = mExcelCellBase.GetAddress(col, row, 6, row);
-            ((mExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor4, mExcelHorizontalAlignment.CenterContinuous, mExcelVerticalAlignment.Center, Res2Str("mix_humi"));
 
             col = 5; row = row + 1;
             address = mExcelCellBase.GetAddress(col, row, 6, row);
-            ((mExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor3, mExcelHorizontalAlignment.CenterContinuous, mExcelVerticalAlignment.Center, Res2Str("monitoring_temper"));
 
             col = 5; row = row + 1;
             address = mExcelCellBase.GetAddress(col, row, 6, row);
-            ((mExcelRangeBase)ws.Cells[address]).Merge = true;
+            (ws.Cells[address]).Merge = true;
             SetExcelText(ws, address, 10, "", false, ref excelFontColor, ref excelCellColor4, mExcelHorizontalAlignment.CenterContinuous, mExcelVerticalAlignment.Center, Res2Str("monitoring_humi"));
 
             // The setting and measure labels sit in row 6, under the four columns of the two
@@ -583,51 +583,51 @@ namespace XProtocol.ProcessProtocol {
 
             row = datum + 11;
             address = mExcelCellBase.GetAddress(5, datum, 5, row);
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Top.Style = mExcelBorderStyle.Thin;
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Bottom.Style = mExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Top.Style = mExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Bottom.Style = mExcelBorderStyle.Thin;
 
             row = datum;
             row = row + 11;
             address = mExcelCellBase.GetAddress(6, datum, 6, row);
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Bottom.Style = mExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Bottom.Style = mExcelBorderStyle.Thin;
 
             // A dotted line splits setting from measure under temperature.
             row = datum + 1;
             address = mExcelCellBase.GetAddress(6, row, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, row);
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Left.Style = mExcelBorderStyle.Dotted;
+            (ws.Cells[address]).Style.Border.Left.Style = mExcelBorderStyle.Dotted;
 
             // The pre-increment makes this range cover the two temperature columns before row
             // moves on to the humidity pair. Each step below then skips two columns.
             row = datum + 2;
             address = mExcelCellBase.GetAddress(5, row, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, ++row);
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Left.Style = mExcelBorderStyle.Thin;
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Right.Style = mExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Left.Style = mExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Right.Style = mExcelBorderStyle.Thin;
 
             row = row + 2;
             address = mExcelCellBase.GetAddress(5, row, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, row);
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Left.Style = mExcelBorderStyle.Thin;
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Right.Style = mExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Left.Style = mExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Right.Style = mExcelBorderStyle.Thin;
 
             row = row + 2;
             address = mExcelCellBase.GetAddress(5, row, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, row);
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Left.Style = mExcelBorderStyle.Thin;
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Right.Style = mExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Left.Style = mExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Right.Style = mExcelBorderStyle.Thin;
 
             row = row + 2;
             address = mExcelCellBase.GetAddress(5, row, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, row);
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Left.Style = mExcelBorderStyle.Thin;
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Right.Style = mExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Left.Style = mExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Right.Style = mExcelBorderStyle.Thin;
             
             row = row + 2;
             address = mExcelCellBase.GetAddress(5, row, 6 + DAILY_REPORT_TOTAL_RECORD_COUNT, row);
-            ((mExcelRangeBase)ws.Cells[address]).Style.Border.Left.Style = mExcelBorderStyle.Thin;
+            (ws.Cells[address]).Style.Border.Left.Style = mExcelBorderStyle.Thin;
 
             row = datum + 11;
             // Dotted separators go under each record row except the last, which the outline
             // closes.
             for (int r = 0; r < DAILY_REPORT_TOTAL_RECORD_COUNT - 1; r++) {
                 address = mExcelCellBase.GetAddress((r + 7), datum, (r + 7), row);
-                ((mExcelRangeBase)ws.Cells[address]).Style.Border.Bottom.Style = mExcelBorderStyle.Dotted;
+                (ws.Cells[address]).Style.Border.Bottom.Style = mExcelBorderStyle.Dotted;
             }
             #endregion
         }//End of ExcelBaseLayoutForDaily()

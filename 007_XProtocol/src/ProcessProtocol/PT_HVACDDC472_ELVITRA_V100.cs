@@ -753,7 +753,7 @@ namespace XProtocol.ProcessProtocol
         {
             // InitializeUI must run before the view is returned, so callers always receive a view
             // with its UI already built.
-            BaseDetailView dv = new DetailView.DV_HVACDDC472_ELVITRA_V100(controller) as BaseDetailView;
+            BaseDetailView dv = new DetailView.DV_HVACDDC472_ELVITRA_V100(controller);
             dv.InitializeUI();
 
             return dv;

@@ -597,7 +597,7 @@ namespace XProtocol.ProcessProtocol
                 ws.Cells[addr].Merge = true;
 
                 SetExcelText(ws, addr, 10, string.Empty, false, ref excelFontColor, ref excelCellColor3,
-                    ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, (string)m.Name);
+                    ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, m.Name);
 
                 ++bottom;
             }

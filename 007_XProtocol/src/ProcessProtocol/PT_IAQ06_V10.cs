@@ -303,7 +303,7 @@ namespace XProtocol.ProcessProtocol
                             if (values[i].bSet)
                             {
                                 range = ExcelCellBase.GetAddress(i + 7, col);
-                                SetExcelText(ws, range, 8, "", false, ref excelFontColor, ref excelCellColor2, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, ((LogValue)values[i]).avg);
+                                SetExcelText(ws, range, 8, "", false, ref excelFontColor, ref excelCellColor2, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, (values[i]).avg);
                             }
                         }
                     }

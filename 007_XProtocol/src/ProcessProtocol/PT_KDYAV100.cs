@@ -1211,7 +1211,7 @@ namespace XProtocol.ProcessProtocol
             // Items of any other type are left untouched.
             ControllerItemSizeUp bfuItem = item as ControllerItemSizeUp;
             if (bfuItem != null)
-                ((ControllerItem)bfuItem).InitDataForNoReply();
+                (bfuItem).InitDataForNoReply();
         }
 
         /// <summary>
@@ -1232,7 +1232,7 @@ namespace XProtocol.ProcessProtocol
             buf[0] = packet[34];
             buf[1] = packet[33];
             phase_v = BitConverter.ToInt16(buf, 0);
-            ((ControllerItem)newItem).Value1Current = string.Format("{0:F1}V", phase_v* 0.1);
+            (newItem).Value1Current = string.Format("{0:F1}V", phase_v* 0.1);
 
             //V
             buf[0] = packet[4];
@@ -1251,7 +1251,7 @@ namespace XProtocol.ProcessProtocol
             sv = BitConverter.ToInt16(buf, 0);
             double v_31 = sv*0.1;
 
-            ((ControllerItem)newItem).Value2Current = string.Format("{0:F1}V", (v_12+v_23+v_31)/3.0);
+            (newItem).Value2Current = string.Format("{0:F1}V", (v_12+v_23+v_31)/3.0);
 
             //A
             buf[0] = packet[10];
@@ -1271,13 +1271,13 @@ namespace XProtocol.ProcessProtocol
             sv = BitConverter.ToInt16(buf, 0);
             var a_3 = sv*0.01;
 
-            ((ControllerItem)newItem).Value3Current = string.Format("{0:F2}A", (a_1+a_2+a_3)/3.0);
+            (newItem).Value3Current = string.Format("{0:F2}A", (a_1+a_2+a_3)/3.0);
 
             // Power is in tens of watts, so a raw 150 is shown as 1500W.
             buf[0] = packet[16];
             buf[1] = packet[15];
             sv = BitConverter.ToInt16(buf, 0);
-            ((ControllerItem)newItem).Value4Current = string.Format("{0}W", sv*10);
+            (newItem).Value4Current = string.Format("{0}W", sv*10);
 
             buf[0] = packet[26];
             buf[1] = packet[25];
@@ -1286,16 +1286,16 @@ namespace XProtocol.ProcessProtocol
             // This is the same reversed 32-bit value as in TrendDataLogging. It is shown in units
             // of 10 Wh, so 100000 becomes 1000000Wh. lv*10 is computed in 32-bit integer math.
             Int32 lv = BitConverter.ToInt32(buf, 0);
-            ((ControllerItemSizeUp)newItem).Value5Current = string.Format("{0}Wh", lv*10);
+            (newItem).Value5Current = string.Format("{0}Wh", lv*10);
 
-            ((ControllerItem)newItem).IsRunning = true;
+            (newItem).IsRunning = true;
             // Warning state comes from a flag another component may store under "MadeWarning";
             // without it the item never shows a warning. The stored object must unbox as byte.
             if (controller.tempVariableList.ContainsKey("MadeWarning"))
-                ((ControllerItem)newItem).IsWarning = ((byte)controller.tempVariableList["MadeWarning"]) > 0;
+                (newItem).IsWarning = ((byte)controller.tempVariableList["MadeWarning"]) > 0;
             else
-                ((ControllerItem)newItem).IsWarning = false;
-            ((ControllerItem)newItem).IsConnected = true;
+                (newItem).IsWarning = false;
+            (newItem).IsConnected = true;
         }
 
         public void UpdateFloorPlanPanel(FloorPlanPanel panel, Controller controller, byte[] packet)

@@ -568,8 +568,8 @@ namespace XProtocol.ProcessProtocol
         public override void InitAdditionalData(Controller controller)
         {
             // Both keys start at 0 so that later Convert.ToInt32 reads find an entry.
-            UpdateDictionaryValue(controller.additional_List, "HanYoungPTemp2", (object)0);
-            UpdateDictionaryValue(controller.additional_List, "HanYoungSTemp2", (object)0);
+            UpdateDictionaryValue(controller.additional_List, "HanYoungPTemp2", 0);
+            UpdateDictionaryValue(controller.additional_List, "HanYoungSTemp2", 0);
         }
 
         public override void SetAdditionalData(Controller controller, string key, object data)
@@ -581,11 +581,11 @@ namespace XProtocol.ProcessProtocol
                 case "HanYoungPTemp2":
                     // Values for the two temperature keys are stored as int; other keys are stored
                     // as they are given.
-                    temp = (object)Convert.ToInt32(data);
+                    temp = Convert.ToInt32(data);
                     break;
 
                 case "HanYoungSTemp2":
-                    temp = (object)Convert.ToInt32(data);
+                    temp = Convert.ToInt32(data);
                     break;
             }
 

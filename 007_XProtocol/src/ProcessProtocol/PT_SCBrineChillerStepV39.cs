@@ -1127,8 +1127,8 @@ namespace XProtocol.ProcessProtocol
 			item.Value4Current = string.Format( "{0:F1}℃", (double)( value * 0.1 ) );
 
 			// Run and alarm flags come from the controller state, not from this packet.
-			item.IsRunning = (bool)controller.IsRunning;
-			item.IsWarning = (bool)controller.IsWarning;
+			item.IsRunning = controller.IsRunning;
+			item.IsWarning = controller.IsWarning;
 			item.IsConnected = true;
 		}
 

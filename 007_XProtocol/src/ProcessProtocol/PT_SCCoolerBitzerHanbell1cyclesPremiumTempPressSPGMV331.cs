@@ -1133,7 +1133,7 @@ namespace XProtocol.ProcessProtocol
         /// </summary>
         public void UpdateFloorPlanPanel(FloorPlanPanel panel, Controller controller, byte[] packet)
         {
-            (FPP_SCDDC470SCREW1CYCLEPREMIUMV201001.Instance as BaseFPPProcess).UpdateFPP(panel, controller, packet);
+            FPP_SCDDC470SCREW1CYCLEPREMIUMV201001.Instance.UpdateFPP(panel, controller, packet);
         }
 
         /// <summary>

@@ -545,7 +545,7 @@ namespace XProtocol.ProcessProtocol
             switch (key)
             {
                 case "stall_type":
-                    objVal = (object)data;
+                    objVal = data;
                     break;
                 default:
                     break;

@@ -914,7 +914,7 @@ namespace XProtocol.ProcessProtocol
         /// </summary>
         public void RunControl(Controller controller, bool bRun)
         {
-            XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), (ushort)0xF4, 1, (bool)bRun, "Run", "Stop");
+            XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), (ushort)0xF4, 1, bRun, "Run", "Stop");
         }
 
         public void SetClock(Controller controller)

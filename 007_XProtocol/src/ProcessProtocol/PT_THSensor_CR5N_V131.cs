@@ -875,7 +875,7 @@ namespace XProtocol.ProcessProtocol
         /// <param name="controller">업데이트된 데이터가 있는 단일 장치 정보</param>
         public override void SetTempVariableData(Controller controller, string key, string data)
         {
-            object pushObj = data as string;
+            object pushObj = data;
             if (controller.tempVariableList.ContainsKey(key))
                 controller.tempVariableList[key] = pushObj;
             else

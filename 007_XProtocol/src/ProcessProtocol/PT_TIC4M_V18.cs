@@ -666,7 +666,7 @@ namespace XProtocol.ProcessProtocol
 
             switch(key)
             {
-                case "stall_type": obj = (object)data; break;
+                case "stall_type": obj = data; break;
             }
 
             if (controller.additional_List.ContainsKey(key) == true)

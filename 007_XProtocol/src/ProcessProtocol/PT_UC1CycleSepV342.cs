@@ -589,7 +589,7 @@ namespace XProtocol.ProcessProtocol {
             Object obj = null;
             switch (key) {
                 case "stall_type":
-                    obj = (Object)data;
+                    obj = data;
                     break;
             }
             if (controller.additional_List.ContainsKey(key)) controller.additional_List[key] = obj;

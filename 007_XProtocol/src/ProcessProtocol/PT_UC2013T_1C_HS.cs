@@ -706,7 +706,7 @@ namespace XProtocol.ProcessProtocol
         /// <returns>BaseDetailView Detail View 인스턴스</returns>
         public BaseDetailView GetDetailView(Common.Controller controller)
         {
-            BaseDetailView detailView = new DV_UC2013T_1C_HS(controller, ((Common.Controller)controller).Name);
+            BaseDetailView detailView = new DV_UC2013T_1C_HS(controller, (controller).Name);
             detailView.InitializeUI();
 
             return detailView;
@@ -765,8 +765,8 @@ namespace XProtocol.ProcessProtocol
 
             // Running and warning come from the controller's stored state rather than the packet,
             // so they reflect the last status check.
-            item.IsRunning = ((Common.Controller)controller).IsRunning;
-            item.IsWarning = ((Common.Controller)controller).IsWarning;
+            item.IsRunning = (controller).IsRunning;
+            item.IsWarning = (controller).IsWarning;
             item.IsConnected = true;
         }
 

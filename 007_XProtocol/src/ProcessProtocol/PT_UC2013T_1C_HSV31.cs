@@ -650,14 +650,14 @@ namespace XProtocol.ProcessProtocol
             // first, while BitConverter reads in the machine's byte order. Bytes 43 and 44, for
             // example 0x00 and 0xFA, become 250, which is shown as 25.0℃. Read as signed, so
             // temperatures below zero display correctly.
-            Int16 value = BitConverter.ToInt16(((byte[])vals), 0);
+            Int16 value = BitConverter.ToInt16((vals), 0);
             item.Value1Current = string.Format("{0:F1}℃", value * 0.1);
 
             vals[0] = packet[62];
             vals[1] = packet[61];
             // Humidity is read unsigned from bytes 61 and 62, high byte first like the
             // temperature, and scaled by 0.1, so 0x02 and 0x58 give 600, shown as 60.0%.
-            UInt16 value2 = BitConverter.ToUInt16(((byte[])vals), 0);
+            UInt16 value2 = BitConverter.ToUInt16((vals), 0);
             item.Value2Current = string.Format("{0:F1}%", value2 * 0.1);
 
             item.IsRunning = controller.IsRunning;

@@ -188,7 +188,7 @@ namespace XProtocol.ProcessProtocol
 
             foreach (MeasurementItem item in _mi)
             {
-                MeasurementItem mi = item as MeasurementItem;
+                MeasurementItem mi = item;
                 rowCount += mi.UseSettingValue ? 2 : 1;
             }
             // The slot count minus one is the offset of the last slot. With 11 slots the block
@@ -203,7 +203,7 @@ namespace XProtocol.ProcessProtocol
             rowNum = datum;
             foreach (MeasurementItem item in _mi)
             {
-                MeasurementItem mi = item as MeasurementItem;
+                MeasurementItem mi = item;
                 // A setting item's name cell is merged over its two slots, and the extra increment
                 // below skips the second slot.
                 int colFrom = 5, rowFrom = rowNum;
@@ -221,7 +221,7 @@ namespace XProtocol.ProcessProtocol
             rowNum = datum;
             foreach (MeasurementItem item in _mi)
             {
-                MeasurementItem mi = item as MeasurementItem;
+                MeasurementItem mi = item;
                 if (mi.UseSettingValue)
                 {
                     address = ExcelCellBase.GetAddress(6, rowNum);
@@ -257,7 +257,7 @@ namespace XProtocol.ProcessProtocol
             rowNum = datum - 1;
             foreach (MeasurementItem item in _mi)
             {
-                MeasurementItem mi = item as MeasurementItem;
+                MeasurementItem mi = item;
                 if (mi.UseSettingValue)
                     rowNum += 2;
                 else
@@ -291,7 +291,7 @@ namespace XProtocol.ProcessProtocol
 
             foreach (MeasurementItem item in _mi)
             {
-                MeasurementItem mi = item as MeasurementItem;
+                MeasurementItem mi = item;
                 ExcelPrintLogValues(ws, logValues, mi.Address, datum, mi.UseSettingValue);
                 if (mi.UseSettingValue)
                     datum += 2;
@@ -444,7 +444,7 @@ namespace XProtocol.ProcessProtocol
 
             foreach (MeasurementItem item in _mi)
             {
-                MeasurementItem mi = item as MeasurementItem;
+                MeasurementItem mi = item;
                 items.Add(mi.Name);
             }
 
@@ -796,7 +796,7 @@ namespace XProtocol.ProcessProtocol
 
             foreach (MeasurementItem item in _mi)
             {
-                MeasurementItem mi = item as MeasurementItem;
+                MeasurementItem mi = item;
                 if (mi.UseSettingValue)
                 {
                     DrawTextWithRect(mi.Name, g, mNormalFont, leftOffset + rightOffset, topOffset, itemwidth2, itemheight, mSFAlignmentCenter);
@@ -814,7 +814,7 @@ namespace XProtocol.ProcessProtocol
             rightOffset = 0;
             foreach (MeasurementItem item in _mi)
             {
-                MeasurementItem mi = item as MeasurementItem;
+                MeasurementItem mi = item;
                 if (mi.UseSettingValue)
                 {
                     DrawTextWithRect(Res2Str("setting"), g, mTimeFont, leftOffset + rightOffset, topOffset, itemwidth, itemheight, mSFAlignmentCenter);
@@ -834,7 +834,7 @@ namespace XProtocol.ProcessProtocol
             int mTopOffset = topOffset;
             foreach (MeasurementItem item in _mi)
             {
-                MeasurementItem mi = item as MeasurementItem;
+                MeasurementItem mi = item;
 
                 PrintLogDataItem(g, mi.Address, logValues, leftOffset, topOffset, mi.UseSettingValue, PageNo);
 
@@ -1017,7 +1017,7 @@ namespace XProtocol.ProcessProtocol
 
             foreach (MeasurementItem item in _mi)
             {
-                MeasurementItem mi = item as MeasurementItem;
+                MeasurementItem mi = item;
                 if (mi.UseSettingValue)
                 {
                     string sname = mi.Name;

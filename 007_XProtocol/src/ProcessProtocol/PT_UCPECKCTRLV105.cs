@@ -855,7 +855,7 @@ namespace XProtocol.ProcessProtocol
         public BaseDetailView GetDetailView(Controller controller)
         {
             // Each call creates a new detail view and initializes it before returning it.
-            BaseDetailView bdv = (BaseDetailView)new DV_UCPECKCTRLV105(controller, controller.Name);
+            BaseDetailView bdv = new DV_UCPECKCTRLV105(controller, controller.Name);
             bdv.InitializeUI();
             return bdv;
         }

@@ -66,7 +66,7 @@ namespace XProtocol.Schedule {
 				this.Steps.Add(step, result);
 			}
 
-			result = this.Steps[step] as Step;
+			result = this.Steps[step];
 			result.Start = start;
 			result.Finish = finish;
 
@@ -75,7 +75,7 @@ namespace XProtocol.Schedule {
 
 		public Step GetStep(int step) {
 			if (!this.Steps.ContainsKey(step)) return null;
-			return this.Steps[step] as Step;
+			return this.Steps[step];
 		}
 
 		public void EnableStep(int step, bool bEnable) {

@@ -33,7 +33,7 @@ namespace XProtocol.Schedule {
 
 		public Daily GetDaily(int day) {
 			if (!this.Days.ContainsKey(day)) return null;
-			return this.Days[day] as Daily;
+			return this.Days[day];
 		}
 
 		/// <summary>
@@ -46,7 +46,7 @@ namespace XProtocol.Schedule {
 				this.Days.Add(daily.Day, daily);
 			} else {
 				//반영
-				Daily exist = this.Days[daily.Day] as Daily;
+				Daily exist = this.Days[daily.Day];
 				exist.Reflect(daily);
 			}
 
@@ -62,7 +62,7 @@ namespace XProtocol.Schedule {
 			Step result = null;
 			Daily daily = null;
 			if (this.Days.ContainsKey(day)) {
-				daily = this.Days[day] as Daily;
+				daily = this.Days[day];
 			} else {
 				daily = new Daily(day, _maxStep);
 				this.Days.Add(day, daily);
@@ -75,7 +75,7 @@ namespace XProtocol.Schedule {
 
 		public void EnableStep(int day, int step, bool bEnable) {
 			if (this.Days.ContainsKey(day)) {
-				Daily daily = this.Days[day] as Daily;
+				Daily daily = this.Days[day];
 				daily.EnableStep(step, bEnable);
 			}
 		}

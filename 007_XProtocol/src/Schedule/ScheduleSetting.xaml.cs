@@ -251,7 +251,7 @@ namespace XProtocol.Schedule
                         setting.SetDaily(newDayOf);
                         foreach (var s in newDayOf.Steps.Values)
                         {
-                            Step step = s as Step;
+                            Step step = s;
                             // StepNumber is 1-based, and the model slot index is zero-based.
                             Model.SetScheduleSetting(this.selected_row, this.selected_col,
                                 step.StepNumber - 1, string.Format(XLanguage.XLang.Instance.Res2Str("time_range_format"), step.StepNumber, step.Start.ToString("HH:mm"), step.Finish.ToString("HH:mm")), step.Enable);
@@ -279,7 +279,7 @@ namespace XProtocol.Schedule
                             setting.SetDaily(dof);
                             foreach (var s in dof.Steps.Values)
                             {
-                                Step step = s as Step;
+                                Step step = s;
                                 Model.SetScheduleSetting(this.selected_row, i,
                                     step.StepNumber - 1, string.Format(XLanguage.XLang.Instance.Res2Str("time_range_format"), step.StepNumber, step.Start.ToString("HH:mm"), step.Finish.ToString("HH:mm")), step.Enable);
                             }

@@ -36,7 +36,7 @@ namespace XProtocol.SetupWindows
             LayoutRoot.DataContext = model;
             Binding bind = new Binding();
             bind.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
-            bind.Source = model as BaseNotifyPropertyChanged;
+            bind.Source = model;
             BindingOperations.SetBinding(MainWnd, FrameworkElement.WidthProperty, bind);
 
 
