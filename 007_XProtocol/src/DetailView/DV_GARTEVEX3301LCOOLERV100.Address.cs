@@ -1,7 +1,7 @@
 // New file (not in the first commit): the register addresses and bit masks this view names.
 // The numbers follow the view's handler PT_GARTEVEX3301LCOOLERV100 (run/defrost word 215, alarm
 // word 216 with its bit list, temperature 217, the setting groups in GetControllingString) and the
-// sibling view DV_GARTEVEX3301L_Cooler_V100, which reads the same rows with literal addresses; the
+// sibling view DV_GARTEVEX3301L_COOLMAXHOTGAS_V110, which reads the same rows with literal addresses; the
 // five alarm timers are the handler's "0 = unused" settings 236 to 240, in the order the view
 // reads them.
 namespace XProtocol.DetailView
