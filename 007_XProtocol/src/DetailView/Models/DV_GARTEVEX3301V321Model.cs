@@ -1,7 +1,7 @@
 namespace XProtocol.DetailView.Models
 {
     /// <summary>
-    /// The GARTEVEX3301 V321 view (DV_GARTEVEX3301V321, code in DV_ITHP3201V321.xaml.cs) reads the
+    /// The GARTEVEX3301 V321 view (DV_GARTEVEX3301V321, code in DV_GARTEVEX3301V321.xaml.cs) reads the
     /// same output flags as V325 (Fan, Comp, SV, Defrost, DefrostHeater) from the same frame, so
     /// its model is the V325 model under the name its XAML and code use.
     /// </summary>
