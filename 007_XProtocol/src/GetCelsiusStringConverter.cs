@@ -3,7 +3,7 @@ using System.Globalization;
 namespace XProtocol
 {
     /// <summary>
-    /// New file (not in the first commit). A temperature with "℃" appended. Temperatures held as
+    /// A temperature with "℃" appended. Temperatures held as
     /// double (registers in tenths) are shown at one decimal, as the views write "{0:F1}℃".
     /// </summary>
     public class GetCelsiusStringConverter : UnitStringConverter

@@ -3,7 +3,7 @@ using XLanguage;
 namespace XProtocol
 {
     /// <summary>
-    /// New file (not in the first commit). A time in minutes with the language's unit text
+    /// A time in minutes with the language's unit text
     /// appended (Res2Str("minute"), as the views' setup dialogs name the unit).
     /// </summary>
     public class GetMinuteStringConverter : UnitStringConverter

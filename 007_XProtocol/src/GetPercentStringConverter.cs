@@ -1,7 +1,7 @@
 namespace XProtocol
 {
     /// <summary>
-    /// New file (not in the first commit). A rate with "%" appended.
+    /// A rate with "%" appended.
     /// </summary>
     public class GetPercentStringConverter : UnitStringConverter
     {

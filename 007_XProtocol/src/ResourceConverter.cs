@@ -6,7 +6,7 @@ using XLanguage;
 namespace XProtocol
 {
     /// <summary>
-    /// New file (not in the first commit). Shows a language key (e.g. a status the model holds as
+    /// Shows a language key (e.g. a status the model holds as
     /// its key) as its text in the current language. Null or an empty key gives an empty string;
     /// a key the language dictionary lacks is shown as it is. One-way only.
     /// </summary>

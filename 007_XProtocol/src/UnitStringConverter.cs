@@ -5,7 +5,7 @@ using System.Windows.Data;
 namespace XProtocol
 {
     /// <summary>
-    /// New file (not in the first commit). Base of the Get...StringConverter classes the detail
+    /// Base of the Get...StringConverter classes the detail
     /// views name as resources: shows a bound value followed by its unit. Null gives an empty
     /// string. One-way only.
     /// </summary>

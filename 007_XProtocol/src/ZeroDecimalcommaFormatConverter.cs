@@ -5,7 +5,7 @@ using System.Windows.Data;
 namespace XProtocol
 {
     /// <summary>
-    /// New file (not in the first commit). A number with zero decimals and comma group
+    /// A number with zero decimals and comma group
     /// separators (format "N0": 12.5 gives "13", 1234 gives "1,234"). Null gives an empty
     /// string; a value that is not a number is shown as its text. One-way only.
     /// </summary>

@@ -1,4 +1,4 @@
-// New file (not in the first commit): the register names this view reads through CalAddress.
+// The register names this view reads through CalAddress.
 // The view names each register (CalAddress.Value_..., CalAddress.Adr_...), but Util.CalAddress
 // holds only the position helpers. The numbers follow the same register map as its handler
 // (run bit in 255, alarm words 256/257, temperature 269, humidity 270) and as the sibling view

@@ -1,4 +1,4 @@
-// New file (not in the first commit): the register addresses and bit masks this view names.
+// The register addresses and bit masks this view names.
 // The numbers are those its siblings DV_BRCOILTYPEDDC470V231 and V240 write as literals: the run
 // and defrost word 243 with power bit 0x0001 and manual defrost 0x0020 / 0x2000, operation type 261,
 // run step 316, the fifteen step pairs from 317 (temperature) and 318 (run time) as the V20 model

@@ -1,4 +1,4 @@
-// New file (not in the first commit): the animation part names this view passes to
+// The animation part names this view passes to
 // UpdateAnimation. Each is the string the animation BinaryRefrigeratorHeatPump2 switches on, the
 // same strings its sibling views (DV_BRDDC470BC14V102 and others) pass as literals.
 namespace XProtocol.DetailView

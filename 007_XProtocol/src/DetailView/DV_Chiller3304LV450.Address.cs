@@ -1,4 +1,4 @@
-// New file (not in the first commit): the register addresses this view names. The numbers follow
+// The register addresses this view names. The numbers follow
 // its handler PT_Chiller3304LV450 (run bit in 214, alarms in 215, temperature 216, the setting
 // groups 200 to 212 in GetControllingString), the recent_data indexes this view reads for each
 // setting, and the sibling view DV_Chiller3304LV500 (external devices 208, inputs 217).

@@ -1,4 +1,4 @@
-// New file (not in the first commit): the register addresses and bit masks this view names.
+// The register addresses and bit masks this view names.
 // The numbers are those its siblings DV_CoolingTowerV100, V110 and V200 write as literals for the
 // same setting buttons and lamps (and agree with the recent_data indexes this view reads: 205,
 // 207 to 209, 220, 221, power word 238).

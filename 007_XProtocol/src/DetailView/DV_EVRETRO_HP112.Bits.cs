@@ -1,4 +1,4 @@
-// New file (not in the first commit): the bit names this view reads. infoBitN / relayBitN is bit
+// The bit names this view reads. infoBitN / relayBitN is bit
 // N-1 of its byte, as the handler PT_EVRETROHPDDC204V112 reads the same bits: the run flag is bit 0
 // of the low byte of register 218, and the alarm word 219 carries comp, low/high pressure and
 // blower in bits 0 to 3 and the four sensor alarms in bits 5 to 8. The write type for the run

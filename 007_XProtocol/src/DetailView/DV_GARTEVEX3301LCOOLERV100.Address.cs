@@ -1,4 +1,4 @@
-// New file (not in the first commit): the register addresses and bit masks this view names.
+// The register addresses and bit masks this view names.
 // The numbers follow the view's handler PT_GARTEVEX3301LCOOLERV100 (run/defrost word 215, alarm
 // word 216 with its bit list, temperature 217, the setting groups in GetControllingString) and the
 // sibling view DV_GARTEVEX3301L_COOLMAXHOTGAS_V110, which reads the same rows with literal addresses; the

@@ -1,4 +1,4 @@
-// New file (not in the first commit): the register addresses this view names.
+// The register addresses this view names.
 // The settings 200 to 217 follow the handler PT_HCHumidifierV190 (GetControllingString lists each
 // setting register with its kind: 205 rated voltage with codes, 207/210/211 with 0 as "unused",
 // 214/215 with 9.9 as "unused", 208/209 as lists), read in the same order as this view reads them;

@@ -1,4 +1,4 @@
-// New file (not in the first commit): the schedule registers this view names. The numbers are the
+// The schedule registers this view names. The numbers are the
 // ones the view's own schedule code states and reads (enable 366 = recent_data[166], start times
 // 275 to 281, end times 282 to 288, day flags 289 to 295). GET_PWR_ON is used as an index into
 // recent_data: the power register is 248 (written by imgPower), index 48.

@@ -7,7 +7,7 @@ using XProtocol.FPContainer;
 namespace XProtocol.FPPProcess
 {
     /// <summary>
-    /// New file (not in the first commit). Floor-plan handler for the animal breeding room
+    /// Floor-plan handler for the animal breeding room
     /// controller (MDAS) V103. Every trend item is a signed register in tenths and is written on
     /// each packet with one decimal.
     /// </summary>

@@ -7,7 +7,7 @@ using XProtocol.FPContainer;
 namespace XProtocol.FPPProcess
 {
     /// <summary>
-    /// New file (not in the first commit). Floor-plan handler for the BFU 3-step control controller
+    /// Floor-plan handler for the BFU 3-step control controller
     /// V100. Every trend item is a signed register and is written on each packet with one decimal.
     /// </summary>
     class FPP_BFU3StepControlV100 : BaseFPPProcess

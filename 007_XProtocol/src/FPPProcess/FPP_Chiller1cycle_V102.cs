@@ -7,7 +7,7 @@ using XProtocol.FPContainer;
 namespace XProtocol.FPPProcess
 {
     /// <summary>
-    /// New file (not in the first commit). Floor-plan handler for the 1-cycle chiller V102. Every
+    /// Floor-plan handler for the 1-cycle chiller V102. Every
     /// trend item is a signed register in tenths of a degree and is written on each packet with one
     /// decimal.
     /// </summary>

@@ -7,7 +7,7 @@ using XProtocol.FPContainer;
 namespace XProtocol.FPPProcess
 {
     /// <summary>
-    /// New file (not in the first commit). Floor-plan handler for the 4-cycle chillers (V120 and
+    /// Floor-plan handler for the 4-cycle chillers (V120 and
     /// the handlers that share its panel). Every trend item is a signed register in tenths of a
     /// degree and is written on each packet with one decimal.
     /// </summary>

@@ -7,7 +7,7 @@ using XProtocol.FPContainer;
 namespace XProtocol.FPPProcess
 {
     /// <summary>
-    /// New file (not in the first commit). Floor-plan handler for the clean room MVD controller
+    /// Floor-plan handler for the clean room MVD controller
     /// V100. Every trend item is a signed register and is written on each packet with one decimal.
     /// </summary>
     class FPP_CleanRoomMVD_V100 : BaseFPPProcess

@@ -6,7 +6,7 @@ namespace XProtocol.FPPProcess
     using XProtocol.Utility;
 
     /// <summary>
-    /// New file (not in the first commit): floor-plan handler for the DPC3HL pressure controller.
+    /// Floor-plan handler for the DPC3HL pressure controller.
     /// Its handler takes the pressure unit and scale from Util_MPC4HLO_20170412, so the trend
     /// values are shown the same way as on the MPC4HLO panel.
     /// </summary>

@@ -7,7 +7,7 @@ using XProtocol.FPContainer;
 namespace XProtocol.FPPProcess
 {
     /// <summary>
-    /// New file (not in the first commit). Floor-plan handler for the temperature/humidity 1-cycle
+    /// Floor-plan handler for the temperature/humidity 1-cycle
     /// unit cooler V100 (NS). Like the V163 handler, every trend item is decoded and written on
     /// each packet.
     /// </summary>

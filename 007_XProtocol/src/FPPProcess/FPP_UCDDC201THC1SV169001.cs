@@ -7,7 +7,7 @@ using XProtocol.FPContainer;
 namespace XProtocol.FPPProcess
 {
     /// <summary>
-    /// New file (not in the first commit). Floor-plan handler for the temperature/humidity 1-cycle
+    /// Floor-plan handler for the temperature/humidity 1-cycle
     /// unit cooler V169 (also used by the 2-cycle V20). Like the V163 handler, every trend item is
     /// decoded and written on each packet.
     /// </summary>

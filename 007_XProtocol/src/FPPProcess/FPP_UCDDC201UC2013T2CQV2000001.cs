@@ -7,7 +7,7 @@ using XProtocol.FPContainer;
 namespace XProtocol.FPPProcess
 {
     /// <summary>
-    /// New file (not in the first commit). Floor-plan handler for the UC2013T 2-cycle unit cooler
+    /// Floor-plan handler for the UC2013T 2-cycle unit cooler
     /// V20. Every trend item is a signed register in tenths and is written on each packet with one
     /// decimal.
     /// </summary>

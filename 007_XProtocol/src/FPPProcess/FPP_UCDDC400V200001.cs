@@ -7,7 +7,7 @@ using XProtocol.FPContainer;
 namespace XProtocol.FPPProcess
 {
     /// <summary>
-    /// New file (not in the first commit). Floor-plan handler for the DDC400 unit cooler V20 (and
+    /// Floor-plan handler for the DDC400 unit cooler V20 (and
     /// the KITEC V21/V22 keys). Every trend item is a signed register in tenths of a degree and is
     /// written on each packet with one decimal.
     /// </summary>

@@ -7,7 +7,7 @@ using XProtocol.FPContainer;
 namespace XProtocol.FPPProcess
 {
     /// <summary>
-    /// New file (not in the first commit). Floor-plan handler for the individually controlled unit
+    /// Floor-plan handler for the individually controlled unit
     /// coolers V10 and V11. Every trend item is a signed register in tenths of a degree and is
     /// written on each packet with one decimal.
     /// </summary>

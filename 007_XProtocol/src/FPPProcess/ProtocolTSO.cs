@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace XProtocol.FPPProcess
 {
     /// <summary>
-    /// New file (not in the first commit): the floor-plan layout of one panel key, read from
+    /// The floor-plan layout of one panel key, read from
     /// protocol_xxx_fpp.xml. TSO stands for its three lists: Trend values shown as numbers, System
     /// state lamps and Output lamps, each tied to a register address (and a bit for the lamps).
     /// </summary>

@@ -8,7 +8,7 @@ using XProtocol.FPContainer;
 namespace XProtocol.ProcessProtocol
 {
     /// <summary>
-    /// New file (not in the first commit): what XProtocolManager asks of every protocol handler
+    /// What XProtocolManager asks of every protocol handler
     /// (PT_*). One handler decodes the polled replies of one controller model: alarms, running
     /// and warning state, trend logging and summaries, the Excel and print reports, the polling
     /// frames, the detail view, the controller item and the floor-plan panel. The additional and

@@ -1,7 +1,7 @@
 namespace XProtocol.ProcessProtocol
 {
     /// <summary>
-    /// New file (not in the first commit): the shorter AddTrendItem forms the handlers call on
+    /// The shorter AddTrendItem forms the handlers call on
     /// Common.TrendLogItems, whose one method takes the guide and its use flag as well. Without a
     /// guide the summary has no setting value; a guide passed on is the setting shown next to the
     /// measured value.

@@ -1,7 +1,7 @@
 namespace XProtocol.DetailView.DVT7200
 {
     /// <summary>
-    /// New file (not in the first commit): the names the screw-cooler repeater handler
+    /// The names the screw-cooler repeater handler
     /// (PT_SCCoolerRepeater4cyclesV100) reads from this namespace. Only those members are here.
     /// </summary>
     public static class DV_ART31REFRIGERATOR1

@@ -1,4 +1,4 @@
-// New file (not in the first commit): the register addresses the view
+// The register addresses the view
 // DV_HVAC_DDC470_BRINEBEX_OA_COOLING_V100 names for its setting buttons. Each button edits the
 // value the model shows under the same name, and the numbers are the registers the model's Update
 // reads for that value (Set_LowerTemp 246, Param_ReturnPower 253, CP_* 267, SetAlarm_* 269 to 290,
