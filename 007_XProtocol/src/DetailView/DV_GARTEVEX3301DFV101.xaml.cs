@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Common;
 using XProtocol.DetailView.Models;
-using ort = XProtocol.SetupWindows;
 
 namespace XProtocol.DetailView
 {
@@ -117,7 +116,7 @@ namespace XProtocol.DetailView
         }
 
         private void btnSetupDefrostType_Click(object sender, RoutedEventArgs e) {
-            ort.ListValueItems itms = new ort.ListValueItems();
+            SetupWindows.ListValueItems itms = new SetupWindows.ListValueItems();
             itms.Add(0, "FAN"); itms.Add(1, "HEATER");
             // This handler passes a localized title as its first argument, where the other list
             // handlers pass the sender button.
@@ -125,7 +124,7 @@ namespace XProtocol.DetailView
         }
 
         private void btnSetupAirBlowingOnDefrost_Click(object sender, RoutedEventArgs e) {
-            ort.ListValueItems itms = new ort.ListValueItems();
+            SetupWindows.ListValueItems itms = new SetupWindows.ListValueItems();
             itms.Add(0, "OFF"); itms.Add(1, "ON");
             SetupControllerListValue(sender, controller.recent_data[10], 210, true, itms);
         }
@@ -134,7 +133,7 @@ namespace XProtocol.DetailView
             SetupControllerValue_SingleMatchedValue(sender, Res2Str("sec"), 211, 1, Range2Str("0~240", Res2Str("sec")), 0, 240, true, 0, "OFF", controller.recent_data[11] == 0);
         }
         private void btnSetupAirBlowControl_Cooling_Click(object sender, RoutedEventArgs e) {
-            ort.ListValueItems itms = new ort.ListValueItems();
+            SetupWindows.ListValueItems itms = new SetupWindows.ListValueItems();
             itms.Add(0, "ON"); itms.Add(1, "SYNC");
             SetupControllerListValue(sender, controller.recent_data[12], 212, true, itms);
         }

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using XControls;
 using XLanguage;
-using OfficeOpenXml;
 using Common;
 using Common.ExcelDraw;
 using XProtocol.DetailView;

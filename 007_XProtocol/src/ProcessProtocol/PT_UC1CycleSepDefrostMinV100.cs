@@ -11,7 +11,6 @@ using XProtocol.FPPProcess;
 using XProtocol.FPContainer;
 
 using System;
-using System.Collections.Generic;
 using System.Windows;
 
 namespace XProtocol.ProcessProtocol
