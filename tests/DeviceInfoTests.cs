@@ -20,6 +20,7 @@ namespace Tests
                 TCPServerConverter server = new TCPServerConverter { ID = 2, Name = "line B", Port = 4002 };
                 Controller chiller = new Controller { ID = 9, Name = "chiller", ProtocolKey = "CHDDC2012SV300001", StartTagAddress = 200, EndTagAddress = 239 };
                 chiller.AddAdditionalList("alarm", new Dictionary<string, string> { { "a", "1" }, { "b", "2" } });
+                chiller.AddAdditionalList("unused", new Dictionary<string, string>());
                 server.AddController(chiller);
 
                 new DeviceInfo().SaveALLDeviceInfo(new Dictionary<ushort, ConverterBase> { { 1, client }, { 2, server } });
@@ -57,7 +58,7 @@ namespace Tests
                     "1/1 cooler UCDDC2011SV260001 200-249 False",
                     "1/2 aircon ACDDC400V278001 200-279 True",
                 }, controllers);
-                Assert.Equal(new[] { "2/9 chiller alarm=1,2" }, additional);
+                Assert.Equal(new[] { "2/9 chiller alarm=1,2", "2/9 chiller unused=" }, additional);
             }
             finally
             {

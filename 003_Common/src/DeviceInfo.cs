@@ -200,10 +200,10 @@ namespace Common
                         {
                             foreach (XmlNode dataNode in conNode.ChildNodes)
                             {
+                                keyName = dataNode.Attributes["Name"].Value;
+                                list = new List<string>();
                                 if (dataNode.HasChildNodes)
                                 {
-                                    keyName = dataNode.Attributes["Name"].Value;
-                                    list = new List<string>();
                                     foreach (XmlNode xnDataValue in dataNode.ChildNodes)
                                     {
                                         // Only the Value attribute of each Data element is read
@@ -213,8 +213,6 @@ namespace Common
                                     }
                                 }
 
-                                // Both must have been set by an AdditionalData element with
-                                // children before the event is raised.
                                 if (RestoreControllerAddtionalInfoEvent != null && keyName != null && list != null)
                                 {
                                     RestoreControllerAddtionalInfoEvent(
