@@ -595,30 +595,30 @@ namespace Facilities
         }
 
         /// <summary>
-        /// Clears all seventeen running flags one at a time, so each raises its own change
+        /// Sets all seventeen running flags to bRun one at a time, so each raises its own change
         /// notification. IsShow flags, readings and percentages keep their current values.
         /// </summary>
         public override void Run(bool bRun)
         {
             // The order of these assignments has no effect, because each notification stands
             // alone.
-            RunReactFan = false;
-            RunProcessFan = false;
-            RunMainFan = false;
-            RunMotor = false;
-            RunComp1 = false;
-            RunComp2 = false;
-            RunReactHeater1 = false;
-            RunReactHeater2 = false;
-            RunReactHeater3 = false;
-            RunReactHeater4 = false;
-            RunHeater1 = false;
-            RunHeater2 = false;
-            RunHeater3 = false;
-            RunHeater4 = false;
-            RunPreHeater = false;
-            RunPreComp1 = false;
-            RunPreComp2 = false;
+            RunReactFan = bRun;
+            RunProcessFan = bRun;
+            RunMainFan = bRun;
+            RunMotor = bRun;
+            RunComp1 = bRun;
+            RunComp2 = bRun;
+            RunReactHeater1 = bRun;
+            RunReactHeater2 = bRun;
+            RunReactHeater3 = bRun;
+            RunReactHeater4 = bRun;
+            RunHeater1 = bRun;
+            RunHeater2 = bRun;
+            RunHeater3 = bRun;
+            RunHeater4 = bRun;
+            RunPreHeater = bRun;
+            RunPreComp1 = bRun;
+            RunPreComp2 = bRun;
         }
         /// <summary>
         /// Maps a part name to its running flag. The name is the property name without the "Run"
