@@ -198,7 +198,7 @@ namespace XProtocol.DetailView
                 string range = Range2Str(string.Format("{0:F1}~15.0", (controller.recent_data[150] + 1) * 0.1), "bar");
                 // The upper bound is a fixed 15.0 bar. The lower bound is one step above 100%
                 // stop; for example, 100% stop at raw 80 gives a minimum of 8.1 bar.
-                SetupControllerValue(Res2Str("one_hundred_percent_run"), txtSetup100Stop.Text, "bar", 351, 10.0, range, (controller.recent_data[150] + 1) * 0.1, 15);
+                SetupControllerValue(Res2Str("one_hundred_percent_run"), txtSetup100Run.Text, "bar", 351, 10.0, range, (controller.recent_data[150] + 1) * 0.1, 15);
             }
         }
 
@@ -256,7 +256,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~15.0", (controller.recent_data[156] + 1) * 0.1), "bar");
-                SetupControllerValue(Res2Str("one_hundred_percent_run"), txtSetup100Stop.Text, "bar", 357, 10.0, range, (controller.recent_data[156] + 1) * 0.1, 15);
+                SetupControllerValue(Res2Str("one_hundred_percent_run"), txtSetup100Run2.Text, "bar", 357, 10.0, range, (controller.recent_data[156] + 1) * 0.1, 15);
             }
         }
 
@@ -314,7 +314,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~15.0", (controller.recent_data[162] + 1) * 0.1), "bar");
-                SetupControllerValue(Res2Str("one_hundred_percent_run"), txtSetup100Stop.Text, "bar", 363, 10.0, range, (controller.recent_data[162] + 1) * 0.1, 15);
+                SetupControllerValue(Res2Str("one_hundred_percent_run"), txtSetup100Run3.Text, "bar", 363, 10.0, range, (controller.recent_data[162] + 1) * 0.1, 15);
             }
         }
 
@@ -372,7 +372,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~15.0", (controller.recent_data[168] + 1) * 0.1), "bar");
-                SetupControllerValue(Res2Str("one_hundred_percent_run"), txtSetup100Stop.Text, "bar", 369, 10.0, range, (controller.recent_data[168] + 1) * 0.1, 15);
+                SetupControllerValue(Res2Str("one_hundred_percent_run"), txtSetup100Run4.Text, "bar", 369, 10.0, range, (controller.recent_data[168] + 1) * 0.1, 15);
             }
         }
 
