@@ -211,7 +211,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("-1.0~{0:F1}", (controller.recent_data[153] - 1) * 0.1), "bar");
-                SetupControllerValue(Res2Str("lp_set"), txtSetupLP.Text, "bar", 352, 10.0, range, -1, (controller.recent_data[153] - 1) * 0.1);
+                SetupControllerValue(Res2Str("lp_set"), txtSetupLP2.Text, "bar", 352, 10.0, range, -1, (controller.recent_data[153] - 1) * 0.1);
             }
         }
 
@@ -220,7 +220,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[152] * 0.1, controller.recent_data[154] * 0.1), "bar");
-                SetupControllerValue(Res2Str("fifty_percent_run"), txtSetup50Run.Text, "bar", 353, 10.0, range, (controller.recent_data[152] + 1) * 0.1, controller.recent_data[154] * 0.1);
+                SetupControllerValue(Res2Str("fifty_percent_run"), txtSetup50Run2.Text, "bar", 353, 10.0, range, (controller.recent_data[152] + 1) * 0.1, controller.recent_data[154] * 0.1);
             }
         }
 
@@ -229,7 +229,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[153] * 0.1, controller.recent_data[155] * 0.1), "bar");
-                SetupControllerValue(Res2Str("seventy_five_percent_stop"), txtSetup75Stop.Text, "bar", 354, 10.0, range, controller.recent_data[153] * 0.1, (controller.recent_data[155] - 1) * 0.1);
+                SetupControllerValue(Res2Str("seventy_five_percent_stop"), txtSetup75Stop2.Text, "bar", 354, 10.0, range, controller.recent_data[153] * 0.1, (controller.recent_data[155] - 1) * 0.1);
             }
         }
 
@@ -238,7 +238,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~{1:F1}", (controller.recent_data[154] + 1) * 0.1, controller.recent_data[156] * 0.1), "bar");
-                SetupControllerValue(Res2Str("seventy_five_percent_run"), txtSetup75Run.Text, "bar", 355, 10.0, range, (controller.recent_data[154] + 1) * 0.1, controller.recent_data[156] * 0.1);
+                SetupControllerValue(Res2Str("seventy_five_percent_run"), txtSetup75Run2.Text, "bar", 355, 10.0, range, (controller.recent_data[154] + 1) * 0.1, controller.recent_data[156] * 0.1);
             }
         }
 
@@ -247,7 +247,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[155] * 0.1, (controller.recent_data[157] - 1) * 0.1), "bar");
-                SetupControllerValue(Res2Str("one_hundred_percent_stop"), txtSetup100Stop.Text, "bar", 356, 10.0, range, controller.recent_data[155] * 0.1, (controller.recent_data[157] - 1) * 0.1);
+                SetupControllerValue(Res2Str("one_hundred_percent_stop"), txtSetup100Stop2.Text, "bar", 356, 10.0, range, controller.recent_data[155] * 0.1, (controller.recent_data[157] - 1) * 0.1);
             }
         }
 
@@ -269,7 +269,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("-1.0~{0:F1}", (controller.recent_data[159] - 1) * 0.1), "bar");
-                SetupControllerValue(Res2Str("lp_set"), txtSetupLP.Text, "bar", 358, 10.0, range, -1, (controller.recent_data[159] - 1) * 0.1);
+                SetupControllerValue(Res2Str("lp_set"), txtSetupLP3.Text, "bar", 358, 10.0, range, -1, (controller.recent_data[159] - 1) * 0.1);
             }
         }
 
@@ -278,7 +278,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[158] * 0.1, controller.recent_data[160] * 0.1), "bar");
-                SetupControllerValue(Res2Str("fifty_percent_run"), txtSetup50Run.Text, "bar", 359, 10.0, range, (controller.recent_data[158] + 1) * 0.1, controller.recent_data[160] * 0.1);
+                SetupControllerValue(Res2Str("fifty_percent_run"), txtSetup50Run3.Text, "bar", 359, 10.0, range, (controller.recent_data[158] + 1) * 0.1, controller.recent_data[160] * 0.1);
             }
         }
 
@@ -287,7 +287,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[159] * 0.1, controller.recent_data[161] * 0.1), "bar");
-                SetupControllerValue(Res2Str("seventy_five_percent_stop"), txtSetup75Stop.Text, "bar", 360, 10.0, range, controller.recent_data[159] * 0.1, (controller.recent_data[161] - 1) * 0.1);
+                SetupControllerValue(Res2Str("seventy_five_percent_stop"), txtSetup75Stop3.Text, "bar", 360, 10.0, range, controller.recent_data[159] * 0.1, (controller.recent_data[161] - 1) * 0.1);
             }
         }
 
@@ -296,7 +296,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~{1:F1}", (controller.recent_data[160] + 1) * 0.1, controller.recent_data[162] * 0.1), "bar");
-                SetupControllerValue(Res2Str("seventy_five_percent_run"), txtSetup75Run.Text, "bar", 361, 10.0, range, (controller.recent_data[160] + 1) * 0.1, controller.recent_data[162] * 0.1);
+                SetupControllerValue(Res2Str("seventy_five_percent_run"), txtSetup75Run3.Text, "bar", 361, 10.0, range, (controller.recent_data[160] + 1) * 0.1, controller.recent_data[162] * 0.1);
             }
         }
 
@@ -305,7 +305,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[161] * 0.1, (controller.recent_data[163] - 1) * 0.1), "bar");
-                SetupControllerValue(Res2Str("one_hundred_percent_stop"), txtSetup100Stop.Text, "bar", 362, 10.0, range, controller.recent_data[161] * 0.1, (controller.recent_data[163] - 1) * 0.1);
+                SetupControllerValue(Res2Str("one_hundred_percent_stop"), txtSetup100Stop3.Text, "bar", 362, 10.0, range, controller.recent_data[161] * 0.1, (controller.recent_data[163] - 1) * 0.1);
             }
         }
 
@@ -327,7 +327,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("-1.0~{0:F1}", (controller.recent_data[165] - 1) * 0.1), "bar");
-                SetupControllerValue(Res2Str("lp_set"), txtSetupLP.Text, "bar", 364, 10.0, range, -1, (controller.recent_data[165] - 1) * 0.1);
+                SetupControllerValue(Res2Str("lp_set"), txtSetupLP4.Text, "bar", 364, 10.0, range, -1, (controller.recent_data[165] - 1) * 0.1);
             }
         }
 
@@ -336,7 +336,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[164] * 0.1, controller.recent_data[166] * 0.1), "bar");
-                SetupControllerValue(Res2Str("fifty_percent_run"), txtSetup50Run.Text, "bar", 365, 10.0, range, (controller.recent_data[164] + 1) * 0.1, controller.recent_data[166] * 0.1);
+                SetupControllerValue(Res2Str("fifty_percent_run"), txtSetup50Run4.Text, "bar", 365, 10.0, range, (controller.recent_data[164] + 1) * 0.1, controller.recent_data[166] * 0.1);
             }
         }
 
@@ -345,7 +345,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[165] * 0.1, controller.recent_data[167] * 0.1), "bar");
-                SetupControllerValue(Res2Str("seventy_five_percent_stop"), txtSetup75Stop.Text, "bar", 366, 10.0, range, controller.recent_data[165] * 0.1, (controller.recent_data[167] - 1) * 0.1);
+                SetupControllerValue(Res2Str("seventy_five_percent_stop"), txtSetup75Stop4.Text, "bar", 366, 10.0, range, controller.recent_data[165] * 0.1, (controller.recent_data[167] - 1) * 0.1);
             }
         }
 
@@ -354,7 +354,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~{1:F1}", (controller.recent_data[166] + 1) * 0.1, controller.recent_data[168] * 0.1), "bar");
-                SetupControllerValue(Res2Str("seventy_five_percent_run"), txtSetup75Run.Text, "bar", 367, 10.0, range, (controller.recent_data[166] + 1) * 0.1, controller.recent_data[168] * 0.1);
+                SetupControllerValue(Res2Str("seventy_five_percent_run"), txtSetup75Run4.Text, "bar", 367, 10.0, range, (controller.recent_data[166] + 1) * 0.1, controller.recent_data[168] * 0.1);
             }
         }
 
@@ -363,7 +363,7 @@ namespace XProtocol.DetailView
             if (controller.recent_data[323] == 1)
             {
                 string range = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[167] * 0.1, (controller.recent_data[169] - 1) * 0.1), "bar");
-                SetupControllerValue(Res2Str("one_hundred_percent_stop"), txtSetup100Stop.Text, "bar", 368, 10.0, range, controller.recent_data[167] * 0.1, (controller.recent_data[169] - 1) * 0.1);
+                SetupControllerValue(Res2Str("one_hundred_percent_stop"), txtSetup100Stop4.Text, "bar", 368, 10.0, range, controller.recent_data[167] * 0.1, (controller.recent_data[169] - 1) * 0.1);
             }
         }
 
