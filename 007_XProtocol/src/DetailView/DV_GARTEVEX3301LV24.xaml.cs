@@ -1210,13 +1210,13 @@ namespace XProtocol.DetailView
 			//GARTEVEX3301XINTV221001 Version 인터락 버전 추가
             //GARTEVEX3301ZALSALIAV330001 V3.3 Window 7 Ver
             ListValueItems items = new ListValueItems();
-			// ZALSALIAV330001 keeps this flag at address 209, and XINTV221001 keeps it at 223.
+			// Both keys keep this flag at address 209, which UpdateUI reads.
 			items.Add(0, "OFF");
 			items.Add(1, "ON");
             if (controller.ProtocolKey == "UCSS3301ZALSALIAV330001")
 			    SetupControllerListValue(sender, controller.recent_data[9], 209, true, items);
             else
-			    SetupControllerListValue(sender, controller.recent_data[23], 223, true, items);
+			    SetupControllerListValue(sender, controller.recent_data[9], 209, true, items);
         }
 
 		private void imgPower_MouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
