@@ -290,7 +290,7 @@ namespace XProtocol.DetailView
             string supplement = string.Format("{0}:{1} ~ {2}{3}", Res2Str("range"), 2, 32, Res2Str("count"));
             // The sampling count is limited to 2 through 32. The supplement text shows the same
             // limits to the operator, so both must be changed together.
-            SetupControllerValue(sender, Res2Str("count"), 241, 1, supplement, 2, 32);
+            SetupControllerValue(sender, Res2Str("count"), 242, 1, supplement, 2, 32);
         }
 
         //측정 보정시 실제 측정 CO2
