@@ -283,7 +283,7 @@ namespace XProtocol.DetailView
             SetupControllerValue(
                 sender
                 , Res2Str("count")
-                , 0xF1 // 241
+                , 0xF2 // 242
                 , 1
                 , message
                 , 2
