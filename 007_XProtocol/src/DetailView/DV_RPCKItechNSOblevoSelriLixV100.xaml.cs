@@ -409,15 +409,15 @@ namespace XProtocol.DetailView
             UpdateTextBlock(txtSetupWarnHighHumi, str);
 
             addr = CalAddress.mGetConverterAddrToInt16(data, (int)MODBUS.WARN_LOW_DP);
-            // -510 is the raw value the controller uses for a DP alarm that is turned off; it is
-            // compared before scaling, so it matches in either unit.
-            if (addr == -510)
+            // A DP alarm that is turned off holds -51.00 in mmAq hundredths (raw -5100) or -510 in
+            // Pa, one step below each unit's lowest limit; it is compared before scaling.
+            if (addr == (nUnit == 0 ? -5100 : -510))
                 str = Res2Str("unused");
             else
                 str = ValueToStrWithMultiply(addr);
             UpdateTextBlock(txtSetupWarnLowDP, str);
             addr = CalAddress.mGetConverterAddrToInt16(data, (int)MODBUS.WARN_HIGH_DP);
-            if (addr == -510)
+            if (addr == (nUnit == 0 ? -5100 : -510))
                 str = Res2Str("unused");
             else
                 str = ValueToStrWithMultiply(addr);
@@ -882,12 +882,12 @@ namespace XProtocol.DetailView
         private void btnSetupWarnLowDP_Click(object sender, RoutedEventArgs e)
         {
             string str = string.Empty;
-            // The limits differ per unit but both equal raw -5099 to 5000 in mmAq hundredths or
-            // -509 to 500 in Pa; -510 is the raw marker for an unused alarm in both units.
+            // The limits are raw -5099 to 5000 in mmAq hundredths or -509 to 500 in Pa; the raw
+            // marker for an unused alarm is one step below: -5100 in mmAq, -510 in Pa.
             if (nUnit == 0)     // mmAq
             {
                 str = string.Format("{0}: -50.99 ~ 50.00{1}", Res2Str("range"), strDPUnit);
-                SetupControllerValue_SingleMatchedValue(Res2Str("low_dp_alarm"), txtSetupWarnLowDP.Text, strDPUnit, (ushort)MODBUS.WARN_LOW_DP, dDPmult, str, -50.99, 50.00, true, -510, Res2Str("unused"), controller.recent_data[(int)MODBUS.WARN_LOW_DP - 200] == -510);
+                SetupControllerValue_SingleMatchedValue(Res2Str("low_dp_alarm"), txtSetupWarnLowDP.Text, strDPUnit, (ushort)MODBUS.WARN_LOW_DP, dDPmult, str, -50.99, 50.00, true, -5100, Res2Str("unused"), controller.recent_data[(int)MODBUS.WARN_LOW_DP - 200] == -5100);
             }
             else
             {
@@ -902,7 +902,7 @@ namespace XProtocol.DetailView
             if (nUnit == 0)     // mmAq
             {
                 str = string.Format("{0}: -50.99 ~ 50.00{1}", Res2Str("range"), strDPUnit);
-                SetupControllerValue_SingleMatchedValue(Res2Str("high_dp_alarm"), txtSetupWarnHighDP.Text, strDPUnit, (ushort)MODBUS.WARN_HIGH_DP, dDPmult, str, -50.99, 50.00, true, -510, Res2Str("unused"), controller.recent_data[(int)MODBUS.WARN_HIGH_DP - 200] == -510);
+                SetupControllerValue_SingleMatchedValue(Res2Str("high_dp_alarm"), txtSetupWarnHighDP.Text, strDPUnit, (ushort)MODBUS.WARN_HIGH_DP, dDPmult, str, -50.99, 50.00, true, -5100, Res2Str("unused"), controller.recent_data[(int)MODBUS.WARN_HIGH_DP - 200] == -5100);
             }
             else
             {

@@ -50,7 +50,7 @@ namespace XProtocol.DetailView
             WARN_HIGH_TEMP = 251,
             WARN_LOW_HUMI = 252,            // 0 = unused
             WARN_HIGH_HUMI = 253,
-            WARN_LOW_DP = 254,              // -510 = unused
+            WARN_LOW_DP = 254,              // -5100 (㎜Aq) / -510 (Pa) = unused
             WARN_HIGH_DP = 255,
             WARN_LOW_OXYGEN = 256,          // 0 = unused
             EA_FAN_OPERATION = 258,         // manual/temper/auto/dp/oxygen
