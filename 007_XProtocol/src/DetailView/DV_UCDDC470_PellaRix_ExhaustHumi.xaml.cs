@@ -676,7 +676,7 @@ namespace XProtocol.DetailView
 		private void DIDelay_RemoteStop(object obj)
 		{
 			Button btn = obj as Button;
-			SetupControllerValue_SingleMatchedValue(btn, Res2Str("sec"), 0x12F, 1, Range2Str("1~600", Res2Str("sec")), 1, 600, true, 0.0, Res2Str("unused"), controller.recent_data[0x63] == 0);
+			SetupControllerValue_SingleMatchedValue(btn, Res2Str("sec"), 0x12F, 1, Range2Str("1~600", Res2Str("sec")), 1, 600, true, 0.0, Res2Str("unused"), controller.recent_data[0x67] == 0);
 		}
 		#endregion
 
