@@ -302,7 +302,7 @@ namespace XProtocol.DetailView.Models
             // Word 0 carries the cooling tower run, fault and damper manual/auto flags in bits 0
             // to 11, plus SEU01 run/fault in bits 12 and 13. For example, a word of 0x0009 sets
             // CTCH01RUN (bit 0) and CTCH01MVDAUTO (bit 3).
-            dataTemp = Util.CalAddress.mGetConverterAddrToInt16(data, 0, 0);
+            dataTemp = Util.CalAddress.mGetConverterAddrToInt16(data, (ushort)0, (ushort)0);
             CTCH01RUN = (dataTemp & 0x1) > 0;
             CTCH01FAULT = ((dataTemp >> 1) & 0x1) > 0;
             CTCH01MVDMANUAL = ((dataTemp >> 2) & 0x1) > 0;
@@ -321,7 +321,7 @@ namespace XProtocol.DetailView.Models
             // Word 1 carries the hot water pump, convective pump and boiler start flags in bits 0
             // to 6, and the trip/fault flags in bits 7 to 11. The bit order here differs from the
             // order of the property declarations, so change the two together.
-            dataTemp = Util.CalAddress.mGetConverterAddrToInt16(data, 1, 0);
+            dataTemp = Util.CalAddress.mGetConverterAddrToInt16(data, (ushort)1, (ushort)0);
             HotwaterpumpA = (dataTemp & 0x1) > 0;
             HotwaterpumpB = ((dataTemp >> 1) & 0x1) > 0;
             Convectivepump = ((dataTemp >> 2) & 0x1) > 0;
@@ -338,7 +338,7 @@ namespace XProtocol.DetailView.Models
             // In word 2 the bit positions do not follow the valve numbers. For example, CTCH1MVD5
             // is bit 2 and CTCHSBMVD3 is bit 6. Keep each mapping as written rather than deriving
             // it from the name.
-            dataTemp = Util.CalAddress.mGetConverterAddrToInt16(data, 2, 0);
+            dataTemp = Util.CalAddress.mGetConverterAddrToInt16(data, (ushort)2, (ushort)0);
             CTCH1MVD1 = (dataTemp & 0x1) > 0;
             CTCH1MVD2 = ((dataTemp >> 1) & 0x1) > 0;
             CTCH1MVD5 = ((dataTemp >> 2) & 0x1) > 0;
@@ -356,7 +356,7 @@ namespace XProtocol.DetailView.Models
             
             // Word 3 holds the four Writ* flags in bits 0 to 3. HotwaterpumpB has no counterpart
             // here.
-            dataTemp = Util.CalAddress.mGetConverterAddrToInt16(data, 3, 0);
+            dataTemp = Util.CalAddress.mGetConverterAddrToInt16(data, (ushort)3, (ushort)0);
             WritHotwaterpumpA = (dataTemp & 0x1) > 0;
             WritConvectivepump = ((dataTemp >> 1) & 0x1) > 0;
             WritBoilerStart1 = ((dataTemp >> 2) & 0x1) > 0;
