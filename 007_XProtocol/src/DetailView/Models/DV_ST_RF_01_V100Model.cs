@@ -871,19 +871,19 @@ namespace XProtocol.DetailView.Models
             else
                 FormaldehydeHighAlarm = string.Format(FormaldehydeMultiplyStringConvert, i * FormaldehydeMultiply, FormaldehydeUnit);
 
-            // These four records are read from registers 242 to 245 and formatted in the current
+            // These four records are read from registers 247 to 250 and formatted in the current
             // unit. Unlike the threshold strings above, 0 is shown as a number here, not as
             // "unused".
-            i = CalAddress.mGetConverterAddrToInt16(data, 242);
+            i = CalAddress.mGetConverterAddrToInt16(data, 247);
             RadonRecordLow = string.Format(RadonMultiplyStringConvert, i * RadonMultiply, RadonUnit);
 
-            i = CalAddress.mGetConverterAddrToInt16(data, 243);
+            i = CalAddress.mGetConverterAddrToInt16(data, 248);
             RadonRecordHigh = string.Format(RadonMultiplyStringConvert, i * RadonMultiply, RadonUnit);
 
-            i = CalAddress.mGetConverterAddrToInt16(data, 244);
+            i = CalAddress.mGetConverterAddrToInt16(data, 249);
             FormaldehydeRecordLow = string.Format(FormaldehydeMultiplyStringConvert, i * FormaldehydeMultiply, FormaldehydeUnit);
 
-            i = CalAddress.mGetConverterAddrToInt16(data, 245);
+            i = CalAddress.mGetConverterAddrToInt16(data, 250);
             FormaldehydeRecordHigh = string.Format(FormaldehydeMultiplyStringConvert, i * FormaldehydeMultiply, FormaldehydeUnit);
 
             // 0, 1 and 2 map to localized names. Any other value shows the fixed text "unknown",
