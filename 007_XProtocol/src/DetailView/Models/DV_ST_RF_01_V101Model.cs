@@ -550,18 +550,18 @@ namespace XProtocol.DetailView.Models
             if (temp == 0) FormaldehydeHighAlarm = Res2Str("unused");
             else FormaldehydeHighAlarm = string.Format(FormaldehydeMultiplyStringConvert, temp * FormaldehydeMultiply, FormaldehydeUnit);
 
-            // Registers 242 to 245 are read again here and formatted without the zero check, so a
+            // Registers 247 to 250 are read here and formatted without the zero check, so a
             // 0 shows as a zero value in these texts.
-            temp = Util.CalAddress.mGetConverterAddrToInt16(data, 242);
+            temp = Util.CalAddress.mGetConverterAddrToInt16(data, 247);
             RadonRecordLow = string.Format(RadonMultiplyStringConvert, temp * RadonMultiply, RadonUnit);
 
-            temp = Util.CalAddress.mGetConverterAddrToInt16(data, 243);
+            temp = Util.CalAddress.mGetConverterAddrToInt16(data, 248);
             RadonRecordHigh = string.Format(RadonMultiplyStringConvert, temp * RadonMultiply, RadonUnit);
 
-            temp = Util.CalAddress.mGetConverterAddrToInt16(data, 244);
+            temp = Util.CalAddress.mGetConverterAddrToInt16(data, 249);
             FormaldehydeRecordLow = string.Format(FormaldehydeMultiplyStringConvert, temp * FormaldehydeMultiply, FormaldehydeUnit);
 
-            temp = Util.CalAddress.mGetConverterAddrToInt16(data, 245);
+            temp = Util.CalAddress.mGetConverterAddrToInt16(data, 250);
             FormaldehydeRecordHigh = string.Format(FormaldehydeMultiplyStringConvert, temp * FormaldehydeMultiply, FormaldehydeUnit);
 
 
