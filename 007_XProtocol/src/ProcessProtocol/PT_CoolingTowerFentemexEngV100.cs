@@ -540,8 +540,8 @@ namespace XProtocol.ProcessProtocol
         public void SetClock(Controller controller)
         {
             System.DateTime now = System.DateTime.Now;
-            // 248 ~ 254 Address for RTC
-            byte[] packet = GetFC16Packet(controller.ID, 248, new int[]{
+            // 240 ~ 246 Address for RTC
+            byte[] packet = GetFC16Packet(controller.ID, 240, new int[]{
                 now.Hour, now.Minute, now.Second, DayOfWeekToInt(now.DayOfWeek) /*일요일부터 시작 Day of Week*/, 
                 now.Day, now.Month, now.Year - 2000});
             // If no packet could be built, nothing is sent.
