@@ -28,7 +28,7 @@ namespace XProtocol.ProcessProtocol
         /// </summary>
         private enum WARNING_FAN_CONTROLLER
         {
-            TEMPER_SENSOR_ALAARM, LOW_TEMPERATURE_1, HIGH_TEMPERATURE_1,
+            TEMPER_SENSOR_ALAARM, LOW_TEMPERATURE_1, HIGH_TEMPERATURE_1, LOW_TEMPERATURE_2, HIGH_TEMPERATURE_2,
         }
 
         private static volatile PT_FanControlController_V100 _instance = null;
@@ -103,14 +103,12 @@ namespace XProtocol.ProcessProtocol
                 items.Add((int)WARNING_FAN_CONTROLLER.LOW_TEMPERATURE_1, Res2Str("low_temper1"));
             if ((data[index + 1] & 4) > 0)
                 items.Add((int)WARNING_FAN_CONTROLLER.HIGH_TEMPERATURE_1, Res2Str("high_temper1"));
-            // Bit 8 reuses the LOW_TEMPERATURE_1 key already used by bit 2, so when both bits are
-            // set Dictionary.Add throws ArgumentException and the caller gets no count.
+            // Bit 8 and bit 16 are the second low and high temperature alarms, each with its own
+            // key, so they can be set together with the first ones.
             if ((data[index + 1] & 8) > 0)
-                items.Add((int)WARNING_FAN_CONTROLLER.LOW_TEMPERATURE_1, Res2Str("low_temper2"));
-            // Bit 16 reuses the HIGH_TEMPERATURE_1 key already used by bit 4, so having both bits
-            // set throws the same way.
+                items.Add((int)WARNING_FAN_CONTROLLER.LOW_TEMPERATURE_2, Res2Str("low_temper2"));
             if ((data[index + 1] & 16) > 0)
-                items.Add((int)WARNING_FAN_CONTROLLER.HIGH_TEMPERATURE_1, Res2Str("high_temper2"));
+                items.Add((int)WARNING_FAN_CONTROLLER.HIGH_TEMPERATURE_2, Res2Str("high_temper2"));
 
             return items.Count();
         }
