@@ -696,28 +696,6 @@ namespace XProtocol.ProcessProtocol
                 avg = Math.Round(avg, 1);
                 items.AddTrendItem(214/*0x00d6, addr_ra_humi*/, max, avg, min, controller.recent_data[60 /*addr_ra_humi_diff*/] * 0.1, true);
             }
-            if (controller.loggingDataForStatus[2].count > (0x00))
-            {
-                max = controller.loggingDataForStatus[2].max;
-                max = Math.Round(max, 1);
-                min = controller.loggingDataForStatus[2].min;
-                min = Math.Round(min, 1);
-                avg = controller.loggingDataForStatus[2].sum / controller.loggingDataForStatus[2].count;
-                avg = Math.Round(avg, 1);
-                items.AddTrendItem(222/*0x00de, addr_ai1_temper*/, max, avg, min, 0, false);
-            }
-
-            if (controller.loggingDataForStatus[3].count > (0x00))
-            {
-                max = controller.loggingDataForStatus[3].max;
-                max = Math.Round(max, 1);
-                min = controller.loggingDataForStatus[3].min;
-                min = Math.Round(min, 1);
-                avg = controller.loggingDataForStatus[3].sum / controller.loggingDataForStatus[3].count;
-                avg = Math.Round(avg, 1);
-                items.AddTrendItem(223/*0x00df, addr_ai2_temper*/, max, avg, min, 0, false);
-            }
-
             if (controller.loggingDataForStatus[4].count > (0x00))
             {
                 max = controller.loggingDataForStatus[4].max;
@@ -726,7 +704,7 @@ namespace XProtocol.ProcessProtocol
                 min = Math.Round(min, 1);
                 avg = controller.loggingDataForStatus[4].sum / controller.loggingDataForStatus[4].count;
                 avg = Math.Round(avg, 1);
-                items.AddTrendItem(230/*0x00e6, addr_oa_temper*/, max, avg, min, 0, false);
+                items.AddTrendItem(222/*0x00de, addr_ai1_temper*/, max, avg, min, 0, false);
             }
 
             if (controller.loggingDataForStatus[5].count > (0x00))
@@ -737,7 +715,7 @@ namespace XProtocol.ProcessProtocol
                 min = Math.Round(min, 1);
                 avg = controller.loggingDataForStatus[5].sum / controller.loggingDataForStatus[5].count;
                 avg = Math.Round(avg, 1);
-                items.AddTrendItem(231/*0x00e7, addr_oa_humi*/, max, avg, min, 0, false);
+                items.AddTrendItem(223/*0x00df, addr_ai2_temper*/, max, avg, min, 0, false);
             }
 
             if (controller.loggingDataForStatus[6].count > (0x00))
@@ -748,7 +726,7 @@ namespace XProtocol.ProcessProtocol
                 min = Math.Round(min, 1);
                 avg = controller.loggingDataForStatus[6].sum / controller.loggingDataForStatus[6].count;
                 avg = Math.Round(avg, 1);
-                items.AddTrendItem(232/*0x00e8, addr_ea_temper*/, max, avg, min, 0, false);
+                items.AddTrendItem(230/*0x00e6, addr_oa_temper*/, max, avg, min, 0, false);
             }
 
             if (controller.loggingDataForStatus[7].count > (0x00))
@@ -759,7 +737,7 @@ namespace XProtocol.ProcessProtocol
                 min = Math.Round(min, 1);
                 avg = controller.loggingDataForStatus[7].sum / controller.loggingDataForStatus[7].count;
                 avg = Math.Round(avg, 1);
-                items.AddTrendItem(233/*0x00e9, addr_ea_humi*/, max, avg, min, 0, false);
+                items.AddTrendItem(231/*0x00e7, addr_oa_humi*/, max, avg, min, 0, false);
             }
 
             if (controller.loggingDataForStatus[8].count > (0x00))
@@ -770,8 +748,9 @@ namespace XProtocol.ProcessProtocol
                 min = Math.Round(min, 1);
                 avg = controller.loggingDataForStatus[8].sum / controller.loggingDataForStatus[8].count;
                 avg = Math.Round(avg, 1);
-                items.AddTrendItem(234/*0x00ea, addr_mix_temper*/, max, avg, min, 0, false);
+                items.AddTrendItem(232/*0x00e8, addr_ea_temper*/, max, avg, min, 0, false);
             }
+
             if (controller.loggingDataForStatus[9].count > (0x00))
             {
                 max = controller.loggingDataForStatus[9].max;
@@ -779,6 +758,27 @@ namespace XProtocol.ProcessProtocol
                 min = controller.loggingDataForStatus[9].min;
                 min = Math.Round(min, 1);
                 avg = controller.loggingDataForStatus[9].sum / controller.loggingDataForStatus[9].count;
+                avg = Math.Round(avg, 1);
+                items.AddTrendItem(233/*0x00e9, addr_ea_humi*/, max, avg, min, 0, false);
+            }
+
+            if (controller.loggingDataForStatus[10].count > (0x00))
+            {
+                max = controller.loggingDataForStatus[10].max;
+                max = Math.Round(max, 1);
+                min = controller.loggingDataForStatus[10].min;
+                min = Math.Round(min, 1);
+                avg = controller.loggingDataForStatus[10].sum / controller.loggingDataForStatus[10].count;
+                avg = Math.Round(avg, 1);
+                items.AddTrendItem(234/*0x00ea, addr_mix_temper*/, max, avg, min, 0, false);
+            }
+            if (controller.loggingDataForStatus[11].count > (0x00))
+            {
+                max = controller.loggingDataForStatus[11].max;
+                max = Math.Round(max, 1);
+                min = controller.loggingDataForStatus[11].min;
+                min = Math.Round(min, 1);
+                avg = controller.loggingDataForStatus[11].sum / controller.loggingDataForStatus[11].count;
                 avg = Math.Round(avg, 1);
                 items.AddTrendItem(235/*0x00eb, addr_mix_humi*/, max, avg, min, 0, false);
             }
