@@ -685,6 +685,14 @@ namespace XProtocol.ProcessProtocol
                     ref excelCellColor3,
                     ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("mix_temp"));
 
+            // 혼합 습도
+            address = ExcelCellBase.GetAddress(5, (endRow + 1), 6, (endRow = endRow + 1));
+            ws.Cells[address].Merge = true;
+            SetExcelText(ws, address, 10, "", false,
+                    ref excelFontColor,
+                    ref excelCellColor4,
+                    ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("mix_humi"));
+
             // 감시 온도
             address = ExcelCellBase.GetAddress(5, (endRow + 1), 6, (endRow = endRow + 1));
             ws.Cells[address].Merge = true;
@@ -700,14 +708,6 @@ namespace XProtocol.ProcessProtocol
                     ref excelFontColor,
                     ref excelCellColor4,
                     ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("monitoring_humi"));
-
-            // 혼합 습도
-            address = ExcelCellBase.GetAddress(5, (endRow + 1), 6, (endRow = endRow + 1));
-            ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, 10, "", false,
-                    ref excelFontColor,
-                    ref excelCellColor4,
-                    ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("mix_humi"));
             //////////////////////////////////////////
 
             // 항목별 시간
