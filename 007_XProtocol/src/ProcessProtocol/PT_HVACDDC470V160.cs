@@ -622,19 +622,19 @@ namespace XProtocol.ProcessProtocol
             szExcelPos = ExcelCellBase.GetAddress(nRowPos, nColPos, 6, nColPos);
             ws.Cells[szExcelPos].Merge = true;
             SetExcelText(ws, szExcelPos, 10, "", false,
-                ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor4, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("monitoring_temper"));
-
-            nRowPos = 5; nColPos++;
-            szExcelPos = ExcelCellBase.GetAddress(nRowPos, nColPos, 6, nColPos);
-            ws.Cells[szExcelPos].Merge = true;
-            SetExcelText(ws, szExcelPos, 10, "", false,
-                ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor3, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("monitoring_humi"));
-
-            nRowPos = 5; nColPos++;
-            szExcelPos = ExcelCellBase.GetAddress(nRowPos, nColPos, 6, nColPos);
-            ws.Cells[szExcelPos].Merge = true;
-            SetExcelText(ws, szExcelPos, 10, "", false,
                 ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor4, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("mix_humi"));
+
+            nRowPos = 5; nColPos++;
+            szExcelPos = ExcelCellBase.GetAddress(nRowPos, nColPos, 6, nColPos);
+            ws.Cells[szExcelPos].Merge = true;
+            SetExcelText(ws, szExcelPos, 10, "", false,
+                ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor3, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("monitoring_temper"));
+
+            nRowPos = 5; nColPos++;
+            szExcelPos = ExcelCellBase.GetAddress(nRowPos, nColPos, 6, nColPos);
+            ws.Cells[szExcelPos].Merge = true;
+            SetExcelText(ws, szExcelPos, 10, "", false,
+                ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor4, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("monitoring_humi"));
 
             nRowPos = 5; nColPos++;
             szExcelPos = ExcelCellBase.GetAddress(nRowPos, nColPos, 6, nColPos);
