@@ -516,15 +516,15 @@ namespace XProtocol.ProcessProtocol
 
             address = ExcelCellBase.GetAddress(5, ++row, 6, row);
             ws.Cells[address].Merge = true;
+            SetExcelText(ws, address, 10f, "", false, ref excelFontColor, ref excelCellColor4, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("mix_humi"));
+
+            address = ExcelCellBase.GetAddress(5, ++row, 6, row);
+            ws.Cells[address].Merge = true;
             SetExcelText(ws, address, 10f, "", false, ref excelFontColor, ref excelCellColor3, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("monitoring_temper"));
 
             address = ExcelCellBase.GetAddress(5, ++row, 6, row);
             ws.Cells[address].Merge = true;
             SetExcelText(ws, address, 10f, "", false, ref excelFontColor, ref excelCellColor4, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("monitoring_humi"));
-
-            address = ExcelCellBase.GetAddress(5, ++row, 6, row);
-            ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, 10f, "", false, ref excelFontColor, ref excelCellColor4, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("mix_humi"));
 
 
             // Row 6 labels the setting and measure columns under temperature and humidity. The
