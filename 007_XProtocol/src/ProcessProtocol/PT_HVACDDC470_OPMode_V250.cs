@@ -612,15 +612,15 @@ namespace XProtocol.ProcessProtocol
 
             address = ExcelCellBase.GetAddress(5, ++dr, 6, dr);
             ws.Cells[address].Merge = true;
+            SetExcelText(ws, address, 10, "", false, ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor4, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("mix_humi"));
+
+            address = ExcelCellBase.GetAddress(5, ++dr, 6, dr);
+            ws.Cells[address].Merge = true;
             SetExcelText(ws, address, 10, "", false, ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor3, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("monitoring_temper"));
 
             address = ExcelCellBase.GetAddress(5, ++dr, 6, dr);
             ws.Cells[address].Merge = true;
             SetExcelText(ws, address, 10, "", false, ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor4, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("monitoring_humi"));
-
-            address = ExcelCellBase.GetAddress(5, ++dr, 6, dr);
-            ws.Cells[address].Merge = true;
-            SetExcelText(ws, address, 10, "", false, ref BaseProcessProtocolData.excelFontColor, ref BaseProcessProtocolData.excelCellColor4, ExcelHorizontalAlignment.CenterContinuous, ExcelVerticalAlignment.Center, Res2Str("mix_humi"));
 
             // The setting and measure captions sit under temperature and humidity only. The other
             // items show just the measured value, which the merged rows 5..6 above already cover.
