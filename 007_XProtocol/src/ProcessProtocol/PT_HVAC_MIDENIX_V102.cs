@@ -749,7 +749,7 @@ namespace XProtocol.ProcessProtocol
             nTmp += 2;
             ExcelPrintLogValues(ws, logValues, 214, nTmp, true);
 
-            nTmp = datum;
+            nTmp += 2;
             ExcelPrintLogValues(ws, logValues, 242, nTmp, true);
             nTmp += 2;
             ExcelPrintLogValues(ws, logValues, 230, nTmp, false);
