@@ -345,7 +345,7 @@ namespace XProtocol.ProcessProtocol
             // gives 23.5), as an extra value.
             StatTrendData(controller, logItems, 213, 0, 1, (controller.recent_data[42] * 0.1)); // 실내온도
             StatTrendData(controller, logItems, 214, 1);
-            StatTrendData(controller, logItems, 243, 2, 1, 0.0, false);
+            StatTrendData(controller, logItems, 242, 2, 1, 0.0, false);
 
             StatTrendData(controller, logItems, 230, 4, 1, 0, false);
             StatTrendData(controller, logItems, 231, 5, 1, 0, false);
