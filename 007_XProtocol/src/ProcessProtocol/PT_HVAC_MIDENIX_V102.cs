@@ -576,6 +576,21 @@ namespace XProtocol.ProcessProtocol
                 string.Empty,
                 false,
                 ref BaseProcessProtocolData.excelFontColor,
+                ref BaseProcessProtocolData.excelCellColor4,
+                ExcelHorizontalAlignment.CenterContinuous,
+                ExcelVerticalAlignment.Center,
+                Res2Str("mix_humi"));
+
+            nTmp = nTmp + 1;
+            address = ExcelCellBase.GetAddress(5, nTmp, 6, nTmp);
+            ws.Cells[address].Merge = true;
+            SetExcelText(
+                ws,
+                address,
+                10.0f,
+                string.Empty,
+                false,
+                ref BaseProcessProtocolData.excelFontColor,
                 ref BaseProcessProtocolData.excelCellColor3,
                 ExcelHorizontalAlignment.CenterContinuous,
                 ExcelVerticalAlignment.Center,
@@ -595,21 +610,6 @@ namespace XProtocol.ProcessProtocol
                 ExcelHorizontalAlignment.CenterContinuous,
                 ExcelVerticalAlignment.Center,
                 Res2Str("monitoring_humi"));
-
-            nTmp = nTmp + 1;
-            address = ExcelCellBase.GetAddress(5, nTmp, 6, nTmp);
-            ws.Cells[address].Merge = true;
-            SetExcelText(
-                ws,
-                address,
-                10.0f,
-                string.Empty,
-                false,
-                ref BaseProcessProtocolData.excelFontColor,
-                ref BaseProcessProtocolData.excelCellColor4,
-                ExcelHorizontalAlignment.CenterContinuous,
-                ExcelVerticalAlignment.Center,
-                Res2Str("mix_humi"));
 
             // The sub-header row sets the setting and measure labels under the first two paired
             // headers. It fixes those four column widths at 6.63.
