@@ -365,7 +365,7 @@ namespace XProtocol.ProcessProtocol
         }
 
         /// <summary>
-        /// Lays out and fills one daily block starting at column datum. datum advances by 12 only
+        /// Lays out and fills one daily block starting at column datum. datum advances by 14 only
         /// on success, so after a failure the next controller starts at the same column.
         /// </summary>
         public bool ExcelPrintData(ExcelWorksheet worksheet, ref int datum, Controller controller, Dictionary<UInt16, LogValue[]> log)
@@ -374,8 +374,8 @@ namespace XProtocol.ProcessProtocol
             {
                 ExcelBaseLayoutForDaily(worksheet, datum, controller.Name);
                 ExcelPrintDataForDaily(worksheet, datum, log);
-                // 12 matches the block width the layout merges, from datum to datum + 11.
-                datum = datum + 12;
+                // 14 matches the block width the layout merges, from datum to datum + 13.
+                datum = datum + 14;
             }
             catch
             {
@@ -423,8 +423,8 @@ namespace XProtocol.ProcessProtocol
             int nTmp;
             string address = string.Empty;
 
-            // The name header is merged across the whole 12-column block.
-            nTmp = datum + 11;
+            // The name header is merged across the whole 14-column block.
+            nTmp = datum + 13;
             address = ExcelCellBase.GetAddress(4, datum, 4, nTmp);
             ws.Cells[address].Merge = true;
             SetExcelText(
@@ -672,7 +672,7 @@ namespace XProtocol.ProcessProtocol
             ws.Column(nTmp).Width = 6.63;
 
             // A thin outline around the whole block, from the name row down to the last data row.
-            nTmp = datum + 11;
+            nTmp = datum + 13;
             SetBorderAround(
                 ws,
                 ExcelCellBase.GetAddress(4, datum),
@@ -681,13 +681,13 @@ namespace XProtocol.ProcessProtocol
                 ExcelCellBase.GetAddress(6 + BaseProcessProtocolData.DAILY_REPORT_TOTAL_RECORD_COUNT, nTmp),
                 ExcelBorderStyle.Thin);
 
-            nTmp = datum + 11;
+            nTmp = datum + 13;
             address = ExcelCellBase.GetAddress(5, datum, 5, nTmp);
             ws.Cells[address].Style.Border.Top.Style = ExcelBorderStyle.Thin;
             ws.Cells[address].Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
 
             nTmp = datum;
-            nTmp += 11;
+            nTmp += 13;
             address = ExcelCellBase.GetAddress(6, datum, 6, nTmp);
             ws.Cells[address].Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
 
@@ -724,7 +724,7 @@ namespace XProtocol.ProcessProtocol
 
             // Dotted row separators are set on every data row except the last. The last row's
             // bottom edge is left to the outline drawn above.
-            nTmp = datum + 11;
+            nTmp = datum + 13;
             for (int i = 0; i < BaseProcessProtocolData.DAILY_REPORT_TOTAL_RECORD_COUNT - 1; i++)
             {
                 address = ExcelCellBase.GetAddress(i + 7, datum, i + 7, nTmp);
