@@ -155,7 +155,7 @@ namespace XProtocol.ProcessProtocol
             }
             controller.loggingDataForStatus[3].count++;
 
-            new_value = controller.recent_data[3]*0.1;
+            new_value = controller.recent_data[3]*0.01;
             // avg restarts here so the current mean uses only the three current registers and not
             // the voltages above.
             avg = new_value;
@@ -175,7 +175,7 @@ namespace XProtocol.ProcessProtocol
             }
             controller.loggingDataForStatus[4].count++;
 
-            new_value = controller.recent_data[4]*0.1;
+            new_value = controller.recent_data[4]*0.01;
             avg += new_value;
 
             if (controller.loggingDataForStatus[5].count == 0)
@@ -194,7 +194,7 @@ namespace XProtocol.ProcessProtocol
             }
             controller.loggingDataForStatus[5].count++;
 
-            new_value = controller.recent_data[5]*0.1;
+            new_value = controller.recent_data[5]*0.01;
             avg += new_value;
 
             if (controller.loggingDataForStatus[6].count == 0)
@@ -231,8 +231,8 @@ namespace XProtocol.ProcessProtocol
             }
             controller.loggingDataForStatus[7].count++;
 
-            // This register and the next are scaled by 0.01 rather than 0.1, so a raw 95 becomes
-            // 0.95.
+            // This register and the next are scaled by 0.01 as the currents are, so a raw 95
+            // becomes 0.95.
             new_value = controller.recent_data[6]*0.01;
             if (controller.loggingDataForStatus[8].count == 0)
             {
@@ -380,7 +380,7 @@ namespace XProtocol.ProcessProtocol
             if (controller.loggingDataForStatus[4].count > 0)
             {
                 max = controller.loggingDataForStatus[4].max;
-                // Currents are rounded to three decimals although they were scaled by 0.1 when
+                // Currents are rounded to three decimals although they were scaled by 0.01 when
                 // logged; the extra digits only carry averaging results.
                 max = Math.Round(max, 3);
                 min = controller.loggingDataForStatus[4].min;
@@ -1258,7 +1258,7 @@ namespace XProtocol.ProcessProtocol
             buf[1] = packet[9];
             sv = BitConverter.ToInt16(buf, 0);
             // Currents are in hundredths of an amp on the wire, so a raw 1250 is shown as 12.50A.
-            // The trend log scales the same registers by 0.1 instead.
+            // The trend log scales the same registers by 0.01 too.
             var a_1 = sv*0.01;
 
             buf[0] = packet[12];
