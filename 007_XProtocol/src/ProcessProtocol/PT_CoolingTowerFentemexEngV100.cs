@@ -542,8 +542,8 @@ namespace XProtocol.ProcessProtocol
             System.DateTime now = System.DateTime.Now;
             // 240 ~ 246 Address for RTC
             byte[] packet = GetFC16Packet(controller.ID, 240, new int[]{
-                now.Hour, now.Minute, now.Second, DayOfWeekToInt(now.DayOfWeek) /*일요일부터 시작 Day of Week*/, 
-                now.Day, now.Month, now.Year - 2000});
+                now.Hour, now.Minute, now.Second, 
+                now.Day, now.Month, now.Year - 2000, DayOfWeekToInt(now.DayOfWeek) /*일요일부터 시작 Day of Week*/});
             // If no packet could be built, nothing is sent.
             if (packet == null) return;
             XProtocolManager.Instance().SetCommandForController(controller, packet, packet.Length);
