@@ -73,7 +73,7 @@ namespace XProtocol.ProcessProtocol
 
             // Each fault bit is tested separately, so a word with several fault bits set adds an
             // entry for each of them.
-            UInt16 HiWord = CalAddress.mGetConverterAddrToUInt16(data, 0, 0);
+            UInt16 HiWord = CalAddress.mGetConverterAddrToUInt16(data, (ushort)0, (ushort)0);
 
             if ((HiWord & 0x0002) != 0)
                 items.Add((int)KE_DIVERSE_FAULT.DIVERSE_FAULT_CHW1, "CTCH-01 / FAULT");
@@ -86,7 +86,7 @@ namespace XProtocol.ProcessProtocol
 
             // The second word holds the overheat, pump-trip and boiler faults; 0x0200 here means a
             // pump trip, while the same value in the first word means CTCH-02.
-            HiWord = CalAddress.mGetConverterAddrToUInt16(data, 1, 0);
+            HiWord = CalAddress.mGetConverterAddrToUInt16(data, (ushort)1, (ushort)0);
 
             if ((HiWord & 0x0040) != 0)
                 items.Add((int)KE_DIVERSE_FAULT.DIVERSE_FAULT_OVERTEMP, Res2Str("over_temp"));
@@ -121,8 +121,8 @@ namespace XProtocol.ProcessProtocol
         /// </summary>
         public bool CheckControllerIsWarning(Controller controller, byte[] data)
         {
-            UInt16 HiWord_0 = CalAddress.mGetConverterAddrToUInt16(data, 0, 0);
-            UInt16 HiWord_1 = CalAddress.mGetConverterAddrToUInt16(data, 1, 0);
+            UInt16 HiWord_0 = CalAddress.mGetConverterAddrToUInt16(data, (ushort)0, (ushort)0);
+            UInt16 HiWord_1 = CalAddress.mGetConverterAddrToUInt16(data, (ushort)1, (ushort)0);
 
             if ((HiWord_0 & (0x0002 | 0x0020 | 0x0200 | 0x2000)) != 0 ||
                 (HiWord_1 & (0x0040 | 0x0080 | 0x0100 | 0x0200 | 0x0400 | 0x0800)) != 0)
