@@ -283,9 +283,9 @@ namespace XProtocol.ProcessProtocol
         /// </summary>
         public void TrendDataLogging(Controller controller)
         {
-            AccumTrend(controller, 13, 0.1, 0); // 설정 온도
-            AccumTrend(controller, 14, 0.1, 1); // 설정 습도
-            AccumTrend(controller, 42, 0.1, 2); // 실내온도
+            AccumTrend(controller, 13, 0.1, 0); // 실내온도
+            AccumTrend(controller, 14, 0.1, 1); // 실내습도
+            AccumTrend(controller, 42, 0.1, 2); // 설정온도
             // A non-zero configuration value means the sensor is fitted. Zero resets its trend
             // slots.
             if (controller.recent_data[153] > 0) // 외기 Sensor 설정
@@ -341,8 +341,8 @@ namespace XProtocol.ProcessProtocol
         {
             TrendLogItems logItems = new TrendLogItems(controller);
 
-            // Only the first item is given the current reading, scaled by 0.1 (for example 235
-            // gives 23.5), as an extra value.
+            // Only the first item is given the current set temperature (register 242), scaled by
+            // 0.1 (for example 235 gives 23.5), as its setting value.
             StatTrendData(controller, logItems, 213, 0, 1, (controller.recent_data[42] * 0.1)); // 실내온도
             StatTrendData(controller, logItems, 214, 1);
             StatTrendData(controller, logItems, 242, 2, 1, 0.0, false);
@@ -397,7 +397,7 @@ namespace XProtocol.ProcessProtocol
                         new Common.ExcelDraw.ExcelTrenditem(Res2Str("setting"), 242),
                         new Common.ExcelDraw.ExcelTrenditem(Res2Str("measure"), 213)
                     }),
-                    new Common.ExcelDraw.ExcelTrenditems(Res2Str("humi"), 244) { horizontalWidth = 10 },
+                    new Common.ExcelDraw.ExcelTrenditems(Res2Str("humi"), 214) { horizontalWidth = 10 },
                     new Common.ExcelDraw.ExcelTrenditems(Res2Str("oa_temper"), 230) { horizontalWidth = 10 },
                     new Common.ExcelDraw.ExcelTrenditems(Res2Str("oa_humi"), 231) { horizontalWidth = 10 },
                     new Common.ExcelDraw.ExcelTrenditems(Res2Str("ea_temper"), 232) { horizontalWidth = 10 },
