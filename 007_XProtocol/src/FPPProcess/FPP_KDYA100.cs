@@ -102,20 +102,22 @@ namespace XProtocol.FPPProcess
                         
                         break;
                     case 3:     // L2 Amp
+                        // The currents at bytes 9 to 14 (registers 203 to 205) are hundredths, as
+                        // the tile and the detail view read them.
                         arrData[0] = packet[10];
                         arrData[1] = packet[9];
                         int16 = BitConverter.ToInt16(arrData, 0);
-                        dAmp1 = int16 * 0.1;
+                        dAmp1 = int16 * 0.01;
 
                         arrData[0] = packet[12];
                         arrData[1] = packet[11];
                         int16 = BitConverter.ToInt16(arrData, 0);
-                        dAmp2 = int16 * 0.1;
+                        dAmp2 = int16 * 0.01;
 
                         arrData[0] = packet[14];
                         arrData[1] = packet[13];
                         int16 = BitConverter.ToInt16(arrData, 0);
-                        dAmp3 = int16 * 0.1;
+                        dAmp3 = int16 * 0.01;
 
                         panel.UpdateValue(item.Address, string.Format("{0}", (dAmp1 + dAmp2 + dAmp3) / 3));
                         break;
