@@ -326,10 +326,9 @@ namespace XProtocol.ProcessProtocol
             controller.loggingDataForStatus[index].count++;
             index++;
 
-            // From here the buffers no longer follow the trend-item order: index 3 holds discharge
-            // and index 7 holds a pressure, while SummaryTrendData labels index 3 as HIGH_TEMP_HP
-            // and index 7 as HIGH_TEMP_DISCHARGE.
-            value = controller.recent_data[18] * 0.1; /* 고온 토출 */
+            // Indexes 3 to 8 hold registers 218 to 223 in trend-item order, HIGH_TEMP_HP to
+            // LOW_TEMP_DISCHARGE, as SummaryTrendData files them.
+            value = controller.recent_data[18] * 0.1; /* 고온 HP */
 
             // Render Data
             if (controller.loggingDataForStatus[index].count == 0)
@@ -348,7 +347,7 @@ namespace XProtocol.ProcessProtocol
             index++;
 
 
-            value = controller.recent_data[19] * 0.1; /* 저온 토출 */
+            value = controller.recent_data[19] * 0.1; /* 고온 LP */
 
             // Render Data
             if (controller.loggingDataForStatus[index].count == 0)
@@ -366,7 +365,7 @@ namespace XProtocol.ProcessProtocol
             controller.loggingDataForStatus[index].count++;
             index++;
 
-            value = controller.recent_data[20] * 0.1; /* 고온 HP */
+            value = controller.recent_data[20] * 0.1; /* 저온 HP */
 
             // Render Data
             if (controller.loggingDataForStatus[index].count == 0)
@@ -384,7 +383,7 @@ namespace XProtocol.ProcessProtocol
             controller.loggingDataForStatus[index].count++;
             index++;
 
-            value = controller.recent_data[21] * 0.1; /* 고온 LP */
+            value = controller.recent_data[21] * 0.1; /* 저온 LP */
 
             // Render Data
             if (controller.loggingDataForStatus[index].count == 0)
@@ -402,7 +401,7 @@ namespace XProtocol.ProcessProtocol
             controller.loggingDataForStatus[index].count++;
             index++;
 
-            value = controller.recent_data[22] * 0.1; /* 저온 HP */
+            value = controller.recent_data[22] * 0.1; /* 고온 토출 */
 
             // Render Data
             if (controller.loggingDataForStatus[index].count == 0)
@@ -420,7 +419,7 @@ namespace XProtocol.ProcessProtocol
             controller.loggingDataForStatus[index].count++;
             index++;
 
-            value = controller.recent_data[23] * 0.1; /* 저온 LP */
+            value = controller.recent_data[23] * 0.1; /* 저온 토출 */
 
             // Render Data
             if (controller.loggingDataForStatus[index].count == 0)

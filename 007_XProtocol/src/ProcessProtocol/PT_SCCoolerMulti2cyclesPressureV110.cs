@@ -1279,8 +1279,8 @@ namespace XProtocol.ProcessProtocol
         }
 
         /// <summary>
-        /// Writes bit 1 of register 244. The strings go to ChangeBit as the labels for the on and
-        /// off states.
+        /// Writes bit 0 of register 244 (mask 1), the bit CheckControllerIsRunning reads. The
+        /// strings go to ChangeBit as the labels for the on and off states.
         /// </summary>
         public void RunControl(Controller controller, bool bRun)
         {
