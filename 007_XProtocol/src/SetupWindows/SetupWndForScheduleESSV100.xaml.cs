@@ -84,8 +84,8 @@ namespace XProtocol.SetupWindows
             {
                 Converter = new BoolToDoubleConverterESSV100()
                 {
-                    OnValue2 = 0,
-                    OffValue2 = 0
+                    OnValue2 = 650,
+                    OffValue2 = 500
                 }
             };
             // An explicit source is needed because the window itself has no DataContext; only
