@@ -1195,7 +1195,7 @@ namespace XProtocol.DetailView {
             SetupControllerValue_SingleMatchedValue(
                     String.Format("{0} {1}", model.ETC_DI1_Name, Res2Str("delay")),
                     model.DefrostDelay_Airblow, Res2Str("minute"),
-                    0x161, 1d, Range2Str("1~360", Res2Str("minute")), 1, 360, true, 0, Res2Str("unused"), (controller.recent_data[0xa0] == 0));
+                    0x161, 1d, Range2Str("1~360", Res2Str("minute")), 1, 360, true, 0, Res2Str("unused"), (controller.recent_data[153] == 0));
         }
 
         private void btnSetupAfterCoolingDelay_Click(object sender, RoutedEventArgs e) {
