@@ -500,12 +500,12 @@ namespace XProtocol.Utility
             if (isRun)
             {
                 mvCtrlInfo.Value = value;
-                mvCtrlInfo.Comment = string.Format("{0} {1}", controller.Name, XLanguage.XLang.Instance.Res2Str("run2"));
+                mvCtrlInfo.Comment = string.Format("{0} {1}", controller.Name, XLanguage.XLang.Instance.Res2Str("stop"));
             }
             else
             {
                 mvCtrlInfo.Value = (value | BitToChange);
-                mvCtrlInfo.Comment = string.Format("{0} {1}", controller.Name, XLanguage.XLang.Instance.Res2Str("stop"));
+                mvCtrlInfo.Comment = string.Format("{0} {1}", controller.Name, XLanguage.XLang.Instance.Res2Str("run2"));
             }
 
             return mvCtrlInfo;
