@@ -26,8 +26,8 @@ namespace XProtocol.FPContainer
 		/// </summary>
 		private FloorPlanPanel.TrendItem[] sensorInfoArray = new FloorPlanPanel.TrendItem[5];
 		/// <summary>
-		/// Compacted copy of the readings whose Value is not "-". Unfilled slots stay null, and the
-		/// null ends the display loop.
+		/// The readings whose Value is not "-", each in its own slot. A "-" reading leaves its slot
+		/// null, and the display loop skips it.
 		/// </summary>
 		private FloorPlanPanel.TrendItem[] sensorInfoArray2 = new FloorPlanPanel.TrendItem[5];
 
@@ -89,8 +89,8 @@ namespace XProtocol.FPContainer
 				this.sensorInfoArray[2] = keyValuePair3.Value;
 				this.sensorInfoArray[3] = keyValuePair4.Value;
 				this.sensorInfoArray[4] = keyValuePair5.Value;
-				// Cleared each tick so readings from an earlier tick cannot linger in the tail
-				// after the compaction.
+				// Cleared each tick so a reading from an earlier tick cannot linger in a slot whose
+				// reading is "-" now.
 				Array.Clear(this.sensorInfoArray2, 0, this.sensorInfoArray2.Length);
 				int index1 = 0;
 				for (int index2 = 0; index2 < 5; ++index2)
@@ -98,16 +98,16 @@ namespace XProtocol.FPContainer
 					if (this.sensorInfoArray[index2].Value != "-")
 					{
 						this.sensorInfoArray2[index1] = this.sensorInfoArray[index2];
-						++index1;
 					}
+					++index1;
 				}
-				// Slots are filled by position after compaction, so a skipped "-" reading shifts
-				// every later reading up one slot. Example: if humidity is "-", alarm 1 lands in
-				// the humidity cell and alarm 3's box is left unchanged.
+				// Each slot keeps its own cell, so a "-" reading leaves only its own cell unchanged.
+				// Example: if humidity is "-", the humidity cell keeps its text and alarms 1 to 3
+				// still update their own boxes.
 				for (int index2 = 0; index2 < 5; ++index2)
 				{
 					if (this.sensorInfoArray2[index2] == null)
-						break;
+						continue;
 					if (this.sensorInfoArray2[index2].Value != null)
 					{
 						switch (index2)
