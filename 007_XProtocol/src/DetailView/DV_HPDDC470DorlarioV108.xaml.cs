@@ -611,12 +611,12 @@ namespace XProtocol.DetailView
 
             is_on = !is_on; // 반대 값으로 토글
 
-            // The whole word is written, not just the flag. Running sends 1 and stopping sends 0,
-            // so every other bit in this word is sent as 0.
-            ushort newAllData = 0;
+            // Only the run bit changes; the other bits of word 244, such as forced defrost, are
+            // kept.
+            ushort newAllData = (ushort)(orgData & ~set_bit);
 
             if (is_on)
-                newAllData = set_bit;
+                newAllData |= set_bit;
 
             string logText = string.Format("{0} : {1}", Res2Str("operation"), (is_on) ? Res2Str("run") : Res2Str("stop"));
             // The two trailing arguments are 1 and the new state (1 = run, 0 = stop). They are
