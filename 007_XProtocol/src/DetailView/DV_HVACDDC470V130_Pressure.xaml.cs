@@ -443,10 +443,12 @@ namespace XProtocol.DetailView
 
             // remote on/off
             val = Util.CalAddress.mGetConverterAddrToInt16(data, 242);
-            // Any positive value counts as a remote stop; the banner itself is driven by the
-            // timer.
-            if (val > 0) bRemoteStop = true;
+            // Bit 0x01 is the remote stop and bit 0x02 the halon stop; the banners themselves are
+            // driven by the timer.
+            if ((val & 0x01) > 0) bRemoteStop = true;
             else bRemoteStop = false;
+            if ((val & 0x02) > 0) bHaronStop = true;
+            else bHaronStop = false;
 
             // AO5~AO8
             uval = Util.CalAddress.mGetConverterAddrToUInt16(data, 244);
