@@ -582,12 +582,11 @@ namespace XProtocol.DetailView
         }
 
         /// <summary>
-        /// The bound passed to the dialog here is 110–150, not the 0.0 lower limit shown in the
-        /// range text.
+        /// The bound passed to the dialog here is 110–150, the range the text shows.
         /// </summary>
         private void btnSetupINJ2Temp_Click(object sender, RoutedEventArgs e)
         {
-            string range = Range2Str("0.0~150.0", "℃");
+            string range = Range2Str("110.0~150.0", "℃");
             SetupControllerValue_SingleMatchedValue(
                             Res2Str("inj2_temp"), model.Param_INJ2Temp,
                             "℃", (ushort)471,
