@@ -17,7 +17,7 @@ namespace XControls
         /// instance. A later language switch does not update an existing item. Position in this
         /// list decides the NamesN key, so reordering it shifts every label.
         /// </summary>
-        private IEnumerable<string> propertyNames = new List<string>() { XLang.Instance.Res2Str("cooling_outlet_temper"), XLang.Instance.Res2Str("cooling_outlet_temper"), XLang.Instance.Res2Str("outdoor_temper"), XLang.Instance.Res2Str("in_freezer_temper"), XLang.Instance.Res2Str("signal_detection_current"),
+        private IEnumerable<string> propertyNames = new List<string>() { XLang.Instance.Res2Str("inlet_temper"), XLang.Instance.Res2Str("cooling_outlet_temper"), XLang.Instance.Res2Str("outdoor_temper"), XLang.Instance.Res2Str("in_freezer_temper"), XLang.Instance.Res2Str("signal_detection_current"),
             XLang.Instance.Res2Str("discharge_pressure"),XLang.Instance.Res2Str("suction_pressure"),XLang.Instance.Res2Str("refueling_pressure"),XLang.Instance.Res2Str("medium_pressure"),XLang.Instance.Res2Str("discharge_temper")
         ,XLang.Instance.Res2Str("suction_temper"),XLang.Instance.Res2Str("refueling_temper"),XLang.Instance.Res2Str("liquid_outlet_temperature"),XLang.Instance.Res2Str("operating_current"),XLang.Instance.Res2Str("suction_gas_overheating_degree")};
         public ScrewControllerItemForIxrara()
