@@ -1219,8 +1219,8 @@ namespace XProtocol.ProcessProtocol
 
 
     /// <summary>
-    /// All four writes use the same bRun. Register 260 is changed at bit 2, while 261 to 263 are
-    /// changed at bit 1.
+    /// All five writes use the same bRun. Register 260 is changed at mask 2, while the group run
+    /// registers 261, 264, 267 and 270 (groups A to D) are changed at mask 1.
     /// </summary>
     public void RunControl(Controller controller, bool bRun)
     {
@@ -1228,8 +1228,9 @@ namespace XProtocol.ProcessProtocol
       XProtocol.XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 260, 2, bRun, "Run", "Stop");
 
       XProtocol.XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 261, 1, bRun, "Run", "Stop");
-      XProtocol.XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 262, 1, bRun, "Run", "Stop");
-      XProtocol.XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 263, 1, bRun, "Run", "Stop");
+      XProtocol.XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 264, 1, bRun, "Run", "Stop");
+      XProtocol.XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 267, 1, bRun, "Run", "Stop");
+      XProtocol.XProtocolManager.Instance().ChangeBit(controller, Res2Str("run_handling"), 270, 1, bRun, "Run", "Stop");
     }
 
     public void SetClock(Controller controller)
