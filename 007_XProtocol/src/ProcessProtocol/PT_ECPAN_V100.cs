@@ -147,8 +147,8 @@ namespace XProtocol.ProcessProtocol
 
     public bool CheckControllerIsRunning(Controller controller, byte[] data)
     {
-      // Run state is bit 0x02 of the second byte at the converted address of 0x00EC.
-      int nTemp = CalAddress.mGetConverterAddressPos(0x00EC);
+      // Run state is bit 0x02 of the second byte at the converted address of 0x0104.
+      int nTemp = CalAddress.mGetConverterAddressPos(0x0104);
       if ((data[nTemp + 1] & 0x0002) > 0)
         return true;
       else
@@ -157,9 +157,9 @@ namespace XProtocol.ProcessProtocol
 
     public bool CheckControllerIsWarning(Controller controller, byte[] data)
     {
-      // Any nonzero byte among the eight bytes starting at the converted address of 0x00E8 counts
+      // Any nonzero byte among the eight bytes starting at the converted address of 0x0100 counts
       // as a warning. The whole range must lie inside data.
-      int nTemp = CalAddress.mGetConverterAddressPos(0x00E8);
+      int nTemp = CalAddress.mGetConverterAddressPos(0x0100);
       if (data[nTemp] > 0 || data[nTemp + 1] > 0 || data[nTemp + 2] > 0 || data[nTemp + 3] > 0 ||
           data[nTemp + 4] > 0 || data[nTemp + 5] > 0 || data[nTemp + 6] > 0 || data[nTemp + 7] > 0)
         return true;
