@@ -74,14 +74,6 @@ namespace XProtocol.ProcessProtocol
             switch (address)
             {
                 #region On Off
-                case 248:
-                case 249:
-                case 250:
-                case 257:
-                case 263:
-                case 264:
-                case 265:
-                case 266:
                 case 267:
                     // Only 0 and 1 produce text; any other value leaves result empty, and callers
                     // receive an empty string.
@@ -94,6 +86,14 @@ namespace XProtocol.ProcessProtocol
 
                 #region Value
                 case 241:
+                case 248:
+                case 249:
+                case 250:
+                case 257:
+                case 263:
+                case 264:
+                case 265:
+                case 266:
                 case 269:
                 case 270:
                 case 271:
