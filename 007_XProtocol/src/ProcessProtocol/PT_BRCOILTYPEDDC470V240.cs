@@ -62,6 +62,13 @@ namespace XProtocol.ProcessProtocol
 
 			switch (address)
 			{
+				case 267:
+					if (value == 0) retString = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("defrost_after_stop"));
+					else if (value == 1) retString = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("normal_op"));
+
+					break;
+
+				case 241:
 				case 248:
 				case 249:
 				case 250:
@@ -70,13 +77,6 @@ namespace XProtocol.ProcessProtocol
 				case 264:
 				case 265:
 				case 266:
-				case 267:
-					if (value == 0) retString = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("defrost_after_stop"));
-					else if (value == 1) retString = string.Format("{0} {1} : {2}", itemName, Res2Str("changed"), Res2Str("normal_op"));
-
-					break;
-
-				case 241:
 				case 269:
 				case 270:
 				case 271:
