@@ -85,14 +85,6 @@ namespace XProtocol.ProcessProtocol
 
             switch (address)
             {
-                case 248:
-                case 249:
-                case 250:
-                case 257:
-                case 263:
-                case 264:
-                case 265:
-                case 266:
                 case 267:
                     // Only 0 and 1 have text here, so any other value yields an empty string.
                     if (value == 0)
@@ -102,6 +94,14 @@ namespace XProtocol.ProcessProtocol
                     break;
 
                 case 241: //세컨트 온도 정지 세트
+                case 248:
+                case 249:
+                case 250:
+                case 257:
+                case 263:
+                case 264:
+                case 265:
+                case 266:
                 case 269:
                 case 270:
                 case 271:
