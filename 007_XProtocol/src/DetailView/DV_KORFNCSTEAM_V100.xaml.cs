@@ -210,7 +210,7 @@ namespace XProtocol.DetailView
             // currently 0.
             string _Range = Range2Str("1~250", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("정전복귀", model.Param_OutageRecovery, Res2Str("sec"),
-                (ushort)248, 1, _Range, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[48] == 0);
+                (ushort)248, 1, _Range, 1, 250, true, 0, Res2Str("unused"), controller?.recent_data[48] == 0);
         }
 
         /// <summary>
@@ -220,7 +220,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~250", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("정지지연", model.Param_StopDelay, Res2Str("sec"),
-                (ushort)249, 1, _Range, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[49] == 0);
+                (ushort)249, 1, _Range, 1, 250, true, 0, Res2Str("unused"), controller?.recent_data[49] == 0);
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("제상 후 에어 SOL 지연시간", model.Defrost_AirSOLDelay, Res2Str("sec"),
-                (ushort)251, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[51] == 0);
+                (ushort)251, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[51] == 0);
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("에어SOL 출력시간", model.Defrost_AirSOLOutput, Res2Str("sec"),
-                (ushort)252, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[52] == 0);
+                (ushort)252, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[52] == 0);
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace XProtocol.DetailView
             string _Range = Range2Str("1~250", "분");
             // The range text says minutes, but the unit label passed is seconds.
             SetupControllerValue_SingleMatchedValue("제상후재감시지연", model.Defrost_ReMonitoring_DelayTime, Res2Str("sec"),
-                (ushort)253, 1, _Range, 1, 250, true, 0, Res2Str("unused"), controller.recent_data[53] == 0);
+                (ushort)253, 1, _Range, 1, 250, true, 0, Res2Str("unused"), controller?.recent_data[53] == 0);
         }
 
         /// <summary>
@@ -273,7 +273,7 @@ namespace XProtocol.DetailView
             string _Range = Range2Str("1~72", "시간");
             // Range is 1 to 72 in hours, and 0 again means unused.
             SetupControllerValue_SingleMatchedValue("Purge 운전지연", model.Defrost_PurgeSol_MonitoringTime, "시간",
-                (ushort)254, 1, _Range, 1, 72, true, 0, Res2Str("unused"), controller.recent_data[54] == 0);
+                (ushort)254, 1, _Range, 1, 72, true, 0, Res2Str("unused"), controller?.recent_data[54] == 0);
         }
 
         /// <summary>
@@ -305,7 +305,7 @@ namespace XProtocol.DetailView
             listItem.Add(1, "스텝");
             // The current mode is read from slot 57 and written to address 257. Value 0 means all
             // heaters run together and 1 means step by step.
-            SetupControllerListValue(sender, controller.recent_data[57], 257, true, listItem);
+            SetupControllerListValue(sender, controller?.recent_data[57] ?? 0, 257, true, listItem);
         }
 
         /// <summary>
@@ -314,8 +314,8 @@ namespace XProtocol.DetailView
         private void btnSetupHeater_Delay_Click(object sender, RoutedEventArgs e)
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
-            SetupControllerValue_SingleMatchedValue("히터지연", controller.recent_data[58] + Res2Str("sec"), Res2Str("sec"),
-                (ushort)258, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[58] == 0);
+            SetupControllerValue_SingleMatchedValue("히터지연", controller?.recent_data[58] + Res2Str("sec"), Res2Str("sec"),
+                (ushort)258, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[58] == 0);
         }
 
         /// <summary>
@@ -324,8 +324,8 @@ namespace XProtocol.DetailView
         private void btnSetupHeater_StepByStep_Delay_Click(object sender, RoutedEventArgs e)
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
-            SetupControllerValue_SingleMatchedValue("스텝간지연", controller.recent_data[59] + Res2Str("sec"), Res2Str("sec"),
-                (ushort)259, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[59] == 0);
+            SetupControllerValue_SingleMatchedValue("스텝간지연", controller?.recent_data[59] + Res2Str("sec"), Res2Str("sec"),
+                (ushort)259, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[59] == 0);
         }
 
         /// <summary>
@@ -337,7 +337,7 @@ namespace XProtocol.DetailView
             // Scale 10 means tenths of a degree: 170.0 ℃ is sent as 1700. The matched value here
             // is -1 instead of 0, so the "unused" label is tied to that value.
             SetupControllerValue_SingleMatchedValue("스팀탱크 고온경보", model.Sensor_SteamTank_HighTemp_Warn, Res2Str("℃"),
-                (ushort)280, 10, _Range, 1, 170, true, -1, Res2Str("unused"), controller.recent_data[80] == -1);
+                (ushort)280, 10, _Range, 1, 170, true, -1, Res2Str("unused"), controller?.recent_data[80] == -1);
         }
 
         /// <summary>
@@ -346,8 +346,8 @@ namespace XProtocol.DetailView
         private void btnSetupSensor_SteamTank_LowTemp_Warn_Click(object sender, RoutedEventArgs e)
         {
             string _Range = Range2Str("0~170.0", Res2Str("℃"));
-            SetupControllerValue_SingleMatchedValue("스팀탱크 저온경보", string.Format("{0:F1}℃", controller.recent_data[81] * 0.1), Res2Str("℃"),
-                (ushort)281, 10, _Range, 1, 170, true, -1, Res2Str("unused"), controller.recent_data[81] == -1);
+            SetupControllerValue_SingleMatchedValue("스팀탱크 저온경보", string.Format("{0:F1}℃", controller?.recent_data[81] * 0.1), Res2Str("℃"),
+                (ushort)281, 10, _Range, 1, 170, true, -1, Res2Str("unused"), controller?.recent_data[81] == -1);
         }
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace XProtocol.DetailView
             // Pressure alarm limits pass -11 as the matched value for the "unused" label, while
             // the range starts at -1.0 bar.
             SetupControllerValue_SingleMatchedValue("에어 고압경보", model.Sensor_Air_HighPressure_Warn, Res2Str("bar"),
-                (ushort)284, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller.recent_data[84] == -11);
+                (ushort)284, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller?.recent_data[84] == -11);
         }
 
         /// <summary>
@@ -369,7 +369,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("-1.0~50.0", Res2Str("bar"));
             SetupControllerValue_SingleMatchedValue("에어 저압경보", model.Sensor_Air_LowPressure_Warn, Res2Str("bar"),
-                (ushort)285, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller.recent_data[85] == -11);
+                (ushort)285, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller?.recent_data[85] == -11);
         }
 
         /// <summary>
@@ -381,7 +381,7 @@ namespace XProtocol.DetailView
             // The tank high-pressure limit sits at 282, before the air limits at 284 and 285, so
             // addresses do not follow the button order.
             SetupControllerValue_SingleMatchedValue("탱크 고압경보", model.Sensor_Tank_HighPressure_Warn, Res2Str("bar"),
-                (ushort)282, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller.recent_data[82] == -11);
+                (ushort)282, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller?.recent_data[82] == -11);
         }
 
         /// <summary>
@@ -390,8 +390,8 @@ namespace XProtocol.DetailView
         private void btnSetupSensor_Tank_LowPressure_Warn_Click(object sender, RoutedEventArgs e)
         {
             string _Range = Range2Str("-1.0~50.0", Res2Str("bar"));
-            SetupControllerValue_SingleMatchedValue("탱크 저압경보", string.Format("{0:F1}bar", controller.recent_data[83] * 0.1), Res2Str("bar"),
-                (ushort)283, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller.recent_data[83] == -11);
+            SetupControllerValue_SingleMatchedValue("탱크 저압경보", string.Format("{0:F1}bar", controller?.recent_data[83] * 0.1), Res2Str("bar"),
+                (ushort)283, 10, _Range, -1, 50, true, -11, Res2Str("unused"), controller?.recent_data[83] == -11);
 
         }
 
@@ -469,7 +469,7 @@ namespace XProtocol.DetailView
             // The DI delay addresses run 288 to 298 for inputs 1 to 11. The alarm delays below
             // start at 307, leaving 299 to 306 unused by this screen.
             SetupControllerValue_SingleMatchedValue("제상입력", model.DI1Time_DefrostInput, Res2Str("sec"),
-                (ushort)288, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[88] == 0);
+                (ushort)288, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[88] == 0);
         }
 
         /// <summary>
@@ -479,7 +479,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("에어콤프", model.DI2Time_AirComp, Res2Str("sec"),
-                (ushort)289, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[89] == 0);
+                (ushort)289, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[89] == 0);
         }
 
         /// <summary>
@@ -489,7 +489,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("공급펌프", model.DI3Time_SupplyPump, Res2Str("sec"),
-                (ushort)290, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[90] == 0);
+                (ushort)290, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[90] == 0);
         }
 
         /// <summary>
@@ -499,7 +499,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("히터1", model.DI4Time_HEAT1, Res2Str("sec"),
-                (ushort)291, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[91] == 0);
+                (ushort)291, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[91] == 0);
         }
 
         /// <summary>
@@ -509,7 +509,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("히터2", model.DI5Time_HEAT2, Res2Str("sec"),
-                (ushort)292, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[92] == 0);
+                (ushort)292, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[92] == 0);
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("히터3", model.DI6Time_HEAT3, Res2Str("sec"),
-                (ushort)293, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[93] == 0);
+                (ushort)293, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[93] == 0);
         }
 
         /// <summary>
@@ -529,7 +529,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("최저수위", model.DI7Time_Lowest_WaterLevel, Res2Str("sec"),
-                (ushort)294, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[94] == 0);
+                (ushort)294, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[94] == 0);
         }
 
         /// <summary>
@@ -539,7 +539,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("저수위", model.DI8Time_Low_WaterLevel, Res2Str("sec"),
-                (ushort)295, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[95] == 0);
+                (ushort)295, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[95] == 0);
         }
 
         /// <summary>
@@ -549,7 +549,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("히터비상", model.DI9Time_HeaterEmergencyInput, Res2Str("sec"),
-                (ushort)296, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[96] == 0);
+                (ushort)296, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[96] == 0);
         }
 
         /// <summary>
@@ -559,7 +559,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("난방입력", model.DI10Time_HEATInput, Res2Str("sec"),
-                (ushort)297, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[97] == 0);
+                (ushort)297, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[97] == 0);
         }
 
         /// <summary>
@@ -569,7 +569,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("리모트정지", model.DI11Time_RemoteStop, Res2Str("sec"),
-                (ushort)298, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[98] == 0);
+                (ushort)298, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[98] == 0);
         }
 
         /// <summary>
@@ -581,7 +581,7 @@ namespace XProtocol.DetailView
             // Alarm delay slots 107 to 112 pair with addresses 307 to 312. Each accepts 1 to 600
             // seconds, with 0 meaning unused.
             SetupControllerValue_SingleMatchedValue("에어고압경보지연", model.DITime_AirHighPressureAlarm, Res2Str("sec"),
-                (ushort)307, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[107] == 0);
+                (ushort)307, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[107] == 0);
         }
 
         /// <summary>
@@ -591,7 +591,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("에어저압경보지연", model.DITime_AirLowPressureAlarm, Res2Str("sec"),
-                (ushort)308, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[108] == 0);
+                (ushort)308, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[108] == 0);
         }
 
         /// <summary>
@@ -601,7 +601,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("탱크고압경보지연", model.DITime_TankHighPressureAlarm, Res2Str("sec"),
-                (ushort)309, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[109] == 0);
+                (ushort)309, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[109] == 0);
         }
 
         /// <summary>
@@ -611,7 +611,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("탱크저압경보지연", model.DITime_TankLowPressureAlarm, Res2Str("sec"),
-                (ushort)310, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[110] == 0);
+                (ushort)310, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[110] == 0);
         }
 
         /// <summary>
@@ -621,7 +621,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("스팀고온경보지연", model.DITime_SteamTankHighTempAlarm, Res2Str("sec"),
-                (ushort)311, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[111] == 0);
+                (ushort)311, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[111] == 0);
         }
 
         /// <summary>
@@ -631,7 +631,7 @@ namespace XProtocol.DetailView
         {
             string _Range = Range2Str("1~600", Res2Str("sec"));
             SetupControllerValue_SingleMatchedValue("스팀저온경보지연", model.DITime_SteamTankLowTempAlarm, Res2Str("sec"),
-                (ushort)312, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller.recent_data[112] == 0);
+                (ushort)312, 1, _Range, 1, 600, true, 0, Res2Str("unused"), controller?.recent_data[112] == 0);
         }
 
 
