@@ -96,8 +96,8 @@ namespace XProtocol.DetailView
 
 		private void btnmaneuverdev_Click(object sender, RoutedEventArgs e)
 		{
-			if(controller.recent_data[170] == 1) {
-				// Under temperature control (recent_data[170] == 1) the start deviation's limits
+			if(controller.recent_data[170] == 2) {
+				// Under temperature control (recent_data[170] == 2) the start deviation's limits
 				// come from other live registers, stored in tenths. Example: [146] = 70 and [147]
 				// = -20 give a range of 5.0~7.0.
 				string tmpstr = Range2Str(string.Format("{0:F1}~{1:F1}", (controller.recent_data[146] + controller.recent_data[147]) * 0.1, controller.recent_data[146] * 0.1), "℃");
@@ -110,7 +110,7 @@ namespace XProtocol.DetailView
 
 		private void btnStopdec_Click(object sender, RoutedEventArgs e)
 		{
-			if(controller.recent_data[170] == 1) {
+			if(controller.recent_data[170] == 2) {
 				// The stop deviation runs from [146] up to [146] + [148]. Example: 70 and 30 give
 				// 7.0~10.0. It shares its lower bound with the start deviation's upper bound.
 				string tmpstr = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[146] * 0.1, (controller.recent_data[146] + controller.recent_data[148]) * 0.1), "℃");
@@ -123,7 +123,7 @@ namespace XProtocol.DetailView
 
 		private void btnIncreasedev_Click(object sender, RoutedEventArgs e)
 		{
-			if(controller.recent_data[170] == 1) {
+			if(controller.recent_data[170] == 2) {
 				// The increase deviation's upper bound stacks [149] on top of the stop offset
 				// [148]. Its lower bound is [146], as for the stop deviation.
 				string tmpstr = Range2Str(string.Format("{0:F1}~{1:F1}", controller.recent_data[146] * 0.1, (controller.recent_data[146] + controller.recent_data[148] + controller.recent_data[149]) * 0.1), "℃");
@@ -136,7 +136,7 @@ namespace XProtocol.DetailView
 
 		private void btnReductiondev_Click(object sender, RoutedEventArgs e)
 		{
-			if(controller.recent_data[170] == 1) {
+			if(controller.recent_data[170] == 2) {
 				// The decrease deviation mirrors the increase deviation: it runs from [146] up to
 				// [146] + [148] + [150]. Because the limits are read at click time, they move
 				// whenever those registers change.
@@ -150,7 +150,7 @@ namespace XProtocol.DetailView
 
 		private void btnCtrldev_Click(object sender, RoutedEventArgs e)
 		{
-			if(controller.recent_data[170] == 1) {
+			if(controller.recent_data[170] == 2) {
 				// String.Format is given a fixed "0~20.0" with no placeholders, so its extra
 				// arguments are ignored and the limits stay at 0 and 20.
 				string tmpstr = Range2Str(string.Format("0~20.0", 0, 2), "℃");
@@ -253,7 +253,7 @@ namespace XProtocol.DetailView
 		{
 			ListValueItems items = new ListValueItems { { 2, Res2Str("temper") } };
 			// Only value 2 (temperature) is offered for the control method. Elsewhere in this view
-			// recent_data[170] is tested against 0 and 1, so a write here also changes how the
+			// recent_data[170] is tested against 0 and 2, so a write here also changes how the
 			// deviation handlers behave.
 			SetupControllerListValue(Res2Str("control_method"), controller.recent_data[170], (UInt16)370, true, items);
 		}
