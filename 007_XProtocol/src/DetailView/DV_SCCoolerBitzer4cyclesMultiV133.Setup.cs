@@ -164,8 +164,7 @@ namespace XProtocol.DetailView
 		private void btnStarttime_Click(object sender, RoutedEventArgs e)
 		{
 			// This handler and the six that follow pass 0 as the lower bound, unlike the 1 used
-			// for the delays above. The capacity handlers below compare against recent_data[152]
-			// rather than their own index.
+			// for the delays above.
 			SetupControllerValue_SingleMatchedValue(Res2Str("start_time3"), txtStarttime.Text, Res2Str("sec"), (UInt16)352, 1, Range2Str("0~999", Res2Str("sec")), 0, 999, true, 0, Res2Str("unused"), controller.recent_data[152] == 0);
 		}
 
@@ -190,34 +189,32 @@ namespace XProtocol.DetailView
 
 		private void btnCapacityincreaseRun_Click(object sender, RoutedEventArgs e)
 		{
-			// This handler writes register 356 but compares against recent_data[152], so the
-			// "unused" match follows the start-time register.
-			SetupControllerValue_SingleMatchedValue(Res2Str("capacity_increase_op"), txtCapacityincreaseRun.Text, Res2Str("sec"), (UInt16)356, 1, Range2Str("0~250", Res2Str("sec")), 0, 250, true, 0, Res2Str("unused"), controller.recent_data[152] == 0);
+			SetupControllerValue_SingleMatchedValue(Res2Str("capacity_increase_op"), txtCapacityincreaseRun.Text, Res2Str("sec"), (UInt16)356, 1, Range2Str("0~250", Res2Str("sec")), 0, 250, true, 0, Res2Str("unused"), controller.recent_data[156] == 0);
 		}
 
 		private void btnCapacityincreaseStop_Click(object sender, RoutedEventArgs e)
 		{
-			SetupControllerValue_SingleMatchedValue(Res2Str("capacity_increase_Stop"), txtCapacityincreaseStop.Text, Res2Str("sec"), (UInt16)357, 1, Range2Str("0~250", Res2Str("sec")), 0, 250, true, 0, Res2Str("unused"), controller.recent_data[152] == 0);
+			SetupControllerValue_SingleMatchedValue(Res2Str("capacity_increase_Stop"), txtCapacityincreaseStop.Text, Res2Str("sec"), (UInt16)357, 1, Range2Str("0~250", Res2Str("sec")), 0, 250, true, 0, Res2Str("unused"), controller.recent_data[157] == 0);
 		}
 
 		private void btnCapacityreductionRun_Click(object sender, RoutedEventArgs e)
 		{
-			SetupControllerValue_SingleMatchedValue(Res2Str("capacity_decrease_op"), txtCapacityreductionRun.Text, Res2Str("sec"), (UInt16)358, 1, Range2Str("0~250", Res2Str("sec")), 0, 250, true, 0, Res2Str("unused"), controller.recent_data[152] == 0);
+			SetupControllerValue_SingleMatchedValue(Res2Str("capacity_decrease_op"), txtCapacityreductionRun.Text, Res2Str("sec"), (UInt16)358, 1, Range2Str("0~250", Res2Str("sec")), 0, 250, true, 0, Res2Str("unused"), controller.recent_data[158] == 0);
 		}
 
 		private void btnCapacityreductionStop_Click(object sender, RoutedEventArgs e)
 		{
-			SetupControllerValue_SingleMatchedValue(Res2Str("capacity_decrease_Stop"), txtCapacityreductionStop.Text, Res2Str("sec"), (UInt16)359, 1, Range2Str("0~250", Res2Str("sec")), 0, 250, true, 0, Res2Str("unused"), controller.recent_data[152] == 0);
+			SetupControllerValue_SingleMatchedValue(Res2Str("capacity_decrease_Stop"), txtCapacityreductionStop.Text, Res2Str("sec"), (UInt16)359, 1, Range2Str("0~250", Res2Str("sec")), 0, 250, true, 0, Res2Str("unused"), controller.recent_data[159] == 0);
 		}
 
 		private void btnCapacityincreaseDelay_Click(object sender, RoutedEventArgs e)
 		{
-			SetupControllerValue_SingleMatchedValue(Res2Str("capacity_increase_delay"), txtCapacityincreaseDelay.Text, Res2Str("sec"), (UInt16)360, 1, Range2Str("0~250", Res2Str("sec")), 0, 250, true, 0, Res2Str("unused"), controller.recent_data[152] == 0);
+			SetupControllerValue_SingleMatchedValue(Res2Str("capacity_increase_delay"), txtCapacityincreaseDelay.Text, Res2Str("sec"), (UInt16)360, 1, Range2Str("0~250", Res2Str("sec")), 0, 250, true, 0, Res2Str("unused"), controller.recent_data[160] == 0);
 		}
 
 		private void btnCapacityStop_Click(object sender, RoutedEventArgs e)
 		{
-			SetupControllerValue_SingleMatchedValue(Res2Str("decrease_op_at_stop"), txtCapacityStop.Text, Res2Str("sec"), (UInt16)361, 1, Range2Str("0~250", Res2Str("sec")), 0, 250, true, 0, Res2Str("unused"), controller.recent_data[152] == 0);
+			SetupControllerValue_SingleMatchedValue(Res2Str("decrease_op_at_stop"), txtCapacityStop.Text, Res2Str("sec"), (UInt16)361, 1, Range2Str("0~250", Res2Str("sec")), 0, 250, true, 0, Res2Str("unused"), controller.recent_data[161] == 0);
 		}
 
 		private void btnFreezingpre_run_Click(object sender, RoutedEventArgs e)
