@@ -532,12 +532,12 @@ namespace XProtocol.DetailView
         }
 
         /// <summary>
-        /// The allowed range is 110 to 150 in the setter, while the label reads 0.0 to 150.0. The
-        /// unused value is still 0.
+        /// The allowed range is 110 to 150 in the setter, the range the label reads. The unused
+        /// value is still 0.
         /// </summary>
         private void btnSetupINJ2Temp_Click(object sender, RoutedEventArgs e)
         {
-            string range = Range2Str("0.0~150.0", "℃");
+            string range = Range2Str("110.0~150.0", "℃");
             SetupControllerValue_SingleMatchedValue(Res2Str("inj2_temp"), model.Param_INJ2Temp, "℃", 471, 10, range, 110, 150, true, 0, Res2Str("unused"), controller.recent_data[271] == 0);
         }
 
