@@ -744,6 +744,7 @@ namespace XProtocol.DetailView
             }
             else
             {
+                if (controller == null) return;
                 Button btn_sender = sender as Button;
                 if (btn_sender == null) return;
                 Panel sp_content = btn_sender.Content as Panel;
