@@ -266,8 +266,8 @@ namespace XProtocol.ProcessProtocol
             double dTemp;
             if ((controller.recent_data[0x39] & 0x1) > 0)   //  저압압력
             {
-                // The raw byte is in units of 0.1. For example, a raw value of 35 gives 3.5. Only
-                // one byte is read, so the value range is 0 to 25.5.
+                // The register holds a signed value in units of 0.1. For example, a raw value of
+                // 35 gives 3.5 and -35 gives -3.5.
                 dTemp = (controller.recent_data[0x0d]) * 0.1;
                 // When count is 0 the first sample sets max, min and sum directly, so values left
                 // from an earlier period never leak in.
